@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+
+using DorraLor.FpPro.Dal_m;
+using DorraLor.Core.FPPro;
+
+using FppArchivi.Model.PelmeDex;
+using FppLogManager;
+
+
+namespace FppArchivi.BO.PelmeDex
+{
+    /// <summary>
+    /// Classe per la memorizzazione dei contatti grafici nel database
+    /// </summary>
+    /// 
+    public class FppBOContactGP
+    {
+        /// <summary>
+        /// Filled only by GetContattiGPAll; stays null until that method has run.
+        /// </summary>
+        List<PelmeDexModel> _listContattiGP;
+    
+        public List<PelmeDexModel> ListContattiGP { get { return _listContattiGP; } }
+
+        /// <summary>
+        /// Elimina i contatti grafici del tipo passato come parametro e inserisce quelli della lista
+        /// </summary>
+        /// <returns>Ritorna l'esito dell'ultimo inserimento oppure -1 in caso di errore</returns>
+        /// 
+        public int SetContattiGP(List<PelmeDexModel> ListContactGP, int TipoContatto)
+        {
+            // Keeps -1 when the list is empty, so an empty list looks the same as a failure.
+            int _result = -1;
+
+            try
+            {
+                // Every contact of this type is deleted before the inserts. If an insert then
+                // fails, the earlier deletion and inserts are not undone, and only part of the
+                // list ends up stored.
+                QueryHandler.DelContactGPForType(TipoContatto);
+                // A null list throws here after the deletion has run; the exception is logged and
+                // -1 is returned.
+                for (int i = 0; i < ListContactGP.Count; i++)
+                {
+                    // Unlike the other methods, this one does not call InitQueryHandler and relies
+                    // on an earlier initialisation. Glass thickness is always stored as 0, and
+                    // only the result of the last insert is returned.
+                    _result = QueryHandler.InsContactGP(new QueryHandler.ContattiGP() { Dx = ListContactGP[i].Dx, Dy = ListContactGP[i].Dy, SpessoreVetro = 0, SerieProf = ListContactGP[i].Serie, TipoContatto = TipoContatto });
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP - " + ex.Message);
+            }
+            return _result;
+        }
+
+        /// <summary>
+        /// Restituisce tutti i contatti grafici del tipo passato come parametro
+        /// </summary>
+        /// <returns>Lista dei contatti grafici</returns>
+        /// 
+        public List<PelmeDexModel> GetContattiGPAll(int TipoContatto)
+        {
+            // Each call replaces the list exposed by ListContattiGP, and on failure it is left
+            // empty or partly filled.
+            _listContattiGP = new List<PelmeDexModel>();
+            try
+            {
+                string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
+                if (FPProIni.System.DbType == 1)
+                    _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
+                QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
+                List<QueryHandler.ContattiGP> _listContattiGPMissioning = new List<QueryHandler.ContattiGP>();
+
+                _listContattiGPMissioning = QueryHandler.GetContactGPAll(TipoContatto);
+                for (int i = 0; i < _listContattiGPMissioning.Count; i++)
+                {
+                    PelmeDexModel item = new PelmeDexModel();
+                    item.Serie = _listContattiGPMissioning[i].SerieProf;
+                    item.Dx = _listContattiGPMissioning[i].Dx;
+                    item.Dy = _listContattiGPMissioning[i].Dy;
+                    _listContattiGP.Add(item);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteLogException("(PelmeDex.BO) GetContattiGPAll - " + ex.Message);
+            }
+            return _listContattiGP;
+        }
+
+        PelmeDexModel _ContattoGP;
+        public PelmeDexModel ContattoGP { get { return _ContattoGP; } }
+
+        /// <summary>
+        /// Restituisce il contatto grafico della serie profilo e del tipo passati come parametri
+        /// </summary>
+        /// <returns>Contatto grafico</returns>
+        /// 
+        public PelmeDexModel GetContattoGP(string SerieProf, int TipoContatto)
+        {
+            // A new empty model is returned if the lookup throws, so a caller cannot tell a
+            // failure from a contact with default values.
+            _ContattoGP = new PelmeDexModel();
+            try
+            {
+                string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
+                if (FPProIni.System.DbType == 1)
+                    _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
+                QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
+
+                // This instance is discarded as soon as the lookup result is assigned on the next
+                // line.
+                QueryHandler.ContattiGP _ContattoGPMissioning = new QueryHandler.ContattiGP();
+                _ContattoGPMissioning = QueryHandler.GetContactGP(SerieProf, TipoContatto);
+
+                // If GetContactGP returns null, this line throws; the exception is logged and the
+                // empty model is returned.
+                _ContattoGP.Serie = _ContattoGPMissioning.SerieProf;
+                _ContattoGP.Dx = _ContattoGPMissioning.Dx;
+                _ContattoGP.Dy = _ContattoGPMissioning.Dy;
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteLogException("(PelmeDex.BO) GetContattoGP - " + ex.Message);
+            }
+            return _ContattoGP;
+        }
+
+    }
+}

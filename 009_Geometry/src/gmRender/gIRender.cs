@@ -1,0 +1,10 @@
+namespace Geometry.gmRender
+{
+    /// <summary>
+    /// Rendering target; Clear empties what it shows.
+    /// </summary>
+    public interface gIRender
+    {
+        void Clear();
+    }
+}

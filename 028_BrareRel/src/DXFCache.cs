@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using FPP;
+using System.Linq;
+
+namespace BrareRel
+{
+    /// <summary>
+    /// Caches loaded drawing entities by file name, layer list and orientation. DXFList must be
+    /// assigned before the first call, because its Count is read every time.
+    /// </summary>
+    public static class DXFCache
+    {
+        public static List<ModelDXF> DXFList;
+
+        public struct ModelDXF
+        {
+            public string DXFName;
+            public bool Orientation;
+            public string LayerNames;
+            public TentitiesList EL;
+        }
+
+        public static TentitiesList GetDXFObject(string dxfname, bool orientation, string layernames, bool isMultilay = false, bool isInchFract = false, bool mustUseAltSight = false)
+        {
+            // Multilayer and inch-fraction requests always reload the file.
+            if (DXFList.Count > 0 && !isMultilay && !isInchFract)
+            {
+                var found = DXFList.Where(x => (x.DXFName == dxfname && x.LayerNames == layernames && x.Orientation == orientation)).ToList();
+                if (found.Any())
+                {
+                    // The cached entities are appended into a new list rather than returning the
+                    // stored list itself.
+                    TentitiesList tmpEL = new TentitiesList();
+                    found[0].EL.AppendTo(ref tmpEL);
+                    return tmpEL;
+                }
+            }
+
+
+            ModelDXF tmp = new ModelDXF();
+
+            tmp.DXFName = dxfname;
+            tmp.Orientation = orientation;
+            tmp.LayerNames = layernames;
+            tmp.EL = new TentitiesList();
+
+            if (string.IsNullOrEmpty(dxfname))
+            {
+                tmp.EL.CreateText(0, 0, "i o error");
+            }
+
+            if (!string.IsNullOrEmpty(layernames))
+            {
+                // Each comma-separated layer is read separately, and the layers are appended in
+                // the order given.
+                foreach (var item in layernames.Split(','))
+                {
+                    var doc = new DxfDocument();
+                    doc.ReadDXFProfile(dxfname, false, "", item, orientation, isMultilay, isInchFract, mustUseAltSight);
+                    doc.EL.AppendTo(ref tmp.EL);
+                    doc.EL.ClearEntities();
+                }
+            }
+            else
+            {
+                var doc = new DxfDocument();
+                doc.ReadDXFProfile(dxfname, false, "", "", orientation, isMultilay, isInchFract, mustUseAltSight);
+                doc.EL.AppendTo(ref tmp.EL);
+                doc.EL.Clear();
+            }
+
+            // Inch-fraction results are never stored.
+            if (!isInchFract) DXFList.Add(tmp);
+
+            TentitiesList tmpEl = new TentitiesList();
+            tmp.EL.AppendTo(ref tmpEl);
+            return tmpEl;
+        }
+    }
+}

@@ -1,0 +1,494 @@
+namespace renvavan.dblayer.utility
+{
+    using renvavan.dblayer.config;
+    using renvavan.teltador.@global;
+    using renvavan.teltador.@global.settings;
+	using System;
+	using System.Collections.Generic;
+	using System.Data;
+	using System.Globalization;
+	using System.IO;
+	using System.Reflection;
+	using System.Text;
+	using System.Windows.Forms;
+	using System.Xml.Serialization;
+	public class GeneralUtility
+	{
+		private const int NetworkFolderId = 18;
+		public enum StatoAvanzamentoB2B
+		{
+			Creato = 1,
+			InEsportazione,
+			Esportato,
+			InAccettazione,
+			Accettato,
+			Rifiutato,
+			RicevutoMaster,
+			AccettatoMaster,
+			ImportatoMaster
+		}
+		private static string escapeSql(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+		public static void saveConfiguration(string cod, string val)
+		{
+			string query = "SELECT * FROM CONFIGURATION WHERE COD='" + escapeSql(cod) + "'";
+			DataTable dataTable = CreateDataTable.FillTable(query, "configuration");
+			if (dataTable != null)
+			{
+				if (dataTable.Rows.Count > 0)
+				{
+					val = val.Replace("\\", "#");
+					string query2 = string.Concat(new string[]
+					{
+						"update configuration set value='",
+						escapeSql(val),
+						"' where cod='",
+						escapeSql(cod),
+						"'"
+					});
+					CreateDataTable.runSQLCommand(query2, "configuration");
+				}
+				else
+				{
+					val = val.Replace("\\", "#");
+					string query2 = string.Concat(new string[]
+					{
+						"insert into configuration(value,cod) values('",
+						escapeSql(val),
+						"','",
+						escapeSql(cod),
+						"')"
+					});
+					CreateDataTable.runSQLCommand(query2, "configuration");
+				}
+			}
+		}
+		public static string getConfiguration(string cod)
+		{
+			string query = "SELECT * FROM CONFIGURATION  WHERE COD='" + escapeSql(cod) + "'";
+			DataTable dataTable = CreateDataTable.FillTable(query, "configuration");
+			if (dataTable != null)
+			{
+				if (dataTable.Rows.Count > 0)
+				{
+					return dataTable.Rows[0]["value"].ToString().Replace("#", "\\");
+				}
+			}
+			return "";
+		}
+        public static void serializeList(List<DBConfiguration> obToSerialize, string file)
+		{
+			StreamWriter streamWriter = null;
+			try
+			{
+				DBConfSerializable dBConfSerializable = new DBConfSerializable();
+				dBConfSerializable.configs = obToSerialize;
+				streamWriter = new StreamWriter(file, false, Encoding.UTF8);
+				XmlSerializer xmlSerializer = new XmlSerializer(typeof(DBConfSerializable));
+				xmlSerializer.Serialize(streamWriter, dBConfSerializable);
+				streamWriter.Close();
+			}
+			catch (Exception)
+			{
+				if (streamWriter != null)
+				{
+					streamWriter.Close();
+				}
+			}
+		}
+        public static List<DBConfiguration> deserializeList(string file)
+		{
+			StreamReader streamReader = null;
+			try
+			{
+				XmlSerializer xmlSerializer = new XmlSerializer(typeof(DBConfSerializable));
+				streamReader = new StreamReader(file);
+				DBConfSerializable dBConfSerializable = (DBConfSerializable)xmlSerializer.Deserialize(streamReader);
+				streamReader.Close();
+				return dBConfSerializable.configs;
+			}
+			catch (Exception)
+			{
+				if (streamReader != null)
+				{
+					streamReader.Close();
+				}
+				Console.ForegroundColor = ConsoleColor.Red;
+				Console.WriteLine("si è verificato un problema deserializzando il file: " + file);
+			}
+			return null;
+		}
+		public static string getDataForMYSQL(object DateValue)
+		{
+			return GeneralUtility.getDataForMYSQL(DateValue, true);
+		}
+		public static string GetNumberForMySQL(string Number)
+		{
+			string text;
+			bool flag = Number == null;
+			if (flag)
+			{
+				Number = "0";
+			}
+			text = Number.Trim();
+			text = text.Replace(CultureInfo.CurrentUICulture.NumberFormat.CurrencyGroupSeparator, "");
+			text = text.Replace(CultureInfo.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator, ".");
+			text = text.Replace(",", ".");
+			flag = text == "";
+			if (flag)
+			{
+				text = "0";
+			}
+			return text;
+		}
+		public static string getDataForMYSQL(object DateValue, bool InsertHourPart, bool StaticTime)
+		{
+			string result;
+			try
+			{
+				string text = "";
+				bool flag = Convert.ToString("" + DateValue).Equals("");
+				if (flag)
+				{
+					result = "Null";
+				}
+				else
+				{
+					flag = Convert.ToDateTime(DateValue).Equals(DateTime.MinValue);
+					if (flag)
+					{
+						result = "Null";
+					}
+					else
+					{
+						flag = InsertHourPart;
+						if (flag)
+						{
+							flag = StaticTime;
+							if (flag)
+							{
+								text = string.Concat(new object[]
+								{
+									"cast('",
+									DateTime.Parse(DateValue.ToString()).Year,
+									"-",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Month),
+									"-",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Day),
+									" ",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Hour),
+									":",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Minute),
+									":",
+									string.Format("{0:00}", 4),
+									"' as datetime)"
+								});
+							}
+							else
+							{
+								text = string.Concat(new object[]
+								{
+									"cast('",
+									DateTime.Parse(DateValue.ToString()).Year,
+									"-",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Month),
+									"-",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Day),
+									" ",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Hour),
+									":",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Minute),
+									":",
+									string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Second),
+									"' as datetime)"
+								});
+							}
+						}
+						else
+						{
+							text = string.Concat(new object[]
+							{
+								"cast('",
+								DateTime.Parse(DateValue.ToString()).Year,
+								"-",
+								string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Month),
+								"-",
+								string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Day),
+								"' as datetime)"
+							});
+						}
+						result = text;
+					}
+				}
+			}
+			catch (Exception)
+			{
+				result = "Null";
+			}
+			return result;
+
+		}
+		public static string getDataForMYSQL(object DateValue, bool InsertHourPart)
+		{
+			return GeneralUtility.getDataForMYSQL(DateValue, InsertHourPart, true);
+		}
+		public static string getDataForMYSQLWithoutTime(object DateValue)
+		{
+			string result;
+			try
+			{
+				string text = "";
+				bool flag = Convert.ToString("" + DateValue).Equals("");
+				if (flag)
+				{
+					result = "Null";
+				}
+				else
+				{
+					flag = Convert.ToDateTime(DateValue).Equals(DateTime.MinValue);
+					if (flag)
+					{
+						result = "Null";
+					}
+					else
+					{
+						text = string.Concat(new object[]
+						{
+							"cast('",
+							DateTime.Parse(DateValue.ToString()).Year,
+							"-",
+							string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Month),
+							"-",
+							string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Day),
+							"' as date)"
+						});
+						result = text;
+					}
+				}
+			}
+			catch (Exception)
+			{
+				result = "Null";
+			}
+			return result;
+		}
+		public static DialogResult RequestQuestion(string Testo, string KeyIdentifier, string ReplaceArguments, MessageBoxButtons Buttons)
+		{
+			bool flag = !RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper());
+			if (flag)
+			{
+				KeyIdentifier = KeyIdentifier.Trim();
+				ReplaceArguments = ReplaceArguments.Trim();
+				string text = "";
+				flag = !KeyIdentifier.Equals("");
+				if (flag)
+				{
+					text = Language.getTradById(KeyIdentifier, Testo);
+					flag = !ReplaceArguments.Equals("");
+					if (flag)
+					{
+						string[] array = ReplaceArguments.Split("#|#".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+						flag = array.Length > 0;
+						if (flag)
+						{
+							int num = 1;
+						    foreach (string text2 in array)
+						    {
+						        text = text.Replace("##" + num + "##", text2);
+						        num++;
+						    }
+						}
+					}
+				}
+				else
+				{
+					text = Testo;
+				}
+
+				return MessageBox.Show(text, Language.getTradById("MSG_604", ""), Buttons, MessageBoxIcon.Question);
+			}
+			else
+			{
+				return MessageBox.Show(Testo, "ATTENZIONE!!!", Buttons, MessageBoxIcon.Question);
+			}
+		}
+		public static void VisErr(string Testo, string KeyIdentifier, string ReplaceArguments)
+		{
+			bool flag = !RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper());
+			if (flag)
+			{
+				KeyIdentifier = KeyIdentifier.Trim();
+				ReplaceArguments = ReplaceArguments.Trim();
+				string text = "";
+				flag = !KeyIdentifier.Equals("");
+				if (flag)
+				{
+					text = Language.getTradById(KeyIdentifier, Testo);
+					flag = !ReplaceArguments.Equals("");
+					if (flag)
+					{
+						string[] array = ReplaceArguments.Split("#|#".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+						flag = array.Length > 0;
+						if (flag)
+						{
+							int num = 1;
+							foreach (string text2 in array)
+							{
+								text = text.Replace("##" + num + "##", text2);
+								num++;
+							}
+						}
+					}
+				}
+				else
+				{
+					text = Testo;
+				}
+				MessageBox.Show(text, Language.getTradById("MSG_604", ""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			else
+			{
+				MessageBox.Show(Testo, "ATTENZIONE!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+		public static string getNetworkFolder(FolderBrowserDialog dialog)
+		{
+			Type type = dialog.GetType();
+			FieldInfo field = type.GetField("rootFolder", BindingFlags.Instance | BindingFlags.NonPublic);
+			field.SetValue(dialog, (Environment.SpecialFolder)NetworkFolderId);
+			if (dialog.ShowDialog().Equals(DialogResult.OK))
+			{
+				return dialog.SelectedPath;
+			}
+			return "";
+		}
+		public static bool RecursiveDelete(string dir, bool recursive)
+		{
+			bool result = false;
+			try
+			{
+				if (!Directory.Exists(dir))
+				{
+					result = false;
+				}
+				else
+				{
+				    string[] array = Directory.GetFiles(dir);
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        string text = array[i];
+                        File.SetAttributes(text, FileAttributes.Normal);
+                        File.Delete(text);
+                    }
+				    string[] directories = Directory.GetDirectories(dir);
+				    for (int j = 0; j < directories.Length; j++)
+				    {
+				        string path = directories[j];
+				        string[] files = Directory.GetFiles(path);
+				        string[] files2 = Directory.GetFiles(dir);
+				        array = files2;
+				        for (int i = 0; i < array.Length; i++)
+				        {
+				            string text = array[i];
+				            File.SetAttributes(text, FileAttributes.Normal);
+				            File.Delete(text);
+				        }
+				        if (recursive)
+				        {
+				            array = files;
+				            for (int i = 0; i < array.Length; i++)
+				            {
+				                string text = array[i];
+				                File.SetAttributes(text, FileAttributes.Normal);
+				                File.Delete(text);
+				            }
+				            array = directories;
+				            for (int i = 0; i < array.Length; i++)
+				            {
+				                string text3 = array[i];
+				                GeneralUtility.RecursiveDelete(text3, recursive);
+				            }
+				        }
+				    }
+				    result = true;
+				}
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			if (Directory.Exists(dir))
+			{
+				GeneralUtility.processDirectory(dir);
+			}
+			return result;
+		}
+		private static void processDirectory(string startLocation)
+		{
+		    string[] directories = Directory.GetDirectories(startLocation);
+		    for (int i = 0; i < directories.Length; i++)
+		    {
+		        string text = directories[i];
+		        GeneralUtility.processDirectory(text);
+		        if (Directory.GetFiles(text).Length == 0 && Directory.GetDirectories(text).Length == 0)
+		        {
+		            try
+		            {
+		                Directory.Delete(text, false);
+		            }
+		            catch (Exception)
+		            {
+		            }
+		        }
+		    }
+		}
+		public static void DeleteFolderAndFile(string path, string filter)
+		{
+			string[] array = Directory.GetFiles(path, filter);
+		    foreach (string text in array)
+		    {
+		        try
+		        {
+		            File.Delete(text);
+		        }
+		        catch (Exception)
+		        {
+		        }
+		    }
+		    string[] directories = Directory.GetDirectories(path);
+			array = directories;
+		    foreach (string text2 in array)
+		    {
+		        DeleteFolderAndFile(text2, filter);
+		        if (Directory.Exists(text2))
+		        {
+		            if (Directory.GetFiles(text2, filter).Length == 0)
+		            {
+		                try
+		                {
+		                    Directory.Delete(text2);
+		                }
+		                catch (Exception)
+		                {
+		                }
+		            }
+		        }
+		    }
+		    if (Directory.Exists(path))
+		    {
+		        if (Directory.GetFiles(path, filter).Length == 0)
+		        {
+		            try
+		            {
+		                Directory.Delete(path);
+		            }
+		            catch (Exception)
+		            {
+		            }
+		        }
+		    }
+		}
+	}
+}

@@ -1,0 +1,489 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using renvavan.dblayer.config;
+
+namespace renvavan.dblayer.utility
+{
+	public class MakeInsertInto
+	{
+		public static string getUpdateObject(object val, bool end, TypeOfDB typeDB)
+		{
+			string text = "";
+			text = MakeInsertInto.addInsertObject(text, val, false, typeDB);
+			string result;
+			if (!end)
+			{
+				result = text;
+			}
+			else
+			{
+				result = text.Substring(0, text.Length - 1);
+			}
+			return result;
+		}
+		public static string getUpdateObject(object val, bool end, TypeOfDB typeDB, int length)
+		{
+			string text = "";
+			text = MakeInsertInto.addInsertString(text, val.ToString(), false, typeDB, length);
+			string result;
+			if (!end)
+			{
+				result = text;
+			}
+			else
+			{
+				result = text.Substring(0, text.Length - 1);
+			}
+			return result;
+		}
+		public static string addInsertObject(string ins, object val, bool end, TypeOfDB typeDB)
+		{
+			bool flag = val == null || val.Equals(DBNull.Value);
+			string result;
+			if (flag)
+			{
+				result = MakeInsertInto.addDBNull(ins, end, typeDB);
+			}
+			else
+			{
+				flag = !val.GetType().Equals(typeof(string));
+				if (!flag)
+				{
+					result = MakeInsertInto.addInsertString(ins, val.ToString(), end, typeDB);
+				}
+				else
+				{
+					flag = !val.GetType().Equals(typeof(DateTime));
+					if (!flag)
+					{
+						result = MakeInsertInto.addDateTime(ins, (DateTime)val, typeDB, end);
+					}
+					else
+					{
+						result = MakeInsertInto.addInsertNumb(ins, val.ToString(), end);
+					}
+				}
+			}
+			return result;
+		}
+		public static string addInsertString(string ins, string val, bool end, TypeOfDB typeDB, int length)
+		{
+			bool flag = val.Length > length;
+			if (flag)
+			{
+				val = val.Substring(0, length);
+			}
+			flag = !typeDB.Equals(TypeOfDB.MySql);
+			string result;
+			if (!flag)
+			{
+				val = val.Replace("'", "'");
+				val = val.Replace("\"", "'");
+				val = val.Replace("\\", "\\\\");
+				if (end)
+				{
+					result = ins + "\"" + val + "\")";
+				}
+				else
+				{
+					result = ins + "\"" + val + "\",";
+				}
+			}
+			else
+			{
+				flag = !typeDB.Equals(TypeOfDB.MSSQL);
+				if (!flag)
+				{
+					val = val.Replace("'", "''");
+					if (end)
+					{
+						result = ins + "'" + val + "')";
+					}
+					else
+					{
+						result = ins + "'" + val + "',";
+					}
+				}
+				else
+				{
+					flag = !typeDB.Equals(TypeOfDB.MSAccess);
+					if (!flag)
+					{
+						val = val.Replace("'", "'");
+						val = val.Replace("\"", "''");
+						if (end)
+						{
+							result = ins + "\"" + val + "\")";
+						}
+						else
+						{
+							result = ins + "\"" + val + "\",";
+						}
+					}
+					else
+					{
+						val = val.Replace("\"", "\"\"");
+						if (end)
+						{
+							result = ins + "\"" + val + "\")";
+						}
+						else
+						{
+							result = ins + "\"" + val + "\",";
+						}
+					}
+				}
+			}
+			return result;
+		}
+
+		public static string addInsertString(string ins, string val, bool end, TypeOfDB typeDB)
+		{
+			bool flag = !typeDB.Equals(TypeOfDB.MySql);
+			string result;
+			if (!flag)
+			{
+				val = val.Replace("'", "'");
+				val = val.Replace("\"", "'");
+				val = val.Replace("\\", "\\\\");
+				
+				if (end)
+				{
+					result = ins + "\"" + val + "\")";
+				}
+				else
+				{
+					result = ins + "\"" + val + "\",";
+				}
+			}
+			else
+			{
+				flag = !typeDB.Equals(TypeOfDB.MSSQL);
+				if (!flag)
+				{
+					val = val.Replace("'", "''");
+					if (end)
+					{
+						result = ins + "'" + val + "')";
+					}
+					else
+					{
+						result = ins + "'" + val + "',";
+					}
+				}
+				else
+				{
+					flag = !typeDB.Equals(TypeOfDB.MSAccess);
+					if (!flag)
+					{
+						val = val.Replace("'", "'");
+						val = val.Replace("\"", "''");
+						if (end)
+						{
+							result = ins + "\"" + val + "\")";
+						}
+						else
+						{
+							result = ins + "\"" + val + "\",";
+						}
+					}
+					else
+					{
+						val = val.Replace("\"", "\"\"");
+						if (end)
+						{
+							result = ins + "\"" + val + "\")";
+						}
+						else
+						{
+							result = ins + "\"" + val + "\",";
+						}
+					}
+				}
+			}
+			return result;
+		}
+		public static string addDBNull(string ins, bool end, TypeOfDB typeDB)
+		{
+			string result;
+			if (end)
+			{
+				result = ins + "null)";
+			}
+			else
+			{
+				result = ins + "null,";
+			}
+			return result;
+		}
+		public static string addInsertString(string ins, string val, bool end)
+		{
+			string result;
+			val = val.Replace("\"", "\"\"");
+			if (end)
+			{
+				result = ins + "\"" + val + "\")";
+			}
+			else
+			{
+				result = ins + "\"" + val + "\",";
+			}
+			return result;
+		}
+		public static string addInsertNumb(string ins, string val, bool end)
+		{
+			bool flag = val.Contains(",");
+			if (flag)
+			{
+				val = val.Replace(",", ".");
+			}
+			string result;
+			if (end)
+			{
+				result = ins + "" + val + ")";
+			}
+			else
+			{
+				result = ins + "" + val + ",";
+			}
+			return result;
+		}
+		public static string addDateTime(string ins, DateTime val, bool end)
+		{
+			string text = string.Concat(new object[]
+			{
+				val.Year,
+				"-",
+				val.Month,
+				"-",
+				val.Day,
+				" ",
+				val.Hour,
+				":",
+				val.Minute,
+				":",
+				val.Second
+			});
+			string result;
+			if (end)
+			{
+				result = ins + "'" + text + "')";
+			}
+			else
+			{
+				result = ins + "'" + text + "',";
+			}
+			return result;
+		}
+
+		public static string addDateTime(string ins, DateTime val, TypeOfDB typeDB, bool end)
+		{
+			string text;
+			bool flag = !typeDB.Equals(TypeOfDB.MySql);
+			if (!flag)
+			{
+				text = string.Concat(new object[]
+				{
+					val.Year,
+					"-",
+					val.Month,
+					"-",
+					val.Day,
+					" ",
+					val.Hour,
+					":",
+					val.Minute,
+					":",
+					val.Second
+				});
+			    if (end)
+			    {
+			        return ins + "'" + text + "')";
+			    }
+			    else
+			    {
+			        return ins + "'" + text + "',";
+			    }
+			}
+		    else
+		    {
+		        flag = !typeDB.Equals(TypeOfDB.MSSQL);
+		        if (!flag)
+		        {
+		            text = string.Concat(new object[]
+		            {
+		                val.Year,
+		                "-",
+		                val.Day,
+		                "-",
+		                val.Month,
+		                " ",
+		                val.Hour,
+		                ":",
+		                val.Minute,
+		                ":",
+		                val.Second
+		            });
+		            if (end)
+		            {
+		                return ins + "'" + text + "')";
+		            }
+		            else
+		            {
+		                return ins + "'" + text + "',";
+		            }
+		        }
+		        else
+		        {
+		            return "";
+		        }
+		    }
+		}
+		public static string insert(DataRow dr, string tableName)
+		{
+			bool flag = dr == null;
+			string result;
+			if (flag)
+			{
+				result = "";
+			}
+			else
+			{
+				StringBuilder stringBuilder = new StringBuilder();
+				stringBuilder.Append("Insert into " + tableName + "(");
+				string text = "Values(";
+				foreach (DataColumn dataColumn in dr.Table.Columns)
+				{
+					flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
+					if (!flag)
+					{
+						stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ") ");
+						text = MakeInsertInto.addInsertObject(text.ToString(), dr[dataColumn.ColumnName], true, TypeOfDB.MySql);
+					}
+					else
+					{
+						stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ",");
+						text = MakeInsertInto.addInsertObject(text.ToString(), dr[dataColumn.ColumnName], false, TypeOfDB.MySql);
+					}
+				}
+				result = stringBuilder.Append(text).ToString();
+			}
+			return result;
+		}
+		public static string insert(DataRow dr, string tableName, List<string> exclude)
+		{
+			bool flag = exclude == null;
+			string result;
+			if (flag)
+			{
+				result = MakeInsertInto.insert(dr, tableName);
+			}
+			else
+			{
+				flag = exclude.Count == 0;
+				if (flag)
+				{
+					result = MakeInsertInto.insert(dr, tableName);
+				}
+				else
+				{
+					flag = dr == null;
+					if (flag)
+					{
+						result = "";
+					}
+					else
+					{
+						StringBuilder stringBuilder = new StringBuilder();
+						stringBuilder.Append("Insert into " + tableName + "(");
+						string text = "Values(";
+						foreach (DataColumn dataColumn in dr.Table.Columns)
+						{
+							flag = MakeInsertInto.checkIfExclude(dataColumn.ColumnName, exclude);
+							if (flag)
+							{
+								flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
+								if (!flag)
+								{
+									flag = text.EndsWith(",");
+									if (flag)
+									{
+										text = text.Remove(text.LastIndexOf(","), 1);
+									}
+									text += ")";
+									flag = stringBuilder.ToString().EndsWith(",");
+									if (flag)
+									{
+										StringBuilder stringBuilder2 = new StringBuilder();
+										stringBuilder2.Append(stringBuilder.ToString().Remove(stringBuilder.ToString().LastIndexOf(","), 1));
+										stringBuilder2.Append(")");
+										stringBuilder = stringBuilder2;
+									}
+									else
+									{
+										stringBuilder.Append(")");
+									}
+									break;
+								}
+							}
+							else
+							{
+								flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
+								if (!flag)
+								{
+									stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ") ");
+                                    var val = dr[dataColumn.ColumnName];
+                                    if (val==null)
+                                    {
+                                        val = "Default(" + dataColumn.ColumnName + ")";
+                                        text = MakeInsertInto.addInsertNumb(text.ToString(), val.ToString(), true);
+                                    }
+                                    else
+                                    {
+                                        text = MakeInsertInto.addInsertObject(text.ToString(), val, true, TypeOfDB.MySql);
+                                    }
+                                    
+								}
+								else
+								{
+									stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ",");
+                                    var val = dr[dataColumn.ColumnName];
+                                    if (val==null)
+                                    {
+                                        val = "Default(" + dataColumn.ColumnName + ")";
+                                        text = MakeInsertInto.addInsertNumb(text.ToString(), val.ToString(), false);
+                                    }
+                                    else
+                                    {
+                                        text = MakeInsertInto.addInsertObject(text.ToString(), val, false, TypeOfDB.MySql);
+                                    }
+								}
+							}
+						}
+						result = stringBuilder.Append(text).ToString();
+					}
+				}
+			}
+			return result;
+		}
+		private static string quoteColumn(string column)
+		{
+			return "`" + column.Replace("`", "``") + "`";
+		}
+		private static bool checkIfExclude(string column, List<string> exclude)
+		{
+			bool result = false;
+			foreach (string current in exclude)
+			{
+				bool flag = current.Equals(column, StringComparison.InvariantCultureIgnoreCase);
+				if (flag)
+				{
+					result = true;
+				}
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,514 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.IO;
+using System.ServiceProcess;
+using System.Threading;
+using System.Runtime.CompilerServices;
+using Backup.services;
+using renvavan.dblayer.utility;
+using renvavan.dblayer.config;
+using System.Data;
+using dorralor.teltador.backup.service;
+using renvavan.teltador.global;
+using System.Collections;
+using System.Security.Principal;
+using System.Security.AccessControl;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+
+namespace dorralor.teltador.backup.backup.winservice{
+    public class TeltaDorBCKServiceImpl {              
+        public const uint DUPLEX = 3u;
+        public const uint FILE_FLAG_OVERLAPPED = 1073741824u;
+        public const uint BUFFER_SIZE = 4096u;
+        private String pipeName = "\\\\.\\pipe\\TeltaDorBCK_WinService";
+        //BACKUP           
+        private bool activeCheckCoda = false;
+        private static int timeToCheck = 10000;
+        private static DateTime dt_lastCheckTime = new DateTime();
+        private BCKSynchroLog logSyncro = new BCKSynchroLog();
+        public Object lockConnection = new object();
+        private Object lockObj = new Object();
+        private int sleep = 10000;
+        /// <summary>
+        ///  STRUTTURE PER IL BACKUP MANUALE
+        /// </summary>
+        private Server pipeServer = null;
+        private Queue<DataRow> coda_backupManual = new Queue<DataRow>();
+
+        public TeltaDorBCKServiceImpl() {
+        }
+
+
+        /**
+       * START SYNCRO SERVICE
+       */
+        public void startService() {
+            try
+            {
+                /***
+                 * 
+                 * aggiorno la configurazione DB
+                 */
+                DBConfiguration dbConf = new DBConfiguration();
+                dbConf.IdConfig        = "configuration";
+                dbConf.Active          = true;
+                dbConf.DBType          = TypeOfDB.SQLITE;
+                dbConf.DBName          = Application.StartupPath + @"\configuration.db3";
+                
+                DBConfigCollection dbCol = new DBConfigCollection();
+                dbCol.addDBConfigToFile(dbConf);
+            
+                Configuration.refreshAll();
+                pipeServer = new Server();
+                pipeServer.Start();
+                pipeServer.MessageReceived += new Server.MessageReceivedHandler(pipeServer_MessageReceived);
+            }catch(Exception e)
+            {
+                renvavan.teltador.global.log.Log.getInstance("TeltaDorBCK_WinService").writeInfo(e.StackTrace,"","TeltaDorBCK_WinService"); 
+            }
+
+            if (timeToCheck == 0)
+            {
+                timeToCheck = 60000;
+            }
+
+            if (!activeCheckCoda)
+            {
+                activeCheckCoda = true;
+                threadCheckCoda();
+                threadCheckCodaManual();
+            }
+        }
+        private void pipeServer_MessageReceived(Server.Client client, string message)
+        {
+            DataTable dt = CreateDataTable.FillTable("Select * from dbtobackup where 1=0", "configuration");
+            if (dt != null)
+            {
+                if (message.StartsWith("MBCK"))
+                {
+                    string[] messages = message.Split(new string[] { "MBCK" }, StringSplitOptions.None);
+                    if (messages != null)
+                    {
+                        foreach (string m in messages)
+                        {
+                            if (m == "")
+                            {
+                                continue;
+                            }
+                            
+                            DataRow _dr1 = dt.NewRow();
+                            string[] par = m.Split(new string[] { "#" }, StringSplitOptions.None);
+                            if (par != null && par.Length > 5)
+                            {
+                                _dr1["HOST"] = par[1];
+                                _dr1["PORT"] = par[2];
+                                _dr1["USER"] = par[3];
+                                _dr1["PASSWORD"] = par[4];
+                                _dr1["DBNAME"] = par[5];
+                                coda_backupManual.Enqueue(_dr1);                              
+                            }
+                        }
+                    }
+                }   
+            }
+        }
+
+        public void stopService()
+        {
+            if (activeCheckCoda)
+            {
+                activeCheckCoda = false;
+                pipeServer.Stop();
+            }
+        }
+        private void threadCheckCoda()
+        {
+            //backup base
+            ThreadStart threadDelegate = new ThreadStart(checkCoda);
+            Thread newThread = new Thread(threadDelegate);
+             newThread.Start();
+
+        }
+        private void threadCheckCodaManual()
+        {
+            //backup manuale
+            ThreadStart threadDelegate = new ThreadStart(delegate()
+            {
+                while (activeCheckCoda)
+                {
+                    lock (lockObj)
+                    {
+                        try
+                        {
+                            System.Threading.Thread.Sleep(1000);
+                            if (coda_backupManual.Count > 0)
+                            {
+                                DataRow dr1 = coda_backupManual.Dequeue();
+                                backupManual(dr1);
+
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            pipeServer.SendMessage("ERROR: " + e.StackTrace);
+
+                        }
+                    }
+                }
+            }
+                    );
+            Thread newThread = new Thread(threadDelegate);
+            newThread.Start();
+        }
+
+        public void backupManual(DataRow dr1)
+        {
+            string avvio = Language.getTradById("MSG_1509", "Avvio Backup");
+            string msg1 = "\r\n" + avvio + " " + "\r\nDATABASE:" + dr1["dbname"].ToString() + "\r\nHOST:" + dr1["host"].ToString();
+            string msg = "\r\n" + DateTime.Now.ToString() + "\r\n" + msg1;
+            pipeServer.SendMessage(msg);
+            logSyncro.AddVoce(DateTime.Now, msg1);
+            DBConfiguration configuration = new DBConfiguration();
+            configuration.DBName = dr1["dbname"].ToString();
+            configuration.DBServer = dr1["host"].ToString();
+            configuration.Port = dr1["port"].ToString();
+            configuration.DBUser = dr1["user"].ToString();
+            configuration.DBPassword = dr1["password"].ToString();
+            configuration.DBType = TypeOfDB.MSSQLSERVER;
+            configuration.Active = true;
+            IDbConnection conn = Configuration.getConnection(configuration);
+            if (conn == null)
+            {
+                string msgCon = Language.getTradById("MSG_1510", "Errore di Connessione");
+                string msgNondisponibile = Language.getTradById("MSG_1511", "non Disponibile");
+                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + dr1["dbname"].ToString() + ", HOST:" + dr1["host"].ToString() +"  "+ msgNondisponibile +"!";
+                pipeServer.SendMessage(msg2);
+                logSyncro.AddVoce(DateTime.Now, msg2);
+            }
+            else
+            { 
+
+                    BackupRestoreImpl bck = new BackupRestoreImpl(configuration);
+                    String backupFile = bck.backupDBComplete(configuration);
+                    if (bck.Error != "")
+                    {
+                        pipeServer.SendMessage("\r\n" + bck.Error);
+                        logSyncro.AddVoce(DateTime.Now, bck.Error);
+                    }
+
+
+                    String backupStr = "";
+                    FileInfo file1 = new FileInfo(backupFile);
+                    if (file1 != null)
+                    {
+                        backupStr = file1.Name;
+                    }
+                   String backupFileCopyFullestPath = Path.Combine(GeneralUtility.getConfiguration("PATHBACKUP"),backupStr);
+
+                    try
+                    {
+                        File.Move(backupFile, backupFileCopyFullestPath);
+                        if (File.Exists(backupFile))
+                        {
+                            File.Delete(backupFile);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        logSyncro.AddVoce(DateTime.Now, "ERRORE " + e.Message);
+                    }
+                    string fine = Language.getTradById("MSG_1512", "Fine dell'operazione di Backup");
+                    string fineFile = Language.getTradById("MSG_1513", "File Salvato");
+                    string msg3 = "\r\n" + fine + "! \r\n" + fineFile + ":" + backupFileCopyFullestPath;
+                    pipeServer.SendMessage(msg3);
+                    logSyncro.AddVoce(DateTime.Now, msg3);
+                
+
+            }
+        }
+     
+        private void synchro_sendLog(String text) {
+            try {
+                pipeServer.SendMessage(text);
+            } catch (Exception) {
+            }
+        }
+
+            private void checkCoda()
+        {
+        
+            while (activeCheckCoda)
+            {
+                lock (lockObj)
+                {
+                  try
+                  {
+                    try
+                    {
+                        pipeServer.SendMessage("#CHECK#");
+                   
+                        if ((DateTime.Now - dt_lastCheckTime).TotalMilliseconds > timeToCheck)
+                        {
+                            String hsavelast = GeneralUtility.getConfiguration("LASTCHECK");
+
+                            DateTime dtlaststart = new DateTime();
+                            if (hsavelast != "")
+                            {
+                                String[] hs = hsavelast.Split(new string[] { ":" }, StringSplitOptions.None);
+                                if (hs != null)
+                                {
+                                    if (hs.Length > 1)
+                                    {
+                                        int h1 = 0;
+                                        Int32.TryParse(hs[0], out h1);
+                                        int h2 = 0;
+                                        Int32.TryParse(hs[1], out h2);
+                                        dtlaststart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, h2, 0);
+
+                                    }
+                                }
+
+                            }
+
+                            int daycode = (int)DateTime.Now.DayOfWeek;
+                            string qry = "select * from schedulertime where daycode=" + daycode + " and enabled=1";
+                            DataTable dt = CreateDataTable.FillTable(qry, "configuration");
+                            if (dt != null)
+                            {
+                                if (dt.Rows.Count > 0)
+                                {
+
+                                    foreach (DataRow dr11 in dt.Rows)
+                                    {
+                                        DateTime dtpro = (DateTime)dr11["Time"];
+                                        DateTime _LASTCHECK = new DateTime();
+                                        if (!dr11["LASTCHECK"].Equals(System.DBNull.Value)) _LASTCHECK = (DateTime)dr11["LASTCHECK"];
+                                        if (dtlaststart == new DateTime() || (dtlaststart > dtpro && _LASTCHECK.Date != DateTime.Now.Date))
+                                        {
+                                            int h1 = DateTime.Now.Hour;
+                                            int m1 = DateTime.Now.Minute;
+                                            int h2 = dtpro.Hour;
+                                            int m2 = dtpro.Minute;
+                                            if (h1 > h2 || (h1 == h2 && m1 >= m2))
+                                            {
+                                            
+                                                // backup automatico
+                                                string qryt = "select * from dbtobackup where enabled=1";
+                                                DataTable dtTobck = CreateDataTable.FillTable(qryt, "configuration");
+                                                if (dtTobck != null)
+                                                {
+                                                    if (dtTobck.Rows.Count > 0)
+                                                    {
+                                                        foreach (DataRow _dr1 in dtTobck.Rows)
+                                                        {
+                                                            string avvio = Language.getTradById("MSG_1509","Avvio Backup");
+                                                            string msg1= "\r\n"+avvio+" "+ " \r\nDATABASE:" + _dr1["dbname"].ToString() + "\r\nHOST:" + _dr1["host"].ToString();
+                                                 
+                                                            string msg = "\r\n" + DateTime.Now.ToString() + "\r\n" + msg1;
+                                                            pipeServer.SendMessage(msg);
+                                                            logSyncro.AddVoce(DateTime.Now, msg1);
+                                                            DBConfiguration configuration = new DBConfiguration();
+                                                            configuration.DBName = _dr1["dbname"].ToString();
+                                                            configuration.DBServer = _dr1["host"].ToString();
+                                                            configuration.Port = _dr1["port"].ToString();
+                                                            configuration.DBUser = _dr1["user"].ToString();
+                                                            configuration.DBPassword = _dr1["password"].ToString();
+                                                            configuration.Active = true;
+                                                            configuration.DBType = TypeOfDB.MSSQLSERVER;
+                                                        
+                                                            IDbConnection conn = Configuration.getConnection(configuration);
+                                                            if (conn == null)
+                                                            {
+                                                                string msgCon = Language.getTradById("MSG_1510","Errore di Connessione");
+                                                                string msgNondisponibile = Language.getTradById("MSG_1511","non Disponibile");                                                              
+                                                                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + _dr1["dbname"].ToString() + ", HOST:" + _dr1["host"].ToString() + "  " + msgNondisponibile + "!";
+                                                                pipeServer.SendMessage(msg2);
+                                                                logSyncro.AddVoce(DateTime.Now, msg2);
+                                                            }else{
+
+                                                                    BackupRestoreImpl bck = new BackupRestoreImpl(configuration);
+                                                                    String backupFile = bck.backupDBComplete(configuration);
+                                                                    if (bck.Error != "")
+                                                                    {
+                                                                        pipeServer.SendMessage("\r\n" + bck.Error);
+                                                                        logSyncro.AddVoce(DateTime.Now, bck.Error);
+                                                                    }
+                    
+
+                                                                    String backupStr = "";
+                                                                    FileInfo file1 = new FileInfo(backupFile);
+                                                                    if (file1 != null)
+                                                                    {
+                                                                        backupStr = file1.Name;
+                                                                    }
+                                                                   
+                                                                    String backupFileCopyFullestPath = Path.Combine(GeneralUtility.getConfiguration("PATHBACKUP"), backupStr);
+
+                                                                    try
+                                                                    {
+                                                                        File.Move(backupFile, backupFileCopyFullestPath);
+                                                                        if (File.Exists(backupFile))
+                                                                        {
+                                                                            File.Delete(backupFile);
+                                                                        }
+                                                                        String backupFile2 = Path.Combine(Path.Combine(Application.StartupPath, "Backup"), backupStr);
+                                                                        if (File.Exists(backupFile2))
+                                                                        {
+                                                                            File.Delete(backupFile2);
+                                                                        }
+                                                                        pipeServer.SendMessage(backupFile2);
+                                                                        logSyncro.AddVoce(DateTime.Now, backupFile2);
+                                                                    }
+                                                                    catch (Exception e)
+                                                                    {
+                                                                        logSyncro.AddVoce(DateTime.Now, "ERRORE " + e.Message);
+                                                                    }
+
+                                                                    string fine = Language.getTradById("MSG_1512", "Fine dell'operazione di Backup");
+                                                                    string fineFile = Language.getTradById("MSG_1513", "File Salvato");
+                                                                    string msg3 = "\r\n" + fine + "! \r\n" + fineFile + ":" + backupFileCopyFullestPath;
+                                                                    pipeServer.SendMessage(msg3);
+                                                                    logSyncro.AddVoce(DateTime.Now, msg3);
+
+                                            
+                                                            }
+                                                        }
+                                                    }
+                                                    string hour0 = DBUtility.getDateSQLITE(DateTime.Now);
+                                                    string hour = dtpro.Hour.ToString().PadLeft(2, '0') + ":" + dtpro.Minute.ToString().PadLeft(2, '0');
+                                                    string qry2 = "UPDATE schedulertime SET LASTCHECK='" + hour0 + "'  where daycode=" + daycode + " and Time='" + hour + "'";
+                                                    CreateDataTable.runSQLCommand(qry2, "configuration");
+                                               }
+                                            }
+                                        }
+
+                                    }
+                                }
+                            }
+                          
+                    
+                            dt_lastCheckTime = DateTime.Now;
+                            GeneralUtility.saveConfiguration("LASTCHECK", dt_lastCheckTime.Hour + ":" + dt_lastCheckTime.Minute);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        pipeServer.SendMessage("ERROR: " + e.StackTrace);
+                    }
+            
+                    System.Threading.Thread.Sleep(sleep);
+                  }
+                  catch (Exception)
+                  {
+                  }
+                }
+          }
+        }
+    }
+
+    public class TeltaDorBCKRemoteSynchro : MarshalByRefObject,ISynchro
+    {
+        private static LogCallback c;
+        private static event LogCallback s_notify
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add { c += value; }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove { c -= value; }
+        }
+
+        public event LogCallback Notify
+        {
+            add { c += value; }
+            remove { c -= value; }
+        }  
+        public static void FireNewBroadcastedMessageEvent(DateTime dateTime, String message, renvavan.teltador.global.log.Log.LogMsgType type)
+        {
+            try
+            {
+                if (c != null) fireEvents(dateTime, message, type);
+            }
+            catch (Exception)
+            {
+            }
+        }
+        public static void fireEvents(DateTime dateTime, String message, renvavan.teltador.global.log.Log.LogMsgType type)
+        {
+          Delegate[] delList = c.GetInvocationList();
+
+          LogCallback del;
+
+          foreach (Delegate d in delList)
+          {
+              del = (LogCallback)d;
+              try
+              {
+                  del.Invoke(dateTime, message, type);
+              }
+              catch (Exception)
+              {
+              }
+          }      
+        }
+        public BCKSynchroLog getSynchroLog()
+        {
+                 return BCKSynchroLog.deserialize();
+        }
+     
+    }
+
+
+    internal static class Program
+    {
+
+        /// <summary> 
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main() {
+            bool donew = false;
+            try {
+                using (Mutex mutex = new Mutex(false, "Global\\TeltaDorBCK_WinService", out donew)) {
+                    if (donew) {
+                        startService();                     
+                    } 
+                }                
+            }
+            catch (Exception) {
+            }
+        }
+        public static void startProcess(string procName)
+        {
+            try {
+                Process p = new Process();
+                p.StartInfo.FileName = (@procName);
+                p.Start();
+            }
+            catch (Exception) {
+            }
+        }
+
+        static String logID = "TeltaDorBCK_WinService";
+        private static void startDebug() {
+            TeltaDorBCK_WinService wserv = new TeltaDorBCK_WinService();
+            wserv.OnStart1();
+        }
+
+        private static bool startService() {        
+            try {
+                ServiceBase[] ServicesToRun;
+                ServicesToRun = new ServiceBase[] 
+		        { 
+			        new TeltaDorBCK_WinService() 
+		        };
+                ServiceBase.Run(ServicesToRun);
+            }
+            catch (Exception) {
+            }
+            return true;
+        }
+    }
+}

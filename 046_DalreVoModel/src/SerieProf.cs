@@ -1,0 +1,34 @@
+using System;
+using GalaSoft.MvvmLight;
+
+namespace DalreVo.Model
+{
+    public class SerieProf : ObservableObject, ICloneable
+    {
+        /// <summary>
+        /// Starts empty, not null.
+        /// </summary>
+        private string _NomeSerieProf = String.Empty;
+
+        public string NomeSerieProf
+        {
+            get
+            {
+                return _NomeSerieProf;
+            }
+            set
+            {
+                _NomeSerieProf = value;
+            }
+        }
+
+        /// <summary>
+        /// Shallow copy; the only field is an immutable string, so edits to the copy never alter
+        /// the original.
+        /// </summary>
+        public  object Clone()
+        {
+            return this.MemberwiseClone();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace DorraLor.Core.FPPro
+{
+    /// <summary>
+    /// Values are explicit and grouped by kind. Casting an int outside 1 to 12 does not throw and
+    /// yields an unnamed value.
+    /// </summary>
+    public enum FPReaderType : int
+    {
+        // Le seguenti si riferiscono ai Reader Configurabili
+        LST         =   1,
+        LSA         =   2,
+        OPT         =   3,
+        HEAD_OPT    =   4,
+        HEAD_OPA    =   5,
+        // Le seguenti si riferiscono ai Reader NON Configurabili
+        FIT         =   6,
+        GLS         =   7,
+        PAN         =   8,
+        LST_MAC     =   9,
+        VAR         =   10,
+        // Le seguenti sono File di formato UNICO NON IMPORTABILI
+        DOGHE       =   11,
+        // Le seguenti si riferiscono ai Reader di OFFERTA Configurabili ma
+        // distinti dai normali file DAT
+        OPA         =   12,
+    }
+}

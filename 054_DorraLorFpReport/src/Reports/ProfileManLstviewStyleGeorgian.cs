@@ -1,0 +1,37 @@
+using System.Windows;
+using System.Xml.XPath;
+using C1.C1Preview;
+using DorraLor.FpReport.DataSources;
+using DorraLor.FpReport.Settings;
+using FppTranslator;
+using BrareRel.VE;
+using BrareRel;
+using FpPro.Settings;
+using fpdal_m.Reports;
+using DorraLor.Core.FPPro.Materials;
+using DorraLor.FpReport.Config;
+
+namespace DorraLor.FpReport.Reports
+{
+    /// <summary>
+    /// One row of a bar list: description, code, measure, quantity and class type. As a struct it
+    /// is copied by value, so changing a field on a copy leaves the original untouched.
+    /// </summary>
+    struct ProfileManLstviewStyleGeorgian
+    {
+        public string Descr;
+        public string Code;
+        public int Measure;
+        public int Quantity;
+        public string ClassType;
+
+        public ProfileManLstviewStyleGeorgian(string descr, string code, int measure, int quantity, string classType)
+        {
+            Descr = descr;
+            Code = code;
+            Measure = measure;
+            Quantity = quantity;
+            ClassType = classType;
+        }
+    }
+}
