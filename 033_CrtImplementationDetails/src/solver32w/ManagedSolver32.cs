@@ -102,6 +102,35 @@ namespace solver32w
         {
             return m_pSolver->GetVarNumber();            
         }
+
+        /// <summary>
+        /// Name and value of the variable at index (order of definition); both stay as they are
+        /// when the index is out of range.
+        /// </summary>
+        unsafe public void GetVariable(int index, ref string var_name, ref double var_value)
+        {
+            string name;
+            double value;
+            if (m_pSolver->GetVariable(index, out name, out value))
+            {
+                var_name = name;
+                var_value = value;
+            }
+        }
+
+        /// <summary>
+        /// Returns 1 and the value when the variable is defined, else 0.
+        /// </summary>
+        unsafe public int GetVariable(string var_name, ref double var_value)
+        {
+            double value;
+            if (!m_pSolver->GetVariable(var_name, out value))
+            {
+                return 0;
+            }
+            var_value = value;
+            return 1;
+        }
             
 
         /// <summary>

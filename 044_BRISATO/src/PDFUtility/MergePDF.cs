@@ -14,7 +14,7 @@ namespace PDFUtility
     {        
         public enum ActionResult
         {
-            none, openDocument, openAndPrintDocument, printWithoutOpen
+            none, openDocument, openAndPrintDocument, printWithoutOpen, MergeMultipleFiles
         }
     }
 

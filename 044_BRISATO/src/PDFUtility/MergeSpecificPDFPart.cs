@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PDFUtility.Generic;
+using static PDFUtility.Generic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Diagnostics;

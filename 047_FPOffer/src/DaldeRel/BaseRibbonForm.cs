@@ -1,7 +1,7 @@
 using System;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DaldeRel.Translator;
+using FPOffer.Translator;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors.Repository;
 /*
@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Repository;
 
 
 
-namespace DaldeRel 
+namespace FPOffer 
 {
     public class BaseRibbonForm : DevExpress.XtraBars.Ribbon.RibbonForm
     {

@@ -7,11 +7,11 @@ using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
 using System.Xml.Serialization;
 using System.IO;
-using DaldeRel.Utility;
+using FPOffer.Utility;
 using BRISATO;
 
 
-namespace DaldeRel
+namespace FPOffer
 {
 
     /// <summary>
@@ -436,8 +436,8 @@ namespace DaldeRel
                // seen.
                if (!Program._IS_WEB_APPLICATION)
                {
-                   Utility.Utility.msg((string)e.Message, global::DaldeRel.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
-                   Utility.Utility.msg((string)e.StackTrace, global::DaldeRel.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
+                   Utility.Utility.msg((string)e.Message, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
+                   Utility.Utility.msg((string)e.StackTrace, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
                }
             }// fine catch
 

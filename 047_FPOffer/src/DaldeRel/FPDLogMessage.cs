@@ -1,11 +1,11 @@
 using System;
 
 using System.Data.OleDb;
-using DaldeRel.Utility;
-using DaldeRel.Properties;
-using DaldeRel;
+using FPOffer.Utility;
+using FPOffer.Properties;
+using FPOffer;
 
-namespace DaldeRel
+namespace FPOffer
 {
     /// <summary>
     /// Event hub for log messages tagged with an id. Subscribers get every message raised through

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DaldeRel.Servizi;
-using DaldeRel.Translator;
+using FPOffer.Servizi;
+using FPOffer.Translator;
 using Log;
 
-namespace DaldeRel
+namespace FPOffer
 {
 
     public partial class RibbonForm_ValidationUpdatesSeries : BaseRibbonForm
@@ -117,9 +117,9 @@ namespace DaldeRel
 	    }
         private void barButtonItem_AggiornaDB_ItemClick(object sender, ItemClickEventArgs e) {
             try {
-                DaldeRel.Utility.Utility.GetAttesaFRM().MostraAttesa();
-                DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
-                DaldeRel.Utility.Utility.GetAttesaFRM().MostraProgress();
+                FPOffer.Utility.Utility.GetAttesaFRM().MostraAttesa();
+                FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
+                FPOffer.Utility.Utility.GetAttesaFRM().MostraProgress();
                 // True closes the modal form with OK. False, whether from a refusal or a failed
                 // update, reloads the grid so the user can choose again.
                 if(AggiornaDB()) {
@@ -134,7 +134,7 @@ namespace DaldeRel
             }
             // This runs after the try and the catch, so the wait form is closed even when the
             // update throws.
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
         private bool AggiornaDB() {
             bool ret = false;
@@ -149,8 +149,8 @@ namespace DaldeRel
                     if (dw != null && dw.Count > 0) {
                         // The wait form is closed before the question so it cannot hide the
                         // message box. On Yes it is shown again before downloading.
-                        DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
-                        if (MessageBox.Show(LanguageTranslate.LanguageMessage("ID_MSG1"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
+                        FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+                        if (MessageBox.Show(LanguageTranslate.LanguageMessage("ID_MSG1"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
                             return false;
                         }
                     }
@@ -162,8 +162,8 @@ namespace DaldeRel
                         // getAllSerieToDownload. The normal path uses getSerieToDownload. The flag
                         // is set only by the force button.
                         if (_isForzaDownload) {
-                            DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
-                            DaldeRel.Utility.Utility.GetAttesaFRM().MostraProgress();
+                            FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
+                            FPOffer.Utility.Utility.GetAttesaFRM().MostraProgress();
                             try {
                                 dic = ServiziWeb.getAllSerieToDownload(dv.ToTable());
                                 if (dic != null) {
@@ -172,7 +172,7 @@ namespace DaldeRel
                                         count ++;
                                         // The progress text shows position over total, for example
                                         // "3 : 12" for the third of twelve series.
-                                        DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5") + "\r\n" + LanguageTranslate.LanguageMessage("ID_SerieProdotto") + " " + str.ToString() + "\r\n" +count.ToString()+ " : " + dic.Count;
+                                        FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5") + "\r\n" + LanguageTranslate.LanguageMessage("ID_SerieProdotto") + " " + str.ToString() + "\r\n" +count.ToString()+ " : " + dic.Count;
                                         // DoEvents lets the wait form repaint its progress text
                                         // between the blocking service calls.
                                         Application.DoEvents();
@@ -232,8 +232,8 @@ namespace DaldeRel
                             }
                         }
                         else {
-                            DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
-                            DaldeRel.Utility.Utility.GetAttesaFRM().MostraProgress();
+                            FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_WaitUpDateDB");
+                            FPOffer.Utility.Utility.GetAttesaFRM().MostraProgress();
                             try
                             {
                                 dic = ServiziWeb.getSerieToDownload(dv.ToTable());
@@ -241,7 +241,7 @@ namespace DaldeRel
                                 int count = 0;
                                     foreach (string str in dic.Keys) {
                                         count++;
-                                        DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5") + "\r\n" + LanguageTranslate.LanguageMessage("ID_SerieProdotto") + " " + str.ToString() + "\r\n"+ count.ToString() + " : " + dic.Count;
+                                        FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5") + "\r\n" + LanguageTranslate.LanguageMessage("ID_SerieProdotto") + " " + str.ToString() + "\r\n"+ count.ToString() + " : " + dic.Count;
                                         Application.DoEvents();
                                         try {
                                             System.Collections.Generic.Dictionary<string, DateTime> dd = new System.Collections.Generic.Dictionary<string, DateTime>();
@@ -294,13 +294,13 @@ namespace DaldeRel
                 if (ds != null) {
                     // The wait form is closed before the local update so the result message is not
                     // hidden behind it.
-                    DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+                    FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
                     if (ServiziWeb.aggiornaDB(ds)) {
-                        MessageBox.Show(LanguageTranslate.LanguageMessage("ID_AggiornaOK"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(LanguageTranslate.LanguageMessage("ID_AggiornaOK"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ret = true;
                     }
                     else {
-                        MessageBox.Show(LanguageTranslate.LanguageMessage("ID_AggiornaKO"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(LanguageTranslate.LanguageMessage("ID_AggiornaKO"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         ret = false;
                     }
                 }
@@ -342,15 +342,15 @@ namespace DaldeRel
 	    }
         private void ForzaAggiornaDB() {
             try {
-                DaldeRel.Utility.Utility.GetAttesaFRM().MostraAttesa();
-                DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5");
-                DaldeRel.Utility.Utility.GetAttesaFRM().MostraProgress();
+                FPOffer.Utility.Utility.GetAttesaFRM().MostraAttesa();
+                FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_MSG5");
+                FPOffer.Utility.Utility.GetAttesaFRM().MostraProgress();
                 runCheckUpdate(true);
             }
             catch(Exception ex) {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, LogMsgType.ERROR);
             }
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
         private void barEditItem_AddressHttpWCF_EditValueChanged(object sender, EventArgs e) {
             try {
@@ -365,9 +365,9 @@ namespace DaldeRel
 	    }
         private void barButtonItem_Test_ItemClick(object sender, ItemClickEventArgs e) {
             try {
-                DaldeRel.Utility.Utility.GetAttesaFRM().FormTitle = LanguageTranslate.LanguageMessage("ID_ATTENDERE_PREGO");
-                DaldeRel.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_Elaborazione_cors");
-                DaldeRel.Utility.Utility.GetAttesaFRM().MostraAttesa();
+                FPOffer.Utility.Utility.GetAttesaFRM().FormTitle = LanguageTranslate.LanguageMessage("ID_ATTENDERE_PREGO");
+                FPOffer.Utility.Utility.GetAttesaFRM().MessageText = LanguageTranslate.LanguageMessage("ID_Elaborazione_cors");
+                FPOffer.Utility.Utility.GetAttesaFRM().MostraAttesa();
 
                 // The settings object is created on demand, so the test works before any settings
                 // have been loaded.
@@ -376,13 +376,13 @@ namespace DaldeRel
                 }
                 _sw.AddressHttpWCF = barEditItem_AddressHttpWCF.EditValue.ToString();
                 barButtonItem_Save.Enabled = ServiziWeb.callService_WCF_Test_Active(_sw);
-                DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+                FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
 
                 if (barButtonItem_Save.Enabled) {
-                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnOK"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnOK"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else { 
-                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnFallita"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnFallita"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // After a failed test the settings fall back to the cloud address, while the
                     // edit box keeps the text the user typed.
                     _sw.AddressHttpWCF = _addressHttpWCFCloud;
@@ -392,7 +392,7 @@ namespace DaldeRel
                 barButtonItem_Save.Enabled = false;
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, LogMsgType.ERROR);
             }
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
         private void barButtonItem_Save_ItemClick(object sender, ItemClickEventArgs e) {
             try{
@@ -403,14 +403,14 @@ namespace DaldeRel
                 // The address is tested again before saving. Settings are serialized and the grid
                 // reloaded only when the test passes.
                 barButtonItem_Save.Enabled = ServiziWeb.callService_WCF_Test_Active(_sw);
-                DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+                FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
                 if (barButtonItem_Save.Enabled) {
-                    MessageBox.Show(LanguageTranslate.LanguageMessage("ID_SalvattaggioOK"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(LanguageTranslate.LanguageMessage("ID_SalvattaggioOK"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     ServiziWeb.serializeSettingsWEB(true, _sw);
                     load();
                 }
                 else {
-                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnFallita"), DaldeRel.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(LanguageTranslate.LanguageMessage("IDMS_ConnFallita"), FPOffer.Properties.Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // Save is disabled after every attempt, so another edit or test is needed before
                 // it can be used again.
@@ -440,7 +440,7 @@ namespace DaldeRel
                                     // Integer division gives whole megabytes, for example
                                     // 1,572,864 bytes gives 1 MB, and any file under 1 MB shows 0.
                                     long bs = (fi.Length / 1024) / 1024;
-                                    DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+                                    FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
                                     MessageBox.Show("File preview = " + bs.ToString() + " MB");
                                 }
                             }

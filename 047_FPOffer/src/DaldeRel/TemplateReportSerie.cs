@@ -5,14 +5,14 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Connection;
-using DaldeRel.ConnectionUtility;
+using FPOffer.ConnectionUtility;
 
-using DaldeRel.Utility;
+using FPOffer.Utility;
 using Log;
-using DaldeRel.DATA_EXCHANGE;
-using DaldeRel;
+using FPOffer.DATA_EXCHANGE;
+using FPOffer;
 
-namespace DaldeRel
+namespace FPOffer
 {
     /// <summary>
     /// Print template settings of one product series for one report type and language, read from

@@ -6,16 +6,16 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using DaldeRel;
-using DaldeRel.Connection_ACCESS;
-using DaldeRel.Translator;
-using DaldeRel.Utility;
+using FPOffer;
+using FPOffer.Connection_ACCESS;
+using FPOffer.Translator;
+using FPOffer.Utility;
 using BRISATO;
 using MySql.Data.MySqlClient;
 using System.IO;
 using DevExpress.XtraEditors;
 
-namespace DaldeRel.ConnectionUtility
+namespace FPOffer.ConnectionUtility
 {
     public class ConnectDB
     {

@@ -1,19 +1,19 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Repository;
+using FPOffer.ConnectionUtility;
+using FPOffer.Repository;
 using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using DaldeRel.Properties;
+using FPOffer.Properties;
 using System.IO;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using System.ServiceModel;
-namespace DaldeRel.Form
+namespace FPOffer.Form
 {
     public partial class ConfStyle : DevExpress.XtraEditors.XtraForm
     {

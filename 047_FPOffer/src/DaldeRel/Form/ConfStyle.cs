@@ -1,4 +1,4 @@
-namespace DaldeRel.Form {
+namespace FPOffer.Form {
     using System;
     using System.Linq;
     using System.Windows.Forms;
@@ -6,10 +6,10 @@ namespace DaldeRel.Form {
     using System.Data.OleDb;
     using System.Diagnostics;
     using System.Drawing;
-    using DaldeRel.ConnectionUtility;
-    using DaldeRel.Utility;
+    using FPOffer.ConnectionUtility;
+    using FPOffer.Utility;
     using BRISATO;
-    using DaldeRel.Connection_ACCESS;
+    using FPOffer.Connection_ACCESS;
 
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;

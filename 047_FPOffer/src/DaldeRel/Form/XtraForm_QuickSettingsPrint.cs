@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
-using DaldeRel.Form;
-using DaldeRel.Resources;
-using DaldeRel.Utility;
+using FPOffer.Form;
+using FPOffer.Resources;
+using FPOffer.Utility;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -9,9 +9,9 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using DaldeRel.Translator;
+using FPOffer.Translator;
 
-namespace DaldeRel.Form {
+namespace FPOffer.Form {
 
     public class XtraForm_QuickSettingsPrint : DevExpress.XtraEditors.XtraForm {
 
@@ -93,7 +93,7 @@ namespace DaldeRel.Form {
 
             // Closes the wait form even when reading the row failed, since it runs after the
             // catch.
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
 
         private void set_checkEdit_HideCovers() {

@@ -5,15 +5,15 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Utility;
+using FPOffer.ConnectionUtility;
+using FPOffer.Utility;
 using Log;
 using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Data.Odbc;
-namespace DaldeRel.Form
+namespace FPOffer.Form
 {
     /// <summary>
     /// Maintenance form that pivots testipredefiniti into one grid row per IdPresentazione/Tipo,

@@ -1,15 +1,15 @@
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Form;
-using DaldeRel.Log;
-using DaldeRel.Translator;
-using DaldeRel.Utility;
+using FPOffer.ConnectionUtility;
+using FPOffer.Form;
+using FPOffer.Log;
+using FPOffer.Translator;
+using FPOffer.Utility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     public class XtraReport_AP : DevExpress.XtraReports.UI.XtraReport
     {

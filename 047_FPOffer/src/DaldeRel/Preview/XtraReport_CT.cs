@@ -1,13 +1,13 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Translator;
+using FPOffer.ConnectionUtility;
+using FPOffer.Translator;
 using BRISATO;
 using System;
 using System.Drawing;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     public class XtraReport_CT : DevExpress.XtraReports.UI.XtraReport
     {

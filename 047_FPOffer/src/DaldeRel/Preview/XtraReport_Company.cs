@@ -5,10 +5,10 @@ using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
 using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
-using DaldeRel.Form.FPDesigner;
-using DaldeRel.UserContol;
+using FPOffer.Form.FPDesigner;
+using FPOffer.UserContol;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     /// <summary>
     ///  REPORT STAMPA DITTA
@@ -64,7 +64,7 @@ namespace DaldeRel.Preview
         {
             try
             {
-                DaldeRel.Form.RibbonForm_Preview frmPreview = new DaldeRel.Form.RibbonForm_Preview();
+                FPOffer.Form.RibbonForm_Preview frmPreview = new FPOffer.Form.RibbonForm_Preview();
 
                 //SE SONO PRESENTI GLI OGGETTI DITTA
                 if (_c!=null)
@@ -81,22 +81,22 @@ namespace DaldeRel.Preview
                     Logo.Borders = DevExpress.XtraPrinting.BorderSide.None;
 
                     //CARICO IL LOGO
-                    Logo.Image = DaldeRel.Utility.Utility.getImageFromByteArray(_c.TEMPLETE_REPORT.LogoSP);
+                    Logo.Image = FPOffer.Utility.Utility.getImageFromByteArray(_c.TEMPLETE_REPORT.LogoSP);
 
                     //CARICO LARGHEZZA LOGO
-                    sizeLogo.Width = Convert.ToInt32(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoWidthSP * 10, 0).ToString());
+                    sizeLogo.Width = Convert.ToInt32(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoWidthSP * 10, 0).ToString());
 
                     //CARICO ALTEZZA LOGO
-                    sizeLogo.Height = Convert.ToInt32(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoHeightSP * 10, 0).ToString());
+                    sizeLogo.Height = Convert.ToInt32(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoHeightSP * 10, 0).ToString());
 
                     //SETTO L'OGGETTO LOGO CON LE DIMENSIONI
                     Logo.Size = sizeLogo;
 
                     //CARICO COORDINATA X
-                    pointLogo.X = Convert.ToInt32(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
+                    pointLogo.X = Convert.ToInt32(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
 
                     //CARICO COORDINATA Y
-                    pointLogo.Y = Convert.ToInt32(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
+                    pointLogo.Y = Convert.ToInt32(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
 
                     // The stored X is in tenths of the report unit: a tenth of the margin offset
                     // is taken off first, then the result is scaled by 10 to report units. Integer
@@ -123,13 +123,13 @@ namespace DaldeRel.Preview
                     }
 
                     //FORMATTAZIONE ETICHETTA HEADERPAGELABEL
-                    Font f = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP,0).ToString()));
+                    Font f = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP,0).ToString()));
 
                     // The stored colour is a single ARGB integer; 0 is fully transparent black, so
                     // a missing value makes the text invisible.
-                    Color fc = Color.FromArgb(Int32.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
+                    Color fc = Color.FromArgb(Int32.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
 
-                    Point textPadding = new Point(Int32.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelLocationXSP,0).ToString()), Int32.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelLocationYSP,0).ToString()));
+                    Point textPadding = new Point(Int32.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelLocationXSP,0).ToString()), Int32.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.HeaderPageLabelLocationYSP,0).ToString()));
 
                     HeaderPageLabel.Font = f;
                     HeaderPageLabel.ForeColor = fc;
@@ -150,9 +150,9 @@ namespace DaldeRel.Preview
 
                     //FORMATTAZIONE ETICHETTA PAGINA
 
-                    Font fp = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
+                    Font fp = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
 
-                    Color fpc = Color.FromArgb(Int32.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
+                    Color fpc = Color.FromArgb(Int32.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
 
                     FooterPageNumber.Font = fp;
                     FooterPageNumber.ForeColor = fpc;
@@ -162,9 +162,9 @@ namespace DaldeRel.Preview
 
                     //FORMATTAZIONE ETICHETTA DATI DITTA PRESA AL PIEDE DELLA PAGINA
 
-                    Font fcf = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
+                    Font fcf = new Font(_c.TEMPLETE_REPORT.FontModel, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
 
-                    Color fcc = Color.FromArgb(Int32.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
+                    Color fcc = Color.FromArgb(Int32.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(_c.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
 
                     //CARICA TESTO RTF DATI DITTA SE PRESENTE
                     if (_tr!=null)
@@ -189,7 +189,7 @@ namespace DaldeRel.Preview
                     //CARICA IMMAGINE SE PRESENTE
                     if (_c.LOGO_COMPANY != null)
                     {
-                        xrPictureBox_LogoCompany.Image = DaldeRel.Utility.Utility.getImageFromByteArray(_c.LOGO_COMPANY);
+                        xrPictureBox_LogoCompany.Image = FPOffer.Utility.Utility.getImageFromByteArray(_c.LOGO_COMPANY);
                         xrPictureBox_LogoCompany.BringToFront();
                     }
 
@@ -237,7 +237,7 @@ namespace DaldeRel.Preview
 
             // Runs after the try/catch, so the wait form is closed whether the preview succeeded
             // or failed.
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
        
         /// <param name="layoutPage"></param>
@@ -318,7 +318,7 @@ namespace DaldeRel.Preview
         /// </summary>
         private void XtraReport_Company_AfterPrint(object sender, EventArgs e)
         {
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
 
         #endregion

@@ -1,14 +1,14 @@
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Form;
-using DaldeRel.Log;
-using DaldeRel.Translator;
-using DaldeRel.UserContol;
-using DaldeRel.Utility;
+using FPOffer.ConnectionUtility;
+using FPOffer.Form;
+using FPOffer.Log;
+using FPOffer.Translator;
+using FPOffer.UserContol;
+using FPOffer.Utility;
 using System;
 using System.Drawing;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     public class XtraReport_CondizioniGenerali : DevExpress.XtraReports.UI.XtraReport
     {

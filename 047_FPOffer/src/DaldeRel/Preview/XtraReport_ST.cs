@@ -11,7 +11,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 #endregion
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     public class XtraReport_ST : DevExpress.XtraReports.UI.XtraReport
     {

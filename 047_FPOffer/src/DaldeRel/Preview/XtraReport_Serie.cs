@@ -1,14 +1,14 @@
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     using DevExpress.XtraPrinting;
     using DevExpress.XtraPrinting.Drawing;
     using DevExpress.XtraReports.UI;
     using Form;
-    using DaldeRel;
-    using DaldeRel.ConnectionUtility;
-    using DaldeRel.Translator;
-    using DaldeRel.UserContol;
-    using DaldeRel.Utility;
+    using FPOffer;
+    using FPOffer.ConnectionUtility;
+    using FPOffer.Translator;
+    using FPOffer.UserContol;
+    using FPOffer.Utility;
     using System;
     using System.ComponentModel;
     using System.Data;

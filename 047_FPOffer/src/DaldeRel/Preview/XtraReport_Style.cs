@@ -1,7 +1,7 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Form;
+using FPOffer.ConnectionUtility;
+using FPOffer.Form;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,7 +10,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     /// <summary>
     /// Preview report for one page style. It is built from a Styles control and a TemplateReport,
@@ -58,7 +58,7 @@ namespace DaldeRel.Preview
         /// Setup errors are logged and not rethrown, so a failed InitializeComponent still returns
         /// an object.
         /// </summary>
-        public XtraReport_Style(DaldeRel.UserContol.Styles s, TemplateReport tr)
+        public XtraReport_Style(FPOffer.UserContol.Styles s, TemplateReport tr)
         {
             try
             {
@@ -80,7 +80,7 @@ namespace DaldeRel.Preview
         {
             try
             {
-                DaldeRel.Form.RibbonForm_Preview PP = new Form.RibbonForm_Preview();
+                FPOffer.Form.RibbonForm_Preview PP = new Form.RibbonForm_Preview();
                 // With no style, no logo, title or watermark settings are applied, and every _tr
                 // setting in this block is skipped. Lines 225 and 245 still dereference _s and _tr
                 // after it.
@@ -104,7 +104,7 @@ namespace DaldeRel.Preview
                             this.LogoCover.BackColor = Color.Transparent;
                             this.LogoCover.Borders = DevExpress.XtraPrinting.BorderSide.None;
                             this.LogoCover.Sizing = ImageSizeMode.ZoomImage;
-                            this.LogoCover.Image = DaldeRel.Utility.Utility.getImageFromByteArray(_s.LOGO_SCF);
+                            this.LogoCover.Image = FPOffer.Utility.Utility.getImageFromByteArray(_s.LOGO_SCF);
                             // Sizes are stored in millimetres, and report units are tenths of a
                             // millimetre (the 254 dpi paddings), so the value is multiplied by 10.
                             // For example, 35 mm becomes 350.
@@ -129,10 +129,10 @@ namespace DaldeRel.Preview
                             po.Y = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_LOCATION_Y_SCF * 10, 0).ToString());
                             po.Y = po.Y - TemplateReport.OFFSET_MARGIN_Y;
                             this.LogoCover.LocationF = po;
-                            _Titolo = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PreviewCF");
+                            _Titolo = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PreviewCF");
                             // 210 x 297 mm is an A4 page. MmToPx turns it into 794 x 1123 pixels,
                             // so the background is scaled to one full page.
-                            this.Watermark.Image = DaldeRel.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), DaldeRel.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSCF));
+                            this.Watermark.Image = FPOffer.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), FPOffer.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSCF));
                             Title.Text = _s.TITLE_SCF;
                             Font title_font = new Font(_tr.TitleFontSCF, float.Parse(ConnectDB.NZ(_tr.TitleFontSizeSCF, 0).ToString()));
                             // The colour is kept as a packed ARGB integer. A value of 0 gives
@@ -153,7 +153,7 @@ namespace DaldeRel.Preview
                             this.LogoCover.BackColor = Color.Transparent;
                             this.LogoCover.Borders = DevExpress.XtraPrinting.BorderSide.None;
                             this.LogoCover.Sizing = ImageSizeMode.ZoomImage;
-                            this.LogoCover.Image = DaldeRel.Utility.Utility.getImageFromByteArray(_s.LOGO_SCB);
+                            this.LogoCover.Image = FPOffer.Utility.Utility.getImageFromByteArray(_s.LOGO_SCB);
                             sz.Width = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_WIDTH_SCB * 10,0).ToString());
                             sz.Height = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_HEIGHT_SCB * 10, 0).ToString());
                             this.LogoCover.Size = sz;
@@ -170,8 +170,8 @@ namespace DaldeRel.Preview
                             po.Y = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_LOCATION_Y_SCB * 10, 0).ToString());
                             po.Y = po.Y - TemplateReport.OFFSET_MARGIN_Y;
                             this.LogoCover.LocationF = po;
-                            _Titolo = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PreviewCB");
-                            this.Watermark.Image = DaldeRel.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), DaldeRel.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSCB));
+                            _Titolo = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PreviewCB");
+                            this.Watermark.Image = FPOffer.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), FPOffer.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSCB));
                             Title.Text = _s.TITLE_SCB;
                             // Unlike the front cover, the back cover title uses the model font
                             // family (FontModel), with only the size taken from the SCB settings.
@@ -195,7 +195,7 @@ namespace DaldeRel.Preview
                             this.Logo.BackColor = Color.Transparent;
                             this.Logo.Borders = DevExpress.XtraPrinting.BorderSide.None;
                             this.Logo.Sizing = ImageSizeMode.ZoomImage;
-                            this.Logo.Image = DaldeRel.Utility.Utility.getImageFromByteArray(_s.LOGO_SP);
+                            this.Logo.Image = FPOffer.Utility.Utility.getImageFromByteArray(_s.LOGO_SP);
                             sz.Width = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_WIDTH_SP * 10, 0).ToString());
                             sz.Height = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_HEIGHT_SP * 10, 0).ToString());
                             this.Logo.Size = sz;
@@ -212,8 +212,8 @@ namespace DaldeRel.Preview
                             po.Y = Convert.ToInt32(ConnectDB.NZ(_s.LOGO_LOCATION_Y_SP * 10, 0).ToString());
                             po.Y = po.Y - TemplateReport.OFFSET_MARGIN_Y;
                             this.Logo.LocationF = po;
-                            _Titolo = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PreviewPB");
-                            this.Watermark.Image = DaldeRel.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), DaldeRel.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSP));
+                            _Titolo = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PreviewPB");
+                            this.Watermark.Image = FPOffer.Utility.Utility.resizeImage((int)MmToPx(210), (int)MmToPx(297), FPOffer.Utility.Utility.getImageFromByteArray(_tr.BackgroundImageSP));
                             break;
                     }
                     Font pageHeaderLabel_font;
@@ -236,12 +236,12 @@ namespace DaldeRel.Preview
                     {
                         // Today's date and the fixed number "0123456789" are placeholder content,
                         // used to show how a real header would look.
-                        this.HeaderPageLabel.Text = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + System.DateTime.Today.ToShortDateString() + "\r\n - " + DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
+                        this.HeaderPageLabel.Text = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + System.DateTime.Today.ToShortDateString() + "\r\n - " + FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
                         this.HeaderPageLabel.Multiline = true;
                     }
                     else
                     {
-                        this.HeaderPageLabel.Text = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + System.DateTime.Today.ToShortDateString() + " - " + DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
+                        this.HeaderPageLabel.Text = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + System.DateTime.Today.ToShortDateString() + " - " + FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
                     }
                    
                     Font pageFooterNumber_font;
@@ -296,7 +296,7 @@ namespace DaldeRel.Preview
             }
             // Runs on both the success and the failure path, so the wait form is closed even when
             // building the preview throws.
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
         /// <summary>
         /// The picture is zoomed and centred, and drawn behind the content. Watermark text is drawn
@@ -326,7 +326,7 @@ namespace DaldeRel.Preview
         private void XtraReport_Style_AfterPrint(object sender, EventArgs e)
         {
 
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }        
         /// <summary>
         /// Converts millimetres to whole pixels at 96 dpi, rounded to the nearest value. For

@@ -4,24 +4,24 @@ using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Translator;
-using DaldeRel.UserContol;
-using DaldeRel.Utility;
+using FPOffer.ConnectionUtility;
+using FPOffer.Translator;
+using FPOffer.UserContol;
+using FPOffer.Utility;
 using Log;
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     public partial class XtraReport_TestoFinale : DevExpress.XtraReports.UI.XtraReport
     {
         UserContol.TestoFinale _tf;
-        DaldeRel.Preview.TemplateReport _tr;
+        FPOffer.Preview.TemplateReport _tr;
 
         /// <summary>
         /// Construction errors are only logged. The fields may stay null, and preview checks _tf
         /// before using it.
         /// </summary>
-        public XtraReport_TestoFinale(UserContol.TestoFinale tf, DaldeRel.Preview.TemplateReport tr)
+        public XtraReport_TestoFinale(UserContol.TestoFinale tf, FPOffer.Preview.TemplateReport tr)
         {
             try
             {

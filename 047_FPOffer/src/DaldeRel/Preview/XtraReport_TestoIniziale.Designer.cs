@@ -1,4 +1,4 @@
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     partial class XtraReport_TestoIniziale
     {

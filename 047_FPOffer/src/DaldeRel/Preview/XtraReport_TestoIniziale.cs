@@ -4,17 +4,17 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
-using DaldeRel.UserContol;
-using DaldeRel.ConnectionUtility;
+using FPOffer.UserContol;
+using FPOffer.ConnectionUtility;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting.Drawing;
-using DaldeRel.Translator;
-using DaldeRel.Utility;
+using FPOffer.Translator;
+using FPOffer.Utility;
 using DevExpress.XtraPrinting;
 
 #endregion
 
-namespace DaldeRel.Preview
+namespace FPOffer.Preview
 {
     /// <summary>
     /// XtraReport_TestoIniziale - Preview del testo iniziale con possibilità di salvare i dati inseriti nel db per ottenere un report personalizzato.
@@ -53,7 +53,7 @@ namespace DaldeRel.Preview
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
             
            
@@ -66,7 +66,7 @@ namespace DaldeRel.Preview
         {
             try
             {
-                DaldeRel.Form.RibbonForm_Preview rforma = new DaldeRel.Form.RibbonForm_Preview();
+                FPOffer.Form.RibbonForm_Preview rforma = new FPOffer.Form.RibbonForm_Preview();
 
                 // Without the offer text, only band heights, fonts and watermark are applied;
                 // those steps still read the template and may fail into the catch below.
@@ -78,16 +78,16 @@ namespace DaldeRel.Preview
                     Point point = new Point();
                     
 
-                    this.Logo.Image = DaldeRel.Utility.Utility.getImageFromByteArray(this._ti.TEMPLETE_REPORT.LogoSP);
+                    this.Logo.Image = FPOffer.Utility.Utility.getImageFromByteArray(this._ti.TEMPLETE_REPORT.LogoSP);
                     // Width and height are stored at one tenth of the report unit and multiplied
                     // by 10 here; a null value becomes 0 through NZ, which then hides the logo
                     // below.
-                    size.Width = Convert.ToInt32((DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoWidthSP * 10.0, 0).ToString()));
-                    size.Height = Convert.ToInt32((DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoHeightSP * 10.0, 0).ToString()));
+                    size.Width = Convert.ToInt32((FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoWidthSP * 10.0, 0).ToString()));
+                    size.Height = Convert.ToInt32((FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoHeightSP * 10.0, 0).ToString()));
          
                     this.Logo.Size = size;
-                    point.X = Convert.ToInt32((DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString()));
-                    point.Y = Convert.ToInt32((DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString()));
+                    point.X = Convert.ToInt32((FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString()));
+                    point.Y = Convert.ToInt32((FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString()));
                     // The template stores logo position in tenths of the report unit; subtracting
                     // the margin offset (also divided by 10) before scaling by 10 keeps integer
                     // division on the offset, so a remainder below 10 is dropped. Example: X 50
@@ -109,9 +109,9 @@ namespace DaldeRel.Preview
                         this.Logo.Visible = true;
                     }
                     //page header
-                    Font fontHeaderPageLabel = new Font(this._ti.TEMPLETE_REPORT.FontModel, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP, 0).ToString()));
-                    Color colorHeaderPageLabel = Color.FromArgb(int.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
-                    Point pointHeaderPageLabel = new Point(int.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
+                    Font fontHeaderPageLabel = new Font(this._ti.TEMPLETE_REPORT.FontModel, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP, 0).ToString()));
+                    Color colorHeaderPageLabel = Color.FromArgb(int.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
+                    Point pointHeaderPageLabel = new Point(int.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
 
                     this.HeaderPageLabel.Font = fontHeaderPageLabel;
                     this.HeaderPageLabel.ForeColor = colorHeaderPageLabel;
@@ -131,14 +131,14 @@ namespace DaldeRel.Preview
                     }
                     
                     //page footer
-                    Font fontFooterCompany = new Font(this._ti.TEMPLETE_REPORT.FontModel, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
-                    Color colorFooterCompany = Color.FromArgb(int.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
+                    Font fontFooterCompany = new Font(this._ti.TEMPLETE_REPORT.FontModel, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
+                    Color colorFooterCompany = Color.FromArgb(int.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
                     this.FooterPageNumber.Font = fontFooterCompany;
                     this.FooterPageNumber.ForeColor = colorFooterCompany;
                     // Fixed sample page number, only for showing the footer style.
                     this.FooterPageNumber.Text = "888";
-                    Font fontFONTFooterPageNumber = new Font(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSP, float.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
-                    Color colorFONTFooterPageNumber = Color.FromArgb(int.Parse(DaldeRel.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
+                    Font fontFONTFooterPageNumber = new Font(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSP, float.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
+                    Color colorFONTFooterPageNumber = Color.FromArgb(int.Parse(FPOffer.ConnectionUtility.ConnectDB.NZ(this._ti.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
 
                         
 
@@ -189,12 +189,12 @@ namespace DaldeRel.Preview
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
 
             // Runs whether or not the preview failed, so the waiting form is always closed after a
             // call.
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace DaldeRel.Preview
 
                 // The background is scaled to an A4 page, 210 x 297 mm, which is 794 x 1123 px
                 // through MmToPx.
-                this.Watermark.Image = DaldeRel.Utility.Utility.resizeImage(MmToPx(210), MmToPx(297), DaldeRel.Utility.Utility.getImageFromByteArray(this._ti.TEMPLETE_REPORT.BackgroundImageSP));
+                this.Watermark.Image = FPOffer.Utility.Utility.resizeImage(MmToPx(210), MmToPx(297), FPOffer.Utility.Utility.getImageFromByteArray(this._ti.TEMPLETE_REPORT.BackgroundImageSP));
                 this.Watermark.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 this.Watermark.ImageViewMode = ImageViewMode.Zoom;
                 this.Watermark.TextDirection = DevExpress.XtraPrinting.Drawing.DirectionMode.ForwardDiagonal;
@@ -218,7 +218,7 @@ namespace DaldeRel.Preview
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -230,7 +230,7 @@ namespace DaldeRel.Preview
         {
             // The waiting form is also closed after printing, since printing from the preview does
             // not pass through the end of preview().
-            DaldeRel.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
+            FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace DaldeRel.Preview
              }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
 
             return pictureboxpx;
@@ -286,7 +286,7 @@ namespace DaldeRel.Preview
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
           
         }

@@ -1,4 +1,4 @@
-namespace DaldeRel.Service_GestioneSerie {
+namespace FPOffer.Service_GestioneSerie {
     using System.Data;
     
     /// <summary>
@@ -6,7 +6,7 @@ namespace DaldeRel.Service_GestioneSerie {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class GestioneSerieClient : System.ServiceModel.ClientBase<DaldeRel.Service_GestioneSerie.IGestioneSerie>, DaldeRel.Service_GestioneSerie.IGestioneSerie {
+    public class GestioneSerieClient : System.ServiceModel.ClientBase<FPOffer.Service_GestioneSerie.IGestioneSerie>, FPOffer.Service_GestioneSerie.IGestioneSerie {
         
         public GestioneSerieClient() {
         }

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace DaldeRel.Servizi
+namespace FPOffer.Servizi
 {
     /// <summary>
     /// Impostazioni Web

@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using DaldeRel.Utility;
-using DaldeRel.ConnectionUtility;
+using FPOffer.Utility;
+using FPOffer.ConnectionUtility;
 
 
 
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     public partial class SR_Company : DevExpress.XtraReports.UI.XtraReport
     {
@@ -251,7 +251,7 @@ namespace DaldeRel.Stampa
                 // IdSwCaller is turned into SOFTWARE_CHIAMANTE by name or number; a value that
                 // matches no member makes Enum.Parse throw, the catch only logs it, and the label
                 // keeps the "0" set in setPageFooter.
-                switch((Utility.Utility.SOFTWARE_CHIAMANTE)Enum.Parse(typeof(DaldeRel.Utility.Utility.SOFTWARE_CHIAMANTE), _tr.IdSwCaller.ToString()))
+                switch((Utility.Utility.SOFTWARE_CHIAMANTE)Enum.Parse(typeof(FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE), _tr.IdSwCaller.ToString()))
                 {
                     // X FP PRO
                     case Utility.Utility.SOFTWARE_CHIAMANTE.FP_PRO:

@@ -5,10 +5,10 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using DaldeRel.Utility;
-using DaldeRel.ConnectionUtility;
+using FPOffer.Utility;
+using FPOffer.ConnectionUtility;
 
-namespace DaldeRel.Stampa {
+namespace FPOffer.Stampa {
     public partial class SR_CondizioniGenerali : DevExpress.XtraReports.UI.XtraReport {
         private TemplateReport _tr;
 

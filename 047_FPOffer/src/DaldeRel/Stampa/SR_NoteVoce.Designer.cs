@@ -1,4 +1,4 @@
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     partial class SR_NoteVoce
     {
@@ -16,7 +16,7 @@ namespace DaldeRel.Stampa
             this.xrLabel_NoteVoce = new DevExpress.XtraReports.UI.XRLabel();
             this.bottomMarginBand1 = new DevExpress.XtraReports.UI.BottomMarginBand();
             this.parameter_ItemPrev = new DevExpress.XtraReports.Parameters.Parameter();
-            this.dataSet_Report1 = new DaldeRel.DATA_EXCHANGE.DataSet_Report();
+            this.dataSet_Report1 = new FPOffer.DATA_EXCHANGE.DataSet_Report();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet_Report1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             // 
@@ -99,6 +99,6 @@ namespace DaldeRel.Stampa
         public DevExpress.XtraReports.Parameters.Parameter parameter_ItemPrev;
         private DevExpress.XtraReports.UI.XRLabel xrLabel_NoteVoce;
         private DevExpress.XtraReports.UI.BottomMarginBand bottomMarginBand1;
-        private DaldeRel.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
+        private FPOffer.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
     }
 }

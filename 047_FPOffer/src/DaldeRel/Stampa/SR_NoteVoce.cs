@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
 
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     public partial class SR_NoteVoce : DevExpress.XtraReports.UI.XtraReport
     {

@@ -6,7 +6,7 @@ using System.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.Utils;
 
-namespace DaldeRel.Stampa {
+namespace FPOffer.Stampa {
     /// <summary>
     /// Economic summary page of a quote or order confirmation, bound to the "Preventivi" table of
     /// DataSet_Report. Styling, texts and subreports are applied in BeforePrint from the
@@ -25,7 +25,7 @@ namespace DaldeRel.Stampa {
         private DevExpress.XtraReports.UI.XRSubreport xrSubreport_RIEPILOGO_SERIE;
         private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
         private DevExpress.XtraReports.UI.XRLabel xrLabel2;
-        private DaldeRel.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
+        private FPOffer.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
         private DevExpress.XtraReports.UI.XRLabel xrLabel3;
         private DevExpress.XtraReports.UI.XRLabel xrLabel_TOTALE;
         private DevExpress.XtraReports.UI.XRLabel Totale;
@@ -442,7 +442,7 @@ namespace DaldeRel.Stampa {
             this.xrLabel10 = new DevExpress.XtraReports.UI.XRLabel();
             this.xrSubreport_ALTRE_VOCI_OPTIONAL = new DevExpress.XtraReports.UI.XRSubreport();
             this.xrLabel13 = new DevExpress.XtraReports.UI.XRLabel();
-            this.dataSet_Report1 = new DaldeRel.DATA_EXCHANGE.DataSet_Report();
+            this.dataSet_Report1 = new FPOffer.DATA_EXCHANGE.DataSet_Report();
             ((System.ComponentModel.ISupportInitialize)(this.xrRichText_DatiDitta)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet_Report1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();

@@ -1,4 +1,4 @@
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     partial class SR_TechData
     {
@@ -8,7 +8,7 @@ namespace DaldeRel.Stampa
         private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
         private DevExpress.XtraReports.UI.XRLabel xrLabel_Titolo;
         public DevExpress.XtraReports.Parameters.Parameter parameter_ItemPrev;
-        private DaldeRel.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
+        private FPOffer.DATA_EXCHANGE.DataSet_Report dataSet_Report1;
         private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
         private DevExpress.XtraReports.UI.XRLabel xrLabel1;
         private DevExpress.XtraReports.UI.XRLabel xrLabel2;
@@ -36,7 +36,7 @@ namespace DaldeRel.Stampa
             this.xrLabel2 = new DevExpress.XtraReports.UI.XRLabel();
             this.xrLabel_Titolo = new DevExpress.XtraReports.UI.XRLabel();
             this.parameter_ItemPrev = new DevExpress.XtraReports.Parameters.Parameter();
-            this.dataSet_Report1 = new DaldeRel.DATA_EXCHANGE.DataSet_Report();
+            this.dataSet_Report1 = new FPOffer.DATA_EXCHANGE.DataSet_Report();
             this.ReportFooter = new DevExpress.XtraReports.UI.ReportFooterBand();
             this.xrLabel1 = new DevExpress.XtraReports.UI.XRLabel();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet_Report1)).BeginInit();

@@ -15,14 +15,14 @@ using RALVATEC.Offerte.STRUTTURE;
 using RALVATEC.Offerte.ARTICOLO_RICERCA;
 using DevExpress.XtraReports.Parameters;
 using RALVATEC.Offerte.Stampa;
-using DaldeRel.Stampa;
+using FPOffer.Stampa;
 using RALVATEC.Offerte.HTML;
 using BRISATO;
 #endregion
 
 
 
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     public partial class SR_TechData : DevExpress.XtraReports.UI.XtraReport
     {

@@ -1,4 +1,4 @@
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     partial class SR_TestoFinale
     {

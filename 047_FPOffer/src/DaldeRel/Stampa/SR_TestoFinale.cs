@@ -2,13 +2,13 @@ using System;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
+using FPOffer.ConnectionUtility;
 using Log;
-using DaldeRel.Stampa;
-using DaldeRel.Utility;
+using FPOffer.Stampa;
+using FPOffer.Utility;
 using System.Drawing;
 
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     public partial class SR_TestoFinale : DevExpress.XtraReports.UI.XtraReport
     {

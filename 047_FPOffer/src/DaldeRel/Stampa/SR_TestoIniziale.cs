@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Utility;
-using DaldeRel.DATA_EXCHANGE;
+using FPOffer.ConnectionUtility;
+using FPOffer.Utility;
+using FPOffer.DATA_EXCHANGE;
 using System.Data.OleDb;
-using DaldeRel.Translator;
-namespace DaldeRel.Stampa
+using FPOffer.Translator;
+namespace FPOffer.Stampa
 {
     public partial class SR_TestoIniziale : DevExpress.XtraReports.UI.XtraReport
     {

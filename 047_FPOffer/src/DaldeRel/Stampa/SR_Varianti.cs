@@ -1,9 +1,9 @@
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     using DevExpress.XtraPrinting;
     using DevExpress.XtraReports.Parameters;
     using DevExpress.XtraReports.UI;
-    using DaldeRel.DATA_EXCHANGE;
+    using FPOffer.DATA_EXCHANGE;
     using System;
     using System.ComponentModel;
     using System.Data;

@@ -1,4 +1,4 @@
-namespace DaldeRel.Stampa
+namespace FPOffer.Stampa
 {
     using DevExpress.XtraPrinting;
     using DevExpress.XtraReports.UI;

@@ -7,9 +7,9 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Translator;
-using DaldeRel.Utility;
+using FPOffer.ConnectionUtility;
+using FPOffer.Translator;
+using FPOffer.Utility;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,7 +17,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     /// <summary>
     /// A4 editor page for the general sales conditions. It has a template background, a logo, a
@@ -344,14 +344,14 @@ namespace DaldeRel.UserContol
 
                 if (visible == false)
                 {
-                    BackgroundImage = DaldeRel.Properties.Resources.PAGE_DISABLED_1;
+                    BackgroundImage = FPOffer.Properties.Resources.PAGE_DISABLED_1;
                 }
                 else
                 {
-                    BackgroundImage = DaldeRel.Utility.Utility.resizeImage(
+                    BackgroundImage = FPOffer.Utility.Utility.resizeImage(
                         this.MmToPx(210),
                         this.MmToPx(297),
-                        DaldeRel.Utility.Utility.getImageFromByteArray(_templateReport.BackgroundImageSP));
+                        FPOffer.Utility.Utility.getImageFromByteArray(_templateReport.BackgroundImageSP));
                 }
             }
             catch (Exception ex)

@@ -1,4 +1,4 @@
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     partial class GestioneSerie
     {
@@ -11,11 +11,11 @@ namespace DaldeRel.UserContol
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DaldeRel.UserContol.GestioneSerie));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FPOffer.UserContol.GestioneSerie));
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject2 = new DevExpress.Utils.SerializableAppearanceObject();
             this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();
-            this.rtF_Customer_TestRtfST = new DaldeRel.RTF_Customer();
+            this.rtF_Customer_TestRtfST = new FPOffer.RTF_Customer();
             this.pictureEdit_ImmagineST = new DevExpress.XtraEditors.PictureEdit();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);

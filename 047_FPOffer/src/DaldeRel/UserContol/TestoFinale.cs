@@ -3,18 +3,18 @@ using DevExpress.XtraEditors.Controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Utility;
-using DaldeRel.Translator;
-using DaldeRel.Properties;
-using DaldeRel.ControlClass;
-using DaldeRel.Comunication;
+using FPOffer.ConnectionUtility;
+using FPOffer.Utility;
+using FPOffer.Translator;
+using FPOffer.Properties;
+using FPOffer.ControlClass;
+using FPOffer.Comunication;
 using DevExpress.XtraRichEdit;
 using DevExpress.Office.Utils;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.Utils.Menu;
 
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     public partial class TestoFinale : XtraUserControlBase
     {
@@ -93,7 +93,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -140,11 +140,11 @@ namespace DaldeRel.UserContol
                 if (_templateReport.HeaderPageLabelMultilineSP)
                 {
                     // The multiline form breaks the line before the " - " separator.
-                    this.labelControlHeaderPageLabe1.Text = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + "\r\n" + " - " + DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " " + "0123456789";
+                    this.labelControlHeaderPageLabe1.Text = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + "\r\n" + " - " + FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " " + "0123456789";
                 }
                 else
                 {
-                    this.labelControlHeaderPageLabe1.Text = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + " - " + DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " " + "0123456789";
+                    this.labelControlHeaderPageLabe1.Text = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + " - " + FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_PropostaN") + " " + "0123456789";
                 }
 
                 #endregion headerPageLabel
@@ -238,7 +238,7 @@ namespace DaldeRel.UserContol
                 // before Load is kept.
                 if (this.rtF_Customer_TestoFinale.Text.Equals(""))
                 {
-                    this.rtF_Customer_TestoFinale.Text = DaldeRel.Translator.LanguageTranslate.LanguageMessage("ID_Digitare3");
+                    this.rtF_Customer_TestoFinale.Text = FPOffer.Translator.LanguageTranslate.LanguageMessage("ID_Digitare3");
                 }
 
                 #endregion TestoFinale
@@ -268,7 +268,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -290,7 +290,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -319,7 +319,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
 
             return px;
@@ -340,7 +340,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -364,7 +364,7 @@ namespace DaldeRel.UserContol
                 {
                     // On re-enable the template background is decoded and scaled again, because
                     // the resource image replaced it.
-                    this.BackgroundImage = DaldeRel.Properties.Resources.PAGE_DISABLED_1;
+                    this.BackgroundImage = FPOffer.Properties.Resources.PAGE_DISABLED_1;
                 }
                 else
                 {
@@ -373,7 +373,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -421,7 +421,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
     }

@@ -1,6 +1,6 @@
-using DaldeRel.ControlClass;
+using FPOffer.ControlClass;
 
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     partial class TestoFinaleDoc
     {

@@ -1,17 +1,17 @@
 using DevExpress.XtraEditors;
 using System;
 using System.Windows.Forms;
-using DaldeRel.Utility;
-using DaldeRel.ControlClass;
+using FPOffer.Utility;
+using FPOffer.ControlClass;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit;
 using DevExpress.Office.Utils;
-using DaldeRel.ConnectionUtility;
-using DaldeRel.Properties;
-using DaldeRel.Translator;
+using FPOffer.ConnectionUtility;
+using FPOffer.Properties;
+using FPOffer.Translator;
 
 
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     public partial class TestoFinaleDoc : XtraUserControlBase
     {
@@ -86,7 +86,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -126,7 +126,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -146,7 +146,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
         }
 
@@ -171,7 +171,7 @@ namespace DaldeRel.UserContol
             }
             catch (Exception ex)
             {
-                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, DaldeRel.Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
             }
 
             return px;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-namespace DaldeRel.UserContol
+namespace FPOffer.UserContol
 {
     public class TestoIniziale : XtraUserControlBase
     {
@@ -51,7 +51,7 @@ namespace DaldeRel.UserContol
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.rtF_Customer_TestoIniziale = new DaldeRel.UserContol.RTF_Customer();
+            this.rtF_Customer_TestoIniziale = new FPOffer.UserContol.RTF_Customer();
             this.panelBody = new System.Windows.Forms.Panel();
             this.panelControl_HeaderPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureEditLOGO_SP.Properties)).BeginInit();
@@ -447,7 +447,7 @@ namespace DaldeRel.UserContol
                 }
                 if (!visible)
                 {
-                    this.BackgroundImage = DaldeRel.Properties.Resources.PAGE_DISABLED_1;
+                    this.BackgroundImage = FPOffer.Properties.Resources.PAGE_DISABLED_1;
                 }
                 else
                 {

@@ -12,23 +12,23 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
-using DaldeRel;
-using DaldeRel.Conf;
-using DaldeRel.MicrosoftWord;
+using FPOffer;
+using FPOffer.Conf;
+using FPOffer.MicrosoftWord;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Drawing.Imaging;
-using DaldeRel.TecnicoPrescrittore;
-using DaldeRel.ApplicationLogic;
+using FPOffer.TecnicoPrescrittore;
+using FPOffer.ApplicationLogic;
 using DevExpress.XtraPivotGrid;
 using System.Security.Cryptography;
 using System.ServiceModel;
-using DaldeRel.Translator;
+using FPOffer.Translator;
 using BRISATO;
 
-namespace DaldeRel.Utility
+namespace FPOffer.Utility
 {
     /// <summary>
     /// Static helpers for picking document images; the only method shown returns the chosen path,

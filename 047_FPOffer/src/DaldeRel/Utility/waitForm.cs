@@ -5,22 +5,22 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Menu;
-using DaldeRel.Utility;
+using FPOffer.Utility;
 using DevExpress.XtraPivotGrid;
-using DaldeRel.MicrosoftWord;
+using FPOffer.MicrosoftWord;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors.Repository;
-using DaldeRel;
-using DaldeRel.Conf;
+using FPOffer;
+using FPOffer.Conf;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid.Views.Base;
-using DaldeRel.Setting_Tool;
+using FPOffer.Setting_Tool;
 using DevExpress.XtraReports.Native;
 using System.ComponentModel;
 using System.ServiceModel;
-using DaldeRel.Translator;
+using FPOffer.Translator;
 
-namespace DaldeRel.Utility
+namespace FPOffer.Utility
 {
     /// <summary>
     /// Wait window with a message, a marquee bar, a stepped progress bar and a stop button; closing

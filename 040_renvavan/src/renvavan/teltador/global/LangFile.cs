@@ -6,7 +6,7 @@ namespace renvavan.teltador.global
     using System.Text;
     using System.Windows.Forms;
 
-    using renvavan.teltador.global.MakeLanguage;
+    using MakeLanguage;
 
     /// <summary>
     /// Holds one language's ID to text map, read from LangADV.xml when present or otherwise from
