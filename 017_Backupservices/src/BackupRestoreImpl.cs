@@ -54,8 +54,8 @@ namespace Backup.services
         /// </summary>
         public void init()
         {
-            if (!Directory.Exists(Application.StartupPath + "\\backup"))
-                Directory.CreateDirectory(Application.StartupPath + "\\backup");
+            if (!Directory.Exists(Application.StartupPath + "\\Backup"))
+                Directory.CreateDirectory(Application.StartupPath + "\\Backup");
             if (!Directory.Exists(Application.StartupPath + "\\conf"))
                 Directory.CreateDirectory(Application.StartupPath + "\\conf");
             if (!Directory.Exists(Application.StartupPath + "\\bin"))
@@ -125,7 +125,7 @@ namespace Backup.services
             m += "file: " + zFile + "\r\n";
 
             if (newMessage != null)
-                newMessage("BackupRestoreImpl - backupDB", m, Log.LogMsgType.INFORMATION);
+                newMessage("BackupRestoreImpl - backupDB", m, Log.LogMsgType.INFO);
 
             return zFile;
         }
@@ -169,7 +169,7 @@ namespace Backup.services
             m += "file: " + zFile + "\r\n";
 
             if (newMessage != null)
-                newMessage("BackupRestoreImpl - backupDB", m, Log.LogMsgType.INFORMATION);
+                newMessage("BackupRestoreImpl - backupDB", m, Log.LogMsgType.INFO);
 
             return zFile;
         }
@@ -494,7 +494,7 @@ namespace Backup.services
                 m += "file: " + filePath + "\r\n";
 
                 if (newMessage != null)
-                    newMessage("BackupRestoreImpl - restoreDB", m, Log.LogMsgType.INFORMATION);
+                    newMessage("BackupRestoreImpl - restoreDB", m, Log.LogMsgType.INFO);
 
                 // Removes the working copy in Backup, so the next compressBackup does not pick it
                 // up.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FPP;
 using System.Linq;
 
 namespace BrareRel
@@ -47,7 +46,7 @@ namespace BrareRel
 
             if (string.IsNullOrEmpty(dxfname))
             {
-                tmp.EL.CreateText(0, 0, "i o error");
+                tmp.EL.CreateText(0, 0, "i o error", "0");
             }
 
             if (!string.IsNullOrEmpty(layernames))

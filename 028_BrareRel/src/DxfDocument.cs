@@ -5,11 +5,9 @@ using System.Text;
 using System.Globalization;
 using System.Collections;
 using System.Runtime.InteropServices;
-using C1.C1Report;
 using Geometry;
 using System.Collections.Generic;
 using FppTranslator;
-using FppCoreLib;
 using System.Linq;
 
 using DorraLor.Core;
@@ -165,11 +163,11 @@ namespace BrareRel
 
             if (leftRight)
             {
-                EntitiesList.Mirror(Geometry.TEntitiesListMirroring.HMIRROR);
+                EntitiesList.Mirror(TEntitiesListMirroring.HMIRROR);
             }
             if (upDown)
             {
-                EntitiesList.Mirror(Geometry.TEntitiesListMirroring.VMIRROR);
+                EntitiesList.Mirror(TEntitiesListMirroring.VMIRROR);
             }
             if (rotate > 0)
             {
@@ -216,11 +214,11 @@ namespace BrareRel
             // applies the transformations again.
             if (leftRight)
             {
-                global.Mirror(Geometry.TEntitiesListMirroring.HMIRROR);
+                global.Mirror(TEntitiesListMirroring.HMIRROR);
             }
             if (upDown)
             {
-                global.Mirror(Geometry.TEntitiesListMirroring.VMIRROR);
+                global.Mirror(TEntitiesListMirroring.VMIRROR);
             }
             // Only positive angles rotate. Zero and negative values leave the drawing as it is.
             if (rotate > 0)
@@ -281,11 +279,11 @@ namespace BrareRel
 
             if (leftRight)
             {
-                EntitiesList.Mirror(Geometry.TEntitiesListMirroring.HMIRROR);
+                EntitiesList.Mirror(TEntitiesListMirroring.HMIRROR);
             }
             if (upDown)
             {
-                EntitiesList.Mirror(Geometry.TEntitiesListMirroring.VMIRROR);
+                EntitiesList.Mirror(TEntitiesListMirroring.VMIRROR);
             }
             if (rotate > 0)
             {
@@ -1813,7 +1811,7 @@ namespace BrareRel
                 {
                     for (k = 0; k < EntitiesList.EntitiesNumber; k++)
                     {
-                        Geometry.TEntity e = EntitiesList.ElementAt<TEntity>(k);
+                        TEntity e = EntitiesList.ElementAt<TEntity>(k);
 
                         // Entities carrying a block name are gathered into a separate BLOCKS
                         // section string instead of being written to the file. A run of

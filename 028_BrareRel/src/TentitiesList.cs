@@ -1202,8 +1202,8 @@ namespace BrareRel
                 
                  if (getFontFromCache)
                  {
-                     font = TornevioCoreLib.FontCache.GetFontObject(TornevioUtility.RepStyle.RepFontName, (int)altezzaFontPixel, FontStyle.Bold);
-                     Font fontcache = TornevioCoreLib.FontCache.GetFontObject(TornevioUtility.RepStyle.RepFontName, (int)altezzaFontPixel, FontStyle.Bold);
+                     font = FontCache.GetFontObject(FppUtility.RepStyle.RepFontName, (int)altezzaFontPixel, FontStyle.Bold);
+                     Font fontcache = FontCache.GetFontObject(FppUtility.RepStyle.RepFontName, (int)altezzaFontPixel, FontStyle.Bold);
                  }
                  GraphicsPath path = new GraphicsPath(); bool clipPath = false;
                  foreach (TEntity ent in this)
@@ -1404,7 +1404,7 @@ namespace BrareRel
                              aaa = ent.Text.ToUpper();
                              // Texts that contain the translated words for section or node are
                              // hidden unless sectiontext is set.
-                             if (sectiontext || (!aaa.Contains(TornevioTranslator.TornevioTranslatorMsg.GetValue("SEZIONE", "").ToUpper()) && !aaa.Contains(TornevioTranslator.TornevioTranslatorMsg.GetValue("NODO", "").ToUpper())))
+                             if (sectiontext || (!aaa.Contains(FppTranslator.FppTranslatorMsg.GetValue("SEZIONE", "").ToUpper()) && !aaa.Contains(FppTranslator.FppTranslatorMsg.GetValue("NODO", "").ToUpper())))
                              {
                                  // These texts are markers, not labels. START_CLIP_PATH begins
                                  // collecting the following lines and arcs into a path, and
@@ -1944,8 +1944,8 @@ namespace BrareRel
             new Geometry.UI.gmUIRender.Render(document, visualizator);
 
             int gsize = (int)lineWidth;
-            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
-            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
+            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
             foreach (TEntity ent in this)
             {
                 double Width = 1.0;
@@ -1959,58 +1959,58 @@ namespace BrareRel
                 switch (ent.Color)
                 {
                     case 0:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                     case 1:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO_SCURO;
                         break;
                     case 2:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO;
                         break;
                     case 3:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eWhite;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BIANCO;
                         break;
                     case 4:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightYellow;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GIALLO;
                         break;
                     case 5:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightCyan;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.CIANO;
                         break;
                     case 6:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightBlue;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BLU;
                         break;
                     case 7:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGreen;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.VERDE;
                         break;
                     case 8:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eOrangeRed;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.ROSSO;
                         break;
                     case 9:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eDarkMagenta;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.MAGENTA;
                         break;
                     case 10:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                 }
                 switch (ent.Style)
                 {
                     case 0:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         break;
                     case 1:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DOT;
                         break;
                     case 2:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH;
                         break;
                     case 3:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted_Dashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT;
                         break;
                     case 4:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed_DottedDashe;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT_DOT;
                         break;
                     case 5:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eWhiteFilling;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         // Style 5 fills with white and sets the stroke width to 0.
                         Width = 0;
                         break;
@@ -2038,7 +2038,7 @@ namespace BrareRel
                         ggRect.EntityStyle.StrokeStyle = lineStyle;
                         ggRect.EntityStyle.StrokeColor = GraphicsColor;
                         ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(ggRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
@@ -2058,7 +2058,7 @@ namespace BrareRel
                         massimo.EntityStyle.StrokeStyle = lineStyle;
                         massimo.EntityStyle.StrokeColor = GraphicsColor;
                         massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(massimo);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
@@ -2067,7 +2067,7 @@ namespace BrareRel
                         triangle.EntityStyle.StrokeStyle = lineStyle;
                         triangle.EntityStyle.StrokeColor = GraphicsColor;
                         triangle.EntityStyle.FillColor = GraphicsColor;
-                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(triangle);
                         break;
                     case TEntityTypeEnum.CIRCLE_ID:
@@ -2075,7 +2075,7 @@ namespace BrareRel
                         circle.EntityStyle.StrokeThickness = Width;
                         circle.EntityStyle.StrokeStyle = lineStyle;
                         circle.EntityStyle.StrokeColor = GraphicsColor;
-                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.eWithoutFill;
+                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.NO_FILL;
                         document.CurrentLayer.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
@@ -2084,7 +2084,7 @@ namespace BrareRel
                         ccc.EntityStyle.StrokeStyle = lineStyle;
                         ccc.EntityStyle.StrokeColor = GraphicsColor;
                         ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(ccc);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
@@ -2100,7 +2100,7 @@ namespace BrareRel
                         ggPolygon.EntityStyle.StrokeThickness = Width;
                         // Polygons always get the same diagonal gray-to-white-to-gray gradient
                         // fill, whatever their colour code.
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.eIntern;
+                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
                         System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
                         linearGraident.StartPoint = new System.Windows.Point(0, 0);
                         linearGraident.EndPoint = new System.Windows.Point(1, 1);
@@ -2130,8 +2130,8 @@ namespace BrareRel
         public void DrawWpf(ref Geometry.gmDocument.gDocument document, double lineWidth = 1.0, bool sectiontext = false)
         {
             int gsize = (int)lineWidth;
-            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
-            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
+            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
             foreach (TEntity ent in this)
             {
                 double Width = 1.0;
@@ -2145,58 +2145,58 @@ namespace BrareRel
                 switch (ent.Color)
                 {
                     case 0:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                     case 1:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO_SCURO;
                         break;
                     case 2:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO;
                         break;
                     case 3:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eWhite;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BIANCO;
                         break;
                     case 4:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightYellow;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GIALLO;
                         break;
                     case 5:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightCyan;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.CIANO;
                         break;
                     case 6:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightBlue;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BLU;
                         break;
                     case 7:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGreen;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.VERDE;
                         break;
                     case 8:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eOrangeRed;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.ROSSO;
                         break;
                     case 9:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eDarkMagenta;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.MAGENTA;
                         break;
                     case 10:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                 }
                 switch (ent.Style)
                 {
                     case 0:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         break;
                     case 1:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DOT;
                         break;
                     case 2:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH;
                         break;
                     case 3:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted_Dashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT;
                         break;
                     case 4:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed_DottedDashe;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT_DOT;
                         break;
                     case 5:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eWhiteFilling;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         Width = 0;
                         break;
                 }
@@ -2223,7 +2223,7 @@ namespace BrareRel
                         ggRect.EntityStyle.StrokeStyle = lineStyle;
                         ggRect.EntityStyle.StrokeColor = GraphicsColor;
                         ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(ggRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
@@ -2241,7 +2241,7 @@ namespace BrareRel
                         massimo.EntityStyle.StrokeStyle = lineStyle;
                         massimo.EntityStyle.StrokeColor = GraphicsColor;
                         massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(massimo);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
@@ -2250,7 +2250,7 @@ namespace BrareRel
                         triangle.EntityStyle.StrokeStyle = lineStyle;
                         triangle.EntityStyle.StrokeColor = GraphicsColor;
                         triangle.EntityStyle.FillColor = GraphicsColor;
-                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(triangle);
                         break;
                     case TEntityTypeEnum.CIRCLE_ID:
@@ -2258,7 +2258,7 @@ namespace BrareRel
                         circle.EntityStyle.StrokeThickness = Width;
                         circle.EntityStyle.StrokeStyle = lineStyle;
                         circle.EntityStyle.StrokeColor = GraphicsColor;
-                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.eWithoutFill;
+                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.NO_FILL;
                         document.CurrentLayer.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
@@ -2267,7 +2267,7 @@ namespace BrareRel
                         ccc.EntityStyle.StrokeStyle = lineStyle;
                         ccc.EntityStyle.StrokeColor = GraphicsColor;
                         ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         document.CurrentLayer.Add(ccc);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
@@ -2281,7 +2281,7 @@ namespace BrareRel
                         Geometry.gmEntities.gmEntity.gmSquare.gPolygon ggPolygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(tt);
                         ggPolygon.EntityStyle.StrokeColor = GraphicsColor;
                         ggPolygon.EntityStyle.StrokeThickness = Width;
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.eIntern;
+                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
                         System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
                         linearGraident.StartPoint = new System.Windows.Point(0, 0);
                         linearGraident.EndPoint = new System.Windows.Point(1, 1);
@@ -2310,8 +2310,8 @@ namespace BrareRel
         public void DrawWpf(ref List<Geometry.gmEntities.gmEntity.gmEntities.gAEntity> gment, double lineWidth = 1.0, bool sectiontext = false)
         {
             int gsize = (int)lineWidth;
-            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
-            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+            Geometry.gmEntities.gmStyle.gColor GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
+            Geometry.gmEntities.gmStyle.gStrokeStyle lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
             foreach (TEntity ent in this)
             {
                 double Width = 1.0;
@@ -2325,58 +2325,58 @@ namespace BrareRel
                 switch (ent.Color)
                 {
                     case 0:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                     case 1:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO_SCURO;
                         break;
                     case 2:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGray;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GRIGIO;
                         break;
                     case 3:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eWhite;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BIANCO;
                         break;
                     case 4:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightYellow;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.GIALLO;
                         break;
                     case 5:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightCyan;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.CIANO;
                         break;
                     case 6:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightBlue;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.BLU;
                         break;
                     case 7:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eLightGreen;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.VERDE;
                         break;
                     case 8:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eOrangeRed;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.ROSSO;
                         break;
                     case 9:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eDarkMagenta;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.MAGENTA;
                         break;
                     case 10:
-                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.eStandard;
+                        GraphicsColor = Geometry.gmEntities.gmStyle.gColor.NERO;
                         break;
                 }
                 switch (ent.Style)
                 {
                     case 0:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eContinuos;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         break;
                     case 1:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DOT;
                         break;
                     case 2:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH;
                         break;
                     case 3:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDotted_Dashed;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT;
                         break;
                     case 4:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eDashed_DottedDashe;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.DASH_DOT_DOT;
                         break;
                     case 5:
-                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.eWhiteFilling;
+                        lineStyle = Geometry.gmEntities.gmStyle.gStrokeStyle.SOLID;
                         Width = 0;
                         break;
                 }
@@ -2403,7 +2403,7 @@ namespace BrareRel
                         ggRect.EntityStyle.StrokeStyle = lineStyle;
                         ggRect.EntityStyle.StrokeColor = GraphicsColor;
                         ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         gment.Add(ggRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
@@ -2421,7 +2421,7 @@ namespace BrareRel
                         massimo.EntityStyle.StrokeStyle = lineStyle;
                         massimo.EntityStyle.StrokeColor = GraphicsColor;
                         massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         gment.Add(massimo);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
@@ -2430,7 +2430,7 @@ namespace BrareRel
                         triangle.EntityStyle.StrokeStyle = lineStyle;
                         triangle.EntityStyle.StrokeColor = GraphicsColor;
                         triangle.EntityStyle.FillColor = GraphicsColor;
-                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        triangle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         gment.Add(triangle);
                         break;
                     case TEntityTypeEnum.CIRCLE_ID:
@@ -2438,7 +2438,7 @@ namespace BrareRel
                         circle.EntityStyle.StrokeThickness = Width;
                         circle.EntityStyle.StrokeStyle = lineStyle;
                         circle.EntityStyle.StrokeColor = GraphicsColor;
-                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.eWithoutFill;
+                        circle.Filled = Geometry.gmConstant.gFillTypeConstant.NO_FILL;
                         gment.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
@@ -2447,7 +2447,7 @@ namespace BrareRel
                         ccc.EntityStyle.StrokeStyle = lineStyle;
                         ccc.EntityStyle.StrokeColor = GraphicsColor;
                         ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.eStandard;
+                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
                         gment.Add(ccc);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
@@ -2461,7 +2461,7 @@ namespace BrareRel
                         Geometry.gmEntities.gmEntity.gmSquare.gPolygon ggPolygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(tt);
                         ggPolygon.EntityStyle.StrokeColor = GraphicsColor;
                         ggPolygon.EntityStyle.StrokeThickness = Width;
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.eIntern;
+                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
                         System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
                         linearGraident.StartPoint = new System.Windows.Point(0, 0);
                         linearGraident.EndPoint = new System.Windows.Point(1, 1);

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32.SafeHandles;
 using System.Threading;
 using System.IO;
+using System.IO.Pipes;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -75,7 +76,7 @@ namespace dorralor.teltador.backup.backup.winservice
            SafeFileHandle hNamedPipe,
            IntPtr lpOverlapped);
 
-        private string pipeName = @"\\.\pipe\TeltaDorBCK_WinService";
+        private string pipeName = "TeltaDorBCK_WinService";
         public string PipeName
         {
             get { return pipeName; }
@@ -132,26 +133,28 @@ namespace dorralor.teltador.backup.backup.winservice
             while (running)
             {
                 Thread.Sleep(1000);
-                // Use P/Invoke to create an instance of a named pipe.
-                SafeFileHandle clientHandle =
-                   CreateNamedPipe(
-                   pipeName,
-                   DUPLEX | FILE_FLAG_OVERLAPPED,
-                   0,
-                   255,
-                   BUFFER_SIZE,
-                   BUFFER_SIZE,
-                   0,
-                   IntPtr.Zero);
-                // Check that the named pipe instance was created.
-                if (clientHandle.IsInvalid)
+                // Create an instance of the named pipe (\\.\pipe\TeltaDorBCK_WinService on Windows)
+                // through the framework's pipe classes, which Mono has too.
+                NamedPipeServerStream clientPipe;
+                try
+                {
+                    clientPipe = new NamedPipeServerStream(
+                       pipeName,
+                       PipeDirection.InOut,
+                       NamedPipeServerStream.MaxAllowedServerInstances,
+                       PipeTransmissionMode.Byte,
+                       PipeOptions.Asynchronous,
+                       BUFFER_SIZE,
+                       BUFFER_SIZE);
+                    // Wait for the client to connect.
+                    clientPipe.WaitForConnection();
+                }
+                catch (IOException)
+                {
                     return;
-                // Wait for the client to connect.
-                int success = ConnectNamedPipe(clientHandle, IntPtr.Zero);
-                if (success == 0)
-                    return;
+                }
                 Client c = new Client();
-                c.handle = clientHandle;
+                c.stream = clientPipe;
                 lock (clients)
                     clients.Add(c);
                 // Start a thread to read from the client.
@@ -169,9 +172,6 @@ namespace dorralor.teltador.backup.backup.winservice
         {
             Client c = (Client)clientObj;
             
-            // Open a file stream using the client handle, 
-            // for duplex asynchronous i/o.
-            c.stream = new FileStream(c.handle, FileAccess.ReadWrite, BUFFER_SIZE, true);
             byte[] buffer = new byte[BUFFER_SIZE];
             ASCIIEncoding encoder = new ASCIIEncoding();
             
@@ -198,7 +198,6 @@ namespace dorralor.teltador.backup.backup.winservice
             
             // Clean up. 
             c.stream.Close();
-            c.handle.Close();
             // Remove the client.
             lock (clients)
                 clients.Remove(c);
@@ -222,7 +221,7 @@ namespace dorralor.teltador.backup.backup.winservice
                     c.stream.Flush();
                 }
             }
-            dorralor.teltador.backup.backup.winservice.TeltaDorBCKRemoteSynchro.FireNewBroadcastedMessageEvent(System.DateTime.Now, message, renvavan.teltador.@global.log.Log.LogMsgType.LOG_INFO);
+            dorralor.teltador.backup.backup.winservice.TeltaDorBCKRemoteSynchro.FireNewBroadcastedMessageEvent(System.DateTime.Now, message, renvavan.teltador.@global.log.Log.LogMsgType.INFO);
         }
 
         /// <summary>
@@ -239,7 +238,7 @@ namespace dorralor.teltador.backup.backup.winservice
         public class Client
         {
             public SafeFileHandle handle;
-            public FileStream stream;
+            public NamedPipeServerStream stream;
         }
 
         private TeltaDorBCKRemoteSynchro remoteServer = null;
@@ -250,6 +249,8 @@ namespace dorralor.teltador.backup.backup.winservice
             {
                 // porta di default
                 int port = 26000;
+                // indirizzo su cui ascoltare (bindto=...), se indicato; altrimenti tutti
+                string bindTo = "";
                 // apertura del file remote.ini per la lettura della porta
                 if (!System.IO.File.Exists(Application.StartupPath + @"\remote.ini"))
                     return false;
@@ -270,6 +271,14 @@ namespace dorralor.teltador.backup.backup.winservice
                                 {
                                     int.TryParse(ret[1], out port);
                                 }
+                            }
+                        }
+                        if (str.StartsWith("bindto", StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            string[] ret = str.Split(new string[] { "=" }, StringSplitOptions.None);
+                            if (ret.Length > 1)
+                            {
+                                bindTo = ret[1].Trim();
                             }
                         }
                     }
@@ -310,6 +319,8 @@ namespace dorralor.teltador.backup.backup.winservice
                     Props["port"] = port;
                     // populate the channel name property
                     Props["name"] = "FPGESTBCKWINSERVICE";
+                    if (bindTo != "")
+                        Props["bindTo"] = bindTo;
                     // assing them to the TCP channel
                     tcpChannel = new TcpChannel(Props, clientProv, serverProv);
                 }

@@ -56,8 +56,8 @@ namespace dorralor.teltador.backup.backup.winservice{
                 DBConfiguration dbConf = new DBConfiguration();
                 dbConf.IdConfig        = "configuration";
                 dbConf.Active          = true;
-                dbConf.DBType          = TypeOfDB.SQLITE;
-                dbConf.DBName          = Application.StartupPath + @"\configuration.db3";
+                dbConf.DBType          = TypeOfDB.SQLite;
+                dbConf.DBName          = Path.Combine(Application.StartupPath, "configuration.db3");
                 
                 DBConfigCollection dbCol = new DBConfigCollection();
                 dbCol.addDBConfigToFile(dbConf);
@@ -178,7 +178,7 @@ namespace dorralor.teltador.backup.backup.winservice{
             configuration.Port = dr1["port"].ToString();
             configuration.DBUser = dr1["user"].ToString();
             configuration.DBPassword = dr1["password"].ToString();
-            configuration.DBType = TypeOfDB.MSSQLSERVER;
+            configuration.DBType = TypeOfDB.MySql;
             configuration.Active = true;
             IDbConnection conn = Configuration.getConnection(configuration);
             if (conn == null)
@@ -318,7 +318,7 @@ namespace dorralor.teltador.backup.backup.winservice{
                                                             configuration.DBUser = _dr1["user"].ToString();
                                                             configuration.DBPassword = _dr1["password"].ToString();
                                                             configuration.Active = true;
-                                                            configuration.DBType = TypeOfDB.MSSQLSERVER;
+                                                            configuration.DBType = TypeOfDB.MySql;
                                                         
                                                             IDbConnection conn = Configuration.getConnection(configuration);
                                                             if (conn == null)

@@ -34,8 +34,8 @@ namespace FppFileManager
         public Dictionary<string, List<FPProItemData>> DictByCodeLSTA;
         public Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>> DictByClassUseOPTA;
         public Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>> DictByClassCodeOPTA;
-        public Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>> DictByUseOPTA;
-        public Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>> DictByCodeOPTA;
+        public Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>> DictByUseOPTA;
+        public Dictionary<string, Dictionary<string, List<FPProItemData>>> DictByCodeOPTA;
 
         public List<int> JobComputedList;
 
@@ -60,6 +60,12 @@ namespace FppFileManager
             MODE_NON_OPT,
             MODE_FIT,
             MODE_JOB_INFO,
+
+            // Names the callers use: reports (DEFAULT) and the visualizer (VISUALIZE) load every
+            // file; SomeData loads the job records only.
+            DEFAULT = MODE_ALL,
+            VISUALIZE = MODE_ALL,
+            SomeData = MODE_JOB_INFO,
         }
 
         /// <summary>
@@ -85,7 +91,7 @@ namespace FppFileManager
 
         public string LabelListGlobal = string.Empty;
 
-        public FppFileManagerClass(string jobPath, string jobName, string bmpPath, out bool bResult, FFMLoadMode loadingMode, string LabelList="")
+        public FppFileManagerClass(string jobPath, string jobName, string bmpPath, out bool bResult, FFMLoadMode loadingMode = FFMLoadMode.MODE_ALL, string LabelList="")
         {
             bResult = true;
 
@@ -102,8 +108,8 @@ namespace FppFileManager
 
                 DictByClassCodeOPTA = new Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>();
                 DictByClassUseOPTA = new Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>>();
-                DictByCodeOPTA = new Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>();
-                DictByUseOPTA = new Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>>();
+                DictByCodeOPTA = new Dictionary<string, Dictionary<string, List<FPProItemData>>>();
+                DictByUseOPTA = new Dictionary<string, Dictionary<string, Dictionary<string, List<FPProItemData>>>>();
 
                 JobComputedList = new List<int>();
 

@@ -26,6 +26,14 @@ static char *trim(char *s)
     return s;
 }
 
+/* Windows ignores spaces around the section and key names it is given, as around those in the file. */
+static const char *clean(const char *s, char *out, size_t n)
+{
+    if (!s) return NULL;
+    snprintf(out, n, "%s", s);
+    return trim(out);
+}
+
 static char *load(const char *path, long *len)
 {
     FILE *f = fopen(path, "rb");
@@ -39,6 +47,7 @@ static char *load(const char *path, long *len)
 /* Finds key in section; returns the value copied into val (or -1 when absent). */
 static int lookup(const char *path, const char *section, const char *key, char *val, size_t n)
 {
+    char sb[512], kb[512]; section = clean(section, sb, sizeof sb); key = clean(key, kb, sizeof kb);
     long len; char *buf = load(path, &len), *save = NULL;
     if (!buf) return -1;
     int in = 0, found = -1;
@@ -77,6 +86,7 @@ unsigned int GetPrivateProfileInt(const char *section, const char *key, int def,
 int WritePrivateProfileString(const char *section, const char *key, const char *val, const char *file)
 {
     char path[4096]; resolve(file, path, sizeof path);
+    char sb[512], kb[512]; section = clean(section, sb, sizeof sb); key = clean(key, kb, sizeof kb);
     long len; char *buf = load(path, &len);
     FILE *out = fopen(path, "wb");
     if (!out) { free(buf); return 0; }

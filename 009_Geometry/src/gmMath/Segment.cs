@@ -48,7 +48,7 @@ namespace Geometry.gmMath
         public double q;
         #endregion
 
-        private void MakeSegment(double x1, double y1, double x2, double y2)
+        public void MakeSegment(double x1, double y1, double x2, double y2)
         {
             this.x1 = x1;
             this.y1 = y1;

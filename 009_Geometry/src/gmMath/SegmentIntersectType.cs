@@ -9,6 +9,11 @@ namespace Geometry.gmMath
     {
         IT_SEGMENT,
 
+        /// <summary>
+        /// The point must lie on both segments, the same as IT_SEGMENT.
+        /// </summary>
+        IT_NOT_RECTA = IT_SEGMENT,
+
         IT_RECTA,
 
         IT_SEGMENT_1,

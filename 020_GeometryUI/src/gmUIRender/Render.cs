@@ -111,13 +111,13 @@ namespace Geometry.UI.gmUIRender
             rect_View.Stroke = brs;
             // Any fill type other than solid or linear gradient leaves Fill unset, so the shape is
             // outline only.
-            if (rect.Filled == gmConstant.gFillTypeConstant.gmSolid)
+            if (rect.Filled == gmConstant.gFillTypeConstant.STD_FILL)
             {
                 System.Windows.Media.SolidColorBrush brs_back = new System.Windows.Media.SolidColorBrush();
                 brs_back.Color = this.getColorFrom_gColor(rect.EntityStyle.FillColor);
                 rect_View.Fill = brs_back;
             }
-            if (rect.Filled == gmConstant.gFillTypeConstant.gmLinearGradient)
+            if (rect.Filled == gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL)
             {
                 // The gradient brush object is assigned as is, so every shape given the same style
                 // object uses the same brush.
@@ -168,13 +168,13 @@ namespace Geometry.UI.gmUIRender
             // depends on the other.
             trin_View.RenderTransform = new System.Windows.Media.TranslateTransform(-1.0 * m_visualizer.Viewport.Offset_X, -1.0 * m_visualizer.Viewport.Offset_Y);
 
-            if (triangle.Filled == gmConstant.gFillTypeConstant.gmSolid)
+            if (triangle.Filled == gmConstant.gFillTypeConstant.STD_FILL)
             {
                 System.Windows.Media.SolidColorBrush brs_back = new System.Windows.Media.SolidColorBrush();
                 brs_back.Color = this.getColorFrom_gColor(triangle.EntityStyle.FillColor);
                 trin_View.Fill = brs_back;
             }
-            if (triangle.Filled == gmConstant.gFillTypeConstant.gmLinearGradient)
+            if (triangle.Filled == gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL)
             {
                 trin_View.Fill = triangle.EntityStyle.LinearGradientBrush;
             }
@@ -207,13 +207,13 @@ namespace Geometry.UI.gmUIRender
             poly_View.Points = pointc;
             poly_View.StrokeThickness = polygon.EntityStyle.StrokeThickness;
             poly_View.Stroke = brs;
-            if (polygon.Filled == gmConstant.gFillTypeConstant.gmSolid)
+            if (polygon.Filled == gmConstant.gFillTypeConstant.STD_FILL)
             {
                 System.Windows.Media.SolidColorBrush brs_back = new System.Windows.Media.SolidColorBrush();
                 brs_back.Color = this.getColorFrom_gColor(polygon.EntityStyle.FillColor);
                 poly_View.Fill = brs_back;
             }
-            if (polygon.Filled == gmConstant.gFillTypeConstant.gmLinearGradient)
+            if (polygon.Filled == gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL)
             {
                 poly_View.Fill = polygon.EntityStyle.LinearGradientBrush;
             }
@@ -280,13 +280,13 @@ namespace Geometry.UI.gmUIRender
             brs.Color = this.getColorFrom_gColor(circle.EntityStyle.StrokeColor);
             circle_View.StrokeThickness = circle.EntityStyle.StrokeThickness;
             circle_View.Stroke = brs;
-            if (circle.Filled == gmConstant.gFillTypeConstant.gmSolid)
+            if (circle.Filled == gmConstant.gFillTypeConstant.STD_FILL)
             {
                 System.Windows.Media.SolidColorBrush brs_back = new System.Windows.Media.SolidColorBrush();
                 brs_back.Color = this.getColorFrom_gColor(circle.EntityStyle.FillColor);
                 circle_View.Fill = brs_back;
             }
-            if (circle.Filled == gmConstant.gFillTypeConstant.gmLinearGradient)
+            if (circle.Filled == gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL)
             {
                 circle_View.Fill = circle.EntityStyle.LinearGradientBrush;
             }
@@ -341,13 +341,13 @@ namespace Geometry.UI.gmUIRender
             arc_View.Stroke = brs;
             // A filled arc is painted as the region between the curve and its chord, since the
             // figure is open.
-            if (arc.Filled == gmConstant.gFillTypeConstant.gmSolid)
+            if (arc.Filled == gmConstant.gFillTypeConstant.STD_FILL)
             {
                 System.Windows.Media.SolidColorBrush brs_back = new System.Windows.Media.SolidColorBrush();
                 brs_back.Color = this.getColorFrom_gColor(arc.EntityStyle.FillColor);
                 arc_View.Fill = brs_back;
             }
-            if (arc.Filled == gmConstant.gFillTypeConstant.gmLinearGradient)
+            if (arc.Filled == gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL)
             {
                 arc_View.Fill = arc.EntityStyle.LinearGradientBrush;
             }
@@ -417,40 +417,32 @@ namespace Geometry.UI.gmUIRender
 
             switch (color)
             {
-                case gmEntities.gmStyle.gColor.gmDarkGray:
+                case gmEntities.gmStyle.gColor.GRIGIO_SCURO:
                     cl = System.Windows.Media.Colors.DarkGray;
                     break;
-                case gmEntities.gmStyle.gColor.gmGray:
+                case gmEntities.gmStyle.gColor.GRIGIO:
                     cl = System.Windows.Media.Colors.Gray;
                     break;
-                case gmEntities.gmStyle.gColor.gmWhite:
+                case gmEntities.gmStyle.gColor.BIANCO:
                     cl = System.Windows.Media.Colors.White;
                     break;
-                case gmEntities.gmStyle.gColor.gmYellow:
+                case gmEntities.gmStyle.gColor.GIALLO:
                     cl = System.Windows.Media.Colors.Yellow;
                     break;
-                case gmEntities.gmStyle.gColor.gmCyan:
+                case gmEntities.gmStyle.gColor.CIANO:
                     cl = System.Windows.Media.Colors.Cyan;
                     break;
-                case gmEntities.gmStyle.gColor.gmBlue:
+                case gmEntities.gmStyle.gColor.BLU:
                     cl = System.Windows.Media.Colors.Blue;
                     break;
-                case gmEntities.gmStyle.gColor.gmGreen:
+                case gmEntities.gmStyle.gColor.VERDE:
                     cl = System.Windows.Media.Colors.Green;
                     break;
-                case gmEntities.gmStyle.gColor.gmRed:
+                case gmEntities.gmStyle.gColor.ROSSO:
                     cl = System.Windows.Media.Colors.Red;
                     break;
-                case gmEntities.gmStyle.gColor.gmMagenta:
+                case gmEntities.gmStyle.gColor.MAGENTA:
                     cl = System.Windows.Media.Colors.Magenta;
-                    break;
-                // ByLayer, ByEntity and ByBlock are not resolved here. They keep the initial
-                // black.
-                case gmEntities.gmStyle.gColor.gmByLayer:
-                    break;
-                case gmEntities.gmStyle.gColor.gmByEntity:
-                    break;
-                case gmEntities.gmStyle.gColor.gmByBlock:
                     break;
                 default:
                     cl = System.Windows.Media.Colors.Black;
@@ -469,16 +461,16 @@ namespace Geometry.UI.gmUIRender
 
             switch (stroke)
             {
-                case gmEntities.gmStyle.gStrokeStyle.gmDash:
+                case gmEntities.gmStyle.gStrokeStyle.DASH:
                     cl = Geometry.gmConstant.gStyleConstant.DASH;
                     break;
-                case gmEntities.gmStyle.gStrokeStyle.gmDot:
+                case gmEntities.gmStyle.gStrokeStyle.DOT:
                     cl = Geometry.gmConstant.gStyleConstant.DOT;
                     break;
-                case gmEntities.gmStyle.gStrokeStyle.gmDashDot:
+                case gmEntities.gmStyle.gStrokeStyle.DASH_DOT:
                     cl = Geometry.gmConstant.gStyleConstant.DASH_DOT;
                     break;
-                case gmEntities.gmStyle.gStrokeStyle.gmDashDotDot:
+                case gmEntities.gmStyle.gStrokeStyle.DASH_DOT_DOT:
                     cl = Geometry.gmConstant.gStyleConstant.DASH_DOT_DOT;
                     break;
                 default:

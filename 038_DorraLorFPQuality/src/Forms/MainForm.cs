@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using DorraLor.Core.Device.AladdinHardLock;
+using static DorraLor.Core.Device.AladdinHardLock;
 using DorraLor.Core.Forms;
 using DorraLor.DLKData;
 using DorraLor.FPQuality.Components;

@@ -160,6 +160,38 @@ namespace DorraLor.Core.FPPro
 			get { return GetString(SYSTEM_SECT, "ATTACHED_PATH"); }
             set { SetString(SYSTEM_SECT, "ATTACHED_PATH", value); }
 		}
+		string IFPProIniSystemSection.PresentMachine { 
+			get { return GetString(SYSTEM_SECT, "PRESENT_MACHINE"); }
+            set { SetString(SYSTEM_SECT, "PRESENT_MACHINE", value); }
+		}
+		string IFPProIniSystemSection.StrPath { 
+			get { return GetString(SYSTEM_SECT, "STR_PATH"); }
+            set { SetString(SYSTEM_SECT, "STR_PATH", value); }
+		}
+		string IFPProIniSystemSection.IRDPath { 
+			get { return GetString(SYSTEM_SECT, "IRD_PATH"); }
+            set { SetString(SYSTEM_SECT, "IRD_PATH", value); }
+		}
+		/// <summary>
+		/// How many recent and most used structures/blocks the load-save window lists; a missing
+		/// key reads as 0, which the caller replaces with its own default.
+		/// </summary>
+		int IFPProIniSystemSection.Recent_MaxNumElements { 
+			get { return GetInt(SYSTEM_SECT, "RECENT_MAXNUMELEMENTS"); }
+            set { SetInt(SYSTEM_SECT, "RECENT_MAXNUMELEMENTS", value); }
+		}
+		int IFPProIniSystemSection.MostUsed_MaxNumElements { 
+			get { return GetInt(SYSTEM_SECT, "MOSTUSED_MAXNUMELEMENTS"); }
+            set { SetInt(SYSTEM_SECT, "MOSTUSED_MAXNUMELEMENTS", value); }
+		}
+		string IFPProIniSystemSection.LastUsedBLKLoadSavePath { 
+			get { return GetString(SYSTEM_SECT, "LASTUSED_BLK_LOADSAVE_PATH"); }
+            set { SetString(SYSTEM_SECT, "LASTUSED_BLK_LOADSAVE_PATH", value); }
+		}
+		string IFPProIniSystemSection.LastUsedSTRLoadSavePath { 
+			get { return GetString(SYSTEM_SECT, "LASTUSED_STR_LOADSAVE_PATH"); }
+            set { SetString(SYSTEM_SECT, "LASTUSED_STR_LOADSAVE_PATH", value); }
+		}
 		#endregion
 
 		string IFPProIniGeneralSection.ShowOptQt {
@@ -307,6 +339,18 @@ namespace DorraLor.Core.FPPro
             set
             {
                 SetString(GENERAL_SECT, "JOB_SHOW_ITEMS_LIST_COMP", ConvertFromBool(value));
+            }
+        }
+
+        public bool AutoFrontRear
+        {
+            get
+            {
+                return ConvertToBool(GetString(GENERAL_SECT, "AUTO_FRONT_REAR"));
+            }
+            set
+            {
+                SetString(GENERAL_SECT, "AUTO_FRONT_REAR", ConvertFromBool(value));
             }
         }
 

@@ -66,6 +66,7 @@ namespace DorraLor.Core.FPPro
         bool ShowStyle { get; set; }
         bool ShowWeight { get; set; }
         bool ShowSections1 { get; set; }
+        bool AutoFrontRear { get; set; }
         bool ShowSections2 { get; set; }
         bool JobShowOrientedProfiles { get; set; }
         string ShowBarCode { get; set; }
@@ -141,6 +142,13 @@ namespace DorraLor.Core.FPPro
         string DocCePath { get; set; }
         string TerminalServer { get; set; }
         string AttachedPath { get; set; }
+        string PresentMachine { get; set; }
+        string StrPath { get; set; }
+        string IRDPath { get; set; }
+        int Recent_MaxNumElements { get; set; }
+        int MostUsed_MaxNumElements { get; set; }
+        string LastUsedBLKLoadSavePath { get; set; }
+        string LastUsedSTRLoadSavePath { get; set; }
     }
 
     /// <summary>
@@ -211,7 +219,8 @@ namespace DorraLor.Core.FPPro
         TURKISH,
         CATALA,
         CZECK,
-        CHINESE
+        CHINESE,
+        Cn = CHINESE
     }
 
     public static class LogoPosType

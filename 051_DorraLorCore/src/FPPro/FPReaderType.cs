@@ -23,5 +23,23 @@ namespace DorraLor.Core.FPPro
         // Le seguenti si riferiscono ai Reader di OFFERTA Configurabili ma
         // distinti dai normali file DAT
         OPA         =   12,
+
+        // Nomi usati dal file manager per gli stessi file: R_* per il tipo di lista, gli altri
+        // per il formato letto (OPTA/OPTAARC, FPPLIU6/FPARCO, pannelli, vetri e accessori).
+        R_LSTA      =   LST,
+        R_LSAA      =   LSA,
+        R_OPTA      =   OPT,
+        R_OPAA      =   OPA,
+        R_FITA      =   FIT,
+        R_GLSA      =   GLS,
+        R_PANA      =   PAN,
+        R_LLLA      =   LST_MAC,
+        FPPLIU6     =   LST,
+        FPARCO      =   LSA,
+        OPTA        =   OPT,
+        OPTAARC     =   OPA,
+        FPGLASS     =   GLS,
+        FPPANEL     =   PAN,
+        FPPRO_ANTENNA_READER_CLASSIC = FIT,
     }
 }

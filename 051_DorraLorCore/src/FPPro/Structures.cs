@@ -10,7 +10,13 @@ namespace DorraLor.Core.FPPro
         CameraEsterna = 1,
         CameraInterna = 3,
         AlettaInterna = 4,
-        IngombroMassimo = 5
+        IngombroMassimo = 5,
+        // Names by which BrareRel reads the same values: the index + 1 of the side block in the arc values.
+        OuterFlanges = 1,
+        Core = 2,
+        AbsolutePosition = 3,
+        InnerFlanges = 4,
+        HighestArcRef = 5
     }
 
     public enum CuttingListMode : short
@@ -18,6 +24,9 @@ namespace DorraLor.Core.FPPro
         PuntaAlta = 1,
         PuntaBassa = 2,
         Fresatrice = 3,
+        // Profile drawn without a reference, mirrored vertically or both ways (BrareRel).
+        NoRef_VMirrored = 4,
+        NoRef_HVMirrored = 5,
     }
 
     // Tipi di ordinamento dei pezzi

@@ -41,7 +41,7 @@ namespace DorraLor.FPQuality.Controls.Check
             StringBuilder labelAlign = new StringBuilder(" ");
             labelAlign.Append(' ', 14);
 
-            DorraLor.FPQuality.Components.Translator.Run(ControlLabelPrefix, this, true);
+            DorraLor.FPQuality.Translator.Run(ControlLabelPrefix, this, true);
 
             _job = job;
 
@@ -79,33 +79,33 @@ namespace DorraLor.FPQuality.Controls.Check
             (
                 new ReportParameter[]
                 {
-                    new ReportParameter("Title", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTTITLE"))),
-                    new ReportParameter("Header", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTHEADER"), new Translator.Argument("JOB", _job.Name))),
-                    new ReportParameter("JobNameLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBNAME"))),
-                    new ReportParameter("JobDescriptionLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBDESCRIPTION"))),
+                    new ReportParameter("Title", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTTITLE"))),
+                    new ReportParameter("Header", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTHEADER"), new Translator.Argument("JOB", _job.Name))),
+                    new ReportParameter("JobNameLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBNAME"))),
+                    new ReportParameter("JobDescriptionLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBDESCRIPTION"))),
 
                     new ReportParameter("JobName", _job.Name),
                     new ReportParameter("JobCustomerName", _job.Customer),
                     new ReportParameter("JobDescription", _job.Description),
 
-                    new ReportParameter("SamplingLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix , "REPORTSAMPLINGLABEL"))),
-                    new ReportParameter("DateLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTDATELABEL"))),
-                    new ReportParameter("UserLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTUSERLABEL"))),
+                    new ReportParameter("SamplingLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix , "REPORTSAMPLINGLABEL"))),
+                    new ReportParameter("DateLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTDATELABEL"))),
+                    new ReportParameter("UserLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTUSERLABEL"))),
 
-                    new ReportParameter("PositiveLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTPOSITIVELABEL")) + labelAlign),
-                    new ReportParameter("NegativeLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTNEGATIVELABEL")) + labelAlign),
-                    new ReportParameter("SolvedLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTSOLVEDLABEL")) + labelAlign),
-                    new ReportParameter("NoneLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTNONELABEL")) + labelAlign),
+                    new ReportParameter("PositiveLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTPOSITIVELABEL")) + labelAlign),
+                    new ReportParameter("NegativeLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTNEGATIVELABEL")) + labelAlign),
+                    new ReportParameter("SolvedLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTSOLVEDLABEL")) + labelAlign),
+                    new ReportParameter("NoneLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTNONELABEL")) + labelAlign),
 
-                    new ReportParameter("NonconformityLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "NONCONFORMITYLABEL"))),
-                    new ReportParameter("NonconformitySolutionLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "NONCONFORMITYSOLUTIONLABEL"))),
+                    new ReportParameter("NonconformityLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "NONCONFORMITYLABEL"))),
+                    new ReportParameter("NonconformitySolutionLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "NONCONFORMITYSOLUTIONLABEL"))),
 
-                    new ReportParameter("JobCustomerLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBCUSTOMERNAME"))),
+                    new ReportParameter("JobCustomerLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "REPORTJOBCUSTOMERNAME"))),
 
-                    new ReportParameter("ExecutedByLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "CHECKEXECUTEDBYLABEL"))),
-                    new ReportParameter("SignatureLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "SIGNATURElABEL"))),
+                    new ReportParameter("ExecutedByLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "CHECKEXECUTEDBYLABEL"))),
+                    new ReportParameter("SignatureLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "SIGNATURElABEL"))),
 
-                    new ReportParameter("JobFinalStatusLabel", DorraLor.FPQuality.Components.Translator.Run(string.Concat(ControlLabelPrefix, "JOBFINALSTATUSLABEL"))),
+                    new ReportParameter("JobFinalStatusLabel", DorraLor.FPQuality.Translator.Run(string.Concat(ControlLabelPrefix, "JOBFINALSTATUSLABEL"))),
                     opLastOperation
                 }
             );

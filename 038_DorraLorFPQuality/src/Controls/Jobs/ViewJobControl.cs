@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using DorraLor.Core.Device.AladdinHardLock;
+using static DorraLor.Core.Device.AladdinHardLock;
 using DorraLor.Core.Forms;
 using DorraLor.Core.FPPro;
 using DorraLor.DLKData;

@@ -1,0 +1,167 @@
+using System;
+using System.Drawing;
+
+namespace BrareRel
+{
+    /// <summary>
+    /// Vector from a start point (X, Y) along the unit direction (CX, CY) for the length V. Angles
+    /// are counterclockwise from the +X axis; Rotate takes degrees.
+    /// </summary>
+    public class Vector
+    {
+        private const double PRECISION = 0.01;
+
+        public double X;
+        public double Y;
+        public double CX = 1.0;
+        public double CY;
+        public double V;
+
+        public void MakeVector(double x1, double y1, double x2, double y2)
+        {
+            X = x1;
+            Y = y1;
+            V = DistanceIndouble(x1, y1, x2, y2);
+            if (V > 0.0)
+            {
+                CX = (x2 - x1) / V;
+                CY = (y2 - y1) / V;
+            }
+            else
+            {
+                CX = 1.0;
+                CY = 0.0;
+            }
+        }
+
+        /// <summary>
+        /// Writes the end point of the vector.
+        /// </summary>
+        public void GetVertex(ref double x, ref double y)
+        {
+            x = X + CX * V;
+            y = Y + CY * V;
+        }
+
+        /// <summary>
+        /// Turns the direction round; the start point stays.
+        /// </summary>
+        public void InvertVect()
+        {
+            CX = -CX;
+            CY = -CY;
+        }
+
+        /// <summary>
+        /// Turns the direction counterclockwise by the angle in degrees.
+        /// </summary>
+        public void Rotate(double angle)
+        {
+            double rad = DegToRad(angle);
+            double cos = Math.Cos(rad), sin = Math.Sin(rad);
+            double cx = CX * cos - CY * sin;
+            double cy = CX * sin + CY * cos;
+            CX = cx;
+            CY = cy;
+        }
+
+        public void Rot90()
+        {
+            double cx = -CY;
+            CY = CX;
+            CX = cx;
+        }
+
+        public void Rot270()
+        {
+            double cx = CY;
+            CY = -CX;
+            CX = cx;
+        }
+
+        /// <summary>
+        /// Direction angle in radians, from 0 to 2*PI.
+        /// </summary>
+        public double GetAngleInRadians()
+        {
+            double angle = Math.Atan2(CY, CX);
+            if (angle < 0)
+                angle += 2 * Math.PI;
+            return angle;
+        }
+
+        public double GetAngleInDegree()
+        {
+            return RadToDeg(GetAngleInRadians());
+        }
+
+        /// <summary>
+        /// Angle in radians swept from v1 to v2, from 0 to 2*PI: counterclockwise, or clockwise when
+        /// clockwise is true.
+        /// </summary>
+        public double GetAngle(ref Vector v1, ref Vector v2, bool clockwise)
+        {
+            double angle = clockwise ? v1.GetAngleInRadians() - v2.GetAngleInRadians()
+                                     : v2.GetAngleInRadians() - v1.GetAngleInRadians();
+            if (angle < 0)
+                angle += 2 * Math.PI;
+            return angle;
+        }
+
+        public double RadToDeg(double angle)
+        {
+            return angle * 180.0 / Math.PI;
+        }
+
+        public double DegToRad(double angle)
+        {
+            return angle * Math.PI / 180.0;
+        }
+
+        /// <summary>
+        /// Distance between two points; a distance below the precision counts as 0.
+        /// </summary>
+        public static double Distance(double x1, double y1, double x2, double y2, double precision = 0.0)
+        {
+            double distance = DistanceIndouble(x1, y1, x2, y2);
+            return distance < precision ? 0.0 : distance;
+        }
+
+        public static float Distance(PointF p1, PointF p2)
+        {
+            return (float)DistanceIndouble(p1.X, p1.Y, p2.X, p2.Y);
+        }
+
+        public static float Distance(PointF p1, PointF p2, double precision)
+        {
+            return (float)Distance(p1.X, p1.Y, p2.X, p2.Y, precision);
+        }
+
+        public static double DistanceIndouble(double x1, double y1, double x2, double y2)
+        {
+            return Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+        }
+
+        /// <summary>
+        /// Midpoint of the hypotenuse p1-p2 of a right triangle, which is as far from all three corners.
+        /// </summary>
+        public static PointF MedianOnHypotenuse(PointF p1, PointF p2)
+        {
+            return new PointF((p1.X + p2.X) / 2f, (p1.Y + p2.Y) / 2f);
+        }
+
+        /// <summary>
+        /// True when (x, y) lies on the segment (x1, y1)-(x2, y2) within the tolerance.
+        /// </summary>
+        public static bool isOnSegment(double x1, double y1, double x2, double y2, double x, double y, double tolerance = PRECISION)
+        {
+            double length = DistanceIndouble(x1, y1, x2, y2);
+            return Math.Abs(DistanceIndouble(x1, y1, x, y) + DistanceIndouble(x, y, x2, y2) - length) <= tolerance;
+        }
+
+        public override string ToString()
+        {
+            return string.Format("({0}, {1}) -> ({2}, {3}) x {4}", X, Y, CX, CY, V);
+        }
+    }
+}

@@ -1,0 +1,168 @@
+// Stand-in for DevExpress.Utils (appearance objects, alignments, image collections, tool-tip
+// controller, PointFloat), DevExpress.Utils.Drawing, DevExpress.LookAndFeel,
+// DevExpress.DataAccess.ObjectBinding and DevExpress.Data.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum DefaultBoolean { True, False, Default }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
+
+    public struct PointFloat
+    {
+        public PointFloat(float x, float y) { X = x; Y = y; }
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+        public Trimming Trimming { get; set; }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class AppearanceObject
+    {
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; }
+        public Font Font { get; set; }
+        public Image Image { get; set; }
+        public object ImageList { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public ContentAlignment ImageAlign { get; set; }
+        public TextOptions TextOptions { get; } = new TextOptions();
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public void Assign(AppearanceObject a) { BackColor = a.BackColor; ForeColor = a.ForeColor; Font = a.Font; }
+    }
+    public class SerializableAppearanceObject : AppearanceObject { }
+
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; }
+    }
+
+    public class ImageCollectionStreamer
+    {
+        public ImageCollectionStreamer(object owner) { }
+    }
+
+    public class ImageCollection : Component
+    {
+        public ImageCollection() { }
+        public ImageCollection(IContainer container) { container?.Add(this); }
+        public ImageCollectionStreamer ImageStream { get; set; }
+        public ImageList.ImageCollection Images { get; } = new ImageList().Images;
+        public Size ImageSize { get; set; } = new Size(16, 16);
+        public void AddImage(Image image) { Images.Add(image); }
+    }
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo() { }
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public ToolTipControlInfo(object obj, string text, string title) { Object = obj; Text = text; Title = title; }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+    }
+
+    public class SuperToolTip
+    {
+        public List<object> Items { get; } = new List<object>();
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point point) { SelectedControl = control; SelectedObject = selectedObject; Info = info; ControlMousePosition = point; }
+        public Control SelectedControl { get; private set; }
+        public object SelectedObject { get; private set; }
+        public ToolTipControlInfo Info { get; set; }
+        public Point ControlMousePosition { get; private set; }
+    }
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    public class ToolTipController : Component
+    {
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+        public ToolTipType ToolTipType { get; set; }
+        public bool AllowHtmlText { get; set; }
+        public int AutoPopDelay { get; set; }
+        public int InitialDelay { get; set; }
+        public bool Rounded { get; set; }
+        public bool ShowBeak { get; set; }
+        public ToolTipIconType IconType { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        internal void RaiseGetActiveObjectInfo(Control c, ToolTipControllerGetActiveObjectInfoEventArgs e) { GetActiveObjectInfo?.Invoke(this, e); }
+    }
+}
+
+namespace DevExpress.Utils.Drawing
+{
+    public enum ProgressAnimationMode { Default, Cycle, PingPong }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    public interface IDXMenuManager { }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public LookAndFeelStyle Style { get; set; }
+        public bool UseDefaultLookAndFeel { get; set; }
+        public bool UseWindowsXPTheme { get; set; }
+        public string SkinName { get; set; }
+        public void SetSkinStyle(string skin) { SkinName = skin; }
+    }
+}
+
+namespace DevExpress.DataAccess.ObjectBinding
+{
+    public class ObjectDataSource : Component
+    {
+        public ObjectDataSource() { }
+        public ObjectDataSource(IContainer container) { container?.Add(this); }
+        public object DataSource { get; set; }
+        public string Name { get; set; }
+        public string DataMember { get; set; }
+    }
+}
+
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+}

@@ -1,0 +1,181 @@
+// Stand-in for DevExpress.XtraRichEdit (RichEditControl) and DevExpress.XtraRichEdit.API.Native
+// (Document, DocumentRange, DocumentPosition, CharacterProperties) over
+// System.Windows.Forms.RichTextBox: positions are character offsets in the box's text.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraRichEdit.API.Native;
+
+namespace DevExpress.XtraRichEdit
+{
+    public enum RichEditViewType { Simple, Draft, PrintLayout }
+    public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
+    public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+    public enum DocumentFormat { Undefined, PlainText, Rtf, Html, OpenXml }
+
+    public class RichEditViews
+    {
+        public SimpleView SimpleView { get; } = new SimpleView();
+        public DraftView DraftView { get; } = new DraftView();
+    }
+    public class SimpleView { public System.Windows.Forms.Padding Padding { get; set; } public bool AllowDisplayLineNumbers { get; set; } }
+    public class DraftView { public System.Windows.Forms.Padding Padding { get; set; } public bool AllowDisplayLineNumbers { get; set; } }
+
+    public class RichEditControlOptions
+    {
+        public RichEditHorizontalScrollbarOptions HorizontalScrollbar { get; } = new RichEditHorizontalScrollbarOptions();
+        public RichEditVerticalScrollbarOptions VerticalScrollbar { get; } = new RichEditVerticalScrollbarOptions();
+        public RichEditHorizontalRulerOptions HorizontalRuler { get; } = new RichEditHorizontalRulerOptions();
+        public RichEditVerticalRulerOptions VerticalRuler { get; } = new RichEditVerticalRulerOptions();
+    }
+    public class RichEditHorizontalScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
+    public class RichEditVerticalScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
+    public class RichEditHorizontalRulerOptions { public RichEditRulerVisibility Visibility { get; set; } }
+    public class RichEditVerticalRulerOptions { public RichEditRulerVisibility Visibility { get; set; } }
+
+    public class RichEditControl : RichTextBox
+    {
+        public RichEditControl() { Document = new RichEditDocument(this); }
+        public Document Document { get; private set; }
+        public string RtfText { get { return Rtf; } set { if (string.IsNullOrEmpty(value)) Text = ""; else if (value.TrimStart().StartsWith("{\\rtf")) Rtf = value; else Text = value; } }
+        public string HtmlText { get { return Text; } set { Text = DevExpress.XtraReports.UI.RtfText.HtmlToPlainText(value); } }
+        public string WordMLText { get { return Text; } set { Text = value; } }
+        public RichEditViewType ActiveViewType { get; set; }
+        public RichEditViews Views { get; } = new RichEditViews();
+        public RichEditControlOptions Options { get; } = new RichEditControlOptions();
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+        public DevExpress.Office.DocumentUnit Unit { get; set; }
+        public void LoadDocument(string path, DocumentFormat format) { if (format == DocumentFormat.Rtf) LoadFile(path); else Text = System.IO.File.ReadAllText(path); }
+        public void SaveDocument(string path, DocumentFormat format) { if (format == DocumentFormat.Rtf) SaveFile(path); else System.IO.File.WriteAllText(path, Text); }
+        public void CreateNewDocument() { Clear(); }
+    }
+
+    internal class RichEditDocument : Document
+    {
+        private readonly RichEditControl _box;
+        internal RichEditDocument(RichEditControl box) { _box = box; }
+        internal override RichTextBox Box { get { return _box; } }
+    }
+}
+
+namespace DevExpress.Office
+{
+    public enum DocumentUnit { Document, Inch, Millimeter, Centimeter, Point }
+}
+
+namespace DevExpress.XtraRichEdit.API.Native
+{
+    public enum SearchOptions { None = 0, CaseSensitive = 1, WholeWord = 2 }
+
+    public class DocumentPosition
+    {
+        internal DocumentPosition(int offset) { Offset = offset; }
+        internal int Offset { get; private set; }
+        public int ToInt() { return Offset; }
+        public override string ToString() { return Offset.ToString(); }
+    }
+
+    public class DocumentRange
+    {
+        internal DocumentRange(int start, int length) { Start = new DocumentPosition(start); End = new DocumentPosition(start + Math.Max(0, length)); Length = Math.Max(0, length); }
+        public DocumentPosition Start { get; private set; }
+        public DocumentPosition End { get; private set; }
+        public int Length { get; private set; }
+    }
+
+    public class CharacterProperties
+    {
+        internal DocumentRange Range;
+        public string FontName { get; set; }
+        public float? FontSize { get; set; }
+        public bool? Bold { get; set; }
+        public bool? Italic { get; set; }
+        public Color? ForeColor { get; set; }
+    }
+
+    public class Paragraph
+    {
+        internal Paragraph(DocumentRange range) { Range = range; }
+        public DocumentRange Range { get; private set; }
+    }
+
+    public class ParagraphCollection : List<Paragraph> { }
+
+    public abstract class Document
+    {
+        internal abstract RichTextBox Box { get; }
+        public DocumentRange Range { get { return new DocumentRange(0, Box.TextLength); } }
+        public string Text { get { return Box.Text; } }
+        public string RtfText { get { return Box.Rtf; } set { Box.Rtf = value; } }
+        public string HtmlText { get { return Box.Text; } set { Box.Text = DevExpress.XtraReports.UI.RtfText.HtmlToPlainText(value); } }
+
+        public ParagraphCollection Paragraphs
+        {
+            get
+            {
+                ParagraphCollection list = new ParagraphCollection();
+                string t = Box.Text;
+                int start = 0;
+                for (int i = 0; i <= t.Length; i++)
+                {
+                    if (i == t.Length || t[i] == '\n')
+                    {
+                        list.Add(new Paragraph(new DocumentRange(start, i - start)));
+                        start = i + 1;
+                    }
+                }
+                return list;
+            }
+        }
+
+        public DocumentRange CreateRange(DocumentPosition start, int length) { return CreateRange(start.ToInt(), length); }
+        public DocumentRange CreateRange(int start, int length)
+        {
+            int s = Math.Max(0, Math.Min(start, Box.TextLength));
+            return new DocumentRange(s, Math.Max(0, Math.Min(length, Box.TextLength - s)));
+        }
+        public DocumentPosition CreatePosition(int offset) { return new DocumentPosition(offset); }
+
+        public DocumentRange[] FindAll(string text, SearchOptions options)
+        {
+            List<DocumentRange> found = new List<DocumentRange>();
+            if (string.IsNullOrEmpty(text)) return found.ToArray();
+            string t = Box.Text;
+            StringComparison cmp = (options & SearchOptions.CaseSensitive) != 0 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            for (int i = t.IndexOf(text, cmp); i >= 0; i = t.IndexOf(text, i + text.Length, cmp)) found.Add(new DocumentRange(i, text.Length));
+            return found.ToArray();
+        }
+        public DocumentRange[] FindAll(string text, SearchOptions options, DocumentRange range) { return FindAll(text, options).Where(r => r.Start.ToInt() >= range.Start.ToInt() && r.End.ToInt() <= range.End.ToInt()).ToArray(); }
+
+        public string GetText(DocumentRange range) { return Box.Text.Substring(range.Start.ToInt(), range.Length); }
+        public string GetRtfText(DocumentRange range)
+        {
+            Box.Select(range.Start.ToInt(), range.Length);
+            string rtf = Box.SelectedRtf;
+            Box.Select(0, 0);
+            return rtf;
+        }
+
+        public CharacterProperties BeginUpdateCharacters(DocumentRange range) { return new CharacterProperties { Range = range }; }
+        public void EndUpdateCharacters(CharacterProperties cp)
+        {
+            if (cp == null || cp.Range == null) return;
+            int start = cp.Range.Start.ToInt(), length = cp.Range.Length;
+            Box.Select(start, length);
+            Font f = Box.SelectionFont ?? Box.Font;
+            FontStyle style = f.Style;
+            if (cp.Bold.HasValue) style = cp.Bold.Value ? style | FontStyle.Bold : style & ~FontStyle.Bold;
+            if (cp.Italic.HasValue) style = cp.Italic.Value ? style | FontStyle.Italic : style & ~FontStyle.Italic;
+            Box.SelectionFont = new Font(cp.FontName ?? f.FontFamily.Name, cp.FontSize ?? f.Size, style);
+            if (cp.ForeColor.HasValue) Box.SelectionColor = cp.ForeColor.Value;
+            Box.Select(0, 0);
+        }
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+        public void AppendText(string text) { Box.AppendText(text); }
+        public void InsertText(DocumentPosition pos, string text) { Box.Select(pos.ToInt(), 0); Box.SelectedText = text; }
+        public void Delete(DocumentRange range) { Box.Select(range.Start.ToInt(), range.Length); Box.SelectedText = ""; }
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for FarsiLibrary.Win.FATabStrip: a tab strip, built over the WinForms TabControl.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace FarsiLibrary.Win
+{
+    public class FATabStrip : TabControl, ISupportInitialize
+    {
+        public FATabStrip()
+        {
+        }
+
+        /// <summary>The open tabs, in tab order. A copy, so tabs may be added or removed while it is enumerated.</summary>
+        public IEnumerable<FATabStripItem> Items
+        {
+            get
+            {
+                List<FATabStripItem> items = new List<FATabStripItem>();
+                foreach (TabPage page in TabPages)
+                {
+                    FATabStripItem item = page as FATabStripItem;
+                    if (item != null)
+                        items.Add(item);
+                }
+                return items;
+            }
+        }
+
+        public FATabStripItem SelectedItem
+        {
+            get { return SelectedTab as FATabStripItem; }
+            set { SelectedTab = value; }
+        }
+
+        public void AddTab(FATabStripItem tabItem)
+        {
+            TabPages.Add(tabItem);
+        }
+
+        public void RemoveTab(FATabStripItem tabItem)
+        {
+            TabPages.Remove(tabItem);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for XPExplorerBar.TaskItem: a link-like entry of an Expando, built over a WinForms Button.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace XPExplorerBar
+{
+    public class TaskItem : Button
+    {
+        private readonly TaskItemInfo _customSettings = new TaskItemInfo();
+
+        public TaskItemInfo CustomSettings
+        {
+            get { return _customSettings; }
+        }
+    }
+
+    public class TaskItemInfo
+    {
+        public Color LinkColor { get; set; }
+        public Color HotLinkColor { get; set; }
+    }
+}
