@@ -15,7 +15,7 @@ namespace JaldaZa.BO
             var dbConnected = false;
             // A new instance is built on every call, so callers holding an earlier instance keep
             // their own copy of the job data.
-            _fppFileManagerData = new FppFileManagerClass(FPProIni.System.JobPath, NomeCommessa, FPProIni.System.TmpPath + "bmp", ref dbConnected, FppFileManagerClass.FFMLoadMode.SomeData, "");
+            _fppFileManagerData = new FppFileManagerClass(FPProIni.System.JobPath, NomeCommessa, FPProIni.System.TmpPath + "bmp", out dbConnected, FppFileManagerClass.FFMLoadMode.SomeData, "");
             return _fppFileManagerData;
         }
     }

@@ -348,8 +348,8 @@ namespace JaldaZa.BO
 
             var _ceInfo = QueryHandler.GetJobCe(voce.StatoCommStrId);
 
-            // Only the first certificate row is checked; an empty result throws.
-            var CertificatoListOrdered = _ceInfo[0];
+            // Only the first certificate row is checked; with none, both fields count as missing.
+            var CertificatoListOrdered = _ceInfo;
 
             if (!string.IsNullOrEmpty(CertificatoListOrdered.NumCertificato))
             {

@@ -6,7 +6,6 @@ using CysaRio.BO;
 using BrareRel;
 using System.Windows.Forms;
 using Geometry.UI.gmUI;
-using Geometry.UI.gmUI.gmPref;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;

@@ -11,7 +11,6 @@ using Geometry.UI.gmUI;
 using System.Windows.Threading;
 using System.IO;
 
-using Geometry.UI.gmUI.gmPref;
 using System.Net.NetworkInformation;
 
 
@@ -19,7 +18,6 @@ using System.Net.NetworkInformation;
 using System.Resources;
 using System.Windows;
 using Geometry.UI.gmUI;
-using Geometry.UI.gmUI.gmPref;
 using CysaRio.BO;
 using CysaRio.Model;
 using CysaRio.ViewModel;

@@ -21,7 +21,6 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 
 using Geometry.UI.gmUI;
-using DorraLor.Core.FPPro.FPProIni;
 
 using ResourceLibrary.Control.DragAndDrop;
 
@@ -29,9 +28,6 @@ using FppLogManager;
 using ReadPrmLib;
 using FppTranslator;
 using BrareRel;
-using FppCoreLib.MiscFunctions;
-using FppCoreLib;
-using FppCoreLib.FppException;
 
 namespace CysaRio.ViewModel
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using JaldaZa.Model;
 using JaldaZa.ViewModel.Messages;
 using GalaSoft.MvvmLight.Messaging;
+using GalaSoft.MvvmLight.Command;
 using System.Collections.ObjectModel;
 using JaldaZa.BO;
 using System.Windows.Input;
@@ -1144,7 +1145,7 @@ namespace JaldaZa.ViewModel
             // was not stored disappears, and Ids come from storage.
             _vociSel.ListMatricole.Clear();
 
-            List<MatricoleModel> _matricole = SelListaMatricole.ListaMatricole(NomeCommessaG, _vociSel.Label);
+            ObservableCollection<MatricoleModel> _matricole = SelListaMatricole.ListaMatricole(NomeCommessaG, _vociSel.Label);
             foreach (MatricoleModel _matVoce in _matricole)
             {
                 _vociSel.ListMatricole.Add(_matVoce);
@@ -1190,7 +1191,7 @@ namespace JaldaZa.ViewModel
                 BoCommandExcute.InsertMatricola(_idCommessa, _mat);
             }
 
-            List<MatricoleModel> _matricole = SelListaMatricole.ListaMatricole(NomeCommessaG, _vociSel.Label);
+            ObservableCollection<MatricoleModel> _matricole = SelListaMatricole.ListaMatricole(NomeCommessaG, _vociSel.Label);
             foreach (MatricoleModel _mat2 in _matricole)
             {
                 _vociSel.ListMatricole.Add(_mat2);

@@ -1,13 +1,10 @@
 using Xbim.Common;
 using Xbim.Ifc;
 using Xbim.IO;
-using Xbim.IO.Esent;
 using Xbim.ModelGeometry.Scene;
 using System;
 using System.ComponentModel;
 using System.IO;
-using Xbim.Common.Federation;
-using Xbim.Common.Geometry;
 using GalaSoft.MvvmLight.Command;
 using FpBIM.Model;
 using System.Collections.ObjectModel;

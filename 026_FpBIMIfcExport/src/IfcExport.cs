@@ -7,19 +7,14 @@ using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.IO;
-using Xbim.IO.Esent;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.Interfaces;
-using Xbim.Ifc.ExternalReferences.ResourceElements;
 using DorraLor.Core.FPPro;
 using DorraLor.FpPro.Dal_m;
 using FppLogManager;
 using FppFileManager;
 using FpBIM.Model;
 using Xbim.Common;
-using Xbim.Ifc2x3.SharedFacilitiesElements;
-using Xbim.Ifc2x3.ConstructionMgmtDomain;
-using Xbim.Ifc2x3.Extensions;
 
 namespace FpBIM.IfcExport
 {
@@ -65,7 +60,7 @@ namespace FpBIM.IfcExport
                 this._ifcFile = DorraLor.FpPro.Dal_m.QueryHandler.GetJobIfcFile(jobName);
 
                 bool result = false;
-                _fppFileManagerData = new FppFileManagerClass(FPProIni.System.JobPath, jobName, FPProIni.System.TmpPath + "bmp", ref result);
+                _fppFileManagerData = new FppFileManagerClass(FPProIni.System.JobPath, jobName, FPProIni.System.TmpPath + "bmp", out result);
             }
             catch (Exception ex)
             {

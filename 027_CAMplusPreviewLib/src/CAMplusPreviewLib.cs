@@ -265,8 +265,20 @@ namespace CAMplusPreviewLib
 
 		public void Dispose()
 		{
-			Finalize();
 			global::System.GC.SuppressFinalize(this);
+		}
+
+		// The interface events, joined to the add_/remove_ methods above.
+		event _DCAMplusPreviewEvents_SelectedEventHandler _DCAMplusPreviewEvents_Event.Selected
+		{
+			add { add_Selected(value); }
+			remove { remove_Selected(value); }
+		}
+
+		event _DCAMplusPreviewEvents_CAMplusPreviewErrorEventHandler _DCAMplusPreviewEvents_Event.CAMplusPreviewError
+		{
+			add { add_CAMplusPreviewError(value); }
+			remove { remove_CAMplusPreviewError(value); }
 		}
 	}
 
@@ -315,6 +327,271 @@ namespace CAMplusPreviewLib
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispId(24)]
 		public virtual extern void DeselectAll();
+
+		[global::System.Runtime.InteropServices.DispId(2)]
+		public virtual extern short DispMode
+		{
+			[global::System.Runtime.InteropServices.DispId(2)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(2)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(3)]
+		public virtual extern short ShowMachinings
+		{
+			[global::System.Runtime.InteropServices.DispId(3)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(3)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(4)]
+		public virtual extern short ShowFittings
+		{
+			[global::System.Runtime.InteropServices.DispId(4)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(4)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(5)]
+		public virtual extern int HighlightColor
+		{
+			[global::System.Runtime.InteropServices.DispId(5)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(5)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(6)]
+		public virtual extern short ZoomMode
+		{
+			[global::System.Runtime.InteropServices.DispId(6)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(6)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(7)]
+		public virtual extern int pPreDrawGLFunc
+		{
+			[global::System.Runtime.InteropServices.DispId(7)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(7)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(8)]
+		public virtual extern int pPostDrawGLFunc
+		{
+			[global::System.Runtime.InteropServices.DispId(8)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(8)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(9)]
+		public virtual extern short SelectionMode
+		{
+			[global::System.Runtime.InteropServices.DispId(9)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(9)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(10)]
+		public virtual extern string DXFPath
+		{
+			[global::System.Runtime.InteropServices.DispId(10)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(10)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(12)]
+		public virtual extern short SelPieceDispMode
+		{
+			[global::System.Runtime.InteropServices.DispId(12)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(12)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(14)]
+		public virtual extern short RotationMode
+		{
+			[global::System.Runtime.InteropServices.DispId(14)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(14)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(15)]
+		public virtual extern short MoveMode
+		{
+			[global::System.Runtime.InteropServices.DispId(15)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(15)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(16)]
+		public virtual extern int PieceColor
+		{
+			[global::System.Runtime.InteropServices.DispId(16)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(16)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(17)]
+		public virtual extern int BackgroundColor
+		{
+			[global::System.Runtime.InteropServices.DispId(17)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(17)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(18)]
+		public virtual extern int BackgroundColor2
+		{
+			[global::System.Runtime.InteropServices.DispId(18)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(18)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(21)]
+		public virtual extern string LDTPath
+		{
+			[global::System.Runtime.InteropServices.DispId(21)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(21)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(22)]
+		public virtual extern string WorkPath
+		{
+			[global::System.Runtime.InteropServices.DispId(22)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(22)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(23)]
+		public virtual extern double ViewAzimut
+		{
+			[global::System.Runtime.InteropServices.DispId(23)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(23)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(25)]
+		public virtual extern short ToggleMode
+		{
+			[global::System.Runtime.InteropServices.DispId(25)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(25)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(26)]
+		public virtual extern double ViewZenit
+		{
+			[global::System.Runtime.InteropServices.DispId(26)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(26)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(27)]
+		public virtual extern short ShowGrid
+		{
+			[global::System.Runtime.InteropServices.DispId(27)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(27)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(28)]
+		public virtual extern short ShowReferenceAxis
+		{
+			[global::System.Runtime.InteropServices.DispId(28)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(28)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(29)]
+		public virtual extern string SPECIALPath
+		{
+			[global::System.Runtime.InteropServices.DispId(29)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(29)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		public virtual extern event _DCAMplusPreviewEvents_SelectedEventHandler Selected;
+
+		public virtual extern event _DCAMplusPreviewEvents_CAMplusPreviewErrorEventHandler CAMplusPreviewError;
 	}
 
 	/// <summary>
@@ -354,6 +631,221 @@ namespace CAMplusPreviewLib
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispId(24)]
 		void DeselectAll();
+
+		[global::System.Runtime.InteropServices.DispId(2)]
+		short DispMode
+		{
+			[global::System.Runtime.InteropServices.DispId(2)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(2)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(3)]
+		short ShowMachinings
+		{
+			[global::System.Runtime.InteropServices.DispId(3)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(3)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(4)]
+		short ShowFittings
+		{
+			[global::System.Runtime.InteropServices.DispId(4)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(4)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(5)]
+		int HighlightColor
+		{
+			[global::System.Runtime.InteropServices.DispId(5)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(5)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(6)]
+		short ZoomMode
+		{
+			[global::System.Runtime.InteropServices.DispId(6)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(6)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(7)]
+		int pPreDrawGLFunc
+		{
+			[global::System.Runtime.InteropServices.DispId(7)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(7)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(8)]
+		int pPostDrawGLFunc
+		{
+			[global::System.Runtime.InteropServices.DispId(8)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(8)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(9)]
+		short SelectionMode
+		{
+			[global::System.Runtime.InteropServices.DispId(9)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(9)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(10)]
+		string DXFPath
+		{
+			[global::System.Runtime.InteropServices.DispId(10)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(10)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(12)]
+		short SelPieceDispMode
+		{
+			[global::System.Runtime.InteropServices.DispId(12)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(12)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(14)]
+		short RotationMode
+		{
+			[global::System.Runtime.InteropServices.DispId(14)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(14)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(15)]
+		short MoveMode
+		{
+			[global::System.Runtime.InteropServices.DispId(15)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(15)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(16)]
+		int PieceColor
+		{
+			[global::System.Runtime.InteropServices.DispId(16)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(16)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(17)]
+		int BackgroundColor
+		{
+			[global::System.Runtime.InteropServices.DispId(17)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(17)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(18)]
+		int BackgroundColor2
+		{
+			[global::System.Runtime.InteropServices.DispId(18)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(18)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(21)]
+		string LDTPath
+		{
+			[global::System.Runtime.InteropServices.DispId(21)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(21)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(22)]
+		string WorkPath
+		{
+			[global::System.Runtime.InteropServices.DispId(22)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(22)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(23)]
+		double ViewAzimut
+		{
+			[global::System.Runtime.InteropServices.DispId(23)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(23)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(25)]
+		short ToggleMode
+		{
+			[global::System.Runtime.InteropServices.DispId(25)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(25)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(26)]
+		double ViewZenit
+		{
+			[global::System.Runtime.InteropServices.DispId(26)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(26)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(27)]
+		short ShowGrid
+		{
+			[global::System.Runtime.InteropServices.DispId(27)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(27)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(28)]
+		short ShowReferenceAxis
+		{
+			[global::System.Runtime.InteropServices.DispId(28)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(28)]
+			set;
+		}
+
+		[global::System.Runtime.InteropServices.DispId(29)]
+		string SPECIALPath
+		{
+			[global::System.Runtime.InteropServices.DispId(29)]
+			[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[global::System.Runtime.InteropServices.DispId(29)]
+			[param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
 	}
 
 	/// <summary>
@@ -373,6 +865,30 @@ namespace CAMplusPreviewLib
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispId(2)]
 		void CAMplusPreviewError(short code, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string info);
+	}
+
+	/// <summary>
+	/// The coclass interface: what `new CAMplusPreview()` creates, the dispatch interface together
+	/// with its events.
+	/// </summary>
+	[global::System.Runtime.InteropServices.ComImport]
+	[global::System.Runtime.InteropServices.Guid("E808D4D7-6F6D-43A9-8033-C7ECA23BE699")]
+	[global::System.Runtime.InteropServices.CoClass(typeof(CAMplusPreviewClass))]
+	public interface CAMplusPreview : _DCAMplusPreview, _DCAMplusPreviewEvents_Event
+	{
+	}
+
+	/// <summary>
+	/// The events of the control as .NET events; the event provider joins them to the connection point.
+	/// </summary>
+	[global::System.Runtime.InteropServices.ComEventInterface(typeof(_DCAMplusPreviewEvents), typeof(_DCAMplusPreviewEvents_EventProvider))]
+	[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+	[global::System.Runtime.InteropServices.ComVisible(false)]
+	public interface _DCAMplusPreviewEvents_Event
+	{
+		event _DCAMplusPreviewEvents_SelectedEventHandler Selected;
+
+		event _DCAMplusPreviewEvents_CAMplusPreviewErrorEventHandler CAMplusPreviewError;
 	}
 
 	/// <summary>

@@ -4,8 +4,10 @@ namespace BrareRel
     using System.Drawing;
 
     /// <summary>
-    /// Plain data holder for one arc of a cutting-list profile.
+    /// Plain data holder for one arc of a cutting-list profile. Serializable, because Clone copies it
+    /// through the binary formatter.
     /// </summary>
+    [System.Serializable]
     public class ArcInfo
     {
         public string EnumArc { get; set; }

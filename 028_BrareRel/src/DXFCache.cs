@@ -5,12 +5,11 @@ using System.Linq;
 namespace BrareRel
 {
     /// <summary>
-    /// Caches loaded drawing entities by file name, layer list and orientation. DXFList must be
-    /// assigned before the first call, because its Count is read every time.
+    /// Caches loaded drawing entities by file name, layer list and orientation.
     /// </summary>
     public static class DXFCache
     {
-        public static List<ModelDXF> DXFList;
+        public static List<ModelDXF> DXFList = new List<ModelDXF>();
 
         public struct ModelDXF
         {

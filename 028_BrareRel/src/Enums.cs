@@ -9,13 +9,23 @@ namespace BrareRel
         GreaterThan,
         GreaterOrEqual,
         LessThan,
-        LessOrEqual
+        LessOrEqual,
+        /// <summary>
+        /// Names the report drawings use: CheckAbs for a value equal to another within the
+        /// tolerance, CheckPlus and MORE for a value above it.
+        /// </summary>
+        CheckAbs = Equal,
+        CheckPlus = GreaterThan,
+        MORE = GreaterThan
     }
 
 
     public enum TEntitiesListMirroring
     {
-        HMIRROR,VMIRROR
+        HMIRROR,VMIRROR,
+        // X flips the X coordinates (HMIRROR), Y the Y coordinates (VMIRROR).
+        X = HMIRROR,
+        Y = VMIRROR
     }
 
     /// <summary>
@@ -62,6 +72,14 @@ namespace BrareRel
         IT_RECTA,
 
         IT_SEGMENT_1, //Segment from first argument needed
-        IT_SEGMENT_2 //Segment from second argument needed
+        IT_SEGMENT_2, //Segment from second argument needed
+
+        // Names the facade drawings use: Segment and LIMITED_SEGMENTS need the point on both
+        // segments, Infinite takes the unbounded lines, Calc_Offsetted_Intersection_Points cuts the
+        // first segment with the unbounded second line.
+        Segment = IT_SEGMENT,
+        LIMITED_SEGMENTS = IT_SEGMENT,
+        Infinite = IT_RECTA,
+        Calc_Offsetted_Intersection_Points = IT_SEGMENT_1
     }
 }

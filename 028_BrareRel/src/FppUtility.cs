@@ -23,6 +23,32 @@ namespace BrareRel
         /// </summary>
         private static StyleRep _styleRep;
 
+        /// <summary>
+        /// How a profile item is supplied (FPProItemData.SemiFinished): 1 for raw material cut from bars.
+        /// </summary>
+        public enum ProductConfiguration
+        {
+            FINISHED_PRODUCT = 0,
+            RAW_MATERIAL_PRODUCT = 1
+        }
+
+        /// <summary>
+        /// Item flag FPProItemData.ExcludeFromDriverExport: 1 keeps the item out of the export to machines.
+        /// </summary>
+        public enum ExcludeFromDriverExport
+        {
+            INCLUDE_IN_EXPORT = 0,
+            EXCLUDE_FROM_EXPORT = 1
+        }
+
+        /// <summary>
+        /// Cuts the value to the given number of decimals, as MathUtility.Truncate.
+        /// </summary>
+        public static float Truncate(float value, int precision = 1)
+        {
+            return MathUtility.Truncate(value, precision);
+        }
+
         #region Convert mm - pixels
         /// <summary>
         /// Fixed at 96 pixels per inch, whatever the real screen DPI is. 1 mm = 96 / 25.4 ≈ 3.78

@@ -167,6 +167,14 @@ namespace BrareRel
             }
         }
 
+        /// <summary>
+        /// The area with its unit.
+        /// </summary>
+        public static string FormatArea(double value)
+        {
+            return FormatArea(value, true);
+        }
+
         //sets sqm as degfault unit for area values
         public static string FormatArea(double value, bool addUnit, int sIdigits = -1, int iMdigits = -1)
         {

@@ -264,6 +264,17 @@ return inputs.Min();
         }
 
         /// <summary>
+        /// The same dimension with the parameter names the facade drawings call it by: arrowSize is
+        /// the arrowhead length (no arrowheads when createArrow is false), textHeight the label size,
+        /// rotateText the label angle; the extension lines are always drawn. The list comes after the
+        /// flags so that calls by position keep going to the method below.
+        /// </summary>
+        public void CreateQuote(bool createFinalLine, bool createArrow, double arrowSize, double textHeight, TentitiesList ToDrawEntityList, double rotateText = 0)
+        {
+            CreateQuote(ToDrawEntityList, true, false, createArrow ? arrowSize : 0, textHeight, rotateText);
+        }
+
+        /// <summary>
         /// Adds the entities for this dimension to lEnty. ArrowLen sets the arrowhead length, with
         /// barbs at ±ArrowLen/4. TextSize and scale drive label offsets. TextAngle is applied to
         /// arc and vertical labels only; horizontal labels are always drawn at 0. relimit

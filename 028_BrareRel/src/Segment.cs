@@ -18,6 +18,14 @@ namespace BrareRel
             MakeSegment(v.X, v.Y, xe, ye);
         }
 
+        /// <summary>
+        /// Intersection of the two segments as segments (IT_SEGMENT, the default mode).
+        /// </summary>
+        public bool CalcIntersection(Segment s1, Segment s2, ref double x, ref double y)
+        {
+            return CalcIntersection(s1, s2, ref x, ref y, SegmentIntersectType.IT_SEGMENT);
+        }
+
         public bool CalcIntersection(Segment s1, Segment s2, ref double x, ref double y, SegmentIntersectType IType)
         {
             Geometry.gmMath.SegmentIntersectType type;

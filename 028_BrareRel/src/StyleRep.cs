@@ -250,7 +250,7 @@ namespace BrareRel
         /// Imposta lo stile della cella come per una descrizione dele colonne della tabella di riepilogo
         /// </summary>
         /// <param name="cell"></param>
-        public void SetBoldCellStyle(TableCell cell, string text, bool bottomBorderDashed, AlignVertEnum alignVert, AlignHorzEnum alignHoriz, int fontSize, bool setBackColorToGray)
+        public void SetBoldCellStyle(TableCell cell, string text, bool bottomBorderDashed, AlignVertEnum alignVert, AlignHorzEnum alignHoriz, int fontSize, bool setBackColorToGray = false)
         {
             SetBoldCellStyle(cell, text, bottomBorderDashed, alignHoriz, fontSize, setBackColorToGray);
 

@@ -17,6 +17,14 @@ namespace BrareRel
         public double CY;
         public double V;
 
+        /// <summary>
+        /// Vector from the segment's first point to its second.
+        /// </summary>
+        public void MakeVector(Geometry.gmMath.Segment s)
+        {
+            MakeVector(s.x1, s.y1, s.x2, s.y2);
+        }
+
         public void MakeVector(double x1, double y1, double x2, double y2)
         {
             X = x1;
@@ -140,6 +148,14 @@ namespace BrareRel
         public static double DistanceIndouble(double x1, double y1, double x2, double y2)
         {
             return Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+        }
+
+        /// <summary>
+        /// Distance between two points; a distance below the precision counts as 0.
+        /// </summary>
+        public static double DistanceIndouble(double x1, double y1, double x2, double y2, double precision)
+        {
+            return Distance(x1, y1, x2, y2, precision);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using DorraLor.Core.FPPro;
+using DorraLor.FpReport;
 using BrareRel;
 using CalreRex.Model;
 using System;
@@ -614,8 +615,8 @@ namespace CalreRex
         public static InfoImgDXF GetInfoImgDXF(FPProItemData itemData, int IMAGE_HL, int IMAGE_HL_BIG)
         {
             // The measuring reference is read here but does not affect the flags below.
-            EnumCutMode currCutMode = FPProIni.General.CuttingListMode;
-            EnumMeasureRef currMeasureRef = FPProIni.General.CuttingListReference;
+            EnumCutMode currCutMode = (EnumCutMode)FPProIni.General.CuttingListMode;
+            EnumMeasureRef currMeasureRef = (EnumMeasureRef)FPProIni.General.CuttingListReference;
             bool ShowHL = false;
             bool MirrorX = false;
             bool RotateDx = false;

@@ -1,6 +1,5 @@
-using C1.WPF.C1Chart;
-using C1.WPF.DataGrid;
 using DorraLor.Core.FPPro;
+using DorraLor.FpReport;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -176,8 +175,8 @@ namespace CalreRex
 
 				currLenOrder = Util.EnumLengthOrder.CRESCENTE;
 				currPieceOrder = Util.EnumPiecesOrder.CODICE;
-				currCutMode = FPProIni.General.CuttingListMode;
-				currMeasRef = FPProIni.General.CuttingListReference;
+				currCutMode = (BrareRel.EnumCutMode)FPProIni.General.CuttingListMode;
+				currMeasRef = (BrareRel.EnumMeasureRef)FPProIni.General.CuttingListReference;
 
 				DictCutMode.Add(BrareRel.EnumCutMode.PUNTA_ALTA, FppTranslator.FppTranslatorMsg.GetValue("PUNTA_ALTA", ""));
 				DictCutMode.Add(BrareRel.EnumCutMode.PUNTA_BASSA, FppTranslator.FppTranslatorMsg.GetValue("PUNTA_BASSA", ""));
@@ -206,9 +205,9 @@ namespace CalreRex
 
 				bool isCalculated = false;
 
-				// isCalculated is set through ref by the file manager. Every later step depends on
+				// isCalculated is set through out by the file manager. Every later step depends on
 				// the job having been calculated.
-				fppFileManagerData = new FppFileManager.FppFileManagerClass(FPProIni.System.JobPath, _jobName, FPProIni.System.TmpPath + "bmp", ref isCalculated, FppFileManager.FppFileManagerClass.FFMLoadMode.VISUALIZE, LabelList);
+				fppFileManagerData = new FppFileManager.FppFileManagerClass(FPProIni.System.JobPath, _jobName, FPProIni.System.TmpPath + "bmp", out isCalculated, FppFileManager.FppFileManagerClass.FFMLoadMode.VISUALIZE, LabelList);
 				if (!isCalculated)
 				{
 					System.Windows.Forms.MessageBox.Show(FppTranslator.FppTranslatorMsg.GetValue("CONTROLLA_COMMESSA_CALCOLATA", ""));

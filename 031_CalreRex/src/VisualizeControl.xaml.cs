@@ -1,4 +1,3 @@
-using FppFileManager.JobDescription;
 using FppLogManager;
 using FppTranslator;
 using BrareRel;
@@ -13,7 +12,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using WF = System.Windows.Forms;
-using DorraLor.Core.FPPro.Jid;
 using DorraLor.Core.FPPro;
 
 namespace CalreRex

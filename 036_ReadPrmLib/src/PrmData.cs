@@ -97,3 +97,17 @@ namespace ReadPrmLib
         }
     }
 }
+
+namespace cad
+{
+    /// <summary>
+    /// Line types of the drawing commands; Seg is the plain segment (TentitiesList style 0, solid).
+    /// </summary>
+    public static class CADCommon
+    {
+        public static class TLike
+        {
+            public const int Seg = 0;
+        }
+    }
+}

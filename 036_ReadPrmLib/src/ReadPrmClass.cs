@@ -890,9 +890,9 @@ namespace ReadPrmLib
                                             // points, so the same arc runs the other way while the
                                             // cursor still moves to (x,y).
                                             if (k == 1)
-                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold, _yold, XP, YP, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold, _yold, XP, YP, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
                                             else
-                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, XP, YP, _xold, _yold, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, XP, YP, _xold, _yold, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
                                             _xold = XP;
                                             _yold = YP;
 
@@ -911,8 +911,8 @@ namespace ReadPrmLib
                     {
                         // A full circle about the cursor is built as two half arcs whose ends swap
                         // at (x-r, y) and (x+r, y). The cursor does not move.
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
 
                         if (m_isDebug)
                             m_EntitiesList.Draw(ref graphics, Rect.X, Rect.Y, Rect.Width, Rect.Height, 2d, false, 1, false, false);
@@ -924,9 +924,9 @@ namespace ReadPrmLib
                     {
                         // FCIRCLE draws its outline with line type 0 regardless of LINESTYLE. A
                         // HATCH entity with the same centre and radius fills it.
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.HATCH, 0f, 0f, 0f, 0f, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.FILL_ID, 0f, 0f, 0f, 0f, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
 
                         if (m_isDebug)
                             m_EntitiesList.Draw(ref graphics, Rect.X, Rect.Y, Rect.Width, Rect.Height, 2d, false, 1, false, false);
@@ -963,7 +963,7 @@ namespace ReadPrmLib
                             m_EntitiesList.CreateLine(_xold + XP, _yold, _xold + XP, _yold + YP, "0", true, 0, 0d, 0, "");
                             m_EntitiesList.CreateLine(_xold + XP, _yold + YP, _xold, _yold + YP, "0", true, 0, 0d, 0, "");
                             m_EntitiesList.CreateLine(_xold, _yold + YP, _xold, _yold, "0", true, 0, 0d, 0, "");
-                            m_EntitiesList.AddEntity(TEntityTypeEnum.BOX, _xold, _yold, _xold + XP, _yold + YP, 0f, 0f, 0f, null, "0", true, 0, 0, 0, LineColor, 0f);
+                            m_EntitiesList.AddEntity(TEntityTypeEnum.BOX_ID, _xold, _yold, _xold + XP, _yold + YP, 0f, 0f, 0f, null, "0", true, 0, 0, 0, LineColor, 0f);
 
                             if (m_isDebug)
                                 m_EntitiesList.Draw(ref graphics, Rect.X, Rect.Y, Rect.Width, Rect.Height, 2d, false, 1, false, false);
@@ -1018,7 +1018,7 @@ namespace ReadPrmLib
                         {
                             if (Evaluate(ref cmdLine[3], ref YP, ref m_Slv32w) == true)
                             {
-                                m_EntitiesList.AddEntity(TEntityTypeEnum.ATTRIBUT, XP, YP, 0f, 0f, 0f, 0, 0, cmdLine[4], "0", true, 0, 0, 0, 0, 0, 3.5d);
+                                m_EntitiesList.AddEntity(TEntityTypeEnum.ATTDEF_ID, XP, YP, 0f, 0f, 0f, 0, 0, cmdLine[4], "0", true, 0, 0, 0, 0, 0, 3.5d);
                                 if (m_isDebug)
                                     m_EntitiesList.Draw(ref graphics, Rect.X, Rect.Y, Rect.Width, Rect.Height, 2d, false, 1, false, false);
                             }
@@ -1728,7 +1728,7 @@ namespace ReadPrmLib
                                             m_EntitiesList.CreateLine(XP, YP, X2P, Y2P, "0", true, 0, 0d, 0, "");
                                             m_EntitiesList.CreateLine(X2P, Y2P, Xc, Yc, "0", true, 0, 0d, 0, "");
                                             m_EntitiesList.CreateLine(Xc, Yc, XP, YP, "0", true, 0, 0d, 0, "");
-                                            m_EntitiesList.AddEntity(TEntityTypeEnum.TRIANGLE, XP, YP, X2P, Y2P, Xc, Yc, 0d, null, "0", true, 0, 0, 0, LineColor, 0);
+                                            m_EntitiesList.AddEntity(TEntityTypeEnum.TRIANGLE_ID, XP, YP, X2P, Y2P, Xc, Yc, 0d, null, "0", true, 0, 0, 0, LineColor, 0);
 
                                             if (m_isDebug)
                                                 m_EntitiesList.Draw(ref graphics, Rect.X, Rect.Y, Rect.Width, Rect.Height, 2d, false, 1, false, false);
@@ -2029,9 +2029,9 @@ namespace ReadPrmLib
                                         {
                                             Raggio = Vector.Distance((float)_xold, (float)_yold, (float)XCP, (float)YCP, 0.01);
                                             if (k == 1)
-                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold, _yold, XP, YP, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold, _yold, XP, YP, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
                                             else
-                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, XP, YP, _xold, _yold, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                                                m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, XP, YP, _xold, _yold, XCP, YCP, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
                                             _xold = XP;
                                             _yold = YP;
                                         }
@@ -2046,17 +2046,17 @@ namespace ReadPrmLib
                     if (Evaluate(ref cmdLine[2], ref Raggio, ref m_Slv32w) == true)
                     {
                         // Two half arcs make a full circle around the cursor.
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, LineType, LineColor, LineWeight);
                     }
                 }
                 else if (k == 9)
                 {	//FILLED CIRCLE
                     if (Evaluate(ref cmdLine[2], ref Raggio, ref m_Slv32w) == true)
                     {
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
-                        m_EntitiesList.AddEntity(TEntityTypeEnum.HATCH, 0f, 0f, 0f, 0f, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);                        
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold - Raggio, _yold, _xold + Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.ARC_ID, _xold + Raggio, _yold, _xold - Raggio, _yold, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);
+                        m_EntitiesList.AddEntity(TEntityTypeEnum.FILL_ID, 0f, 0f, 0f, 0f, _xold, _yold, Raggio, null, "0", true, 0, 0, 0, LineColor, LineWeight);                        
                     }
                 }
                 else if (k == 10)
@@ -2082,7 +2082,7 @@ namespace ReadPrmLib
                             m_EntitiesList.CreateLine(_xold + XP, _yold, _xold + XP, _yold + YP, "0", true, 0, 0d, 0, "");
                             m_EntitiesList.CreateLine(_xold + XP, _yold + YP, _xold, _yold + YP, "0", true, 0, 0d, 0, "");
                             m_EntitiesList.CreateLine(_xold, _yold + YP, _xold, _yold, "0", true, 0, 0d, 0, "");
-                            m_EntitiesList.AddEntity(TEntityTypeEnum.BOX, _xold, _yold, _xold + XP, _yold + YP, 0f, 0f, 0f, null, "0", true, 0, 0, 0, LineColor, 0f);
+                            m_EntitiesList.AddEntity(TEntityTypeEnum.BOX_ID, _xold, _yold, _xold + XP, _yold + YP, 0f, 0f, 0f, null, "0", true, 0, 0, 0, LineColor, 0f);
                         }
                     }
                 }
@@ -2126,7 +2126,7 @@ namespace ReadPrmLib
                         {
                             if (Evaluate(ref cmdLine[3], ref YP, ref m_Slv32w) == true)
                             {
-                                m_EntitiesList.AddEntity(TEntityTypeEnum.ATTRIBUT, XP, YP, 0f, 0f, 0f, 0, 0, cmdLine[4], "0", true, 0, 0, 0, 0, 0, 3.5d);
+                                m_EntitiesList.AddEntity(TEntityTypeEnum.ATTDEF_ID, XP, YP, 0f, 0f, 0f, 0, 0, cmdLine[4], "0", true, 0, 0, 0, 0, 0, 3.5d);
                             }
                         }
                     }
@@ -2757,7 +2757,7 @@ namespace ReadPrmLib
                                             m_EntitiesList.CreateLine(XP, YP, X2P, Y2P, "0", true, 0, 0d, 0, "");
                                             m_EntitiesList.CreateLine(X2P, Y2P, Xc, Yc, "0", true, 0, 0d, 0, "");
                                             m_EntitiesList.CreateLine(Xc, Yc, XP, YP, "0", true, 0, 0d, 0, "");
-                                            m_EntitiesList.AddEntity(TEntityTypeEnum.TRIANGLE, XP, YP, X2P, Y2P, Xc, Yc, 0, null, "0", true, 0, 0, 0, LineColor, 0);
+                                            m_EntitiesList.AddEntity(TEntityTypeEnum.TRIANGLE_ID, XP, YP, X2P, Y2P, Xc, Yc, 0, null, "0", true, 0, 0, 0, LineColor, 0);
                                         }
                                     }
                                 }

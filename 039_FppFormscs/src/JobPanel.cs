@@ -394,8 +394,8 @@ namespace FppForms_cs
 		{
 			try
 			{
-				NorreRex.View.FppStartup.FppSplash fppStartup =
-					new NorreRex.View.FppStartup.FppSplash(rootPath);
+				NorreRex.View.TornevioStartup.TornevioSplash fppStartup =
+					new NorreRex.View.TornevioStartup.TornevioSplash(rootPath);
 				fppStartup.ShowDialog();
 				this.ResumeLayout();
 			}
@@ -408,8 +408,8 @@ namespace FppForms_cs
 		{
 			try
 			{
-				NorreRex.View.FppNodViewer.MainNodViewer fppNodMgmt =
-					new NorreRex.View.FppNodViewer.MainNodViewer(nodPath, dxfpath);
+				NorreRex.View.TornevioNodViewer.MainNodViewer fppNodMgmt =
+					new NorreRex.View.TornevioNodViewer.MainNodViewer(nodPath, dxfpath);
 				fppNodMgmt.ShowDialog();
 				this.ResumeLayout();
 			}

@@ -119,6 +119,9 @@ namespace dorralor.teltador.backup.backup.winservice
         public void Start()
         {
             listenThread = new Thread(ListenForClients);
+            // The pipe threads block waiting for clients; as background threads they do not keep the
+            // process alive once the service has stopped.
+            listenThread.IsBackground = true;
             running = true;
             listenThread.Start();
             this.startRemoting();
@@ -159,6 +162,7 @@ namespace dorralor.teltador.backup.backup.winservice
                     clients.Add(c);
                 // Start a thread to read from the client.
                 Thread t = new Thread(new ParameterizedThreadStart(Read));
+                t.IsBackground = true;
                 t.Start(c);
             }//end of while          
         }

@@ -140,11 +140,12 @@ namespace dorralor.teltador.backup.backup.winservice{
             {
                 while (activeCheckCoda)
                 {
+                    // Waits outside the lock, so that the scheduled check can take it in between.
+                    System.Threading.Thread.Sleep(1000);
                     lock (lockObj)
                     {
                         try
                         {
-                            System.Threading.Thread.Sleep(1000);
                             if (coda_backupManual.Count > 0)
                             {
                                 DataRow dr1 = coda_backupManual.Dequeue();
@@ -399,13 +400,13 @@ namespace dorralor.teltador.backup.backup.winservice{
                     {
                         pipeServer.SendMessage("ERROR: " + e.StackTrace);
                     }
-            
-                    System.Threading.Thread.Sleep(sleep);
                   }
                   catch (Exception)
                   {
                   }
                 }
+                // Waits outside the lock, so that the manual backups can take it in between.
+                System.Threading.Thread.Sleep(sleep);
           }
         }
     }

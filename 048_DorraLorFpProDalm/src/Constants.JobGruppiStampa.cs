@@ -168,5 +168,68 @@ namespace DorraLor.FpPro.Dal_m
         /// </summary>
         public const string GET_ALL_PROVAITT = "GET_ALL_PROVAITT";
         public const string GET_FILTERED_PROVAITT = "GET_FILTERED_PROVAITT";
+
+        /// <summary>
+        /// Job keys with no earlier definition: delivery date update and the IFC export.
+        /// </summary>
+        public const string UPDATE_JOB_DATACONSEGNA = "UPDATE_JOB_DATACONSEGNA";
+        public const string GET_JOB_ALL_STRUCT_INFO = "GET_JOB_ALL_STRUCT_INFO";
+        public const string GET_JOB_IFC_FILE = "GET_JOB_IFC_FILE";
+        public const string GET_JOB_NAME_EXP_IFC = "GET_JOB_NAME_EXP_IFC";
+        public const string GET_JOB_STRUCT_IFC_IDS = "GET_JOB_STRUCT_IFC_IDS";
+        public const string GET_ID_MAT_MOB_CE_ALL = "GET_ID_MAT_MOB_CE_ALL";
+        public const string GET_DESCR_CODE_PROFILE_LIST = "GET_DESCR_CODE_PROFILE_LIST";
+
+        /// <summary>
+        /// Load/save keys (LOADSAVECS.XML): names, flows, locks, use counts and favourites of the STR and BLK files.
+        /// </summary>
+        public const string GET_STR_NAME = "GET_STR_NAME";
+        public const string INSERT_STR_NAMES = "INSERT_STR_NAMES";
+        public const string UPDATE_STR_NAMES = "UPDATE_STR_NAMES";
+        public const string DEL_STR_NAMES = "DEL_STR_NAMES";
+        public const string GET_BLK_NAME = "GET_BLK_NAME";
+        public const string INSERT_BLK_NAMES = "INSERT_BLK_NAMES";
+        public const string UPDATE_BLK_NAMES = "UPDATE_BLK_NAMES";
+        public const string DEL_BLK_NAMES = "DEL_BLK_NAMES";
+        public const string GET_FLUSSO_PRODUTTIVO = "GET_FLUSSO_PRODUTTIVO";
+        public const string GET_STR_ROOT_LK = "GET_STR_ROOT_LK";
+        public const string GET_BLK_ROOT_LK = "GET_BLK_ROOT_LK";
+        public const string GET_TIPI_BLOCCHI_PROFILI = "GET_TIPI_BLOCCHI_PROFILI";
+        public const string GET_STR_USES_NUMBER = "GET_STR_USES_NUMBER";
+        public const string GET_BLK_USES_NUMBER = "GET_BLK_USES_NUMBER";
+        public const string UPDATE_STR_USES_NUMBER = "UPDATE_STR_USES_NUMBER";
+        public const string UPDATE_BLK_USES_NUMBER = "UPDATE_BLK_USES_NUMBER";
+        public const string GET_STR_MOST_COMMON = "GET_STR_MOST_COMMON";
+        public const string GET_BLK_MOST_COMMON = "GET_BLK_MOST_COMMON";
+        public const string GET_STR_FAVORITES = "GET_STR_FAVORITES";
+        public const string GET_BLK_FAVORITES = "GET_BLK_FAVORITES";
+        public const string GET_STR_FAVORITE = "GET_STR_FAVORITE";
+        public const string GET_BLK_FAVORITE = "GET_BLK_FAVORITE";
+        public const string UPDATE_STR_FAVORITE = "UPDATE_STR_FAVORITE";
+        public const string UPDATE_BLK_FAVORITE = "UPDATE_BLK_FAVORITE";
+
+        /// <summary>
+        /// Archive keys (ARCHIVICS.XML): series corrections and graphic contacts.
+        /// </summary>
+        public const string GET_ALL_SERIE_PROFILE = "GET_ALL_SERIE_PROFILE";
+        public const string GET_SERIE_PROFILE_BY_ID = "GET_SERIE_PROFILE_BY_ID";
+        public const string UPDATE_CORREZIONE_PROFILO = "UPDATE_CORREZIONE_PROFILO";
+        public const string GET_ASSIGNED_PROFILE = "GET_ASSIGNED_PROFILE";
+        public const string GET_PROFILE_CORRECTIONS = "GET_PROFILE_CORRECTIONS";
+        public const string GET_ALL_LINEA_ESTETICA_PROFILO = "GET_ALL_LINEA_ESTETICA_PROFILO";
+        public const string GET_ALL_LINEA_ESTETICA_BY_ID_PROFILO = "GET_ALL_LINEA_ESTETICA_BY_ID_PROFILO";
+        public const string INSERT_CORREZIONE = "INSERT_CORREZIONE";
+        public const string MODIFY_CORRECTION = "MODIFY_CORRECTION";
+        public const string DELETE_CORRECTION = "DELETE_CORRECTION";
+        public const string DEL_CONTACT_GP_FOR_TYPE = "DEL_CONTACT_GP_FOR_TYPE";
+        public const string INS_CONTACT_GP = "INS_CONTACT_GP";
+        public const string GET_CONTACT_GP_ALL = "GET_CONTACT_GP_ALL";
+        public const string GET_CONTACT_GP = "GET_CONTACT_GP";
+
+        /// <summary>
+        /// Quality keys (QUALITYCS.XML): checks planned on the production phases.
+        /// </summary>
+        public const string GET_FASI_CONTROLLI_COMMESSA = "GET_FASI_CONTROLLI_COMMESSA";
+        public const string GET_FASI_CONTROLLI_STRUTTURA = "GET_FASI_CONTROLLI_STRUTTURA";
     }
 }

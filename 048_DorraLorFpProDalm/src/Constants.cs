@@ -30,7 +30,12 @@ namespace DorraLor.FpPro.Dal_m
         FPPDAL_EMPTY = -1,
         FPPDAL_PROFILE = 1,        
         FPPDAL_PANEL = 2,
-        FPPDAL_GLASS = 3
+        FPPDAL_GLASS = 3,
+        /// <summary>
+        /// Base accessory profile of a compound: its series, code and description are read like
+        /// those of a profile.
+        /// </summary>
+        BaseAccessory = 4
     }
 
     #endregion ENUMS

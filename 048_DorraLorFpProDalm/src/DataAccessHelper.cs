@@ -61,5 +61,29 @@ namespace DorraLor.FpPro.Dal_m
             return parm;
         }
 
+        /// <summary>
+        /// Int64 DbType, for the long codes of the block names.
+        /// </summary>
+        internal static DbParameter CreateParameter(DbCommand dbCommand, string parmName, long value)
+        {
+            DbParameter parm = dbCommand.CreateParameter();
+            parm.ParameterName = parmName;
+            parm.DbType = DbType.Int64;
+            parm.Value = value;
+            return parm;
+        }
+
+        /// <summary>
+        /// DateTime DbType, for the date columns.
+        /// </summary>
+        internal static DbParameter CreateParameter(DbCommand dbCommand, string parmName, DateTime value)
+        {
+            DbParameter parm = dbCommand.CreateParameter();
+            parm.ParameterName = parmName;
+            parm.DbType = DbType.DateTime;
+            parm.Value = value;
+            return parm;
+        }
+
     }
 }

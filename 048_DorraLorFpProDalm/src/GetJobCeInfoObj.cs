@@ -19,6 +19,7 @@ public string Voce;
 public string Label;
 public string StatoCommStrId;
 public string Fpc;
+public string Descrizione;
 
 #endregion
     
@@ -35,6 +36,7 @@ public string Fpc;
         Label = string.Empty;
         StatoCommStrId = string.Empty;
         Fpc = string.Empty;
+        Descrizione = string.Empty;
     }
 }
 }

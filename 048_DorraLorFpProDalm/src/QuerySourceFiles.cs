@@ -22,5 +22,17 @@ namespace DorraLor.FpPro.Dal_m
         public const string PRINTER           = "PRINTERCS.XML";
         public const string JOB               = "JOBCS.XML";        
         public const string DOCCE             = "DOCCECS.XML";
+        /// <summary>
+        /// Queries of the structure and block names (load/save), of the profile series
+        /// corrections and graphic contacts (archives), and of the quality phases and checks.
+        /// </summary>
+        public const string LOADSAVE          = "LOADSAVECS.XML";
+        public const string ARCHIVI           = "ARCHIVICS.XML";
+        public const string QUALITY           = "QUALITYCS.XML";
+
+        /// <summary>
+        /// Every file QueryHandler reads its queries from.
+        /// </summary>
+        public static readonly string[] All = { ACCESSORI, PRINTER, JOB, DOCCE, LOADSAVE, ARCHIVI, QUALITY };
     }
 }

@@ -32,6 +32,16 @@ public string Descrizione;
 public string Fpc;
 public string FlussoProduttivo;
 public string Ubicazione;
+/// <summary>
+/// Label of the element in the job's IFC model, as "#" followed by the entity label.
+/// </summary>
+public string IfcID;
+/// <summary>
+/// Quantity and size stored by UpdateVoceInfoStruttura; read by GetVoceInfoStruttura only.
+/// </summary>
+public string Quantita;
+public string Larghezza;
+public string Altezza;
 #endregion
 	/// <summary>
 	/// Empty-string defaults keep every field non-null until a row fills it.
@@ -59,6 +69,7 @@ public string Ubicazione;
         Fpc = string.Empty;
         FlussoProduttivo = string.Empty;
         Ubicazione = string.Empty;
+        IfcID = string.Empty;
 	}
 }
 }

@@ -3,6 +3,7 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+using DorraLor.Core.FPPro;
 namespace DorraLor.FPPro.Opt
 {
     /// <summary>

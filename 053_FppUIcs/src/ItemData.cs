@@ -1,4 +1,4 @@
-using Database;
+using static FppUI_cs.Database;
 
 namespace FppUI_cs
 {

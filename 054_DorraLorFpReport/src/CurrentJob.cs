@@ -205,6 +205,51 @@ namespace DorraLor.FpReport
 		private static JobInfo _jobInfo = null;
 
 		public static string LabelList { get; set; }
-               
+
+		private static List<JobItemData> _itemsdataList = null;
+
+		/// <summary>
+		/// The items of the job (for the highlights of the visualizer). Created empty on the first
+		/// read; assigning null makes the next read return a new empty list.
+		/// </summary>
+		public static List<JobItemData> ItemsdataList
+		{
+			get
+			{
+				if (_itemsdataList == null)
+					_itemsdataList = new List<JobItemData>();
+				return _itemsdataList;
+			}
+			set { _itemsdataList = value; }
+		}
+
+		/// <summary>
+		/// Copies of the LST, LSA, GLS and PAN entries of one item, in that order. A list that was
+		/// never assigned throws; that is logged and the entries gathered so far are returned.
+		/// </summary>
+		public static List<FPProItemData> GetDataListSingleItem(int item)
+		{
+			List<FPProItemData> dataList = new List<FPProItemData>();
+			try
+			{
+				foreach (FPProItemData itemData in CurrentJob.LSTItems)
+					if (itemData.item == item)
+						dataList.Add(new FPProItemData(itemData));
+				foreach (FPProItemData itemData in CurrentJob.LSAItems)
+					if (itemData.item == item)
+						dataList.Add(new FPProItemData(itemData));
+				foreach (FPProItemData itemData in CurrentJob.GLSItems)
+					if (itemData.item == item)
+						dataList.Add(new FPProItemData(itemData));
+				foreach (FPProItemData itemData in CurrentJob.PANItems)
+					if (itemData.item == item)
+						dataList.Add(new FPProItemData(itemData));
+			}
+			catch (Exception Ex)
+			{
+				Utilities.LogUtils.WriteLogException("GetDataListSingleItem - " + Ex.Message);
+			}
+			return dataList;
+		}
     }
 }

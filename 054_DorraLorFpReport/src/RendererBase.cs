@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using C1.Win.C1Report;
 using System.Windows;
 using C1.Win.C1Preview;
 using DorraLor.FpReport.DataSources;
@@ -8,17 +7,13 @@ using DorraLor.FpReport.DataSources;
 
 using System.Windows.Media.TextFormatting;
 using System.Windows.Controls;
-using DorraLor.Report;
 using DorraLor.FpReport.Forms;
 using C1.C1Preview;
 using System.Drawing.Imaging;
 using DorraLor.FpReport.Wpf.CC;
 using System.Windows.Media.Effects;
 using DorraLor.FpReport.Config;
-using DorraLor.Report.Controls;
-using DorraLor.FpReport.Wpf.Report;
 
-using DorraLor.FpReport.Lib;
 using DorraLor.Core.FPPro;
 using System.Windows.Markup;
 using System.Windows.Documents;

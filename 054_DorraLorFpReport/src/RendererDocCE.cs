@@ -17,7 +17,6 @@ using C1.C1Preview;
 using DorraLor.FpReport.Wpf.CC;
 using DorraLor.FpReport.Reports;
 
-using C1.C1Report;
 
 using DorraLor.FpReport.Config;
 
@@ -57,7 +56,7 @@ namespace DorraLor.FpReport
                 // the FPProMySql one.
                 switch (FPProIni.System.DbType)
                 {
-                    case (int)FPDbType.FP_PRO_DB_TYPE_MYSQL:
+                    case 1:
                         connstring = FPPDbConnIni.FPProMySql.ConnectionString;
                         break;
                     default:

@@ -205,7 +205,8 @@ namespace C1.C1Preview
     }
 
     /// <summary>
-    /// An object drawn through GDI+: Graphics is a real drawing surface (a bitmap at the screen resolution).
+    /// An object drawn through GDI+: Graphics is a real drawing surface (a small bitmap at the screen resolution;
+    /// what is drawn on it is not kept in the document).
     /// </summary>
     public class RenderGraphics : RenderObject
     {
@@ -213,7 +214,7 @@ namespace C1.C1Preview
 
         public RenderGraphics()
         {
-            m_surface = new Bitmap(1000, 1000);
+            m_surface = new Bitmap(100, 100);
             Graphics = Graphics.FromImage(m_surface);
         }
 

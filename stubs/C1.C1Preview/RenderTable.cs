@@ -98,7 +98,14 @@ namespace C1.C1Preview
     /// <summary>
     /// Rows or columns of a table. Reading an index past the end grows the table, as does setting Count.
     /// </summary>
-    public class TableVectorCollection<T> : IEnumerable<T> where T : TableVector, new()
+    public abstract class TableVectorCollection
+    {
+        public abstract int Count { get; set; }
+        public abstract void Insert(int index);
+        public abstract void Delete(int index);
+    }
+
+    public class TableVectorCollection<T> : TableVectorCollection, IEnumerable<T> where T : TableVector, new()
     {
         private readonly List<T> m_items = new List<T>();
         private readonly RenderTable m_table;
@@ -110,7 +117,7 @@ namespace C1.C1Preview
             m_rows = rows;
         }
 
-        public int Count
+        public override int Count
         {
             get { return m_items.Count; }
             set
@@ -132,13 +139,13 @@ namespace C1.C1Preview
             }
         }
 
-        public void Insert(int index)
+        public override void Insert(int index)
         {
             m_items.Insert(index, new T());
             m_table.OnInsert(m_rows, index);
         }
 
-        public void Delete(int index)
+        public override void Delete(int index)
         {
             m_items.RemoveAt(index);
             m_table.OnDelete(m_rows, index);

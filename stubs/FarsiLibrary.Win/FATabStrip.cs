@@ -38,8 +38,15 @@ namespace FarsiLibrary.Win
             TabPages.Add(tabItem);
         }
 
+        /// <summary>The tab before the removed one (or the next, for the first) becomes the selected one.</summary>
         public void RemoveTab(FATabStripItem tabItem)
         {
+            int index = TabPages.IndexOf(tabItem);
+            if (index < 0)
+                return;
+            // With no tab left, no tab stays selected.
+            if (SelectedTab == tabItem)
+                SelectedIndex = TabPages.Count == 1 ? -1 : index > 0 ? index - 1 : 1;
             TabPages.Remove(tabItem);
         }
 

@@ -920,7 +920,7 @@ namespace FppArchivi.ViewModel.FppCorrection
                 var res = item.CorrezioneProfiliVM.Where(x => x.IsChanged == true);
                 if (res != null)
                 {
-                    var corrAdded = res.Where(x => x.OperationType == OperationType.CREATE);
+                    var corrAdded = res.Where(x => x.OperationType == OperationType.INSERT);
                     if (corrAdded != null)
                     {
                         foreach (var corrAddedItem in corrAdded)

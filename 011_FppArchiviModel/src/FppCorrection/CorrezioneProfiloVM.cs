@@ -137,9 +137,9 @@ namespace FppArchivi.Model.FppCorrection
                     RaisePropertyChanged("IsChanged");
                     // Any real change of IsChanged, including back to false, turns every operation
                     // except Insert into Update.
-                    if (_operationType != OperationType.Insert)
+                    if (_operationType != OperationType.INSERT)
                     {                        
-                        _operationType = OperationType.Update;
+                        _operationType = OperationType.UPDATE;
                         RaisePropertyChanged("OperationType");
                     }
                 }

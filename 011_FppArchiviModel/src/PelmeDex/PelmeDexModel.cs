@@ -10,6 +10,16 @@ namespace FppArchivi.Model.PelmeDex
     /// </summary>
     public class PelmeDexModel : ObservableObject, ICloneable
     {
+        /// <summary>
+        /// Tipo di contatto grafico: 1 apribili, 2 facciate montanti/traversi, 3 facciate pressori.
+        /// </summary>
+        public enum TYPE_OF_CONTACTGP
+        {
+            FACILE = 1,
+            FACMNTTRV = 2,
+            FACPRESS = 3
+        }
+
 
         #region Properties
 

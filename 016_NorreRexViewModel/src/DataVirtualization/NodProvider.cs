@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using Geometry.gmBase;
-using Geometry.gmCreateDeleteModify;
 using Geometry.gmDocument;
-using Geometry.gmTransf;
-using Geometry.gmUtil;
 using System;
 using System.IO;
 using BrareRel;
@@ -11,6 +7,7 @@ using NorreRex.BO.FppNodViewer;
 using Guid = System.Guid;
 using NorreRex.ViewModel.FppNodViewer;
 using FppTranslator;
+using FppFileManagerNod;
 
 namespace DataVirtualization
 {

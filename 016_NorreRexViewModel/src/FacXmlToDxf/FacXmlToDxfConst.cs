@@ -3,13 +3,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Geometry.Lib.Geometry;
     using ResourceLibrary;
     using BrareRel;
-    using TornevioFileManager;
-    using TornevioTranslator;
+    using FppTranslator;
     using System.Windows;
-    using TornevioLogManager;
+    using FppLogManager;
 
     public static class TornevioFacXMLInfoConst
     {
@@ -32,6 +30,24 @@ namespace NorreRex.ViewModel.FacXmlToDxf
         ////
         public const int CM_MONTANTE = 8060;
         public const int CM_TRAVERSO = 8070;
+
+        // Component groups and section types by element code: mullion, transom and spacer.
+        public const int COMPONENT_GROUP_VERT_RULE = CM_MONTANTE;
+        public const int COMPONENT_GROUP_HORIZ_MNT_TRV = CM_TRAVERSO;
+        public const int COMPONENT_GROUP_SIDE_DIST = CM_DISTANZIALE;
+        public const int TYPE_MAIN_M_TRV = CM_DISTANZIALE;
+        public const int TYPE_LEFT_RIGHT_M_TRV = CM_TRAVERSO;
+        public const int TYPE_UP_DOWN_M_TRV = CM_MONTANTE;
+
+        /// <summary>
+        /// Fittings of a facade joint: T-connector, sleeve and tube.
+        /// </summary>
+        public enum SNC_Type
+        {
+            TURUNCIO = 1,
+            MANICOT = 2,
+            TUBAZZIONE = 3,
+        }
 
         ////
         public static double MINVALUE = Double.MinValue;

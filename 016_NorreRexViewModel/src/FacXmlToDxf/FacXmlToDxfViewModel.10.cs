@@ -1,8 +1,6 @@
-using TornevioFileManager;
 using NorreRex.BO;
 using NorreRex.Model;
-using NorreRex.Properties;
-using TornevioLogManager;
+using FppLogManager;
 using BrareRel;
 using System;
 using System.Collections.Generic;

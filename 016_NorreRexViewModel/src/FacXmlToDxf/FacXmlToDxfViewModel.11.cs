@@ -8,10 +8,9 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Command;
 using BrareRel;
 using NorreRex.Model;
-using NorreRex.Model.FacXmlToDxf;
 using System.Security;
 using Microsoft.Win32;
-using TornevioTranslator;
+using FppTranslator;
 using System.Windows.Controls;
 #endregion
 
@@ -67,8 +66,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
 
             string fixedValue = "";
 
-            fixedValue = TornevioTranslatorMsg.GetValue("CODICE_3");
-            string oldCompIDValue = TornevioTranslatorMsg.GetValue("CODICE_PROFILO");
+            fixedValue = FppTranslatorMsg.GetValue("CODICE_3");
+            string oldCompIDValue = FppTranslatorMsg.GetValue("CODICE_PROFILO");
             // The text header has the same columns as the drawn header. The new-code mode also
             // writes the old-code column, even though that column is not drawn.
             if (showBothNewCompAndStdCompID)
@@ -94,7 +93,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                 }
             }
 
-            fixedValue = TornevioTranslatorMsg.GetValue("QUANTITA");
+            fixedValue = FppTranslatorMsg.GetValue("QUANTITA");
             gridRowString += "|";
             gridRowString += fixedValue;
 
@@ -103,13 +102,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             {
                 gridRowString += "|";
 
-                fixedValue = TornevioTranslatorMsg.GetValue("FACCIATA");
+                fixedValue = FppTranslatorMsg.GetValue("FACCIATA");
                 gridRowString += fixedValue;
                 gridRowString += " ";
                 gridRowString += m_FileNames[j];
             }
 
-            fixedValue = TornevioTranslatorMsg.GetValue("LUNGHEZZA");
+            fixedValue = FppTranslatorMsg.GetValue("LUNGHEZZA");
             gridRowString += "|";
             gridRowString += fixedValue;
 
@@ -396,8 +395,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
 
                 // The translations are fetched again because fixedValue was overwritten with the
                 // quantity and facade labels while the text header was built.
-                fixedValue = TornevioTranslatorMsg.GetValue("CODICE_3");
-                oldCompIDValue = TornevioTranslatorMsg.GetValue("CODICE_PROFILO");
+                fixedValue = FppTranslatorMsg.GetValue("CODICE_3");
+                oldCompIDValue = FppTranslatorMsg.GetValue("CODICE_PROFILO");
                 if (showBothNewCompAndStdCompID)
                 {
                     t.AddText(
@@ -471,7 +470,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                     }
                 }
 
-                fixedValue = TornevioTranslatorMsg.GetValue("QUANTITA");
+                fixedValue = FppTranslatorMsg.GetValue("QUANTITA");
                 t.CreateLine(
                     startingPoint + codeColWidth
                     , colHeight * row
@@ -542,7 +541,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             // holds a single "facade" caption over all the file names.
             if (showLastRow)
             {
-                fixedValue = TornevioTranslatorMsg.GetValue("FACCIATA");
+                fixedValue = FppTranslatorMsg.GetValue("FACCIATA");
                 t.CreateLine(
                     startingPoint + codeColWidth + colWidth4
                     , colHeight * (row + 1)
@@ -625,7 +624,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             // data rows use a double offset.
             if (showLastRow)
             {
-                fixedValue = TornevioTranslatorMsg.GetValue("LUNGHEZZA");
+                fixedValue = FppTranslatorMsg.GetValue("LUNGHEZZA");
                 t.AddText(
                     startingPoint + codeColWidth + colWidth4 + m_FileNames.Count() * colWidth + legendTextXOffset
                     , colHeight * row + legendTextYOffset

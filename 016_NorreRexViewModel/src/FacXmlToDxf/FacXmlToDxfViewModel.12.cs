@@ -2,14 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorreRex.Model.FacXmlToDxf;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using BrareRel;
 using NorreRex.BO;
-using Translator;
-using NorreRex.Model.FacXmlToDxfUtilities;
-using TORNEVIOFileManager;
 using NorreRex.Model;
 #endregion
 

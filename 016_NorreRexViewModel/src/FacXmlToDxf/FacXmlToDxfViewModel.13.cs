@@ -7,7 +7,6 @@ using System.Globalization;
 using Microsoft.Win32;
 using GalaSoft.MvvmLight;
 
-using NorreRex.Model.DxfLibrary;
 
 using NorreRex.BO;
 using System.Windows.Controls;

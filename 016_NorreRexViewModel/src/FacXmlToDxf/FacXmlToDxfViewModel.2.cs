@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BrareRel;
 using NorreRex.Model;
-using ManageXML;
 
 namespace NorreRex.ViewModel.FacXmlToDxf
 {

@@ -7,12 +7,9 @@ using GalaSoft.MvvmLight.Messaging;
 using NorreRex.BO;
 using NorreRex.Model;
 using ResourceLibrary;
-using TornevioFileManagerNod;
-using TornevioLogManager;
+using FppLogManager;
 using BrareRel;
-using NorreRex.BO.FacExcelToXml;
-using NorreRex.Model.FacXmlToDxf;
-using TornevioTranslator;
+using FppTranslator;
 
 namespace NorreRex.ViewModel.FacXmlToDxf
 {

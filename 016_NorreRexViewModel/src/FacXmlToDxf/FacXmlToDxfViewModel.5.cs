@@ -66,7 +66,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 			}
 
 			double lowestY = 0;
-			if (FppFacXMLInfoConst.SHOW_ORIGINAL_POSITION_OBL == 0)
+			if (TornevioFacXMLInfoConst.SHOW_ORIGINAL_POSITION_OBL == 0)
 			{
 				//Traverse the position of the border of the mntTrv and the gaskets in order to rotate them and once rotated they get back to the original position
 				//with checked that the border it's not negtive in the case of the points (of the border and the gasket) are negative
@@ -137,7 +137,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 						fittingTmp.m_y_end = fitgskSegment.y2 + lowestY;
 					}
 				}
-			} //if (FppFacXMLInfoConst.SHOW_ORIGINAL_POSITION_OBL == 0)
+			} //if (TornevioFacXMLInfoConst.SHOW_ORIGINAL_POSITION_OBL == 0)
 
 			//check the component of the mnttrv which contains joints and then insert these joints in the gaskets splitting them (for the lateral view and the picture detail)
 			foreach (MntTrvComponent component in SelectedMntTrv.m_components)
@@ -261,7 +261,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 				// or BOTTOM. If it touches neither, m_position keeps its earlier value.
 				if (newSegmentLeftTop.CheckSegmentsContact(newSegmentLeftTop, newSegmentFittGask, ref intersectX, ref intersectY) != 0)
 				{
-					fittingGasket.m_position = bIsMNT ? FppFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT : FppFacXMLInfoConst.FITTING_GASKET_POSITION_TOP;
+					fittingGasket.m_position = bIsMNT ? TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT : TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_TOP;
 				}
 				else
 				{
@@ -271,7 +271,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 					intersectY = 0;
 					if (newSegmentRightBottom.CheckSegmentsContact(newSegmentRightBottom, newSegmentFittGask, ref intersectX, ref intersectY) != 0)
 					{
-						fittingGasket.m_position = bIsMNT ? FppFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT : FppFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM;
+						fittingGasket.m_position = bIsMNT ? TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT : TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM;
 					}
 				}
 
@@ -324,7 +324,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 				string layerDependence = layerMntIndex.ToString() + "_" + pieceNum.ToString();
 				// The layer key combines the main-view prefix, the piece's layer index and the
 				// piece number, so each drawn entity can be matched to its segment of the piece.
-				string mainLayerDependence = FppFacXMLInfoConst.MAINVIEW + "_" + layerMntIndex.ToString() + "_" + pieceNum.ToString();
+				string mainLayerDependence = TornevioFacXMLInfoConst.MAINVIEW + "_" + layerMntIndex.ToString() + "_" + pieceNum.ToString();
 
 				//Traverse all the added gasket to find out if the gaskets is in the AddedGasketFitting list
 				//in the case that the gasket was inserted with a layer is going to insert the layer in the proper AddedGasketFitting
@@ -378,7 +378,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 					double spacePngText = 0;
 					double spacePngY = 0;
 
-					if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
+					if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
 					{
 						//load the dxf
 						string tempProfilePath = FitPicsDir + "\\" + fittingGasket.m_Brand + "\\" + fittingGasket.m_Serie + "\\" + fittingGasket.m_Code + ".dxf";
@@ -392,7 +392,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							tempDXF.EL.MoveToOrigin(true);
 							tempDXF.EL.GetLimits("", false);
 							double diffMaxMinX = tempDXF.EL.xmax - tempDXF.EL.xmin;
-							spacePngY = fittingGasket.m_x_begin - FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngY = fittingGasket.m_x_begin - TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngText = fittingGasket.m_y_begin + ((fittingGasket.m_y_end - fittingGasket.m_y_begin) / 2);
 							// Two profiles that would land at the same spot are offset by the
 							// profile's xmax so they do not overlap. Only the first match in
@@ -412,7 +412,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 						}
 						else
 						{
-							spacePngY = fittingGasket.m_x_begin - FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngY = fittingGasket.m_x_begin - TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngText = fittingGasket.m_y_begin + ((fittingGasket.m_y_end - fittingGasket.m_y_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -425,7 +425,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							}
 						}
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
 					{
 						//load the dxf
 						string tempProfilePath = FitPicsDir + "\\" + fittingGasket.m_Brand + "\\" + fittingGasket.m_Serie + "\\" + fittingGasket.m_Code + ".dxf";
@@ -435,7 +435,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							tempDXF.EL.Scale(m_dxfGasketMainMntTrvScaleFactor);
 							tempDXF.EL.MoveToOrigin(true);
 							tempDXF.EL.GetLimits("", false);
-							spacePngText = fittingGasket.m_y_begin + FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngText = fittingGasket.m_y_begin + TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngY = fittingGasket.m_x_begin + ((fittingGasket.m_x_end - fittingGasket.m_x_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -452,7 +452,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 						}
 						else
 						{
-							spacePngText = fittingGasket.m_y_begin + FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngText = fittingGasket.m_y_begin + TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngY = fittingGasket.m_x_begin + ((fittingGasket.m_x_end - fittingGasket.m_x_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -465,7 +465,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							}
 						}
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
 					{
 						//load the dxf
 						string tempProfilePath = FitPicsDir + "\\" + fittingGasket.m_Brand + "\\" + fittingGasket.m_Serie + "\\" + fittingGasket.m_Code + ".dxf";
@@ -476,7 +476,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							tempDXF.EL.MoveToOrigin(true);
 							tempDXF.EL.Rotate(-90, "", true, false);
 							tempDXF.EL.GetLimits("", false);
-							spacePngY = fittingGasket.m_x_begin + FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngY = fittingGasket.m_x_begin + TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngText = fittingGasket.m_y_begin + ((fittingGasket.m_y_end - fittingGasket.m_y_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -493,7 +493,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 						}
 						else
 						{
-							spacePngY = fittingGasket.m_x_begin + FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngY = fittingGasket.m_x_begin + TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngText = fittingGasket.m_y_begin + ((fittingGasket.m_y_end - fittingGasket.m_y_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -506,7 +506,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							}
 						}
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
 					{
 						//load the dxf
 						string tempProfilePath = FitPicsDir + "\\" + fittingGasket.m_Brand + "\\" + fittingGasket.m_Serie + "\\" + fittingGasket.m_Code + ".dxf";
@@ -516,7 +516,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							tempDXF.EL.Scale(m_dxfGasketMainMntTrvScaleFactor);
 							tempDXF.EL.MoveToOrigin(true);
 							tempDXF.EL.GetLimits("", false);
-							spacePngText = fittingGasket.m_y_begin - FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngText = fittingGasket.m_y_begin - TornevioFacXMLInfoConst.SPACE_GASKET;
 							double diffMaxMinY = tempDXF.EL.ymax - tempDXF.EL.ymin;
 							spacePngY = fittingGasket.m_x_begin + ((fittingGasket.m_x_end - fittingGasket.m_x_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
@@ -536,7 +536,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 						}
 						else
 						{
-							spacePngText = fittingGasket.m_y_begin - FppFacXMLInfoConst.SPACE_GASKET;
+							spacePngText = fittingGasket.m_y_begin - TornevioFacXMLInfoConst.SPACE_GASKET;
 							spacePngY = fittingGasket.m_x_begin + ((fittingGasket.m_x_end - fittingGasket.m_x_begin) / 2);
 							foreach (Tuple<double, double> t in checkOrigPos)
 							{
@@ -559,22 +559,22 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 				int spaceBetween = GetGapBetweenOriginalPosition(checkOriginalPosition, newSegmentFittGask, spessoreGasket, fittingGasket.m_position);
 				if (spaceBetween > 0)
 				{
-					if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
+					if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
 					{
 						fittingGasket.m_x_begin -= (spessoreGasket * spaceBetween);
 						fittingGasket.m_x_end -= (spessoreGasket * spaceBetween);
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
 					{
 						fittingGasket.m_y_begin += (spessoreGasket * spaceBetween);
 						fittingGasket.m_y_end += (spessoreGasket * spaceBetween);
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
 					{
 						fittingGasket.m_x_begin += (spessoreGasket * spaceBetween);
 						fittingGasket.m_x_end += (spessoreGasket * spaceBetween);
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
 					{
 						fittingGasket.m_y_begin -= (spessoreGasket * spaceBetween);
 						fittingGasket.m_y_end -= (spessoreGasket * spaceBetween);
@@ -589,33 +589,33 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
 				if (m_MainViewEnabled == true)
 				{
-					double x1 = FppFacXMLInfoConst.MINVALUE;
-					double y1 = FppFacXMLInfoConst.MINVALUE;
-					double x2 = FppFacXMLInfoConst.MINVALUE;
-					double y2 = FppFacXMLInfoConst.MINVALUE;
+					double x1 = TornevioFacXMLInfoConst.MINVALUE;
+					double y1 = TornevioFacXMLInfoConst.MINVALUE;
+					double x2 = TornevioFacXMLInfoConst.MINVALUE;
+					double y2 = TornevioFacXMLInfoConst.MINVALUE;
 					//Create rectangle on the main view for the gasket colored
-					if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
+					if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
 					{
 						x1 = fittingGasket.m_x_end - spessoreGasket;
 						y1 = fittingGasket.m_y_end;
 						x2 = fittingGasket.m_x_begin;
 						y2 = fittingGasket.m_y_begin;
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
 					{
 						x1 = fittingGasket.m_x_begin;
 						y1 = fittingGasket.m_y_begin + spessoreGasket;
 						x2 = fittingGasket.m_x_end;
 						y2 = fittingGasket.m_y_end;
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_RIGHT)
 					{
 						x1 = fittingGasket.m_x_begin;
 						y1 = fittingGasket.m_y_end;
 						x2 = fittingGasket.m_x_end + spessoreGasket;
 						y2 = fittingGasket.m_y_begin;
 					}
-					else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
+					else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
 					{
 						x1 = fittingGasket.m_x_begin;
 						y1 = fittingGasket.m_y_end;
@@ -625,7 +625,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
 					// MINVALUE marks "no position", so gaskets with no recognised side get no
 					// coloured strip.
-					if (x2 != FppFacXMLInfoConst.MINVALUE && y2 != FppFacXMLInfoConst.MINVALUE)
+					if (x2 != TornevioFacXMLInfoConst.MINVALUE && y2 != TornevioFacXMLInfoConst.MINVALUE)
 						CreaEntitaTrattini(ref TentList, x1, y1, x2, y2, false, colorGasket, mainLayerDependence, false, !bIsMNT, true, mainLayerDependence + "_GASKONM_" + originalPosCont);
 				}
 
@@ -641,33 +641,33 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 				// The label is moved outward by one text step per overlap level so stacked labels
 				// do not collide. The default covers RIGHT and any unmatched side, and it takes
 				// MntTrvOrigin.x as its base.
-				double y = MntTrvOrigin.x + SelectedMntTrv.m_thickness + FppFacXMLInfoConst.QUOTEGASKET + m_fontSize_quoteTextSize;
+				double y = MntTrvOrigin.x + SelectedMntTrv.m_thickness + TornevioFacXMLInfoConst.QUOTEGASKET + m_fontSize_quoteTextSize;
 				y += spaceBetween * spaceText;
-				if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
+				if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_BOTTOM)
 				{
 					attachmentPoint = 2;
-					y = MntTrvOrigin.y - FppFacXMLInfoConst.QUOTEGASKET - m_fontSize_quoteTextSize;
+					y = MntTrvOrigin.y - TornevioFacXMLInfoConst.QUOTEGASKET - m_fontSize_quoteTextSize;
 					y -= (spaceBetween * (spaceText));
 				}
-				else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
+				else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_TOP)
 				{
 					attachmentPoint = 2;
-					y = MntTrvOrigin.y + SelectedMntTrv.m_thickness + FppFacXMLInfoConst.QUOTEGASKET + m_fontSize_quoteTextSize;
+					y = MntTrvOrigin.y + SelectedMntTrv.m_thickness + TornevioFacXMLInfoConst.QUOTEGASKET + m_fontSize_quoteTextSize;
 					y += (spaceBetween * (spaceText));
 				}
-				else if (fittingGasket.m_position == FppFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
+				else if (fittingGasket.m_position == TornevioFacXMLInfoConst.FITTING_GASKET_POSITION_LEFT)
 				{
 					attachmentPoint = 4;
-					y = MntTrvOrigin.x - FppFacXMLInfoConst.QUOTEGASKET - m_fontSize_quoteTextSize;
+					y = MntTrvOrigin.x - TornevioFacXMLInfoConst.QUOTEGASKET - m_fontSize_quoteTextSize;
 					y -= (spaceBetween * (spaceText));
 				}
-				if (FppFacXMLInfoConst.SHOW_QUOTE_GASKET == 1 && m_MainViewEnabled == true)
+				if (TornevioFacXMLInfoConst.SHOW_QUOTE_GASKET == 1 && m_MainViewEnabled == true)
 				{
 					//Support
 					Quote newQuoteSupport = new Quote(attachmentPoint, ldPoint1, ldPoint2, y, null, (short)2, mainLayerDependence, -1, 0F);
 					// Attachment point 4 is used for side labels, which are rotated 270 degrees.
 					// Top and bottom labels use point 2 and are not rotated.
-					newQuoteSupport.CreateQuote(TentList, true, false, FppFacXMLInfoConst.QUOTE_ARROW_SIZE, m_fontSize_quoteTextSize * scaleFactor, attachmentPoint == 4 ? 270 : 0);
+					newQuoteSupport.CreateQuote(TentList, true, false, TornevioFacXMLInfoConst.QUOTE_ARROW_SIZE, m_fontSize_quoteTextSize * scaleFactor, attachmentPoint == 4 ? 270 : 0);
 				}
 			}
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using BrareRel;
-using NorreRex.Model.FacXmlToDxf;
 
 using NorreRex.Model;
 
@@ -282,13 +281,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     // go with the up/down type.
                     if (currComp.m_type == TornevioFacXMLInfoConst.TYPE_LEFT_RIGHT_M_TRV)
                     {
-                        LeftRightText = TornevioTranslator.TornevioTranslatorMsg.GetValue("INFERIORE_2", "");
-                        TopBottomText = TornevioTranslator.TornevioTranslatorMsg.GetValue("SUPERIORE_2", "");
+                        LeftRightText = FppTranslator.FppTranslatorMsg.GetValue("INFERIORE_2", "");
+                        TopBottomText = FppTranslator.FppTranslatorMsg.GetValue("SUPERIORE_2", "");
                     }
                     else
                     {
-                        LeftRightText = TornevioTranslator.TornevioTranslatorMsg.GetValue("SINISTRA_2", "");
-                        TopBottomText = TornevioTranslator.TornevioTranslatorMsg.GetValue("DESTRA_2", "");
+                        LeftRightText = FppTranslator.FppTranslatorMsg.GetValue("SINISTRA_2", "");
+                        TopBottomText = FppTranslator.FppTranslatorMsg.GetValue("DESTRA_2", "");
                     }
 
                     string serie = currComp.m_serie;
@@ -359,7 +358,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             "_DIST");
 
 
-                    string text = TornevioTranslator.TornevioTranslatorMsg.GetValue("FRONTALE", "");
+                    string text = FppTranslator.FppTranslatorMsg.GetValue("FRONTALE", "");
                     double text_x = dxfMain.EL.xmax + TornevioFacXMLInfoConst.DXF_TEXT_LATERAL_VIEW_GAP;
                     double text_y = gapMntTrv;
                     Tent.AddText(text_x,
@@ -451,7 +450,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                            TornevioFacXMLInfoConst.MAINVIEW + "_" + LayerPostfix +
                            "_DIST");
 
-                    string text = TornevioTranslator.TornevioTranslatorMsg.GetValue("POSTERIORE", "");
+                    string text = FppTranslator.FppTranslatorMsg.GetValue("POSTERIORE", "");
                     double text_x = dxfMain.EL.xmax + TornevioFacXMLInfoConst.DXF_TEXT_LATERAL_VIEW_GAP;
                     double text_y = gapMntTrv;
                     Tent.AddText(text_x,

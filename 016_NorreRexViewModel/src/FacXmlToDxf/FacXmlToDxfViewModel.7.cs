@@ -51,10 +51,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             foreach (MntTrvComponent c in selectedMntTrv.m_components)
             {
                 /// TURUNCIO
-                if (c.m_type == (int)FppFacXMLInfoConst.SNC_Type.TURUNCIO)
+                if (c.m_type == (int)TornevioFacXMLInfoConst.SNC_Type.TURUNCIO)
                 {
                     TREV_FittCode = c.m_code;
-                    int c_serie = c.m_serie;
+                    string c_serie = c.m_serie;
                     TREV_filename_cod = c.m_DXFFile;
                     TREV_ContactMNT = c.m_ContactMNTTRV;
                     TREV_C = c.m_C;
@@ -71,10 +71,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     }
                 }
                 /// MANICOT E TUBAZIONE PROFILO
-                if (c.m_type == (int)FppFacXMLInfoConst.SNC_Type.MANICOT || c.m_type == (int)FppFacXMLInfoConst.SNC_Type.TUBAZZIONE)
+                if (c.m_type == (int)TornevioFacXMLInfoConst.SNC_Type.MANICOT || c.m_type == (int)TornevioFacXMLInfoConst.SNC_Type.TUBAZZIONE)
                 {
                     MNT_filename = c.m_code;
-                    int c_serie = c.m_serie;
+                    string c_serie = c.m_serie;
                     TREV_filename = c.m_DXFFile;
                     MNT_ContactDIST = c.m_ContactDIST;
                     MNT_C = c.m_C;
@@ -82,7 +82,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     MNT_AE = c.m_AE;
                     MNT_width = c.m_width;
                     MNT_ContactGuids = c.m_ContactGuids;
-                    if (c.m_type == (int)FppFacXMLInfoConst.SNC_Type.MANICOT)
+                    if (c.m_type == (int)TornevioFacXMLInfoConst.SNC_Type.MANICOT)
                     {
                         IsPipe = false;
                     }
@@ -216,10 +216,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             string neckFlange_filename_complete = baseDir + "\\" + TREV_filename_cod;
             BrareRel.DxfDocument docTREV_filename = new BrareRel.DxfDocument();
             BrareRel.DxfDocument docNeckFlange_filename = new BrareRel.DxfDocument();
-            docNeckFlange_filename.ReadDXFProfile(neckFlange_filename_complete, false, FppFacXMLInfoConst.PROFILEVIEW);
+            docNeckFlange_filename.ReadDXFProfile(neckFlange_filename_complete, false, TornevioFacXMLInfoConst.PROFILEVIEW);
             docNeckFlange_filename.EL.GetLimits();
             double NeckFlange_filename_xwidth = docNeckFlange_filename.EL.xmax;
-            docTREV_filename.ReadDXFProfile(TREV_filename_complete, false, FppFacXMLInfoConst.PROFILEVIEW);
+            docTREV_filename.ReadDXFProfile(TREV_filename_complete, false, TornevioFacXMLInfoConst.PROFILEVIEW);
             docTREV_filename.EL.GetLimits();
             double TREV_filename_xwidth = docTREV_filename.EL.xmax;
             // M1 is the sum of both outline widths, taken from xmax after reading. The neck flange
@@ -240,7 +240,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 Y1 = M1 + NeckFlange_filename_xwidth;
             }
             docNeckFlange_filename.EL.GetLimits();
-            int curPosition = FppFacXMLInfoConst.NAME_POSITION_DOWN;
+            int curPosition = TornevioFacXMLInfoConst.NAME_POSITION_DOWN;
 
             /// DEFINIZIONE NOME SEZIONE ALBERO MAIN
             if (MNT_components.Count() > 0)
@@ -264,15 +264,15 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     {
                         minName = Xa;
                         maxName = Ya;
-                        curPosition = FppFacXMLInfoConst.NAME_POSITION_UP;
+                        curPosition = TornevioFacXMLInfoConst.NAME_POSITION_UP;
                     }
                     else
                     {
                         minName = Xa;
                         maxName = YaD;
-                        curPosition = FppFacXMLInfoConst.NAME_POSITION_DOWN;
+                        curPosition = TornevioFacXMLInfoConst.NAME_POSITION_DOWN;
                     }
-                    CoordTextInfo ctI = new CoordTextInfo(minName, maxName, nameP, curPosition, 0, 0, (int)FppFacXMLInfoConst.SNC_Type.TURUNCIO);
+                    CoordTextInfo ctI = new CoordTextInfo(minName, maxName, nameP, curPosition, 0, 0, (int)TornevioFacXMLInfoConst.SNC_Type.TURUNCIO);
                     CoordText.Add(ctI);
                 }
             }
@@ -283,16 +283,16 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 double Xa_n = docNeckFlange_filename.EL.xmin + TREV_width / 2;
                 double Ya_n = docNeckFlange_filename.EL.ymin + (TREV_AE + TREV_AI + TREV_C);
                 string nameF = TREV_FittCode;
-                CoordTextInfo ctI = new CoordTextInfo(Xa_n, Ya_n, nameF, curPosition, 0, 0, (int)FppFacXMLInfoConst.SNC_Type.TURUNCIO);
+                CoordTextInfo ctI = new CoordTextInfo(Xa_n, Ya_n, nameF, curPosition, 0, 0, (int)TornevioFacXMLInfoConst.SNC_Type.TURUNCIO);
                 CoordText.Add(ctI);
             }
             // Toggling the position makes consecutive fitting labels alternate between up and
             // down.
-            curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+            curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
 
             BrareRel.TentitiesList TentFitt = new BrareRel.TentitiesList();
             /// AGGIUNGO FLANGIA DI COLLO COME SAGOMA
-            docNeckFlange_filename.EL.AppendTo(ref TentFitt, null, true, FppFacXMLInfoConst.PROFILEVIEW);
+            docNeckFlange_filename.EL.AppendTo(ref TentFitt, null, true, TornevioFacXMLInfoConst.PROFILEVIEW);
             docNeckFlange_filename.EL.ClearEntities();
             docTREV_filename.EL.MoveToOrigin(true);
             docTREV_filename.EL.Translate(Y1, MNT_OffsetX, "");
@@ -315,16 +315,16 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     {
                         minName = Xa;
                         maxName = Ya;
-                        curPosition = FppFacXMLInfoConst.NAME_POSITION_UP;
+                        curPosition = TornevioFacXMLInfoConst.NAME_POSITION_UP;
                     }
                     else
                     {
                         minName = Xa;
                         maxName = YaD;
-                        curPosition = FppFacXMLInfoConst.NAME_POSITION_DOWN;
+                        curPosition = TornevioFacXMLInfoConst.NAME_POSITION_DOWN;
                     }
                     string nameP = t.Item1;
-                    CoordTextInfo ctI = new CoordTextInfo(minName, maxName, nameP, curPosition, 0, 0, (int)FppFacXMLInfoConst.SNC_Type.TUBAZZIONE);
+                    CoordTextInfo ctI = new CoordTextInfo(minName, maxName, nameP, curPosition, 0, 0, (int)TornevioFacXMLInfoConst.SNC_Type.TUBAZZIONE);
                     CoordText.Add(ctI);
                 }
             }
@@ -336,13 +336,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 double Ya_n = docTREV_filename.EL.ymax;
                 double YaD_n = docTREV_filename.EL.ymin;
                 string nameF = MNT_filename;
-                CoordTextInfo ctI = new CoordTextInfo(Xa_n, Ya_n, nameF, curPosition, 0, 0, (int)FppFacXMLInfoConst.SNC_Type.TUBAZZIONE);
+                CoordTextInfo ctI = new CoordTextInfo(Xa_n, Ya_n, nameF, curPosition, 0, 0, (int)TornevioFacXMLInfoConst.SNC_Type.TUBAZZIONE);
                 CoordText.Add(ctI);
             }
-            curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+            curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
 
             /// AGGIUNGO MANICOT O TUBAZIONE COME SAGOMA
-            docTREV_filename.EL.AppendTo(ref TentFitt, null, true, FppFacXMLInfoConst.PROFILEVIEW);
+            docTREV_filename.EL.AppendTo(ref TentFitt, null, true, TornevioFacXMLInfoConst.PROFILEVIEW);
             /// CALCOLO POTENZIALI VERTICI RACCORDERIA SULLE SAGOME
             List<Tuple<bool, Fitting_Gasket>> GasketListCheckController = new List<Tuple<bool, Fitting_Gasket>>();
             foreach (Fitting_Gasket ng in selectedMntTrv.m_fittingGasket)
@@ -383,13 +383,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             if (MNT_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docTREV_filename.EL, Y1, MNT_OffsetX, MNT_C, MNT_AI, MNT_AE, IsToTheRight, fitPicsDir, ng.m_Brand, ng.m_Serie, ng.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                             /// SE C E' UN CONTATTO SUL COLLARE
                             if (TREV_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docNeckFlange_filename.EL, M1, TREV_OffsetX, TREV_C, TREV_AI, TREV_AE, IsToTheRight, fitPicsDir, ng.m_Brand, ng.m_Serie, ng.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                         }
                     }
@@ -404,14 +404,14 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // position, because the sleeve runs along Y.
                 if (IsPipe)
                 {
-                    if (curMntTrvDrawData.PieceOnMntTrvDD[i].position == FppFacXMLInfoConst.TRV_POSITION_RIGHT)
+                    if (curMntTrvDrawData.PieceOnMntTrvDD[i].position == TornevioFacXMLInfoConst.TRV_POSITION_RIGHT)
                     {
                         IsToTheRight = true;
                     }
                 }
                 else
                 {
-                    if (curMntTrvDrawData.PieceOnMntTrvDD[i].position == FppFacXMLInfoConst.MNT_POSITION_TOP)
+                    if (curMntTrvDrawData.PieceOnMntTrvDD[i].position == TornevioFacXMLInfoConst.MNT_POSITION_TOP)
                     {
                         IsToTheRight = true;
                     }
@@ -436,12 +436,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             if (MNT_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docTREV_filename.EL, Y1, MNT_OffsetX, MNT_C, MNT_AI, MNT_AE, IsToTheRight, fitPicsDir, nff.m_Brand, nff.m_Serie, nff.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                             if (TREV_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docNeckFlange_filename.EL, M1, TREV_OffsetX, TREV_C, TREV_AI, TREV_AE, IsToTheRight, fitPicsDir, nff.m_Brand, nff.m_Serie, nff.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                         }
                     }
@@ -474,12 +474,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             if (MNT_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docTREV_filename.EL, Y1, MNT_OffsetX, MNT_C, MNT_AI, MNT_AE, null, fitPicsDir, t.m_Brand, t.m_Serie, t.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                             if (TREV_ContactGuids.Contains(cg))
                             {
                                 AddDxfCompSingleFitt(ref TentFitt, cg, docNeckFlange_filename.EL, M1, TREV_OffsetX, TREV_C, TREV_AI, TREV_AE, null, fitPicsDir, t.m_Brand, t.m_Serie, t.m_Code, ref CoordText, curPosition);
-                                curPosition = curPosition == FppFacXMLInfoConst.NAME_POSITION_UP ? FppFacXMLInfoConst.NAME_POSITION_DOWN : FppFacXMLInfoConst.NAME_POSITION_UP;
+                                curPosition = curPosition == TornevioFacXMLInfoConst.NAME_POSITION_UP ? TornevioFacXMLInfoConst.NAME_POSITION_DOWN : TornevioFacXMLInfoConst.NAME_POSITION_UP;
                             }
                         }
                     }
@@ -491,16 +491,16 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             PiecesDescrPlacesDefinition(CoordText, TentFitt.xmin, TentFitt.ymin, TentFitt.xmax, TentFitt.ymax);
             foreach (CoordTextInfo cti in CoordText)
             {
-                TentFitt.CreateLine(cti.x_begin, cti.y_begin, cti.x_end, cti.y_end, FppFacXMLInfoConst.PROFILEVIEW, true, 0, 0.0, FppFacXMLInfoConst.COLOR_LIGHT_GRAY);
+                TentFitt.CreateLine(cti.x_begin, cti.y_begin, cti.x_end, cti.y_end, TornevioFacXMLInfoConst.PROFILEVIEW, true, 0, 0.0, TornevioFacXMLInfoConst.COLOR_LIGHT_GRAY);
                 // Position 0 puts the text below the leader end by one text height plus 1. Any
                 // other position places it 1 above the leader end.
                 if (cti.position == 0)
                 {
-                    TentFitt.AddText(cti.x_end, cti.y_end - (m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) - 1, cti.code, FppFacXMLInfoConst.PROFILEVIEW, 1, 0, false, 0, true, m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor);
+                    TentFitt.AddText(cti.x_end, cti.y_end - (m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) - 1, cti.code, TornevioFacXMLInfoConst.PROFILEVIEW, 1, 0, false, 0, true, m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor);
                 }
                 else
                 {
-                    TentFitt.AddText(cti.x_end, cti.y_end + 1, cti.code, FppFacXMLInfoConst.PROFILEVIEW, 1, 0, false, 0, true, m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor);
+                    TentFitt.AddText(cti.x_end, cti.y_end + 1, cti.code, TornevioFacXMLInfoConst.PROFILEVIEW, 1, 0, false, 0, true, m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor);
                 }
             }
             TentFitt.AppendTo(ref Tent);
@@ -524,7 +524,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // Half the label width is estimated as character count times text height, divided
                 // by two. For example, 6 characters at height 2 give 6.
                 double halfTextWidth = CoordText.code.Count() * (m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) / 2;
-                if (CoordText.position == FppFacXMLInfoConst.NAME_POSITION_UP)
+                if (CoordText.position == TornevioFacXMLInfoConst.NAME_POSITION_UP)
                 {
                     // If the label's left edge falls before the right edge of the previous up
                     // label, it is raised one extra text height plus gap per overlap in the run. A
@@ -534,15 +534,15 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                         totalOverlyingLeftText++;
                         // The base leader length reaches DXF_PROFILE_DISTANCE past the top of the
                         // drawing limits.
-                        CoordText.y_end = CoordText.y_begin + Math.Abs(ymax - CoordText.y_begin + FppFacXMLInfoConst.DXF_PROFILE_DISTANCE) + ((m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) + FppFacXMLInfoConst.DXF_PROFILE_DISTANCE_WHEN_OVERLYING) * totalOverlyingLeftText;
+                        CoordText.y_end = CoordText.y_begin + Math.Abs(ymax - CoordText.y_begin + TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE) + ((m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) + TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE_WHEN_OVERLYING) * totalOverlyingLeftText;
                     }
                     else
                     {
-                        CoordText.y_end = CoordText.y_begin + Math.Abs(ymax - CoordText.y_begin + FppFacXMLInfoConst.DXF_PROFILE_DISTANCE);
+                        CoordText.y_end = CoordText.y_begin + Math.Abs(ymax - CoordText.y_begin + TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE);
                         totalOverlyingLeftText = 0;
                     }
                     /// SEMPRE CON POSIZIONE SUPERIORE
-                    CoordText.position = FppFacXMLInfoConst.NAME_POSITION_UP;
+                    CoordText.position = TornevioFacXMLInfoConst.NAME_POSITION_UP;
                     // Leaders are always vertical. The text sits at the x of the labelled point.
                     CoordText.x_end = CoordText.x_begin;
                     XBeginNewPosLeft = CoordText.x_begin + halfTextWidth;
@@ -554,15 +554,15 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                         totalOverlyingRightText++;
                         // Mirror of the up case: down labels drop below ymin, and overlapping ones
                         // drop further by one text height plus gap for each stacked label.
-                        CoordText.y_end = CoordText.y_begin - Math.Abs(ymin - CoordText.y_begin - FppFacXMLInfoConst.DXF_PROFILE_DISTANCE) - ((m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) + FppFacXMLInfoConst.DXF_PROFILE_DISTANCE_WHEN_OVERLYING) * totalOverlyingRightText;
+                        CoordText.y_end = CoordText.y_begin - Math.Abs(ymin - CoordText.y_begin - TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE) - ((m_fontSize_quoteTextSizeOnProfile * m_dxfProfileScaleFactor) + TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE_WHEN_OVERLYING) * totalOverlyingRightText;
                     }
                     else
                     {
-                        CoordText.y_end = CoordText.y_begin - Math.Abs(ymin - CoordText.y_begin - FppFacXMLInfoConst.DXF_PROFILE_DISTANCE);
+                        CoordText.y_end = CoordText.y_begin - Math.Abs(ymin - CoordText.y_begin - TornevioFacXMLInfoConst.DXF_PROFILE_DISTANCE);
                         totalOverlyingRightText = 0;
                     }
                     /// SEMPRE CON POSIZIONE INFERIORE
-                    CoordText.position = FppFacXMLInfoConst.NAME_POSITION_DOWN;
+                    CoordText.position = TornevioFacXMLInfoConst.NAME_POSITION_DOWN;
                     CoordText.x_end = CoordText.x_begin;
                     XBeginNewPosRight = CoordText.x_begin + halfTextWidth;
                 }
@@ -784,12 +784,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 if (Math.Abs(Tent.ymax - docFitting.EL.ymax) < Math.Abs(Tent.ymin - docFitting.EL.ymin))
                                 {
                                     Ya_n = docFitting.EL.ymax;
-                                    positionUp = FppFacXMLInfoConst.NAME_POSITION_UP;
+                                    positionUp = TornevioFacXMLInfoConst.NAME_POSITION_UP;
                                 }
                                 else
                                 {
                                     Ya_n = docFitting.EL.ymin;
-                                    positionUp = FppFacXMLInfoConst.NAME_POSITION_DOWN;
+                                    positionUp = TornevioFacXMLInfoConst.NAME_POSITION_DOWN;
                                 }
                                 string nameF = FittingCode;
                                 // A section type of -1 marks the label as a fitting label rather
@@ -797,7 +797,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 CoordTextInfo ctI = new CoordTextInfo(Xa_n, Ya_n, nameF, positionUp, 0, 0, -1);
                                 CoordText.Add(ctI);
                             }
-                            docFitting.EL.AppendTo(ref Tent, FppFacXMLInfoConst.PROFILEVIEW, true, null);
+                            docFitting.EL.AppendTo(ref Tent, TornevioFacXMLInfoConst.PROFILEVIEW, true, null);
                         }
                     }
                 }

@@ -8,13 +8,11 @@ using GalaSoft.MvvmLight;
 using System.Xml.Schema;
 
 using BrareRel;
-using TornevioLogManager;
+using FppLogManager;
 
 using NorreRex.BO;
 
-using TornevioFileManagerNode;
 
-using Translator;
 
 namespace NorreRex.ViewModel.FacXmlToDxf
 {

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using BrareRel;
 using NorreRex.BO;
 using GalaSoft.MvvmLight;
-using TornevioTranslator;
+using FppTranslator;
 using System.IO;
-using NorreRex.BO.SearchLib;
 using System.Windows;
 using NorreRex.Model;
-using NorreRex.WPF;
 
 namespace NorreRex.ViewModel.FacXmlToDxf
 {
@@ -17,23 +15,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
     /// matching content (views, legends, grid, logo or job text). The content is scaled, then moved
     /// by the lower-left corner of that marker.
     /// </summary>
-    public class FacXmlToDxfViewModel : ViewModelBase
+    public partial class FacXmlToDxfViewModel : ViewModelBase
     {
-        private string m_SightView;
-        private double m_dxfViewsScaleFactor;
-        private double m_dxfProfileScaleFactor;
-        private double m_dxfLegendScaleFactor;
-        private double m_fontSize_sightview;
-        private double m_fontSize_date;
-        private double m_fontSize_scaleViews;
-        private double m_fontSize_scaleProfile;
-        private double m_fontSize_customer;
-        private double m_fontSize_user;
-        private double m_fontSize_site;
-        private double m_fontSize_jobName;
-        private double m_fontSize_pieceType;
-        private JobGenericInfo m_JobGenericInfo;
-
         /// <summary>
         /// Tent is both input and output. On entry it holds the source entities, grouped by layer.
         /// On exit it holds the finished sheet. LayerName picks which main and lateral view layers
@@ -582,9 +565,9 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                     // Any value other than "EXT", including null, gives the
                                     // internal-view text.
                                     if (m_SightView == "EXT")
-                                        _textSightView = TornevioTranslatorMsg.GetValue("VISTA_ESTERNA", "");
+                                        _textSightView = FppTranslatorMsg.GetValue("VISTA_ESTERNA", "");
                                     else
-                                        _textSightView = TornevioTranslatorMsg.GetValue("VISTA_INTERNA", "");
+                                        _textSightView = FppTranslatorMsg.GetValue("VISTA_INTERNA", "");
 
                                     // The text is created at 0,0 and reaches its place through the
                                     // marker offset applied at the end.
@@ -605,9 +588,9 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                     // Any PieceType other than eMontante produces the TRAVERSO_2
                                     // text.
                                     if (PieceType == (int)e_ModuleType.eMontante)
-                                        textPieceType = TornevioTranslatorMsg.GetValue("MONTANTE_2", "");
+                                        textPieceType = FppTranslatorMsg.GetValue("MONTANTE_2", "");
                                     else
-                                        textPieceType = TornevioTranslatorMsg.GetValue("TRAVERSO_2", "");
+                                        textPieceType = FppTranslatorMsg.GetValue("TRAVERSO_2", "");
 
                                     entPieceType.AddText(0, 0, textPieceType, LayerInCanvasDxf, 0, 0, false, 0, true, m_fontSize_pieceType);
 

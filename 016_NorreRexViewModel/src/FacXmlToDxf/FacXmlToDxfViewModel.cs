@@ -5,17 +5,10 @@ using System.Windows;
 using System.ComponentModel;
 using BrareRel;
 using GalaSoft.MvvmLight;
-using NorreRex.Model.JobManager;
-using NorreRex.Model.FacXmlToDxf;
-using NorreRex.BO.View;
 using NorreRex.BO;
-using NorreRex.BO.Language;
 using FppFileManager;
 using System.Windows.Interop;
-using Rectangle = NorreRex.Model.FacXmlToDxf.Rectangle;
 using NorreRex.Model;
-using FacXmlToDxf.BO;
-using FppLogManager.BO;
 
 
 namespace NorreRex.ViewModel.FacXmlToDxf
@@ -23,7 +16,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
     /// <summary>
     ///  ViewModel of FacDwg component
     /// </summary>
-    public class FacXmlToDxfViewModel : ViewModelBase
+    public partial class FacXmlToDxfViewModel : ViewModelBase
     {
         public BackgroundWorker Worker;
         public bool Cancelled;
@@ -210,7 +203,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
         public List<Tuple<int, int>> SearchMntTrvOnTrvMnt(List<MntTrv> MntTrvsList, MntTrv SelectedMntTrv)
         {
             bool isVerticalTrvMnt = false;
-            if (SelectedMntTrv.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
+            if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
             {
                 isVerticalTrvMnt = true;
             }
@@ -244,8 +237,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
             for (int i = 0; i < MntTrvsList.Count; i++)
             {
-                if (isVerticalTrvMnt && MntTrvsList.ElementAt(i).m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE) continue;
-                if (!isVerticalTrvMnt && MntTrvsList.ElementAt(i).m_type == FppFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV) continue;
+                if (isVerticalTrvMnt && MntTrvsList.ElementAt(i).m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE) continue;
+                if (!isVerticalTrvMnt && MntTrvsList.ElementAt(i).m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV) continue;
                 // Here the closing edge comes from the real vertex count, so other members'
                 // outlines may have any number of corners.
                 for (int j = 0; j < MntTrvsList.ElementAt(i).m_pathVertex.Count(); j++)
@@ -281,27 +274,27 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 // falling edge (y2 < y1) gives RIGHT, otherwise LEFT.
                                 if (sg == 0)           // The vertical mntTrv has a joint on the left side
                                 {
-                                    founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_LEFT));
+                                    founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_LEFT));
                                 } else if (sg == 2) // The vertical mntTrv has a joint on the right side
                                 {
-                                    founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_RIGHT));
+                                    founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_RIGHT));
                                 } else if (sg == 1)
                                 {
                                     if (SelectedMntTrvSegment.y2 < SelectedMntTrvSegment.y1)
                                     {
-                                        founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_RIGHT));
+                                        founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_RIGHT));
                                     } else
                                     {
-                                        founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_LEFT));
+                                        founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_LEFT));
                                     }
                                 }else if (sg == 3)
                                 {
                                     if (SelectedMntTrvSegment.y2 < SelectedMntTrvSegment.y1)
                                     {
-                                        founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_RIGHT));
+                                        founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_RIGHT));
                                     } else
                                     {
-                                        founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.TRV_POSITION_LEFT));
+                                        founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.TRV_POSITION_LEFT));
                                     }
                                 }
                                 else
@@ -323,11 +316,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 // is ignored and the search goes on.
                                 if (sg == 1)
                                 {
-                                    founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.MNT_POSITION_TOP));
+                                    founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.MNT_POSITION_TOP));
                                     break;
                                 } else if (sg == 3)
                                 {
-                                    founds.Add(new Tuple<int, int>(i, FppFacXMLInfoConst.MNT_POSITION_BOTTOM));
+                                    founds.Add(new Tuple<int, int>(i, TornevioFacXMLInfoConst.MNT_POSITION_BOTTOM));
                                     break;
                                 }
                             }
@@ -353,7 +346,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // The running position restarts at the origin for each component. Positions
                 // therefore do not carry over from one component to the next.
                 joint += MntTrvOrigin.y;
-                if (component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
+                if (component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
                 {
                     for (int i = 0; i < component.m_componentJoint.Count(); i++)
                     {
@@ -393,7 +386,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             {
                 double joint = 0;
                 joint += MntTrvOrigin.x;
-                if (component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV)
+                if (component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV)
                 {
                     for (int i = 0; i < component.m_componentJoint.Count(); i++)
                     {
@@ -661,7 +654,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             double angolo = 0;
             // Direction is measured on edge 0 for a vertical rule and on edge 1 for other members.
             // Only the vertical case is used to rotate.
-            if (selectedMntTrv.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
+            if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE)
             {
                 BrareRel.Vector dir0 = new BrareRel.Vector();
                 dir0.MakeVector(MntTrvSegments.ElementAt(0));
@@ -676,7 +669,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
             // The comparison with 90 is exact, so a tiny floating-point difference still triggers
             // the rotation.
-            if (selectedMntTrv.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE && angolo != 90)
+            if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE && angolo != 90)
             {
                 // 🠙
                 BrareRel.Vector dir0 = new BrareRel.Vector();
@@ -755,7 +748,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
         {
             foreach (MntTrvComponent component in selectedMntTrv.m_components)
             {
-                if (component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_SIDE_DIST && component.m_componentJoint.Count() != 0)
+                if (component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_SIDE_DIST && component.m_componentJoint.Count() != 0)
                 {
                     return;
                 }
@@ -765,8 +758,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             List<double> oldJoint = new List<double>();
             foreach (MntTrvComponent component in selectedMntTrv.m_components)
             {
-                if (component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE ||
-                    component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV)
+                if (component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_VERT_RULE ||
+                    component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_HORIZ_MNT_TRV)
                 {
                     foreach (double joint in component.m_componentJoint)
                     {
@@ -786,7 +779,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
             foreach (MntTrvComponent component in selectedMntTrv.m_components)
             {
-                if (component.m_type == FppFacXMLInfoConst.COMPONENT_GROUP_SIDE_DIST)
+                if (component.m_type == TornevioFacXMLInfoConst.COMPONENT_GROUP_SIDE_DIST)
                 {
                     foreach (double vert in oldJoint)
                     {

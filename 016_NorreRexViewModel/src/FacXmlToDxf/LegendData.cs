@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using NorreRex.BO.FacadeXmlInfo;
 using ResourceLibrary;
 
 namespace NorreRex.ViewModel.FacXmlToDxf

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
 using BrareRel;
-using TornevioFacXMLInfoConst = NorreRex.Model.Constants.TornevioFacXMLInfoConst;
 namespace NorreRex.ViewModel.FacXmlToDxf
 {
     public class MntTrvDrawDataList : Collection<MntTrvDrawData>

@@ -1,5 +1,6 @@
 using NorreRex.Model;
 using NorreRex.Model.FppCompAuto;
+using NorreRex.ViewModel.TornevioCompAuto;
 using FppTranslator;
 using Geometry.gmDocument;
 using GalaSoft.MvvmLight;

@@ -13,16 +13,14 @@ using NorreRex.Model.FppLoadSave;
 using ResourceLibrary;
 using System.IO;
 
-using FppLogManager.Logging;
 
-using Geometria = BrareRel.Geometry;
 using System.Threading.Tasks;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Xml.Linq;
 using FppTranslator;
 using System.Windows;
-using NorreRex.ViewModel.FppLoadSave.Messages;
+using NorreRex.ViewModel.TornevioLoadSave.Messages;
 
 namespace NorreRex.ViewModel.FppLoadSave
 {
@@ -853,7 +851,7 @@ namespace NorreRex.ViewModel.FppLoadSave
             if (tmpSelectedFile != null)
             {
                 int returnValue = -1;
-                tmpBOUtility.setStrBlkFavorite(StrBlkPath, tmpSelectedFile.FH_CompletePath, tmpSelectedFile.FH_FileName, IsBlock, ref returnValue);
+                tmpBOUtility.setStrBlkFavorite(StrBlkPath, tmpSelectedFile.FH_CompletePath, tmpSelectedFile.FH_FileName, IsBlock, out returnValue);
                 if(returnValue >= 0)
                     tmpSelectedFile.FH_Favorite = returnValue == 0 ? false : true;
             }

@@ -1,5 +1,5 @@
 using NorreRex.BO;
-using TornevioLogManager;
+using FppLogManager;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Controls;
 using System.Windows;

@@ -1,6 +1,7 @@
 using NorreRex.BO;
-using TornevioLogManager;
+using FppLogManager;
 using GalaSoft.MvvmLight.Command;
+using NorreRex.ViewModel.FppCompAuto;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -29,7 +30,7 @@ namespace NorreRex.ViewModel.TornevioCompAuto
                     {
                         // If construction fails, the field stays null, so this get returns null
                         // and the next read tries again.
-                        TornevioLogManager.LogManager.WriteLogException("NextCommand: ->" + e.ToString());
+                        FppLogManager.LogManager.WriteLogException("NextCommand: ->" + e.ToString());
                         MessageBox.Show(e.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
-using NorreRex.Model.TornevioLoadSave;
+using NorreRex.Model.FppLoadSave;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NorreRex.BO.TornevioLoadSave;
+using NorreRex.BO.FppLoadSave;
 using GalaSoft.MvvmLight.Messaging;
 using NorreRex.ViewModel.TornevioLoadSave.Messages;
 using NorreRex.Model;
 using System.IO;
-using TornevioTranslator;
+using FppTranslator;
 using ResourceLibrary.Messages;
 
 namespace NorreRex.ViewModel.TornevioLoadSave
@@ -95,8 +95,8 @@ namespace NorreRex.ViewModel.TornevioLoadSave
 
           if (tmpBOUtility.ExistsFile(newFileNameAndPath))
           {
-            String msg = String.Format(TornevioTranslatorMsg.GetValue("SOVRASCRIVERE", true, true), NewFileName);
-            var confirmMessage = new ConfirmMessage(TornevioTranslatorMsg.GetValue("ATTENZIONE", ""), msg);
+            String msg = String.Format(FppTranslatorMsg.GetValue("SOVRASCRIVERE", true, true), NewFileName);
+            var confirmMessage = new ConfirmMessage(FppTranslatorMsg.GetValue("ATTENZIONE", ""), msg);
             // On overwrite, closing happens only when the user confirms; declining keeps the
             // dialog open.
             confirmMessage.Yes = new Action(forceOKCommand);

@@ -3,8 +3,8 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
 using NorreRex.ViewModel.TornevioLoadSave.Messages;
-using NorreRex.Model.TornevioLoadSave;
-using TornevioLogManager;
+using NorreRex.Model.FppLoadSave;
+using FppLogManager;
 
 
 namespace NorreRex.ViewModel.TornevioLoadSave

@@ -3,17 +3,18 @@ using System.Collections.Generic;
 using System.Text;
 using GalaSoft.MvvmLight;
 using System.Collections.ObjectModel;
-using NorreRex.BO.TornevioNodViewer;
+using NorreRex.BO.FppNodViewer;
 using System.IO;
 using ResourceLibrary.Messages;
 using GalaSoft.MvvmLight.Messaging;
-using NorreRex.Model.TornevioNodViewer;
+using NorreRex.Model.FppNodViewer;
 using GalaSoft.MvvmLight.Command;
 using System.Linq;
 using BrareRel;
 using System.Threading.Tasks;
 using DataVirtualization;
-using TornevioTranslator;
+using NorreRex.ViewModel.FppNodViewer;
+using FppTranslator;
 
 namespace NorreRex.ViewModel.TornevioNodViewer
 {
@@ -264,9 +265,9 @@ namespace NorreRex.ViewModel.TornevioNodViewer
         {
             List<string> dxfFiles = null;
             int skippedElem = 0;
-            // skippedElem and dxfFiles are filled by the loader through ref; dxfFiles is assumed
-            // non-null afterwards.
-            NodDataList = tmpBONodFiles.LoadNodData(nodDir, nodFileName, ref skippedElem, ref dxfFiles);
+            // skippedElem and dxfFiles are filled by the loader; dxfFiles is assumed non-null
+            // afterwards.
+            NodDataList = tmpBONodFiles.LoadNodData(nodDir, nodFileName, out skippedElem, out dxfFiles);
             NodDataListElementNum = NodDataList.Count;
             SkippedElements = skippedElem;
             // The drawing list for the filter drop-downs is built on a worker thread;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Xml;
 using DorraLor.Core.FPPro;
 using FppLogManager;
-using CalreRex.View;
 
 namespace CalreRex.Util
 {

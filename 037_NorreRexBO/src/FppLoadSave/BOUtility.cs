@@ -10,9 +10,6 @@ using FppLogManager;
 using NorreRex.Model.FppLoadSave;
 
 using DorraLor.Core.FPPro;
-using DorraLor.Core.FPpro.NetExImport;
-using DorraLor.Core.FPpro.Properties;
-using Languages.N;
 
 using System.Collections.ObjectModel;
 using DorraLor.FpPro.Dal_m;

@@ -42,6 +42,14 @@ namespace DorraLor.DLKData
         int Position { get; }
     }
 
+    /// <summary>The sampling of a check mapped onto a job.</summary>
+    public interface IJobQualitySampling
+    {
+        string Name { get; }
+        string Description { get; }
+        double Frequency { get; }
+    }
+
     public interface IJobQualityHistoryCheckSet
     {
         IJobQualityPhase Phase { get; }
@@ -85,7 +93,7 @@ namespace DorraLor.DLKData
         IJob Job { get; }
         IJobItemInfo JobItem { get; }
         IJobQualityPhase Phase { get; }
-        IJobQualityProductionSampling Sampling { get; }
+        IJobQualitySampling Sampling { get; }
     }
 
     public interface IJobQualityProductionAccount

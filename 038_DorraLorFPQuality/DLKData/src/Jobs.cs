@@ -181,7 +181,7 @@ namespace DorraLor.DLKData
         public IJob Job { get; private set; }
         public IJobItemInfo JobItem { get; private set; }
         public IJobQualityPhase Phase { get; private set; }
-        public IJobQualityProductionSampling Sampling { get; private set; }
+        public IJobQualitySampling Sampling { get; private set; }
     }
 
     public class JobQualityHistoryCheckSet : IJobQualityHistoryCheckSet

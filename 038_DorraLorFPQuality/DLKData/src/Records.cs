@@ -186,7 +186,7 @@ namespace DorraLor.DLKData
         protected override void DeleteLinks() { ReleaseChecks("acceptance_id"); }
     }
 
-    public class JobQualitySampling : JobQualityItem, IJobQualityProductionSampling
+    public class JobQualitySampling : JobQualityItem, IJobQualityProductionSampling, IJobQualitySampling
     {
         private double _frequency = 1;
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 
 using NorreRex.ViewModel.FacXmlToDxf;
-using NorreRex.Model.FacXmlToDxf;
 using ResourceLibrary.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using NorreRex.Model;
@@ -93,9 +92,9 @@ namespace NorreRex.View.FacXmlToDxf
                                     bool assemblingSchema
                                     )
         {
-            TornevioLogManager.LogManager.InitLog("ExportFileDXF");
-            cancelBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ANNULLA", true);
-            titleDxf.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("SCRITTURA_FILE_DXF", true);
+            FppLogManager.LogManager.InitLog("ExportFileDXF");
+            cancelBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("ANNULLA", true);
+            titleDxf.Content = FppTranslator.FppTranslatorMsg.GetValue("SCRITTURA_FILE_DXF", true);
             m_FacXMLInfoFilePath = _FacXMLInfoFilePath;
 
             // An empty string still yields one empty file name, since Split always returns at
@@ -194,7 +193,7 @@ namespace NorreRex.View.FacXmlToDxf
             }
             catch (Exception e)
             {
-                TornevioLogManager.LogManager.WriteLogException(String.Format("(ExportFileDXF) - EXCEPTION: {0}", e.Message));
+                FppLogManager.LogManager.WriteLogException(String.Format("(ExportFileDXF) - EXCEPTION: {0}", e.Message));
             }
            
         }

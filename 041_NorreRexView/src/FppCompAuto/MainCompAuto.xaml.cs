@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using NorreRex.ViewModel.FppCompAuto;
+using NorreRex.ViewModel.TornevioCompAuto;
 using ResourceLibrary.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using DorraLor.FpPro.Dal_m;

@@ -12,13 +12,14 @@ using GalaSoft.MvvmLight.Messaging;
 using FppTranslator;
 
 using NorreRex.ViewModel.FppLoadSave;
-using NorreRex.ViewModel.FppLoadSave.Messages;
+using NorreRex.ViewModel.TornevioLoadSave.Messages;
 using NorreRex.Model.FppLoadSave;
 
 
 using ResourceLibrary.Messages;
 
 using NorreRex.View.FppLoadSave.Converters;
+using NorreRex.View.TornevioLoadSave;
 using System.Windows.Controls.Primitives;
 #endregion
 

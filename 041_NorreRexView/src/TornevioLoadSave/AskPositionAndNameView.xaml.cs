@@ -4,11 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using GalaSoft.MvvmLight.Messaging;
-using TornevioLogManager;
+using FppLogManager;
 using ResourceLibrary.Messages;
 using NorreRex.ViewModel.TornevioLoadSave;
 using NorreRex.ViewModel.TornevioLoadSave.Messages;
-using NorreRex.Model.TornevioLoadSave;
+using NorreRex.Model.FppLoadSave;
 
 namespace NorreRex.View.TornevioLoadSave
 {
@@ -22,8 +22,8 @@ namespace NorreRex.View.TornevioLoadSave
             InitializeComponent();
             LogManager.InitLog("NorreRex");
 
-            GRUPPO.Header = TornevioTranslator.TornevioTranslatorMsg.GetValue("GRUPPO", true, false); ;
-            STRUTTURA_BLOCCO.Text = TornevioTranslator.TornevioTranslatorMsg.GetValue("STRUTTURA_BLOCCO", true, false); ;
+            GRUPPO.Header = FppTranslator.FppTranslatorMsg.GetValue("GRUPPO", true, false); ;
+            STRUTTURA_BLOCCO.Text = FppTranslator.FppTranslatorMsg.GetValue("STRUTTURA_BLOCCO", true, false); ;
 
             // Parameters arrive by message after construction; the window stays unconfigured until
             // one comes on the main view token.

@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GalaSoft.MvvmLight.Messaging;
-using TornevioLogManager;
+using FppLogManager;
 using NorreRex.ViewModel.TornevioLoadSave; 
 using NorreRex.ViewModel.TornevioLoadSave.Messages;
-using NorreRex.Model.TornevioLoadSave;
+using NorreRex.Model.FppLoadSave;
 
 namespace NorreRex.View.TornevioLoadSave
 {
@@ -25,10 +25,10 @@ namespace NorreRex.View.TornevioLoadSave
 
             Messenger.Default.Register<StringIntMsg>(this,GenericConstants.MessengerToken_MainView,openNewView);
 
-            OKBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("IDL_OK", true, false); ;
-            CancelBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ANNULLA", true, false); ;
-            NuovoNomeLabel.Text = TornevioTranslator.TornevioTranslatorMsg.GetValue("NUOVO_NOME", true, false); ;
-            this.Title = TornevioTranslator.TornevioTranslatorMsg.GetValue("RINOMINA", true, false); ;
+            OKBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("IDL_OK", true, false); ;
+            CancelBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("ANNULLA", true, false); ;
+            NuovoNomeLabel.Text = FppTranslator.FppTranslatorMsg.GetValue("NUOVO_NOME", true, false); ;
+            this.Title = FppTranslator.FppTranslatorMsg.GetValue("RINOMINA", true, false); ;
 
          }
 

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 
 using NorreRex.ViewModel.TornevioNodViewer;
 using System.ComponentModel;
-using NorreRex.Model.TornevioNodViewer;
+using NorreRex.Model.FppNodViewer;
 using ResourceLibrary.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Threading;
@@ -32,27 +32,27 @@ namespace NorreRex.View.TornevioNodViewer
             Messenger.Default.Register<OpenNewViewMessage>(this, GenericConstants.MessengerToken_MainViewModelCommands, openNewView);
 
             //nomi dinamici
-            this.Title = TornevioTranslator.TornevioTranslatorMsg.GetValue("STRUTTURA_BLOCCO", true);
+            this.Title = FppTranslator.FppTranslatorMsg.GetValue("STRUTTURA_BLOCCO", true);
 
-            LabelNumElem.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ELEMENTI_3", true);
-            LabelNumElem.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ELEMENTI_3", true);
-            DeleteSelectedNodBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("CANCELLA_ELEMENTI", true);
-            ExprotNODBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("NOD_ESPORTA", true);
-            ExprotTXTBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("TXT_ESPORTA", true);
+            LabelNumElem.Content = FppTranslator.FppTranslatorMsg.GetValue("ELEMENTI_3", true);
+            LabelNumElem.Content = FppTranslator.FppTranslatorMsg.GetValue("ELEMENTI_3", true);
+            DeleteSelectedNodBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("CANCELLA_ELEMENTI", true);
+            ExprotNODBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("NOD_ESPORTA", true);
+            ExprotTXTBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("TXT_ESPORTA", true);
 
-            label.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("NODFILES", true);
-            ClearFilterDXFBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ELIMINA_FILTRI", true);
-            SelectAllDxfMissingNodBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("DXF_MISSING", true);
-            RecoverNODBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("RECUPERA_ULTIMO_BACKUP", true);
-            DeleteSelectedNodBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("CANCELLAZIONE_ELEMENTI", true);
-            SelectAllDxfNodBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("SELEZIONA_TUTTO", true);
-            ExitBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("CHIUDI", true);
-            FilterDXFBtn.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("ATTIVA_FILTRO", true);
-            LabelNumElemSkipped.Content = TornevioTranslator.TornevioTranslatorMsg.GetValue("SKIPPED", true);
-            filtersGroupBox.Header = TornevioTranslator.TornevioTranslatorMsg.GetValue("FILTRI", true);
-            fileDxf1.Text = TornevioTranslator.TornevioTranslatorMsg.GetValue("FILE_DXF_2", true);
-            fileDxf2.Text = TornevioTranslator.TornevioTranslatorMsg.GetValue("FILE_DXF_2", true);
-            fileDxf3.Text = TornevioTranslator.TornevioTranslatorMsg.GetValue("FILE_DXF_2", true);
+            label.Content = FppTranslator.FppTranslatorMsg.GetValue("NODFILES", true);
+            ClearFilterDXFBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("ELIMINA_FILTRI", true);
+            SelectAllDxfMissingNodBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("DXF_MISSING", true);
+            RecoverNODBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("RECUPERA_ULTIMO_BACKUP", true);
+            DeleteSelectedNodBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("CANCELLAZIONE_ELEMENTI", true);
+            SelectAllDxfNodBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("SELEZIONA_TUTTO", true);
+            ExitBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("CHIUDI", true);
+            FilterDXFBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("ATTIVA_FILTRO", true);
+            LabelNumElemSkipped.Content = FppTranslator.FppTranslatorMsg.GetValue("SKIPPED", true);
+            filtersGroupBox.Header = FppTranslator.FppTranslatorMsg.GetValue("FILTRI", true);
+            fileDxf1.Text = FppTranslator.FppTranslatorMsg.GetValue("FILE_DXF_2", true);
+            fileDxf2.Text = FppTranslator.FppTranslatorMsg.GetValue("FILE_DXF_2", true);
+            fileDxf3.Text = FppTranslator.FppTranslatorMsg.GetValue("FILE_DXF_2", true);
 
             (this.DataContext as MainNodViewerViewModel).RootNodDirectory = nodPath;
             (this.DataContext as MainNodViewerViewModel).DXFPath = dxfPath;
@@ -98,8 +98,8 @@ namespace NorreRex.View.TornevioNodViewer
 
             if ((this.DataContext as MainNodViewerViewModel).IsModifiedFlag)
             {
-                string caption = TornevioTranslator.TornevioTranslatorMsg.GetValue("DEFINIZIONE_NODI", true);
-                if (MessageBox.Show(TornevioTranslator.TornevioTranslatorMsg.GetValue("NODFILE_MODIFIED_NOT_SAVED", true),
+                string caption = FppTranslator.FppTranslatorMsg.GetValue("DEFINIZIONE_NODI", true);
+                if (MessageBox.Show(FppTranslator.FppTranslatorMsg.GetValue("NODFILE_MODIFIED_NOT_SAVED", true),
                                                 caption,
                                                 MessageBoxButton.YesNo) == MessageBoxResult.No)
                 {
@@ -128,10 +128,10 @@ namespace NorreRex.View.TornevioNodViewer
 
             // Only these two view names produce a dialog; any other name is ignored.
             if (t == "ExportNodTxtOK")
-                MessageBox.Show(TornevioTranslator.TornevioTranslatorMsg.GetValue("ESPORTAZIONE_AVVENUTA_CON_SUCCESSO", true));
+                MessageBox.Show(FppTranslator.FppTranslatorMsg.GetValue("ESPORTAZIONE_AVVENUTA_CON_SUCCESSO", true));
 
             if (t == "OperazioneOK")
-                MessageBox.Show(TornevioTranslator.TornevioTranslatorMsg.GetValue("OPERAZIONE_TERMINATA_CON_SUCCESSO", true));
+                MessageBox.Show(FppTranslator.FppTranslatorMsg.GetValue("OPERAZIONE_TERMINATA_CON_SUCCESSO", true));
 
             Messenger.Default.Register<OpenNewViewMessage>(this, GenericConstants.MessengerToken_MainViewModelCommands, openNewView);
         }

@@ -128,7 +128,11 @@ namespace BRISATO
             {
                 // The scratch folder is named after the upper-cased folder name, for example
                 // ...\INetCache\LOGO for "logo".
-                string directory2Create = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), folderName.ToUpper());
+                string internetCache = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+                // Where there is no Internet cache folder (Mono gives ""), the scratch folder would
+                // land in the current folder and the delete below would empty it: use the temp folder.
+                if (internetCache.Equals("")) internetCache = Path.GetTempPath();
+                string directory2Create = Path.Combine(internetCache, folderName.ToUpper());
                 // It is created first so that the Delete below never throws on a missing folder;
                 // together the steps empty any leftovers from an earlier run.
                 if (!Directory.Exists(directory2Create)) { Directory.CreateDirectory(directory2Create); }

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FPOffer.Servizi;
 using FPOffer.Translator;
-using Log;
+using static FPOffer.Log;
 
 namespace FPOffer
 {

@@ -4,11 +4,11 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using Connection;
+using static FPOffer.Connection;
 using FPOffer.ConnectionUtility;
 
 using FPOffer.Utility;
-using Log;
+using static FPOffer.Log;
 using FPOffer.DATA_EXCHANGE;
 using FPOffer;
 

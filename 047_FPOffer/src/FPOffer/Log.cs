@@ -397,7 +397,7 @@ namespace FPOffer
 
         /// <summary>
         /// An empty name gives the LOG folder itself, with a trailing slash. Any other name gives
-        /// "NAME_" as the file prefix. The whole result is uppercased, rootPath included.
+        /// "NAME_" as the file prefix. The part after rootPath is uppercased.
         /// </summary>
         public string getLogPath(string name)
         {
@@ -407,8 +407,8 @@ namespace FPOffer
                 n = "";
             }
             string path = "";
-            path = rootPath + "/LOG/" + n;
-            return path.ToUpper();
+            path = rootPath + ("/LOG/" + n).ToUpper();
+            return path;
         }
 
         /// <summary>

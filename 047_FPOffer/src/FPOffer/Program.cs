@@ -551,7 +551,7 @@ namespace FPOffer
                                                 cmd.Connection = conn;
                                                 cmd.CommandType = System.Data.CommandType.Text;
                                                 cmd.CommandTimeout = 2147483;
-                                                cmd.CommandText = "UPDATE `Anagraficaserie` SET `ID_Parent` = ?, `Stato` = ? WHERE `CodTip` = ?";
+                                                cmd.CommandText = "UPDATE `Anagraficaserie` SET `ID_Parent` = ?ID_Parent, `Stato` = ?Stato WHERE `CodTip` = ?CodTip";
                                                 cmd.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
                                                 cmd.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
                                                 cmd.Parameters.Add("?CodTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
@@ -589,7 +589,7 @@ namespace FPOffer
                                                 cmd.Connection = conn;
                                                 cmd.CommandType = System.Data.CommandType.Text;
                                                 cmd.CommandTimeout = 2147483;
-                                                cmd.CommandText = "UPDATE `Anagraficaserie` SET `DescrizTip` = ?, `ID_Parent` = ?, `Stato` = ? WHERE `CodTip` = ?";
+                                                cmd.CommandText = "UPDATE `Anagraficaserie` SET `DescrizTip` = ?DescrizTip, `ID_Parent` = ?ID_Parent, `Stato` = ?Stato WHERE `CodTip` = ?CodTip";
                                                 cmd.Parameters.Add("?DescrizTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
                                                 cmd.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
                                                 cmd.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");

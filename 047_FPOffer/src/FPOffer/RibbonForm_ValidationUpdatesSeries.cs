@@ -13,7 +13,6 @@ using System.Drawing.Printing;
 using FPOffer.Servizi;
 using DevExpress.XtraEditors;
 using FPOffer.Translator;
-using FPOffer.Dal;
 using FPOffer.Utility;
 
 namespace FPOffer

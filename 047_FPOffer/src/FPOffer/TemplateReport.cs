@@ -3,24 +3,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FPOffer.Constants;
 using FPOffer.Utility;
 using System.Security.Cryptography;
 using System.Drawing;
-using FPOffer.BLL.Setting;
-using FPOffer.Log;
+using static FPOffer.Log;
 using System.Data.OleDb;
 using FPOffer.Connection_ACCESS;
 using FPOffer.ConnectionUtility;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using FPOffer.Report;
 using DevExpress.XtraRichEdit.Commands;
-using FPPersonalSettings.BLL.Check;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraRichEdit;
-using FPOffer.BLL.Init;
-using FPOffer.BLL.Report;
 
 #endregion
 

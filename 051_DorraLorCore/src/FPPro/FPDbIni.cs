@@ -80,5 +80,11 @@ namespace DorraLor.Core.FPPro
             get { return GetString("GENERAL", "ETICHETTA_ANFIT"); }
             set { SetString("GENERAL", "ETICHETTA_ANFIT", value); }
         }
+
+        string IFPProDbIniGeneralSection.AnfitUrl
+        {
+            get { return GetString("GENERAL", "ANFIT_URL"); }
+            set { SetString("GENERAL", "ANFIT_URL", value); }
+        }
     }
 }

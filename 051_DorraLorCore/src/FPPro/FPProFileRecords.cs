@@ -30,6 +30,18 @@ namespace DorraLor.Core.FPPro
         {
             return name + " " + color;
         }
+
+        /// <summary>
+        /// The same treatment in the form the report drawings take it.
+        /// </summary>
+        public static implicit operator FPProTreatmentData(Colors_DB_Record record)
+        {
+            FPProTreatmentData treatment = new FPProTreatmentData();
+            treatment.name = record.name;
+            treatment.color = record.color;
+            treatment.description = record.description;
+            return treatment;
+        }
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

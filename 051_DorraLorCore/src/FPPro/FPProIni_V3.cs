@@ -241,20 +241,33 @@ namespace DorraLor.Core.FPPro
         CameraEsterna = 1,
         CameraInterna = 3,
         AlettaInterna = 4,
-        IngombroMassimo = 5
+        IngombroMassimo = 5,
+        // Names by which the report (fpReport) reads the same values.
+        CAMERA_ESTERNA = 1,
+        ALETTA_ESTERNA_2 = 2,
+        CAMERA_INTERNA = 3,
+        ALETTA_INTERNA_2 = 4,
+        INGOMBRO_MASSIMO = 5
     }
 
     public enum MacListMode : short
     {
         PuntaAlta = 1,
         PuntaBassa = 2,
-        Fresatrice = 3
+        Fresatrice = 3,
+        // Names by which the report (fpReport) reads the same values.
+        PUNTA_ALTA = 1,
+        PUNTA_BASSA = 2,
+        FRESATRICE = 3
     }
 
     public enum MacListPiecesSorting : short
     {
         ByUse = 1,
-        ByCode = 2
+        ByCode = 2,
+        // Names by which the report (fpReport) reads the same values.
+        SERIE_IN_AREA = 1,
+        UNIQUE_CODE = 2
     }
 
     /// <summary>
@@ -265,6 +278,8 @@ namespace DorraLor.Core.FPPro
     {
         Ascending = 2,
         Descending = 1,
+        ASCENDING = 2,
+        DESCENDING = 1,
     }
     /// <summary>
     /// Pack=1 sequential layout only affects marshalling; the string fields are references in

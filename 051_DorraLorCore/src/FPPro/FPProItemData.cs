@@ -8,6 +8,19 @@ namespace DorraLor.Core.FPPro
     /// </summary>
     public class FPProItemData
     {
+        public FPProItemData()
+        {
+        }
+
+        /// <summary>
+        /// Copies every field of source; lists and treatment records are shared with it.
+        /// </summary>
+        public FPProItemData(FPProItemData source)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(FPProItemData).GetFields())
+                field.SetValue(this, field.GetValue(source));
+        }
+
         public string id;
         public string barCode;
 

@@ -41,5 +41,33 @@ namespace DorraLor.Core.FPPro
         FPGLASS     =   GLS,
         FPPANEL     =   PAN,
         FPPRO_ANTENNA_READER_CLASSIC = FIT,
+
+        // Nomi usati dalla stampa (fpReport) per le stesse liste.
+        FP_EXPORT_LST   =   LST,
+        FP_READER_LST   =   LST,
+        PC1             =   LST,
+        FP_EXPORT_LSA   =   LSA,
+        FP_READER_LSA   =   LSA,
+        FPR_STRING      =   LSA,
+        FP_OPTIMIZED_CUT_LIST = OPT,
+        OP              =   OPT,
+        FP_OPTIMIZED_ARCS_CUT_LIST = OPA,
+        OPAA            =   OPA,
+        FP_EXPORT_FIT   =   FIT,
+        FP_EXPORT_GLS   =   GLS,
+        FpGlsWin        =   GLS,
+        Glass           =   GLS,
+        FP_EXPORT_PAN   =   PAN,
+        FpPannWin       =   PAN,
+        Pan             =   PAN,
+        FP_EXPORT_DOG   =   DOGHE,
+        FpDogheWin      =   DOGHE,
+        Dog             =   DOGHE,
+        Doghe           =   DOGHE,
+
+        // Names used by the job lists window (CalreRex): FTS for the fittings, Profiles as the
+        // default kind of a piece.
+        FTS             =   FIT,
+        Profiles        =   LST,
     }
 }

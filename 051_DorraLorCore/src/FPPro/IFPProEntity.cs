@@ -24,6 +24,11 @@ namespace DorraLor.Core.FPPro
         string LogoPos { get; set; }
 
         string EtichettaAnfit { get; set; }
+
+        /// <summary>
+        /// Address of the ANFIT label service (GENERAL / ANFIT_URL).
+        /// </summary>
+        string AnfitUrl { get; set; }
     }
 
     /// <summary>

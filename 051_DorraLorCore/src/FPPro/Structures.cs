@@ -16,7 +16,21 @@ namespace DorraLor.Core.FPPro
         Core = 2,
         AbsolutePosition = 3,
         InnerFlanges = 4,
-        HighestArcRef = 5
+        HighestArcRef = 5,
+        // Names by which the report (fpReport) reads the same values. For the arcs the number is the
+        // index + 1 of the length in the arc values: inner side, inner middle, outer middle, outer
+        // side, and the developed (nominal, maximum) length.
+        CAMERA_ESTERNA = 1,
+        ALETTA_ESTERNA_2 = 2,
+        CAMERA_INTERNA = 3,
+        ALETTA_INTERNA_2 = 4,
+        INGOMBRO_MASSIMO = 5,
+        Inner_Side = 1,
+        Inner_Middle = 2,
+        Outer_Middle = 3,
+        Outer_Side = 4,
+        Max_Dimension = 5,
+        NominaLenght = 5
     }
 
     public enum CuttingListMode : short
@@ -27,13 +41,21 @@ namespace DorraLor.Core.FPPro
         // Profile drawn without a reference, mirrored vertically or both ways (BrareRel).
         NoRef_VMirrored = 4,
         NoRef_HVMirrored = 5,
+        // Names by which the report (fpReport) reads the same values.
+        PUNTA_ALTA = 1,
+        PUNTA_BASSA = 2,
+        FRESATRICE = 3,
     }
 
     // Tipi di ordinamento dei pezzi
     public enum CuttingListPiecesSorting : short
     {
         ByUse = 1,
-        ByCode = 2
+        ByCode = 2,
+        // Names by which the report (fpReport) reads the same values.
+        SERIE_IN_AREA = 1,
+        UNIQUE_CODE = 2,
+        SortByCode = 2
     }
 
     /// <summary>
@@ -43,7 +65,9 @@ namespace DorraLor.Core.FPPro
     public enum CuttingListSortLength : short
     {
         Ascending = 2,
-        Descending = 1
+        Descending = 1,
+        ASCENDING = 2,
+        DESCENDING = 1
     }
 
     /// <summary>

@@ -36,5 +36,10 @@ namespace DorraLor.FpReport.Config
         public const string HEADERLOGO = "HEADERLOGO";
 
         public const string ITEMNUMBERS = "ITEMNUMBERS";
+
+        // The sections of the visualizer's printouts (CalreRex).
+        public const string TABLEPROFILE = "TABLEPROFILE";
+        public const string BODY = "BODY";
+        public const string TABLEPIECES = "TABLEPIECES";
     }
 }

@@ -4,11 +4,12 @@ using System.Linq;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.IO;
-using C1.C1Report;
 using DorraLor.Core;
 
 namespace DorraLor.FpReport.DataSources
 {
+    using FPPro = DorraLor.Core.FPPro;
+
     public class JobItemInfo : FPPro.JobItemData
     {
         #region Ctor/Private Fields

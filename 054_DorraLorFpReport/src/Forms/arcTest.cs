@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using DorraLor.Core.FPPro;
-using DorraLor.Core.Extensions;
 using FppFileManager;
 using BrareRel;
 

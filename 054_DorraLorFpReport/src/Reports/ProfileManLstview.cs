@@ -1,7 +1,4 @@
 using System.Data.SqlClient;
-using FppCore;
-using C1.C1Report;
-using DorraLor.FpReport.ListViews;
 
 namespace DorraLor.FpReport.Reports
 {

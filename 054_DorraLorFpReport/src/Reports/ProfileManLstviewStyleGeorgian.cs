@@ -2,13 +2,8 @@ using System.Windows;
 using System.Xml.XPath;
 using C1.C1Preview;
 using DorraLor.FpReport.DataSources;
-using DorraLor.FpReport.Settings;
 using FppTranslator;
-using BrareRel.VE;
 using BrareRel;
-using FpPro.Settings;
-using fpdal_m.Reports;
-using DorraLor.Core.FPPro.Materials;
 using DorraLor.FpReport.Config;
 
 namespace DorraLor.FpReport.Reports

@@ -5,7 +5,6 @@ using C1.C1Preview;
 using System.Drawing;
 using DorraLor.FpReport.DataSources;
 using System.Runtime.CompilerServices;
-using BrareRel.MaterialsUsed;
 using BrareRel;
 using DorraLor.FpReport.Config;
 using System.Data;

@@ -4,22 +4,11 @@ using System.Drawing;
 using System.Windows.Documents;
 using C1.C1Preview;
 using DorraLor.FpReport.DataSources;
-using DorraLor.FpReport.DataSources.FA;
-using DorraLor.FpReport.Settings;
 using DorraLor.FpReport.Wpf.CC;
 using BrareRel;
 using FppTranslator;
-using GeometriaBase;
-using DorraLor.WS.WinControl;
 using DorraLor.Core.FPPro;
-using FloripaPckg.Order;
-using OpProgram;
-using DorraLor.FpReport.Menus;
 using System.Windows.Forms;
-using DorraLor.Core.FPPro.Materials;
-using DorraLor.FpVisualLib;
-using DorraLor.Core.FPPro.Cutting;
-using fpdal_m.Reports;
 
 namespace DorraLor.FpReport.Reports
 {

@@ -5,7 +5,6 @@ using DorraLor.FpReport.DataSources;
 using C1.C1Preview;
 using DorraLor.FpReport.Config;
 using BrareRel;
-using DorraLor.Core.Data;
 using System.Drawing;
 using FppTranslator;
 using DorraLor.Core.FPPro;

@@ -5,7 +5,6 @@ using DorraLor.FpReport.DataSources;
 using DorraLor.FpReport.Wpf.CC;
 using DorraLor.FpReport.Wpf.Windows;
 using DorraLor.FpPro.Dal_m;
-using DorraLor.FpPro.Dal_m.BL.SUDDIVT;
 using DorraLor.FpReport.Reports;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ using System.IO;
 using System.Drawing;
 using System.Linq;
 using DorraLor.FpPro.Dal_m.BL;
-using DorraLor.FpReport.Reports.Controls;
 using BrareRel;
 using FppTranslator;
 
@@ -71,7 +69,7 @@ namespace DorraLor.FpReport.Reports
 
 
             // With a MySQL database the MySQL connection string replaces the default one.
-            if (FPProIni.System.DbType == DbType_mappingSUDDVAL.Mysql)
+            if (FPProIni.System.DbType == 1)
                 ConnStr = FPPDbConnIni.FPProMySql.ConnectionString;
 
             // The query handler must be initialised before the two lookups below, because both

@@ -93,7 +93,7 @@ namespace DorraLor.FpReport.Reports
         /// <param name="printType"></param>
         /// <param name="deltaHeader"></param>
         public RenderGlassPanList(C1PrintDocument doc, List<JobItemInfo> jobItems, MainMenuExp mainMenuExp, string ClassType, FPReaderType printType,double deltaHeader=0)
-            : base(OrientationEnum.Portrait, TOT_COLS, jobItems, mainMenuExp)
+            : base(1, TOT_COLS, jobItems, mainMenuExp)
         {
             _mainMenuExp = mainMenuExp;
             _jobItems = jobItems;
@@ -105,7 +105,7 @@ namespace DorraLor.FpReport.Reports
             _bodyHFirstPage = Template.Default(doc).BodyHeightFirstPage;
 
             string strconn = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == DatabaseType.MySql)
+            if (FPProIni.System.DbType == 1)
             {
                 strconn = FPPDbConnIni.FPProMySql.ConnectionString;
             }

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 
 using C1.C1Preview;
-using C1.C1Report;
 
 using DorraLor.Core.FPPro;
 using BrareRel;
@@ -259,7 +258,7 @@ namespace DorraLor.FpReport.Reports
             doc.Body.Children.Add(this);
         }
 
-        private void GroupByProfClass(Dictionary<string, Dictionary<string, List<FPProItemData>>> dcLstGroupedByClassByCode, System.Linq.IEnumerable<System.Linq.IGrouping<string, FPProItemData>> groupedByProfCode) 
+        private void GroupByProfClass(Dictionary<string, Dictionary<string, List<FPProItemData>>> dcLstGroupedByClassByCode, System.Collections.Generic.IEnumerable<System.Linq.IGrouping<string, FPProItemData>> groupedByProfCode) 
         {
             foreach (var prof in groupedByProfCode)
             {

@@ -596,10 +596,10 @@ namespace DorraLor.FpReport.Reports
 
             Cells[Rows.Count - 2, 0].SpanCols = TOT_COLS;
             Rows[Rows.Count - 2].CellStyle.Borders.Top = FppUtility.RepStyle.GridLineDashedStyle;
-            // IsBevelledAngle may rewrite the angle through its out parameter. Bevelled angles are
+            // IsBevelledAngle may rewrite the angle through its ref parameter. Bevelled angles are
             // printed with a leading "! ".
-            bool isBevelledSx = FppUtility.IsBevelledAngle(angSx, out angSx);
-            bool isBevelledDx = FppUtility.IsBevelledAngle(angDx, out angDx);
+            bool isBevelledSx = FppUtility.IsBevelledAngle(angSx, ref angSx);
+            bool isBevelledDx = FppUtility.IsBevelledAngle(angDx, ref angDx);
             string angSxStr = isBevelledSx ? ("! " + angSx.ToString()) : angSx.ToString();
             string angDxStr = isBevelledDx ? ("! " + angDx.ToString()) : angDx.ToString();
             // These column widths match the class header table, so values line up under their

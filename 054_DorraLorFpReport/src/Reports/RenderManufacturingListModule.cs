@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using C1.C1Preview;
-using DorraLor.FpReport.Utilita;
 
 using BrareRel;
 using DorraLor.Core.FPPro;
@@ -11,7 +10,6 @@ using FppTranslator;
 using System.IO;
 
 using System.Drawing;
-using DorraLor.FpReport.Render;
 using DorraLor.FpReport.Wpf.CC;
 
 
@@ -24,9 +22,7 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using System.ComponentModel;
-using C1.Win.C1Report;
 
-using DorraLor.FpReport.Render.MachinePack;
 using System.Drawing.Drawing2D;
 namespace DorraLor.FpReport.Reports
 {
@@ -50,7 +46,7 @@ namespace DorraLor.FpReport.Reports
 
         private int _indexFirstProfAdded;
         private List<int> lstCellsPgHeaderRowIndex = new List<int>(); 
-        private static ProfileManLstview _currentProf = null;
+        private static ProfileManLstview _currentProf;
         private int _currentFitInd;
 
         //SPLIT VARIABLES
@@ -778,7 +774,7 @@ namespace DorraLor.FpReport.Reports
         }
 
         // Profile Item
-        private void AddProfMac(string description, string code, string quantity, double length, bool setBackColor, double angSx, double angDx, string id, int item ,int profIndex, string barcode)
+        private void AddProfMac(string description, string code, string quantity, double length, bool setBackColor, double angSx, double angDx, string id, int itemNumber ,int profIndex, string barcode)
         {
             this.Rows.Insert(this.Rows.Count - 1);
             this.Rows[this.Rows.Count - 2].Height = 3.5;

@@ -1,7 +1,6 @@
 namespace DorraLor.FpReport.Reports
 {
     using C1.C1Preview;
-    using C1.C1Report;
     using DorraLor.Core.FPPro;
     using DorraLor.FpPro.Dal_m;
     using DorraLor.FpPro.Dal_m.BL;
@@ -54,7 +53,7 @@ namespace DorraLor.FpReport.Reports
             _mainMenuExp = mainMenuExp;
             _jobItems = jobItems;
             var dbConnString = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == (int)FPProIni.DbTypes.MySql)
+            if (FPProIni.System.DbType == 1)
             {
                 dbConnString = FPPDbConnIni.FPProMySql.ConnectionString;
             }

@@ -1,6 +1,5 @@
 namespace DorraLor.FpReport.Reports
 {
-    using DorraLor.Core.FpGenericCuttingProcess_m;
     using DorraLor.Core.FPPro;
     using DorraLor.FpPro.Dal_m;
     using DorraLor.FpReport.DataSources;

@@ -1,11 +1,9 @@
 using C1.C1Preview;
-using C1.C1Report;
 using DorraLor.Core.FPPro;
 using DorraLor.FpPro.Dal_m;
 using DorraLor.FpReport.DataSources;
 using DorraLor.FpReport.DataSources.Cache;
 using DorraLor.FpReport.Wpf.CC;
-using DorraLor.FpReport.Wpf.Report;
 using FppTranslator;
 using BrareRel;
 using System;

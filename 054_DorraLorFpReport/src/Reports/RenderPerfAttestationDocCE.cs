@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using C1.C1Preview;
-using C1.C1Report;
 using DorraLor.FpReport.Config;
 using DorraLor.FpPro.Dal_m;
 using FppTranslator;

@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DorraLor.FpReport.DataSources;
-using DorraLor.FpReport.Layouts;
 
 using BrareRel;
-using FppPicker;
 using FppTranslator;
 
-using C1.Win.C1Report;
 using C1.C1Preview;
 using System.Windows;
 using DorraLor.FpReport.Config;

@@ -4,15 +4,12 @@ using System.Windows;
 using System.Collections.Generic;
 using DorraLor.FpReport.DataSources;
 using BrareRel;
-using FppPicker;
 using FppTranslator;
-using C1.Win.C1Report;
 using C1.C1Preview;
 
 using DorraLor.Core.FPPro;
 using DorraLor.FpReport.Config;
 using DorraLor.FpReport.Reports;
-using DorraLor.FpReport.Layouts;
 
 namespace DorraLor.FpReport.Reports
 {

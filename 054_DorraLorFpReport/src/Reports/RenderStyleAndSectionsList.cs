@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using FppCoreLib;
 using BrareRel;
-using fpdal_m;
 using C1.C1Preview;
 using System.IO;
-using C1.C1Report;
 using FppFileManager;
 using System.Linq.Expressions;
 using System.Xml.Linq;

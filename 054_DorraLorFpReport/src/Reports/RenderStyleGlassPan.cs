@@ -5,7 +5,6 @@ using C1.C1Preview;
 using DorraLor.FpPro.Dal_m;
 using DorraLor.FpPro.Dal_m.BL;
 using DorraLor.FpReport.Config;
-using DorraLor.FpReport.PdfDistr;
 using DorraLor.FpReport.Reports.Drawings;
 using FppTranslator;
 using DorraLor.Core.FPPro;

@@ -6,7 +6,6 @@ using System.Drawing;
 using FppTranslator;
 using DorraLor.FpPro.Dal_m;
 using DorraLor.FpReport.Config;
-using DorraLor.FpReport.Instances;
 using DorraLor.FpReport.Utilities;
 
 namespace DorraLor.FpReport.Templates

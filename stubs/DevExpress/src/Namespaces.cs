@@ -17,7 +17,26 @@ namespace DevExpress.XtraPivotGrid { public class PivotGridControl : Control { }
 namespace DevExpress.XtraPrinting.BarCode { public class Code128Generator { } }
 namespace DevExpress.XtraPrinting.Preview { public class PrintPreviewFormEx : Form { } }
 namespace DevExpress.XtraPrintingLinks { public class CompositeLink : Component { } }
-namespace DevExpress.XtraRichEdit.Commands { public abstract class RichEditCommand { } }
+namespace DevExpress.XtraRichEdit.Commands
+{
+    public abstract class RichEditCommand
+    {
+        protected RichEditCommand(DevExpress.XtraRichEdit.RichEditControl control) { Control = control; }
+        protected DevExpress.XtraRichEdit.RichEditControl Control { get; private set; }
+        public abstract void Execute();
+    }
+    public class StartOfDocumentCommand : RichEditCommand
+    {
+        public StartOfDocumentCommand(DevExpress.XtraRichEdit.RichEditControl control) : base(control) { }
+        public override void Execute() { Control.Select(0, 0); }
+    }
+    /// <summary>The text box is one page: the caret goes to the end.</summary>
+    public class NextPageCommand : RichEditCommand
+    {
+        public NextPageCommand(DevExpress.XtraRichEdit.RichEditControl control) : base(control) { }
+        public override void Execute() { Control.Select(Control.TextLength, 0); }
+    }
+}
 namespace DevExpress.XtraRichEdit.Export { public class RtfDocumentExporterOptions { } }
 namespace DevExpress.XtraReports.Native { public static class XRConvert { } }
 namespace DevExpress.Office.Utils { public static class Units { public static float MillimetersToDocumentsF(float value) { return value * 300f / 25.4f; } } }

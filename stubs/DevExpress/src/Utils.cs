@@ -12,25 +12,14 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum DefaultBoolean { True, False, Default }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum ToolTipType { Default, Standard, SuperTip, Flyout }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
-
-    public struct PointFloat
-    {
-        public PointFloat(float x, float y) { X = x; Y = y; }
-        public float X { get; set; }
-        public float Y { get; set; }
-    }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
-        public Trimming Trimming { get; set; }
     }
 
     public class AppearanceOptions
@@ -71,14 +60,35 @@ namespace DevExpress.Utils
         public ImageCollectionStreamer(object owner) { }
     }
 
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageCollectionStreamer ImageStream { get; set; }
-        public ImageList.ImageCollection Images { get; } = new ImageList().Images;
+        internal ImageList List { get; } = new ImageList();
+        public ImageCollectionImages Images { get { return new ImageCollectionImages(List); } }
         public Size ImageSize { get; set; } = new Size(16, 16);
         public void AddImage(Image image) { Images.Add(image); }
+    }
+
+    /// <summary>The images of an ImageCollection. The designer names images by index after loading
+    /// them from ImageStream; an index past the loaded images gets an empty image of ImageSize.</summary>
+    public class ImageCollectionImages
+    {
+        private readonly ImageList _list;
+        internal ImageCollectionImages(ImageList list) { _list = list; }
+        public int Count { get { return _list.Images.Count; } }
+        public Image this[int index] { get { return _list.Images[index]; } }
+        public Image this[string key] { get { return _list.Images[key]; } }
+        public void Add(Image image) { _list.Images.Add(image); }
+        public void Add(Image image, string key) { _list.Images.Add(key, image); }
+        public void SetKeyName(int index, string name)
+        {
+            while (_list.Images.Count <= index) _list.Images.Add(new Bitmap(_list.ImageSize.Width, _list.ImageSize.Height));
+            _list.Images.SetKeyName(index, name);
+        }
     }
 
     public class ToolTipControlInfo
@@ -89,13 +99,8 @@ namespace DevExpress.Utils
         public object Object { get; set; }
         public string Text { get; set; }
         public string Title { get; set; }
-        public SuperToolTip SuperTip { get; set; }
+        public Image ToolTipImage { get; set; }
         public ToolTipType ToolTipType { get; set; }
-    }
-
-    public class SuperToolTip
-    {
-        public List<object> Items { get; } = new List<object>();
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -118,7 +123,6 @@ namespace DevExpress.Utils
         public int InitialDelay { get; set; }
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
-        public ToolTipIconType IconType { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
@@ -152,8 +156,10 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.DataAccess.ObjectBinding
 {
-    public class ObjectDataSource : Component
+    public class ObjectDataSource : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public ObjectDataSource() { }
         public ObjectDataSource(IContainer container) { container?.Add(this); }
         public object DataSource { get; set; }

@@ -19,7 +19,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, Plus, Minus, Redo, Undo, Delete, OK, SpinUp, SpinDown, SpinRight, SpinLeft, DropDown, Search, Clear }
     public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
     public enum ProgressViewStyle { Broken, Solid }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
     public class EditorButton
     {
@@ -56,14 +55,6 @@ namespace DevExpress.XtraEditors.Controls
         public string DisplayText { get; set; }
     }
     public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
-
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; set; }
-    }
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -84,8 +75,10 @@ namespace DevExpress.XtraEditors.Repository
 {
     public enum ZoomingOperationMode { Default, MouseWheel, ControlMouseWheel }
 
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         internal Control OwnerEdit;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
@@ -106,7 +99,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemButtonEdit : RepositoryItem
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
-        public TextEditStyles TextEditStyle { get; set; }
     }
 
     public class RepositoryItemTextEdit : RepositoryItemButtonEdit
@@ -145,7 +137,7 @@ namespace DevExpress.XtraEditors.Repository
         }
         private PictureSizeMode _sizeMode;
         public ZoomingOperationMode ZoomingOperationMode { get; set; }
-        public DefaultBoolean ShowScrollBars { get; set; }
+        public bool ShowScrollBars { get; set; }
         public bool ShowMenu { get; set; }
     }
     public class RepositoryItemLookUpEditBase : RepositoryItemButtonEdit
@@ -208,20 +200,10 @@ namespace DevExpress.XtraEditors
         public string Expression { get; set; }
     }
 
-    public static class XtraMessageBox
-    {
-        public static DialogResult Show(string text) { return MessageBox.Show(text); }
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
-    }
-
     public class XtraForm : Form
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
-        public DefaultBoolean AllowFormGlass { get; set; }
     }
 
     public class XtraUserControl : UserControl
@@ -233,42 +215,39 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LabelAutoSizeMode AutoSizeMode { get; set; }
-        public bool AllowHtmlString { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public new BorderStyles BorderStyle { get; set; }
-        public LineLocation LineLocation { get; set; }
-        public bool LineVisible { get; set; }
     }
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum LineLocation { Default, Top, Bottom, Center, Left, Right }
 
     public class SimpleButton : Button
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new ImageLocation ImageLocation { get; set; }
         public ToolTipController ToolTipController { get; set; }
+        /// <summary>An ImageList or a DevExpress.Utils.ImageCollection; ImageIndex picks from it.</summary>
+        public new object ImageList
+        {
+            get { return _images; }
+            set { _images = value; ImageCollection c = value as ImageCollection; base.ImageList = value as System.Windows.Forms.ImageList ?? (c == null ? null : c.List); }
+        }
+        private object _images;
         public bool AllowFocus { get; set; } = true;
         public BorderStyles ButtonStyle { get; set; }
     }
 
-    public class CheckButton : CheckBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
-        public CheckButton() { base.Appearance = System.Windows.Forms.Appearance.Button; }
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
-        public ImageLocation ImageLocation { get; set; }
-        public int GroupIndex { get; set; }
-    }
-
-    public class GroupControl : GroupBox
-    {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public bool ShowCaption { get; set; } = true;
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -280,15 +259,9 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class SplitContainerControl : SplitContainer
-    {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public int SplitterPosition { get { return SplitterDistance; } set { SplitterDistance = value; } }
-        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
-    }
-
     public class TextEdit : TextBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemTextEdit _properties;
         public TextEdit() : this(new RepositoryItemTextEdit()) { }
         protected TextEdit(RepositoryItemTextEdit properties) { _properties = properties; _properties.OwnerEdit = this; }
@@ -297,20 +270,13 @@ namespace DevExpress.XtraEditors
         public object OldEditValue { get; private set; }
         public ToolTipController ToolTipController { get; set; }
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); EditValueChanged?.Invoke(this, EventArgs.Empty); }
         public bool IsModified { get { return Modified; } set { Modified = value; } }
     }
 
-    public class MemoEdit : TextEdit
-    {
-        public MemoEdit() : base(new RepositoryItemMemoEdit()) { Multiline = true; }
-    }
-
-    public class ButtonEdit : TextEdit { }
-
     public class SpinEdit : NumericUpDown
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemSpinEdit _properties = new RepositoryItemSpinEdit();
         public SpinEdit() { _properties.OwnerEdit = this; Minimum = decimal.MinValue; Maximum = decimal.MaxValue; DecimalPlaces = 2; }
         public RepositoryItemSpinEdit Properties { get { return _properties; } }
@@ -326,6 +292,7 @@ namespace DevExpress.XtraEditors
 
     public class CheckEdit : CheckBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemCheckEdit _properties = new RepositoryItemCheckEdit();
         public CheckEdit() { _properties.OwnerEdit = this; }
         public RepositoryItemCheckEdit Properties { get { return _properties; } }
@@ -337,6 +304,7 @@ namespace DevExpress.XtraEditors
 
     public class PictureEdit : PictureBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemPictureEdit _properties = new RepositoryItemPictureEdit();
         public PictureEdit() { _properties.OwnerEdit = this; SizeMode = PictureBoxSizeMode.Zoom; }
         public RepositoryItemPictureEdit Properties { get { return _properties; } }
@@ -362,6 +330,7 @@ namespace DevExpress.XtraEditors
 
     public class LookUpEdit : ComboBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemLookUpEdit _properties = new RepositoryItemLookUpEdit();
         public LookUpEdit() { _properties.OwnerEdit = this; DropDownStyle = ComboBoxStyle.DropDownList; }
         public RepositoryItemLookUpEdit Properties { get { return _properties; } }
@@ -386,18 +355,9 @@ namespace DevExpress.XtraEditors
         public object GetColumnValue(string fieldName) { return SelectedItem == null ? null : FilterItemOnProperty(SelectedItem, fieldName); }
     }
 
-    public class ComboBoxEdit : ComboBox
-    {
-        private readonly RepositoryItemComboBox _properties = new RepositoryItemComboBox();
-        public ComboBoxEdit() { _properties.OwnerEdit = this; }
-        public RepositoryItemComboBox Properties { get { return _properties; } }
-        public object EditValue { get { return SelectedItem ?? Text; } set { SelectedItem = value; } }
-        public event EventHandler EditValueChanged;
-        protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); EditValueChanged?.Invoke(this, EventArgs.Empty); }
-    }
-
     public class ImageComboBoxEdit : ComboBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemImageComboBox _properties = new RepositoryItemImageComboBox();
         public ImageComboBoxEdit() { _properties.OwnerEdit = this; DropDownStyle = ComboBoxStyle.DropDownList; }
         public RepositoryItemImageComboBox Properties { get { return _properties; } }
@@ -429,6 +389,7 @@ namespace DevExpress.XtraEditors
 
     public class ColorEdit : ComboBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemColorEdit _properties = new RepositoryItemColorEdit();
         private Color _color = Color.Empty;
         public ColorEdit() { _properties.OwnerEdit = this; }
@@ -447,6 +408,7 @@ namespace DevExpress.XtraEditors
 
     public class FontEdit : ComboBox
     {
+        public new BorderStyles BorderStyle { get; set; }
         private readonly RepositoryItemFontEdit _properties = new RepositoryItemFontEdit();
         public FontEdit()
         {
@@ -466,6 +428,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl() { _properties.OwnerEdit = this; }
         public RepositoryItemProgressBar Properties { get { return _properties; } }
         public int Position { get { return Value; } set { Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
+        public event CustomDisplayTextEventHandler CustomDisplayText;
         public object EditValue { get { return Value; } set { Position = Convert.ToInt32(value); } }
         public void PerformStep() { base.PerformStep(); }
         public void Increment(int v) { base.Increment(v); }

@@ -39,7 +39,6 @@ namespace DevExpress.XtraReports.UI
     }
     public delegate void DataSourceRowEventHandler(object sender, DataSourceRowEventArgs e);
 
-    public class XRControlStyle { }
 
     public class StylePriority
     {
@@ -60,6 +59,8 @@ namespace DevExpress.XtraReports.UI
         {
             PropertyName = propertyName; DataSource = dataSource; DataMember = dataMember; FormatString = formatString;
         }
+        public XRBinding(DevExpress.XtraReports.Parameters.Parameter parameter, string propertyName, string formatString) { Parameter = parameter; PropertyName = propertyName; FormatString = formatString; }
+        public DevExpress.XtraReports.Parameters.Parameter Parameter { get; set; }
         public string PropertyName { get; set; }
         public object DataSource { get; set; }
         public string DataMember { get; set; }
@@ -81,8 +82,10 @@ namespace DevExpress.XtraReports.UI
         public XRControl this[string name] { get { return this.FirstOrDefault(c => c.Name == name); } }
     }
 
-    public class XRControl : Component
+    public class XRControl : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private string _text = "";
         public XRControl() { Controls = new XRControlCollection(this); DataBindings = new XRBindingCollection(); }
         public string Name { get; set; }
@@ -94,7 +97,6 @@ namespace DevExpress.XtraReports.UI
         public Color BorderColor { get; set; } = Color.Black;
         public float BorderWidth { get; set; } = 1f;
         public BorderSide Borders { get; set; }
-        public BorderDashStyle BorderDashStyle { get; set; }
         public PaddingInfo Padding { get; set; }
         public TextAlignment TextAlignment { get; set; } = TextAlignment.TopLeft;
         public StylePriority StylePriority { get; } = new StylePriority();
@@ -108,7 +110,6 @@ namespace DevExpress.XtraReports.UI
         public float Dpi { get; set; } = 100f;
         public VerticalAnchorStyles AnchorVertical { get; set; }
         public PointF LocationF { get; set; }
-        public DevExpress.Utils.PointFloat LocationFloat { get { return new DevExpress.Utils.PointFloat(LocationF.X, LocationF.Y); } set { LocationF = new PointF(value.X, value.Y); } }
         public SizeF SizeF { get; set; }
         public Point Location { get { return Point.Round(LocationF); } set { LocationF = value; } }
         public Size Size { get { return Size.Round(SizeF); } set { SizeF = value; } }
@@ -155,35 +156,16 @@ namespace DevExpress.XtraReports.UI
     {
         public bool Multiline { get; set; }
         public float Angle { get; set; }
-        public XRSummary Summary { get; set; } = new XRSummary();
         public void ResetTextAlignment() { TextAlignment = TextAlignment.TopLeft; }
     }
 
-    public class XRSummary
-    {
-        public SummaryFunc Func { get; set; }
-        public SummaryRunning Running { get; set; }
-        public string FormatString { get; set; }
-    }
-    public enum SummaryFunc { Sum, Count, Avg }
-    public enum SummaryRunning { None, Group, Page, Report }
-
     public class XRPageBreak : XRControl { }
-    public class XRLine : XRControl { }
-    public class XRPanel : XRControl { }
-    public class XRPageInfo : XRLabel
-    {
-        public PageInfo PageInfo { get; set; }
-        public string Format { get; set; }
-    }
-    public enum PageInfo { None, Number, NumberOfTotal, DateTime }
 
     public class XRPictureBox : XRControl
     {
         public Image Image { get; set; }
         public string ImageUrl { get; set; }
         public ImageSizeMode Sizing { get; set; }
-        public ImageAlignment ImageAlignment { get; set; }
         internal override string PrintedText() { return ""; }
     }
 
@@ -196,10 +178,7 @@ namespace DevExpress.XtraReports.UI
         public string SerializableRtfString { get { return _rtf; } set { Rtf = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; _rtf = null; } }
         public System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public void LoadFile(string path) { Rtf = File.ReadAllText(path); }
-        public void LoadFile(Stream stream, XRRichTextStreamType type) { using (StreamReader r = new StreamReader(stream)) { string s = r.ReadToEnd(); if (type == XRRichTextStreamType.HtmlText) Html = s; else if (type == XRRichTextStreamType.RtfText) Rtf = s; else Text = s; } }
     }
-    public enum XRRichTextStreamType { RtfText, PlainText, HtmlText, XmlText }
     public class XRRichText : XRRichTextBase { }
 
     public class XRSubreport : XRControl
@@ -216,10 +195,7 @@ namespace DevExpress.XtraReports.UI
         public object DataSource { get; set; }
         public string DataMember { get; set; }
         public string Expression { get; set; }
-        public FieldType FieldType { get; set; }
-        public string DisplayName { get; set; }
     }
-    public enum FieldType { None, String, Int32, Double, Decimal, DateTime, Boolean }
 
     public class CalculatedFieldCollection : List<CalculatedField>
     {
@@ -262,9 +238,7 @@ namespace DevExpress.XtraReports.UI
     public class DetailBand : Band
     {
         public GroupFieldCollection SortFields { get; } = new GroupFieldCollection();
-        public MultiColumn MultiColumn { get; } = new MultiColumn();
     }
-    public class MultiColumn { public int ColumnCount { get; set; } }
     public class TopMarginBand : Band { }
     public class BottomMarginBand : Band { }
     public class ReportHeaderBand : Band { }
@@ -321,7 +295,7 @@ namespace DevExpress.XtraReports.UI
         public int Level { get; set; }
     }
 
-    public class XtraReport : XtraReportBase, ISupportInitialize
+    public class XtraReport : XtraReportBase
     {
         private readonly PageList _pages = new PageList();
         public XtraReport() { }
@@ -338,12 +312,6 @@ namespace DevExpress.XtraReports.UI
         public int PageWidth { get; set; } = 827;
         public int PageHeight { get; set; } = 1169;
         public bool Landscape { get; set; }
-        public ReportUnit ReportUnit { get; set; }
-        public string DisplayName { get; set; }
-        public XRControlStyle StyleSheet { get; set; }
-        public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
-        public void BeginInit() { }
-        public void EndInit() { }
 
         /// <summary>Lines a page holds before the renderer starts a new one.</summary>
         public const int LinesPerPage = 60;
@@ -359,13 +327,11 @@ namespace DevExpress.XtraReports.UI
         }
         public void CreateDocument(bool buildPagesInBackground) { CreateDocument(); }
 
-        public void ExportToPdf(string path) { ExportToPdf(path, null); }
-        public void ExportToPdf(string path, PdfExportOptions options)
+        public void ExportToPdf(string path)
         {
-            using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write)) { ExportToPdf(fs, options); }
+            using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write)) { ExportToPdf(fs); }
         }
-        public void ExportToPdf(Stream stream) { ExportToPdf(stream, null); }
-        public void ExportToPdf(Stream stream, PdfExportOptions options)
+        public void ExportToPdf(Stream stream)
         {
             if (_pages.Count == 0) CreateDocument();
             PdfPageWriter.Write(_pages, stream);
@@ -375,7 +341,6 @@ namespace DevExpress.XtraReports.UI
         public void Print() { }
         public void Print(string printerName) { }
     }
-    public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter, Pixels }
 
     /// <summary>Plain-text renderer behind XtraReport.CreateDocument.</summary>
     internal class ReportRenderer
@@ -575,8 +540,8 @@ namespace DevExpress.XtraReports.UI
                 string column = (b.DataMember ?? "").Split('.').Last();
                 XtraReportBase owner = report;
                 object row = owner.GetCurrentRow();
-                object value = Value(row, column);
-                if (value == null)
+                object value = b.Parameter != null ? b.Parameter.Value : Value(row, column);
+                if (value == null && b.Parameter == null)
                 {
                     XtraReport root = report as XtraReport ?? report.RootReport;
                     CalculatedField cf = root == null ? null : root.CalculatedFields.FirstOrDefault(f => f.Name == column);
@@ -697,6 +662,7 @@ namespace DevExpress.XtraReports.Parameters
         public bool Visible { get; set; } = true;
         public string Description { get; set; }
         public Type Type { get; set; } = typeof(string);
+        public object ValueInfo { get { return Value; } set { Value = value; } }
     }
     public class ParameterCollection : List<Parameter>
     {

@@ -13,15 +13,37 @@ namespace DevExpress.XtraRichEdit
     public enum RichEditViewType { Simple, Draft, PrintLayout }
     public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
     public enum RichEditRulerVisibility { Auto, Visible, Hidden }
-    public enum DocumentFormat { Undefined, PlainText, Rtf, Html, OpenXml }
 
     public class RichEditViews
     {
         public SimpleView SimpleView { get; } = new SimpleView();
         public DraftView DraftView { get; } = new DraftView();
+        public PrintLayoutView PrintLayoutView { get; } = new PrintLayoutView();
     }
-    public class SimpleView { public System.Windows.Forms.Padding Padding { get; set; } public bool AllowDisplayLineNumbers { get; set; } }
-    public class DraftView { public System.Windows.Forms.Padding Padding { get; set; } public bool AllowDisplayLineNumbers { get; set; } }
+    /// <summary>The text box shows its text as one page.</summary>
+    public class RichEditView
+    {
+        public System.Windows.Forms.Padding Padding { get; set; }
+        public bool AllowDisplayLineNumbers { get; set; }
+        public float ZoomFactor { get; set; } = 1f;
+        public int PageCount { get { return 1; } }
+        public event EventHandler PageCountChanged;
+    }
+    public class SimpleView : RichEditView { }
+    public class DraftView : RichEditView { }
+    public class PrintLayoutView : RichEditView { }
+
+    public class RichEditAppearance
+    {
+        public DevExpress.Utils.AppearanceObject Text { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public PopupMenuShowingEventArgs(ContextMenuStrip menu) { Menu = menu; }
+        public ContextMenuStrip Menu { get; private set; }
+    }
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
     public class RichEditControlOptions
     {
@@ -29,7 +51,13 @@ namespace DevExpress.XtraRichEdit
         public RichEditVerticalScrollbarOptions VerticalScrollbar { get; } = new RichEditVerticalScrollbarOptions();
         public RichEditHorizontalRulerOptions HorizontalRuler { get; } = new RichEditHorizontalRulerOptions();
         public RichEditVerticalRulerOptions VerticalRuler { get; } = new RichEditVerticalRulerOptions();
+        public RichEditMailMergeOptions MailMerge { get; } = new RichEditMailMergeOptions();
+        public RichEditFieldOptions Fields { get; } = new RichEditFieldOptions();
+        public RichEditDocumentExportOptions Export { get; } = new RichEditDocumentExportOptions();
     }
+    public class RichEditMailMergeOptions { public bool KeepLastParagraph { get; set; } }
+    public class RichEditFieldOptions { public bool UseCurrentCultureDateTimeFormat { get; set; } public bool UseCurrentCultureNumberFormat { get; set; } }
+    public class RichEditDocumentExportOptions { public DevExpress.XtraRichEdit.Export.PlainText.PlainTextDocumentExporterOptions PlainText { get; } = new DevExpress.XtraRichEdit.Export.PlainText.PlainTextDocumentExporterOptions(); }
     public class RichEditHorizontalScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
     public class RichEditVerticalScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
     public class RichEditHorizontalRulerOptions { public RichEditRulerVisibility Visibility { get; set; } }
@@ -41,15 +69,27 @@ namespace DevExpress.XtraRichEdit
         public Document Document { get; private set; }
         public string RtfText { get { return Rtf; } set { if (string.IsNullOrEmpty(value)) Text = ""; else if (value.TrimStart().StartsWith("{\\rtf")) Rtf = value; else Text = value; } }
         public string HtmlText { get { return Text; } set { Text = DevExpress.XtraReports.UI.RtfText.HtmlToPlainText(value); } }
-        public string WordMLText { get { return Text; } set { Text = value; } }
         public RichEditViewType ActiveViewType { get; set; }
         public RichEditViews Views { get; } = new RichEditViews();
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
         public DevExpress.Office.DocumentUnit Unit { get; set; }
-        public void LoadDocument(string path, DocumentFormat format) { if (format == DocumentFormat.Rtf) LoadFile(path); else Text = System.IO.File.ReadAllText(path); }
-        public void SaveDocument(string path, DocumentFormat format) { if (format == DocumentFormat.Rtf) SaveFile(path); else System.IO.File.WriteAllText(path, Text); }
-        public void CreateNewDocument() { Clear(); }
+        public RichEditAppearance Appearance { get; } = new RichEditAppearance();
+        public bool EnableToolTips { get; set; }
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public RichEditView ActiveView { get { return ActiveViewType == RichEditViewType.Draft ? (RichEditView)Views.DraftView : ActiveViewType == RichEditViewType.Simple ? (RichEditView)Views.SimpleView : Views.PrintLayoutView; } }
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Right || PopupMenuShowing == null) return;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Items.Add("Cut", null, (s, a) => Cut());
+            menu.Items.Add("Copy", null, (s, a) => Copy());
+            menu.Items.Add("Paste", null, (s, a) => Paste());
+            PopupMenuShowing(this, new PopupMenuShowingEventArgs(menu));
+            menu.Show(this, e.Location);
+        }
     }
 
     internal class RichEditDocument : Document
@@ -103,9 +143,34 @@ namespace DevExpress.XtraRichEdit.API.Native
 
     public class ParagraphCollection : List<Paragraph> { }
 
+    public class SectionPage
+    {
+        public bool Landscape { get; set; }
+        public System.Drawing.Printing.PaperKind PaperKind { get; set; }
+        public float Height { get; set; }
+        public float Width { get; set; }
+    }
+    public class SectionMargins
+    {
+        public float Top { get; set; }
+        public float Bottom { get; set; }
+        public float Left { get; set; }
+        public float Right { get; set; }
+    }
+    public class Section
+    {
+        public SectionPage Page { get; } = new SectionPage();
+        public SectionMargins Margins { get; } = new SectionMargins();
+    }
+    public class SectionCollection : List<Section> { }
+
     public abstract class Document
     {
         internal abstract RichTextBox Box { get; }
+        private readonly SectionCollection _sections = new SectionCollection { new Section() };
+        public SectionCollection Sections { get { return _sections; } }
+        public DevExpress.Office.DocumentUnit Unit { get; set; }
+        public DocumentPosition CaretPosition { get { return new DocumentPosition(Box.SelectionStart); } set { Box.Select(value.ToInt(), 0); } }
         public DocumentRange Range { get { return new DocumentRange(0, Box.TextLength); } }
         public string Text { get { return Box.Text; } }
         public string RtfText { get { return Box.Rtf; } set { Box.Rtf = value; } }
@@ -178,4 +243,10 @@ namespace DevExpress.XtraRichEdit.API.Native
         public void InsertText(DocumentPosition pos, string text) { Box.Select(pos.ToInt(), 0); Box.SelectedText = text; }
         public void Delete(DocumentRange range) { Box.Select(range.Start.ToInt(), range.Length); Box.SelectedText = ""; }
     }
+}
+
+namespace DevExpress.XtraRichEdit.Export.PlainText
+{
+    public enum ExportFinalParagraphMark { Always, Never, SelectionOnly }
+    public class PlainTextDocumentExporterOptions { public ExportFinalParagraphMark ExportFinalParagraphMark { get; set; } }
 }

@@ -59,10 +59,12 @@ namespace DevExpress.XtraTreeList.Nodes
         public object Row { get; private set; }
         public int Id { get; private set; }
         public new TreeListNode ParentNode { get { return Parent as TreeListNode; } }
-        public bool HasChildren { get { return Nodes.Count > 0; } }
+        public bool HasChildren { get { return base.Nodes.Count > 0; } }
+        public new TreeListNodes Nodes { get { return new TreeListNodes(base.Nodes); } }
+        /// <summary>The value of a column given as TreeListColumn, absolute column index or field name.</summary>
         public object GetValue(object column)
         {
-            string field = column is TreeListColumn ? ((TreeListColumn)column).FieldName : Convert.ToString(column);
+            string field = FieldOf(column);
             DataRowView drv = Row as DataRowView;
             if (drv != null) return drv.Row.Table.Columns.Contains(field) ? drv[field] : null;
             DataRow dr = Row as DataRow;
@@ -71,12 +73,35 @@ namespace DevExpress.XtraTreeList.Nodes
             return pd == null ? null : pd.GetValue(Row);
         }
         public string GetDisplayText(object column) { return Convert.ToString(GetValue(column)); }
+        private string FieldOf(object column)
+        {
+            if (column is TreeListColumn) return ((TreeListColumn)column).FieldName;
+            DevExpress.XtraTreeList.TreeList list = TreeView as DevExpress.XtraTreeList.TreeList;
+            if (column is int && list != null && (int)column >= 0 && (int)column < list.Columns.Count) return list.Columns[(int)column].FieldName;
+            return Convert.ToString(column);
+        }
+
         public void SetValue(object column, object value)
         {
-            string field = column is TreeListColumn ? ((TreeListColumn)column).FieldName : Convert.ToString(column);
+            string field = FieldOf(column);
             DataRowView drv = Row as DataRowView;
             if (drv != null) drv[field] = value;
         }
+    }
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public class TreeListNodes : IEnumerable<TreeListNode>
+    {
+        private readonly TreeNodeCollection _nodes;
+        internal TreeListNodes(TreeNodeCollection nodes) { _nodes = nodes; }
+        public int Count { get { return _nodes.Count; } }
+        public TreeListNode this[int index] { get { return (TreeListNode)_nodes[index]; } }
+        public TreeListNode FirstNode { get { return _nodes.Count > 0 ? (TreeListNode)_nodes[0] : null; } }
+        public TreeListNode LastNode { get { return _nodes.Count > 0 ? (TreeListNode)_nodes[_nodes.Count - 1] : null; } }
+        public IEnumerator<TreeListNode> GetEnumerator() { return _nodes.Cast<TreeListNode>().GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 }
 
@@ -136,12 +161,15 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>Builds its nodes from DataSource rows: KeyFieldName / ParentFieldName / RootValue; the first visible column gives the node text.</summary>
-    public class TreeList : TreeView
+    public class TreeList : TreeView, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private object _dataSource;
         private int _updating;
         private TreeListNode _focused;
-        public TreeList() { HideSelection = false; }
+        public TreeList() { HideSelection = false; Nodes = new TreeListNodes(base.Nodes); }
+        public new TreeListNodes Nodes { get; private set; }
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
@@ -177,7 +205,7 @@ namespace DevExpress.XtraTreeList
 
         public void RefreshDataSource()
         {
-            Nodes.Clear();
+            base.Nodes.Clear();
             _focused = null;
             List<object> rows = Rows().ToList();
             Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
@@ -197,11 +225,11 @@ namespace DevExpress.XtraTreeList
                 object parent = n.GetValue(ParentFieldName);
                 TreeListNode p;
                 if (parent != null && parent != DBNull.Value && Convert.ToString(parent) != Convert.ToString(RootValue) && byKey.TryGetValue(Convert.ToString(parent), out p) && !ReferenceEquals(p, n))
-                    p.Nodes.Add(n);
+                    ((TreeNode)p).Nodes.Add(n);
                 else
-                    Nodes.Add(n);
+                    base.Nodes.Add(n);
             }
-            if (Nodes.Count > 0) FocusedNode = (TreeListNode)Nodes[0];
+            if (base.Nodes.Count > 0) FocusedNode = (TreeListNode)base.Nodes[0];
             else SetFocused(null);
         }
 
@@ -232,11 +260,11 @@ namespace DevExpress.XtraTab
     {
         private readonly XtraTabControl _owner;
         internal XtraTabPageCollection(XtraTabControl owner) { _owner = owner; }
-        public void Add(XtraTabPage page) { _owner.TabPages.Add(page); }
+        public void Add(XtraTabPage page) { _owner.BaseTabPages.Add(page); }
         public void AddRange(XtraTabPage[] pages) { foreach (XtraTabPage p in pages) Add(p); }
-        public int Count { get { return _owner.TabPages.Count; } }
-        public XtraTabPage this[int i] { get { return (XtraTabPage)_owner.TabPages[i]; } }
-        public void Remove(XtraTabPage page) { _owner.TabPages.Remove(page); }
+        public int Count { get { return _owner.BaseTabPages.Count; } }
+        public XtraTabPage this[int i] { get { return (XtraTabPage)_owner.BaseTabPages[i]; } }
+        public void Remove(XtraTabPage page) { _owner.BaseTabPages.Remove(page); }
     }
 
     public class TabPageChangedEventArgs : EventArgs
@@ -254,8 +282,10 @@ namespace DevExpress.XtraTab
     }
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private XtraTabPage _prev;
         public XtraTabControl() { TabPages2 = new XtraTabPageCollection(this); }
         private XtraTabPageCollection TabPages2 { get; set; }

@@ -7,7 +7,6 @@ using DorraLor.DLKData;
 using DorraLor.FPQuality.Components;
 using DorraLor.FPQuality.DataSources;
 using DorraLor.FPQuality.Forms.Check;
-using DorraLor.FPQuality.Forms.Validation;
 
 namespace DorraLor.FPQuality.Controls.Check
 {
@@ -77,9 +76,10 @@ namespace DorraLor.FPQuality.Controls.Check
 					foreach(JobQualityHistoryCheckSetDataSource set in _setCollection.FilterByPhase(phase))
 					{
 						ListViewGroup g = new ListViewGroup(set.Description, HorizontalAlignment.Left);
-						// This collection wraps lvChecks.Items, so each Add puts the item straight
-						// into the list view.
-						ListView.ListViewItemCollection items = new ListView.ListViewItemCollection(lvChecks);
+						// Each Add puts the item straight into the list view. (Mono's
+						// ListViewItemCollection(owner) keeps a list of its own, so lvChecks.Items is
+						// used itself.)
+						ListView.ListViewItemCollection items = lvChecks.Items;
 						// Each argument is the negation of its show button. With every button
 						// checked, all five flags are false.
 						foreach (JobQualityHistoryCheckDataSource check in set.FilterCheckByStatus(!tsbShowCompliant.Checked, !tsbShowNotCompliant.Checked, !tsbShowNotCompliantSolved.Checked, !tsbShowNotVerified.Checked, !tsbShowNotExecuted.Checked))

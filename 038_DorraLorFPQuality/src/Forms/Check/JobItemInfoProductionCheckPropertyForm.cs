@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorraLor.FPQuality.Controls.Check;
 using DorraLor.FPQuality.DataSources;
-using DorraLor.FPQuality.DataSources.Collections;
 
 namespace DorraLor.FPQuality.Forms.Check
 {

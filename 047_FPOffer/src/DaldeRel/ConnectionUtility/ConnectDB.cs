@@ -28,17 +28,27 @@ namespace FPOffer.ConnectionUtility
         //--------------------------------------------------------------------------------
         public static string VersDBNecessario = "1.0.0.5/2";
 
-        public static OleDbConnection FpPro_AccessConnection = new OleDbConnection();
+        /// <summary>
+        /// Creates an OleDb object for the Access path; null under Mono, which has no OleDb (its
+        /// OleDb objects throw when created and again when finalized), so that the MySQL path
+        /// still runs there.
+        /// </summary>
+        internal static T NewOleDb<T>(Func<T> create) where T : class
+        {
+            return Type.GetType("Mono.Runtime") != null ? null : create();
+        }
+
+        public static OleDbConnection FpPro_AccessConnection = NewOleDb(() => new OleDbConnection());
         public static MySqlConnection FpPro_MySqlConnection = new MySqlConnection();
         //------------------------------------------------------------------------------
 
         public static MySqlConnection mySqlConnection = new MySqlConnection();
-        public static OleDbConnection accessConnection = new OleDbConnection();
+        public static OleDbConnection accessConnection = NewOleDb(() => new OleDbConnection());
 
-        public static OleDbConnection ReportAccessConnection = new OleDbConnection();
+        public static OleDbConnection ReportAccessConnection = NewOleDb(() => new OleDbConnection());
 
         // access commands--------------------------------------------------------
-        private static OleDbCommand _oleDbCommand = new OleDbCommand();
+        private static OleDbCommand _oleDbCommand = NewOleDb(() => new OleDbCommand());
         private static OleDbTransaction _oleDbTransaction;
 
         //MySql commands

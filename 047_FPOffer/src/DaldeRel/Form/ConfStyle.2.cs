@@ -1,7 +1,6 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using FPOffer.ConnectionUtility;
-using FPOffer.Repository;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -18,35 +17,13 @@ namespace FPOffer.Form
     public partial class ConfStyle : DevExpress.XtraEditors.XtraForm
     {
         #region Property
-        private DevExpress.XtraEditors.TextEdit textEditIdSP;
-        private DevExpress.XtraTreeList.TreeList treeListStylePage;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn IdSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FKIdReportStyleSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn BackgroundImageSP;
 
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelFontSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelFontSizeSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelForeColorSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelLocationXSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelLocationYSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn HeaderPageLabelMultilineSP;
 
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageNumberFontSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageNumberFontSizeSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageNumberForeColorSP;
 
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageCompanyFontSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageCompanyFontSizeSP;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn FooterPageCompanyForeColorSP;
 
-        private DevExpress.XtraTreeList.Columns.TreeListColumn ColorIconSP;
 
-        private DataTable _dataTable_StyleCoverFront;
-        private DataTable _dataTable_StylePage;
 
-        private bool _treeListStylePage_FocusedNodeChanging;
 
-        private System.ComponentModel.IContainer components;
         #endregion
         #region Update
         private void Update_SP_Click(object sender, EventArgs e)
@@ -69,7 +46,7 @@ namespace FPOffer.Form
                             {
                                 switch(ConnectionUtility.ConnectDB.DBAttivo)
                                 {
-                                    case ConnectionUtility.Connection.DBType.MySQL:
+                                    case Connection.DBType.MySQL:
                                         MySqlConnection _mySqlConnection = ConnectionRepository.mySqlConnection;
 
                                         // The shared connection is opened only when it is Closed;
@@ -107,7 +84,7 @@ namespace FPOffer.Form
                                         _mySqlCommand.CommandTimeout = 2147483;
                                         _mySqlCommand.ExecuteNonQuery();
                                         break;
-                                    case ConnectionUtility.Connection.DBType.MSSQL:
+                                    case Connection.DBType.MSSQL:
                                         SqlConnection _sqlServerConection = ConnectionRepository.sqlServerConection;
 
                                         if(_sqlServerConection != null && _sqlServerConection.State == ConnectionState.Closed)
@@ -187,9 +164,9 @@ namespace FPOffer.Form
                             switch(ConnectionUtility.ConnectDB.DBAttivo)
                             {
                                 // On Access nothing is deleted and no message is shown.
-                                case ConnectionUtility.Connection.DBType.Access:
+                                case Connection.DBType.Access:
                                     break;
-                                case ConnectionUtility.Connection.DBType.MySQL:
+                                case Connection.DBType.MySQL:
                                     MySqlConnection _mySqlConnection = ConnectionRepository.mySqlConnection;
                                     if(_mySqlConnection != null && _mySqlConnection.State == ConnectionState.Closed)
                                         _mySqlConnection.Open();
@@ -211,7 +188,7 @@ namespace FPOffer.Form
                                     selectStylePage();
                                     MessageBox.Show("DELETE FROM `stylepage` effettuato con successo!!!", Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     break;
-                                case ConnectionUtility.Connection.DBType.MSSQL:
+                                case Connection.DBType.MSSQL:
                                     SqlConnection _sqlServerConection = ConnectionRepository.sqlServerConection;
                                     if(_sqlServerConection != null && _sqlServerConection.State == ConnectionState.Closed)
                                         _sqlServerConection.Open();

@@ -17,50 +17,16 @@ namespace FPOffer.Form {
     using DevExpress.XtraTreeList.Nodes;
     using MySql.Data.MySqlClient;
     using System.Data.SqlClient;
-    using Connection;
-    using RALVATECLogError = Log.LogError;
+    using static FPOffer.Connection;
+    using RALVATECLogError = FPOffer.FPDLogError;
 
     public partial class ConfStyle : XtraForm {
-        private TreeListColumn IdReportStyle;
-        private TreeListColumn DescReportStyle;
-        private LookUpEdit lookUpEditFKIdReportStyleSCF;
-        private TextEdit textEditIdSCF;
-        private DevExpress.XtraTreeList.TreeList treeListStyleCoverFront;
-        private TreeListColumn IdSCF;
-        private TreeListColumn FKIdReportStyleSCF;
-        private TreeListColumn TitleFontSCF;
-        private TreeListColumn TitleForeColorSCF;
-        private TreeListColumn TitleLocationXSCF;
-        private TreeListColumn TitleLocationYSCF;
-        private TreeListColumn BackgroundImageSCF;
-        private PictureEdit pictureEditBackgroundImageSCF;
-        private SpinEdit spinEditTitleLocationYSCF;
-        private SpinEdit spinEditTitleLocationXSCF;
-        private ColorEdit colorEditTitleForeColorSCF;
-        private FontEdit fontEditTitleFontSCF;
-        private LookUpEdit lookUpEditTitleFontSizeSCF;
-        private TreeListColumn TitleFontSizeSCF;
-        private DevExpress.XtraTreeList.TreeList treeListStyleCoverBack;
-        private TreeListColumn IdSCB;
-        private TreeListColumn FKIdReportStyleSCB;
-        private TreeListColumn TitleFontSCB;
-        private TreeListColumn TitleForeColorSCB;
-        private TreeListColumn TitleLocationXSCB;
-        private TreeListColumn TitleLocationYSCB;
-        private TreeListColumn BackgroundImageSCB;
-        private TreeListColumn TitleFontSizeSCB;
-        private LookUpEdit lookUpEditTitleFontSizeSCB;
-        private PictureEdit pictureEditBackgroundImageSCB;
-        private LookUpEdit lookUpEditFKIdReportStyleSCB;
-        private System.Data.DataTable _dataTable_ReportStyle;
-        private System.Data.DataTable _dataTable_StyleCoverFront;
         /// <summary>
         /// While this is true, the EditValueChanged handlers and the delete handler do nothing, so
         /// the editors can be loaded from a newly focused node without writing those values back
         /// into the row that was focused before.
         /// </summary>
         private bool _treeListStyleCoverFront_FocusedNodeChanging = false;
-        private System.Data.DataTable _dataTable_StyleCoverBack;
         private void Insert_Into_SCF_Click(object sender, EventArgs e) {
             try {
                 using (System.Data.DataView dataView = new System.Data.DataView(_dataTable_StyleCoverFront)) {
@@ -136,7 +102,7 @@ namespace FPOffer.Form {
                 // An exception partway through the loop leaves the earlier rows already inserted.
                 // Only the log records where it stopped.
                 MessageBox.Show("INSERT INTO `stylecoverfront` fallito!!!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -153,7 +119,7 @@ namespace FPOffer.Form {
                         if ((dataView != null) && (dataView.Count == 1)) {
                             // The image is stored as the bytes returned by setImage, not as the
                             // Image object.
-                            dataView[0]["BackgroundImageSCF"] = this.setImage(pictureEditBackgroundImageSCF.Image);
+                            dataView[0]["BackgroundImageSCF"] = ConfStyle.setImage(pictureEditBackgroundImageSCF.Image);
                             // RowState = 1 marks the row as changed, so Update_SCF_Click picks it
                             // up with its RowState = 1 AND RowAdded = 0 filter.
                             dataView[0]["RowState"] = 1;
@@ -161,7 +127,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -179,7 +145,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -195,7 +161,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -211,7 +177,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -229,7 +195,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -247,7 +213,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -263,7 +229,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -339,7 +305,7 @@ namespace FPOffer.Form {
                 }
             } catch (Exception ex) {
                 MessageBox.Show("UPDATE `stylecoverfront` fallito!!!", "Errore", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -407,7 +373,7 @@ namespace FPOffer.Form {
                 }
             } catch (Exception ex) {
                 MessageBox.Show("DELETE FROM `stylecoverfront` fallito!!!", "ERRORE", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -415,7 +381,7 @@ namespace FPOffer.Form {
             try {
                 this.selectStyleCoverBack();
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -474,7 +440,7 @@ namespace FPOffer.Form {
                     treeListStyleCoverBack.FocusedNode = treeListStyleCoverBack.Nodes[treeListStyleCoverBack.Nodes.Count - 1];
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -498,7 +464,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -529,7 +495,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -543,13 +509,13 @@ namespace FPOffer.Form {
                 // Image.FromFile keeps the file locked for as long as the image exists. An empty
                 // or cancelled path throws, and the catch only logs it.
                 System.Drawing.Image image = System.Drawing.Image.FromFile(openFileName);
-                byte[] imageArray = this.setImage(image);
+                byte[] imageArray = ConfStyle.setImage(image);
                 pictureEditBackgroundImageSCB.Image = image;
                 // Tag holds the serialized bytes, so the image and Tag must be set and cleared
                 // together.
                 pictureEditBackgroundImageSCB.Tag = imageArray;
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -561,7 +527,7 @@ namespace FPOffer.Form {
                 pictureEditBackgroundImageSCB.Image = null;
                 pictureEditBackgroundImageSCB.Tag = null;
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
     }

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using FPOffer.Form;
-using FPOffer.Resources;
 using FPOffer.Utility;
 using System;
 using System.ComponentModel;
@@ -64,7 +63,7 @@ namespace FPOffer.Form {
                 this.set_checkEdit_HideCovers();
 
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
             this._isLoading = false;
         }
@@ -88,7 +87,7 @@ namespace FPOffer.Form {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
 
             // Closes the wait form even when reading the row failed, since it runs after the
@@ -122,7 +121,7 @@ namespace FPOffer.Form {
                 }
 
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -134,7 +133,7 @@ namespace FPOffer.Form {
             try {
                 this.Close();
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -213,7 +212,7 @@ namespace FPOffer.Form {
                 }
 
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 

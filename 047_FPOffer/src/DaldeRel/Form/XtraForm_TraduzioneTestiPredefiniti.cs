@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using FPOffer.ConnectionUtility;
 using FPOffer.Utility;
-using Log;
+using static FPOffer.Log;
 using System;
 using System.Data;
 using System.IO;

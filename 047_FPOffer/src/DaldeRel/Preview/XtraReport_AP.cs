@@ -2,7 +2,7 @@ using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.UI;
 using FPOffer.ConnectionUtility;
 using FPOffer.Form;
-using FPOffer.Log;
+using static FPOffer.Log;
 using FPOffer.Translator;
 using FPOffer.Utility;
 using System;
@@ -103,7 +103,7 @@ namespace FPOffer.Preview
             {
                 // Any failure is logged and swallowed, so the report still prints without the
                 // image.
-                Log.FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
         #endregion

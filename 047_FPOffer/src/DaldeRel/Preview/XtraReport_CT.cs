@@ -160,7 +160,7 @@ namespace FPOffer.Preview
             {
                 // Errors are only logged. Printing continues, so a failure here shows up as
                 // missing or partial feature text, not as an exception.
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -479,7 +479,7 @@ namespace FPOffer.Preview
             {
                 // Logged and swallowed. A failure on one slot does not stop the caller from
                 // filling the next slot.
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -518,7 +518,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -618,7 +618,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
 using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
-using FPOffer.Form.FPDesigner;
 using FPOffer.UserContol;
 
 namespace FPOffer.Preview

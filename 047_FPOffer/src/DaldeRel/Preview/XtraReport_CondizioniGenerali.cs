@@ -1,7 +1,7 @@
 using DevExpress.XtraReports.UI;
 using FPOffer.ConnectionUtility;
 using FPOffer.Form;
-using FPOffer.Log;
+using static FPOffer.Log;
 using FPOffer.Translator;
 using FPOffer.UserContol;
 using FPOffer.Utility;
@@ -46,7 +46,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                Log.FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
         #endregion
@@ -169,7 +169,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                Log.FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
 
 
@@ -231,7 +231,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                Log.FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
             return ret;
         }
@@ -260,7 +260,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                Log.FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
         #endregion

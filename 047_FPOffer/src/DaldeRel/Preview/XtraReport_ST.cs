@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
 using DevExpress.XtraRichEdit;
-using Log;
+using static FPOffer.Log;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 #endregion

@@ -68,7 +68,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }            
             
         }
@@ -292,7 +292,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
             // Runs on both the success and the failure path, so the wait form is closed even when
             // building the preview throws.
@@ -316,7 +316,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
         /// <summary>
@@ -343,7 +343,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
             return retPix;
         }
@@ -357,7 +357,7 @@ namespace FPOffer.Preview
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 

@@ -8,20 +8,20 @@ using FPOffer.ConnectionUtility;
 using FPOffer.Translator;
 using FPOffer.UserContol;
 using FPOffer.Utility;
-using Log;
+using static FPOffer.Log;
 
 namespace FPOffer.Preview
 {
     public partial class XtraReport_TestoFinale : DevExpress.XtraReports.UI.XtraReport
     {
         UserContol.TestoFinale _tf;
-        FPOffer.Preview.TemplateReport _tr;
+        FPOffer.TemplateReport _tr;
 
         /// <summary>
         /// Construction errors are only logged. The fields may stay null, and preview checks _tf
         /// before using it.
         /// </summary>
-        public XtraReport_TestoFinale(UserContol.TestoFinale tf, FPOffer.Preview.TemplateReport tr)
+        public XtraReport_TestoFinale(UserContol.TestoFinale tf, FPOffer.TemplateReport tr)
         {
             try
             {

@@ -79,7 +79,7 @@ namespace FPOffer.Stampa {
             } catch (Exception ex) {
                 // Failures are logged and swallowed, so printing goes on with whatever was applied
                 // before the exception. The same holds in every handler below.
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
         
@@ -94,7 +94,7 @@ namespace FPOffer.Stampa {
                 this.xrSubreport_ALTRE_VOCI_OPTIONAL.ReportSource = new SR_AltreVoci(_tr, SR_AltreVoci.TypeOfAltreVoci.Escluse);
                 this.xrSubreport_IVA.ReportSource = new SR_IVA_Mivemex(_tr);
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -145,7 +145,7 @@ namespace FPOffer.Stampa {
                     this.HeaderPageLabel.Multiline = true;
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -170,7 +170,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -212,7 +212,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -231,7 +231,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -239,7 +239,7 @@ namespace FPOffer.Stampa {
             try {
                 ((SR_RiepilogoSerie)((XRSubreport)sender).ReportSource).DataSource = this.DataSource;
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -263,7 +263,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -289,7 +289,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
        
@@ -311,7 +311,7 @@ namespace FPOffer.Stampa {
                     }
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -355,7 +355,7 @@ namespace FPOffer.Stampa {
                     this.xrLabel_IDPREV2.LocationF = new PointF(1208, 278);
                 }
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 
@@ -389,7 +389,7 @@ namespace FPOffer.Stampa {
                 this.xrLabel_SIMBOLO_VALUTA_4.Font = new Font(_tr.FontModel, this.xrLabel_SIMBOLO_VALUTA_4.Font.Size, FontStyle.Bold);
                 this.xrLabel_TotGenerale.Font = new Font(_tr.FontModel, this.xrLabel_TotGenerale.Font.Size, FontStyle.Bold);
             } catch (Exception ex) {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
             }
         }
 

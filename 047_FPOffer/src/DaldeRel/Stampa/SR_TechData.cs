@@ -8,15 +8,9 @@ using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.UI;
 using System.Data;
 
-using RALVATEC.Offerte.DAL;
-using RALVATEC.Offerte.DAL.HR;
 using System.Drawing.Drawing2D;
-using RALVATEC.Offerte.STRUTTURE;
-using RALVATEC.Offerte.ARTICOLO_RICERCA;
 using DevExpress.XtraReports.Parameters;
-using RALVATEC.Offerte.Stampa;
 using FPOffer.Stampa;
-using RALVATEC.Offerte.HTML;
 using BRISATO;
 #endregion
 
@@ -99,7 +93,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return;
             }
         }
@@ -112,7 +106,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return;
             }
         }
@@ -234,7 +228,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return;
             }
         }
@@ -279,7 +273,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return;
             }
         }
@@ -293,7 +287,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return;
             }
         }
@@ -315,7 +309,7 @@ namespace FPOffer.Stampa
             }
             catch (Exception ex)
             {
-                RALVATECLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 return 0;
             }
             return val;

@@ -3,7 +3,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
 using FPOffer.ConnectionUtility;
-using Log;
+using static FPOffer.Log;
 using FPOffer.Stampa;
 using FPOffer.Utility;
 using System.Drawing;

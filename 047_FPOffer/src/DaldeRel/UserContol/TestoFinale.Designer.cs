@@ -1,4 +1,3 @@
-using FPOffer.ControlClass;
 
 namespace FPOffer.UserContol
 {

@@ -7,8 +7,6 @@ using FPOffer.ConnectionUtility;
 using FPOffer.Utility;
 using FPOffer.Translator;
 using FPOffer.Properties;
-using FPOffer.ControlClass;
-using FPOffer.Comunication;
 using DevExpress.XtraRichEdit;
 using DevExpress.Office.Utils;
 using DevExpress.XtraRichEdit.API.Native;

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using System;
 using System.Windows.Forms;
 using FPOffer.Utility;
-using FPOffer.ControlClass;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit;
 using DevExpress.Office.Utils;

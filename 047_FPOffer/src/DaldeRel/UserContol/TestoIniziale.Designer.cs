@@ -51,7 +51,7 @@ namespace FPOffer.UserContol
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.rtF_Customer_TestoIniziale = new FPOffer.UserContol.RTF_Customer();
+            this.rtF_Customer_TestoIniziale = new FPOffer.RTF_Customer();
             this.panelBody = new System.Windows.Forms.Panel();
             this.panelControl_HeaderPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureEditLOGO_SP.Properties)).BeginInit();

@@ -31,7 +31,7 @@ namespace FPOffer.CREATEDB_MY_SQL
 
             try
             {
-                Connection cn = ConnectionUtility.ConnectionRepository.GetCurrentConnection();
+                Connection cn = ConnectionRepository.GetCurrentConnection();
                 Utility.Utility.msg(">>> CHECK EXIST DATA BASE <<<", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                 // Backticks let the name hold characters that would otherwise break the
@@ -41,7 +41,7 @@ namespace FPOffer.CREATEDB_MY_SQL
                 // Any failure of this USE is read as "database not installed". That includes a
                 // refused connection or a missing privilege, not only an absent schema. The code
                 // then goes on to try CREATE DATABASE.
-                reDB = ConnectionUtility.ConnectDB.runSQLCommand(s1, true);
+                reDB = ConnectionUtility.ConnectDB.runSQLCommand(s1, false);
                 if (!reDB)
                 {
                     Utility.Utility.msg(">>> DATA BASE [" + ClassInitDB_MySQL.MYSQL_DB_NAME + "] IS NOT INSTALLED <<<", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -13,8 +13,8 @@ namespace FPOffer.Connection_ACCESS
     public class ConnectDB_ACCESS
     {
         public const string _NAME_FILE_DB_ACCESS = @"FpOfferDb.accdb";
-        public static OleDbConnection _OleDbConnection_ACCESS = new OleDbConnection();
-        private static OleDbCommand _OleDbCommand = new OleDbCommand();
+        public static OleDbConnection _OleDbConnection_ACCESS = ConnectionUtility.ConnectDB.NewOleDb(() => new OleDbConnection());
+        private static OleDbCommand _OleDbCommand = ConnectionUtility.ConnectDB.NewOleDb(() => new OleDbCommand());
         /// <summary>
         /// Must hold the full path of the .accdb file before the first open, since the connection
         /// string is built from it only while the connection is closed.

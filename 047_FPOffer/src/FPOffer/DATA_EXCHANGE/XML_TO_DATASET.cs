@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 
-using FPOFFER_UTILITY;
 using BRISATO;
 using FPOffer.ConnectionUtility;
 

@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using FPOffer.Connection_ACCESS;
-using FPOffer.Connection_SQLSERVER;
 using FPOffer.ConnectionUtility;
 using FPOffer.CREATEDB_MY_SQL;
 using MySql.Data.MySqlClient;

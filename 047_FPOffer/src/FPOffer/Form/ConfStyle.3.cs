@@ -6,11 +6,9 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MySql.Data.MySqlClient;
-using FPOffer.Connection;
+using static FPOffer.Connection;
 using FPOffer.ConnectionUtility;
 using FPOffer.Connection_ACCESS;
-using FPOffer.ConnectionUtility.MySQL;
-using FPOffer.Connection_MSSQL;
 using FPOffer.Utility;
 namespace FPOffer.Form
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using FPOffer.Anagrafiche;
 using FPOffer.ConnectionUtility;
 using System.Threading;
 using System.Globalization;

@@ -12,8 +12,7 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 
 using BRISATO;
-using FPOffer.AnagraficaUI;
-using FPOffer.Connection;
+using static FPOffer.Connection;
 using FPOffer.Connection_ACCESS;
 using FPOffer.Utility;
 using FPOffer.ConnectionUtility;

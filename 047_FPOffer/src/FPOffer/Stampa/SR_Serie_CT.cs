@@ -7,7 +7,6 @@ namespace FPOffer.Stampa
     using System.ComponentModel;
     using DevExpress.XtraReports.UI;
     using DevExpress.XtraReports.Parameters;
-    using DevExpress.XtraReports.Native.Parameters;
     using FPOffer.Utility;
     using FPOffer.ConnectionUtility;
     using BRISATO;
@@ -576,7 +575,7 @@ namespace FPOffer.Stampa
                     //Logo
                     Size s = new Size();
                     Point p = new Point();
-                    Logo.Image = Utility.Utility.getImageFromByteArray(_tr.LogoSP);
+                    Logo.Image = FPOffer.Utility.Utility.getImageFromByteArray(_tr.LogoSP);
                     Logo.BringToFront();
                     // Template logo values are multiplied by 10 into report units. For example, a
                     // width of 50 becomes 500 units, which is 50 mm at 254 dpi.
@@ -677,9 +676,9 @@ namespace FPOffer.Stampa
             try
             {
 
-                switch ((Utility.Utility.SOFTWARE_CHIAMANTE)Enum.Parse(typeof(Utility.Utility.SOFTWARE_CHIAMANTE), _tr.IdSwCaller.ToString()))
+                switch ((FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE)Enum.Parse(typeof(FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE), _tr.IdSwCaller.ToString()))
                             {
-                                case Utility.Utility.SOFTWARE_CHIAMANTE.FP_PRO:
+                                case FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE.FP_PRO:
                                     // With the cover hidden, every page counts: index 0 of 5
                                     // prints "1 / 5". Otherwise, two pages are left out of the
                                     // total, and the zero-based index is shown as is: index 3 of
@@ -692,8 +691,8 @@ namespace FPOffer.Stampa
                                     else
                                         this.FooterPageNumber.Text = e.PageIndex.ToString() + " / " + (e.PageCount-2).ToString();
                                     break;
-                                case Utility.Utility.SOFTWARE_CHIAMANTE.MIVEMEX:
-                                case Utility.Utility.SOFTWARE_CHIAMANTE.FP_DEALER_NET:
+                                case FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE.MIVEMEX:
+                                case FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE.FP_DEALER_NET:
                                     if ((_tr != null))
                                     {
                                         // Even report-type ids number every page from 1. Odd ids
@@ -705,7 +704,7 @@ namespace FPOffer.Stampa
                                         }
                                         else
                                         {
-                                            this.FooterPageNumber.Text = Utility.Utility.getPageNumber(e.PageIndex, e.PageCount);
+                                            this.FooterPageNumber.Text = FPOffer.Utility.Utility.getPageNumber(e.PageIndex, e.PageCount);
                                         }
                                     }
                                     break;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
-using Log;
+using static FPOffer.Log;
 using FPOffer.Utility;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraPrinting;

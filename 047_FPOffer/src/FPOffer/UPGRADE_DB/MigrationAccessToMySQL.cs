@@ -10,7 +10,6 @@ using FPOffer.ConnectionUtility;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 
-using Utility2017;
 
 namespace FPOffer.UPGRADE_DB
 {

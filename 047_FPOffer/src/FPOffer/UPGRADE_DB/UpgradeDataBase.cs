@@ -1,6 +1,6 @@
-using Connection;
+using static FPOffer.Connection;
 using DevExpress.XtraEditors;
-using Log;
+using static FPOffer.Log;
 using System;
 using System.Text;
 using System.Data.SqlClient;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using DorraLor.Core.DatabaseManager;
 using DorraLor.Core.FPPro;
 using FppTranslator;
 using DorraLor.FpReport.Utilities;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using C1.C1Preview;
-using C1.C1Report;
 
 namespace DorraLor.FpReport.Reports.Drawings
 {

@@ -10,10 +10,8 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using System.Collections;
 using System.Xml.Linq;
-using DorraLor.FpReport.ReportFpp.ReportBrareRel.ConfigurationSettings;
 using DorraLor.Core.FPPro;
 using DorraLor.FpReport.Wpf.Windows;
-using DorraLor.FpReport.ReportFpp.ReportBrareRel;
 using DorraLor.FpReport.Config;
 using FppTranslator;
 using System.Windows.Controls.Primitives;
@@ -434,7 +432,7 @@ namespace DorraLor.FpReport.Wpf.CC {
             RefreshCheckPages();
             // An open job with optimized items always starts with split by quantity ticked,
             // whatever was chosen before.
-            if (DorraLor.Core.FPPro.CurrentJob.JobName != "" && DorraLor.Core.FPPro.CurrentJob.OPTItems.Count > 0)
+            if (CurrentJob.JobName != "" && CurrentJob.OPTItems.Count > 0)
             {
                 chkPrintProfilesDivQta.IsChecked = true;
             }
@@ -457,9 +455,9 @@ namespace DorraLor.FpReport.Wpf.CC {
         /// </summary>
         public void RefreshCheckPages()
         {
-            if (DorraLor.Core.FPPro.CurrentJob.JobName != "")
+            if (CurrentJob.JobName != "")
             {
-                if (DorraLor.Core.FPPro.CurrentJob.OPTItems.Count == 0 && DorraLor.Core.FPPro.CurrentJob.OPAItems.Count == 0)
+                if (CurrentJob.OPTItems.Count == 0 && CurrentJob.OPAItems.Count == 0)
                 {
                     expOptcuttingLst.IsEnabled = false;
                     chkOptCuttingList.IsChecked = false;

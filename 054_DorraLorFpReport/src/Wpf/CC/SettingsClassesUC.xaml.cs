@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Data;
-using DorraLor.FpReport.WpfCommon;
 using DorraLor.Core.FPPro;
 using DorraLor.FpReport;
 using DorraLor.FpPro.Dal_m;

@@ -11,16 +11,20 @@ namespace Geometry.gmEntities.gmEntity.gmEntities
     /// </summary>
     public abstract class gAEntity
     {
-        private gIStyle m_entityStyle = new EntityStyle();
+        private gIStyle m_entityStyle;
         private gFillTypeConstant m_filled = gFillTypeConstant.NO_FILL;
         private gITransformation m_trasformation = new gTransformation();
         private gARenderEntity m_renderEntity;
 
         public abstract gEntityType EntityType { get; }
 
+        /// <summary>
+        /// Made on first use: the style carries a WPF brush, so entities that are never styled or
+        /// drawn also work where WPF is absent.
+        /// </summary>
         public gIStyle EntityStyle
         {
-            get { return m_entityStyle; }
+            get { return m_entityStyle ?? (m_entityStyle = new EntityStyle()); }
             set { m_entityStyle = value; }
         }
 

@@ -22,7 +22,7 @@ namespace renvavan.teltador.services.tools
     /// <summary>
     /// Runs a program and hands its output lines to the owner. The events are raised on the thread
     /// that waits in WaitUntilDone, which is the owner's. Where the system is not Windows, a .bat
-    /// file is run by the shell.
+    /// file is run by the shell, and backslashes in the paths become slashes.
     /// </summary>
     public class ProcessCaller
     {
@@ -48,17 +48,25 @@ namespace renvavan.teltador.services.tools
         public void Start()
         {
             process = new Process();
-            if (Environment.OSVersion.Platform == PlatformID.Unix && FileName.EndsWith(".bat", StringComparison.InvariantCultureIgnoreCase))
+            string fileName = FileName;
+            string workingDirectory = WorkingDirectory;
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // The paths are written the Windows way.
+                fileName = fileName.Replace('\\', '/');
+                workingDirectory = workingDirectory.Replace('\\', '/');
+            }
+            if (Environment.OSVersion.Platform == PlatformID.Unix && fileName.EndsWith(".bat", StringComparison.InvariantCultureIgnoreCase))
             {
                 process.StartInfo.FileName = "/bin/sh";
-                process.StartInfo.Arguments = "\"" + FileName + "\" " + Arguments;
+                process.StartInfo.Arguments = "\"" + fileName + "\" " + Arguments;
             }
             else
             {
-                process.StartInfo.FileName = FileName;
+                process.StartInfo.FileName = fileName;
                 process.StartInfo.Arguments = Arguments;
             }
-            process.StartInfo.WorkingDirectory = WorkingDirectory;
+            process.StartInfo.WorkingDirectory = workingDirectory;
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.RedirectStandardOutput = true;

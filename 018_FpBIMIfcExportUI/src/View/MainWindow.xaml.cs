@@ -1,0 +1,34 @@
+using System.Windows;
+using FpBIM.ViewModel;
+using FppTranslator;
+using GalaSoft.MvvmLight.Messaging;
+using ResourceLibrary.Messages;
+
+namespace FpBIM.View
+{
+    /// <summary>
+    /// Viewer of an IFC file and of the new job made from its elements; DataContext FpBIMVM.
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow(string ifcFile, string title)
+        {
+            InitializeComponent();
+
+            FpBIMVM vm = new FpBIMVM(ifcFile);
+            this.DataContext = vm;
+            this.Title = title;
+
+            this.colIndex.Header = vm.GridVoceIndex;
+            this.colLabel.Header = vm.GridVoceLabel;
+            this.colWidth.Header = vm.GridVoceWidth;
+            this.colHeight.Header = vm.GridVoceHeight;
+            this.colStr.Header = vm.GridVoceStr;
+            this.btnAddItem.Content = vm.GridVoceStr;
+            this.btnCreateJob.Content = FppTranslatorMsg.GetValue("CREA_COMMESSA", "");
+
+            Messenger.Default.Register<ShowMessageBoxMessage>(this, GenericConstants.MessengerToken_MainViewModelCommands, msg => MessageBox.Show(msg.Text));
+            this.Closed += (s, e) => Messenger.Default.Unregister(this);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace FpBIM.Model
+{
+    /// <summary>
+    /// Voci delle informazioni di un elemento IFC selezionato.
+    /// </summary>
+    public enum IdItemsTitle
+    {
+        MISURE,
+        TIPO
+    }
+}

@@ -1,0 +1,44 @@
+namespace Enterprise.Tests.FpBIM
+{
+    /// <summary>
+    /// A small IFC2x3 model in feet: two windows and a door. Window #100 already has a Pset_FpPro
+    /// with SERIE and a PERIMETER quantity; the others have none.
+    /// </summary>
+    internal static class SampleIfc
+    {
+        public const string Text =
+@"ISO-10303-21;
+HEADER;
+FILE_DESCRIPTION(('ViewDefinition [CoordinationView]'),'2;1');
+FILE_NAME('house.ifc','2026-12-13T10:00:00',('Architect'),('Studio'),'','','');
+FILE_SCHEMA(('IFC2X3'));
+ENDSEC;
+
+DATA;
+#1=IFCOWNERHISTORY($,$,$,.ADDED.,$,$,$,0);
+#20=IFCSIUNIT(*,.LENGTHUNIT.,$,.METRE.);
+#21=IFCMEASUREWITHUNIT(IFCRATIOMEASURE(0.3048),#20);
+#22=IFCDIMENSIONALEXPONENTS(1,0,0,0,0,0,0);
+#23=IFCCONVERSIONBASEDUNIT(#22,.LENGTHUNIT.,'FOOT',#21);
+#24=IFCSIUNIT(*,.AREAUNIT.,$,.SQUARE_METRE.);
+#25=IFCMEASUREWITHUNIT(IFCRATIOMEASURE(0.09290304),#24);
+#26=IFCDIMENSIONALEXPONENTS(2,0,0,0,0,0,0);
+#27=IFCCONVERSIONBASEDUNIT(#26,.AREAUNIT.,'SQUARE FOOT',#25);
+#28=IFCSIUNIT(*,.MASSUNIT.,.KILO.,.GRAM.);
+#29=IFCUNITASSIGNMENT((#23,#27,#28));
+#30=IFCPROJECT('0YvctVUKr0kugbFTf53O9L',#1,'House',$,$,$,$,$,#29);
+#100=IFCWINDOW('1hOSvn6df7F8_7GcBWlRGQ',#1,'W1','Window one',$,$,$,'100',4.,3.);
+#101=IFCWINDOW('1hOSvn6df7F8_7GcBWlRGR',#1,'W2',$,$,$,$,'101',4.,3.);
+#102=IFCDOOR('1hOSvn6df7F8_7GcBWlRGS',#1,'D1',$,$,$,$,'102',7.,3.);
+#110=IFCPROPERTYSINGLEVALUE('SERIE',$,IFCTEXT('OLD'),$);
+#111=IFCPROPERTYSET('2hOSvn6df7F8_7GcBWlRGQ',#1,'Pset_FpPro',$,(#110));
+#112=IFCRELDEFINESBYPROPERTIES('3hOSvn6df7F8_7GcBWlRGQ',#1,$,$,(#100),#111);
+#113=IFCQUANTITYLENGTH('PERIMETER',$,$,1.);
+#114=IFCELEMENTQUANTITY('4hOSvn6df7F8_7GcBWlRGQ',#1,'PERIMETER',$,$,(#113));
+#115=IFCRELDEFINESBYPROPERTIES('5hOSvn6df7F8_7GcBWlRGQ',#1,$,$,(#100),#114);
+ENDSEC;
+
+END-ISO-10303-21;
+";
+    }
+}

@@ -1,0 +1,124 @@
+using System.Globalization;
+using System.Linq;
+using BrareRel;
+using Xunit;
+
+namespace Enterprise.Tests.BrareRelTests
+{
+    public class TentitiesListTests
+    {
+        private static double[] Ends(TEntity e)
+        {
+            return new[] { e.X1, e.Y1, e.X2, e.Y2 }.Select(v => System.Math.Round(v, 6) + 0.0).ToArray();
+        }
+
+        [Fact]
+        public void RotatesMirrorsTranslatesAndScales()
+        {
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 10, 0, "A");
+            list.CreateLine(0, 0, 0, 5, "B");
+
+            list.Rotate(90, "", false);                  // a quarter turn about the origin
+            Assert.Equal(new[] { 0.0, 0, 0, 10 }, Ends(list.First.Value));
+            Assert.Equal(new[] { 0.0, 0, -5, 0 }, Ends(list.Last.Value));
+
+            // Mirroring keeps the layer's lower-left corner; the list then goes back to the origin.
+            list.Mirror(TEntitiesListMirroring.X, "B");
+            Assert.Equal(new[] { 0.0, 0, 5, 0 }, Ends(list.Last.Value));
+            Assert.Equal(new[] { 5.0, 0, 5, 10 }, Ends(list.First.Value));
+
+            list.Translate(5, 2, "", false);
+            list.Scale(2);
+            Assert.Equal(new[] { 20.0, 4, 20, 24 }, Ends(list.First.Value));
+            Assert.Equal(new[] { 10.0, 4, 20, 4 }, Ends(list.Last.Value));
+
+            // A relimited half turn: the drawing turns over and ends at the origin.
+            list.Rotate(180);
+            Assert.Equal(new[] { 0.0, 20, 0, 0 }, Ends(list.First.Value));
+            Assert.Equal(new[] { 10.0, 20, 0, 20 }, Ends(list.Last.Value));
+            Assert.Equal(new[] { 0.0, 0, 10, 20 }, new[] { list.xmin, list.ymin, list.xmax, list.ymax }.Select(v => System.Math.Round(v, 6)).ToArray());
+        }
+
+        [Fact]
+        public void IntersectsLinesAndArcsLimitedOrExtended()
+        {
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 10, 0, "");
+            list.CreateLine(5, -5, 5, 5, "");
+            list.CreateLine(20, -5, 20, 5, "");
+            list.Connect(10, 0, -10, 0, 1, "");           // upper half circle of radius 10 about the origin
+            list.CreateLine(-20, 5, 20, 5, "");
+            list.CreateLine(-20, -5, 20, -5, "");
+            TEntity[] e = list.ToArray();
+
+            INTERSECT_RESULT cross = list.Intersect(e[0], IntersectType.IM_LIMITED, e[1], IntersectType.IM_LIMITED);
+            Assert.Equal(1, cross.Count);
+            Assert.Equal(5, cross.Intersection[0].x, 6);
+            Assert.Equal(0, cross.Intersection[0].y, 6);
+
+            Assert.Equal(0, list.Intersect(e[0], IntersectType.IM_LIMITED, e[2], IntersectType.IM_LIMITED).Count);
+            INTERSECT_RESULT beyond = list.Intersect(e[0], IntersectType.IM_EXTENDED, e[2], IntersectType.IM_LIMITED);
+            Assert.Equal(1, beyond.Count);
+            Assert.Equal(20, beyond.Intersection[0].x, 6);
+
+            INTERSECT_RESULT over = list.Intersect(e[4], IntersectType.IM_LIMITED, e[3], IntersectType.IM_LIMITED);
+            Assert.Equal(2, over.Count);
+            Assert.Equal(new[] { -8.660254, 8.660254 }, over.Intersection.Select(p => System.Math.Round(p.x, 6)).OrderBy(x => x).ToArray());
+            Assert.All(over.Intersection, p => Assert.Equal(5, p.y, 6));
+
+            // Below the centre only the full circle is crossed.
+            Assert.Equal(0, list.Intersect(e[5], IntersectType.IM_LIMITED, e[3], IntersectType.IM_LIMITED).Count);
+            Assert.Equal(2, list.Intersect(e[5], IntersectType.IM_LIMITED, e[3], IntersectType.IM_EXTENDED).Count);
+        }
+
+        [Fact]
+        public void OrientAndMoveTurnsTheLayerAndPutsItsOriginOnTheGivenPoint()
+        {
+            // A layer's entities and its frame markers must lie next to each other in the list.
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 0, 50, "OTHER");
+            list.CreateLine(0, 0, 30, 0, "S");
+            list.CreateLine(30, 0, 30, 10, "S");
+            list.AddLocalCoordinateSystem("S");
+
+            list.OrientAndMove(new ROTOTRAS { Rot90 = 1, DH = 100, DI = 40 }, "S");
+
+            var cs = new TCoordinateSystem(0, 0, 1, 0, 0, 1);
+            Assert.True(list.GetLocalCoordinateSystem(ref cs, "S"));
+            Assert.Equal(100, cs.Ox, 6);
+            Assert.Equal(40, cs.Oy, 6);
+            TEntity side = list.First.Next.Value;
+            Assert.Equal(side.X1, side.X2, 6);                  // the 30-long side now stands upright
+            Assert.Equal(30, System.Math.Abs(side.Y2 - side.Y1), 6);
+            Assert.Equal(new[] { 0.0, 0, 0, 50 }, Ends(list.Single(x => x.Layer == "OTHER")));
+        }
+
+        [Fact]
+        public void HorizontalQuoteDrawsItsLinesAndTheMeasuredValue()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var start = new LDPOINT { x = 0, y = 0 };
+                var end = new LDPOINT { x = 125, y = 0 };
+                var list = new TentitiesList();
+                new Quote((int)MDITipoAcotacion.DIMENS_HOR_PPIO, start, end, 20).CreateQuote(list);
+
+                Assert.Equal("125.0", list.Single(e => e.ID == TEntityTypeEnum.TEXT_ID).Text);
+                Assert.Contains(list, e => e.ID == TEntityTypeEnum.LINE_ID && Ends(e).SequenceEqual(new[] { 0.0, 0, 0, 20 }));
+                Assert.Contains(list, e => e.ID == TEntityTypeEnum.LINE_ID && Ends(e).SequenceEqual(new[] { 125.0, 0, 125, 20 }));
+
+                // The facade form, without arrowheads, draws the same measure.
+                var facade = new TentitiesList();
+                new Quote((int)DrawQuote.Vertical_Left_External, start, new LDPOINT { x = 0, y = 42.25 }, -15).CreateQuote(ToDrawEntityList: facade, createFinalLine: true, createArrow: false, arrowSize: 4, textHeight: 2.5, rotateText: 270);
+                Assert.Equal("42.3", facade.Single(e => e.ID == TEntityTypeEnum.TEXT_ID).Text);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+    }
+}

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Text;
+using System.Threading;
+using dorralor.teltador.backup.service;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace Enterprise.Tests.TeltaDorBCK
+{
+    public class BackupServiceTests
+    {
+        private static string ZipText(string zipFile)
+        {
+            using (var zip = new ZipFile(zipFile))
+            {
+                ZipEntry e = zip.Cast<ZipEntry>().Single();
+                using (var r = new StreamReader(zip.GetInputStream(e)))
+                    return e.Name + "\n" + r.ReadToEnd();
+            }
+        }
+
+        [Fact]
+        public void ManualBackupThroughPipe_DumpsZipsAndMovesToPathBackup()
+        {
+            const string db = "fp_test_bck_manual";
+            BackupServiceHost.CreateSourceDb(db);
+            try
+            {
+                using (var host = new BackupServiceHost())
+                using (var pipe = host.ConnectPipe())
+                {
+                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
+                    pipe.Write(msg, 0, msg.Length);
+                    pipe.Flush();
+                    string said = BackupServiceHost.ReadUntil(pipe, "File Salvato", 90);
+
+                    Assert.Contains("Avvio Backup", said);
+                    Assert.Contains("DATABASE:" + db, said);
+                    string zip = Directory.GetFiles(host.PathBackup, db + "_*.zip").Single();
+                    Assert.Contains("File Salvato:" + zip, said);
+                    string text = ZipText(zip);
+                    Assert.StartsWith(Path.GetFileNameWithoutExtension(zip) + ".sql", text);
+                    Assert.Contains("'FRAME-A'", text);
+                    Assert.Empty(Directory.GetFiles(Path.Combine(host.Dir.Path, "Backup")));
+                    string log = host.ReadSynchroLog();
+                    Assert.Contains("DATABASE:" + db, log);
+                    Assert.Contains("File Salvato:" + zip, log);
+                }
+            }
+            finally
+            {
+                BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + db + "`");
+            }
+        }
+
+        [Fact]
+        public void ManualBackupOfUnreachableServer_ReportsConnectionError()
+        {
+            using (var host = new BackupServiceHost())
+            using (var pipe = host.ConnectPipe())
+            {
+                byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#1#fpuser#fpuser#fp_test_bck_none");
+                pipe.Write(msg, 0, msg.Length);
+                pipe.Flush();
+                string said = BackupServiceHost.ReadUntil(pipe, "non Disponibile", 60);
+
+                Assert.Contains("Errore di Connessione!", said);
+                Assert.Empty(Directory.GetFiles(host.PathBackup));
+            }
+        }
+
+        [Fact]
+        public void ScheduledBackup_RunsWhenTodaysSlotIsDue()
+        {
+            const string db = "fp_test_bck_sched";
+            BackupServiceHost.CreateSourceDb(db);
+            int today = (int)DateTime.Now.DayOfWeek;
+            try
+            {
+                using (var host = new BackupServiceHost(conn =>
+                {
+                    BackupServiceHost.Sql(conn, "INSERT INTO schedulertime (daycode, Time, enabled) VALUES (@p0, '00:00', 1)", today);
+                    BackupServiceHost.Sql(conn, "INSERT INTO schedulertime (daycode, Time, enabled) VALUES (@p0, '00:00', 1)", (today + 1) % 7);
+                    BackupServiceHost.Sql(conn, "INSERT INTO dbtobackup VALUES ('127.0.0.1', '3306', 'fpuser', 'fpuser', @p0, 1)", db);
+                    BackupServiceHost.Sql(conn, "INSERT INTO dbtobackup VALUES ('127.0.0.1', '3306', 'fpuser', 'fpuser', 'fp_test_bck_disabled', 0)");
+                }))
+                {
+                    string zip = null;
+                    DateTime end = DateTime.Now.AddSeconds(90);
+                    while (zip == null && DateTime.Now < end)
+                    {
+                        Thread.Sleep(1000);
+                        zip = Directory.GetFiles(host.PathBackup, "*.zip").FirstOrDefault();
+                    }
+                    Assert.NotNull(zip);
+                    Assert.StartsWith(db + "_", Path.GetFileName(zip));
+                    Assert.Contains("'SASH-B'", ZipText(zip));
+                    Assert.True(host.Stop(60));
+
+                    using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(host.Dir.Path, "configuration.db3")))
+                    {
+                        conn.Open();
+                        var cmd = new System.Data.SQLite.SQLiteCommand("SELECT daycode, LASTCHECK FROM schedulertime ORDER BY daycode", conn);
+                        var last = new Dictionary<long, object>();
+                        using (var r = cmd.ExecuteReader())
+                            while (r.Read())
+                                last[r.GetInt64(0)] = r.GetValue(1);
+                        Assert.Equal(DateTime.Now.Date, Convert.ToDateTime(last[today]).Date);
+                        Assert.Equal(DBNull.Value, last[(today + 1) % 7]);
+                    }
+                    Assert.Single(Directory.GetFiles(host.PathBackup));
+                }
+            }
+            finally
+            {
+                BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + db + "`");
+            }
+        }
+
+        public class Sink : NotifyCallbackSink
+        {
+            public readonly List<string> Messages = new List<string>();
+
+            protected override void OnNotifyCallback(DateTime datetime, string message, renvavan.teltador.global.log.Log.LogMsgType type)
+            {
+                lock (Messages) Messages.Add(message);
+            }
+        }
+
+        [Fact]
+        public void Remoting_NotifiesProgressAndGivesTheSynchroLog()
+        {
+            const string db = "fp_test_bck_remote";
+            BackupServiceHost.CreateSourceDb(db);
+            IDictionary props = new Hashtable { ["port"] = 0, ["name"] = "fp_test_bck_client", ["bindTo"] = "127.0.0.1" };
+            var server = new BinaryServerFormatterSinkProvider { TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full };
+            var channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), server);
+            ChannelServices.RegisterChannel(channel, false);
+            try
+            {
+                using (var host = new BackupServiceHost(remoting: true))
+                using (var pipe = host.ConnectPipe())
+                {
+                    var synchro = (ISynchro)Activator.GetObject(typeof(ISynchro), "tcp://127.0.0.1:" + host.RemotingPort + "/FPGESTBCKWINSERVICE");
+                    var sink = new Sink();
+                    synchro.Notify += new LogCallback(sink.FireNotifyCallback);
+
+                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
+                    pipe.Write(msg, 0, msg.Length);
+                    pipe.Flush();
+                    BackupServiceHost.ReadUntil(pipe, "File Salvato", 90);
+                    Thread.Sleep(500);
+
+                    string notified;
+                    lock (sink.Messages) notified = string.Join("|", sink.Messages);
+                    Assert.Contains("DATABASE:" + db, notified);
+                    Assert.Contains("File Salvato", notified);
+
+                    BCKSynchroLog log = synchro.getSynchroLog();
+                    var texts = log.Voci.SelectMany(v => v.Items).Select(i => i.Testo).ToList();
+                    Assert.Contains(texts, t => t.Contains("DATABASE:" + db));
+                    Assert.Contains(texts, t => t.Contains("File Salvato"));
+                }
+            }
+            finally
+            {
+                ChannelServices.UnregisterChannel(channel);
+                BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + db + "`");
+            }
+        }
+
+        [Fact]
+        public void Stop_EndsTheServiceProcess()
+        {
+            using (var host = new BackupServiceHost())
+            {
+                host.ConnectPipe().Dispose();
+                Assert.True(host.Stop(60));
+            }
+        }
+    }
+}

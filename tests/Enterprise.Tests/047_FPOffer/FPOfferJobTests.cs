@@ -1,0 +1,181 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FPOffer;
+using FPOffer.DATA_EXCHANGE;
+using FPOffer.Form;
+using FPOffer.Stampa;
+using Xunit;
+
+namespace Enterprise.Tests.FPOffer047
+{
+    /// <summary>The jobs of FPOffer (047) on its MySQL path, against MariaDB.</summary>
+    public class FPOfferJobTests
+    {
+        public FPOfferJobTests()
+        {
+            Assert.True(FPOfferEnv.EnsureDatabase());
+        }
+
+        [Fact]
+        public void FirstRunCreatesTheDatabaseAndLoadsTheDefaultRows()
+        {
+            DataTable tables = FPOfferEnv.Query("SHOW TABLES");
+            Assert.Equal(12, tables.Rows.Count);
+            Assert.Equal("Offerta", FPOfferEnv.Query("SELECT DescReportType FROM reporttype WHERE IdReportType = 1").Rows[0][0]);
+        }
+
+        [Fact]
+        public void GetDataWritesTheListOfReports()
+        {
+            new FPReportsMain().GET_LIST_REPORTS_FPPRO("0");
+
+            DataSet list = new DataSet();
+            list.ReadXml(Path.Combine(FPOfferEnv.Root, "DATA_EXCHANGE", "ListReports_FPPRO.xml"));
+            DataRow row = list.Tables["ReportType"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("Offerta - (ITA)", row["DescReportType"]);
+            Assert.Equal("ITA", row["IdLanguage"]);
+        }
+
+        [Fact]
+        public void ShowRepAsksTheTextsAndShowsTheOfferInThePreview()
+        {
+            FPOfferEnv.CopyOffer(Environment.UserName);
+            string preview = null;
+            using (FormDriver.Start(f =>
+            {
+                if (f is DocumentiRtf)
+                    FormDriver.Find<DevExpress.XtraEditors.SimpleButton>(f, b => b.Text == "OK").PerformClick();
+                else if (f is XtraForm_QuickSettingsPrint)
+                    f.Close();
+                else if (f is RibbonForm_Preview)
+                {
+                    preview = FormDriver.Find<TextBox>(f, t => true).Text;
+                    f.Close();
+                }
+            }))
+                new FPReportsMain().SHOW_REPORT_FPPRO("1", "ITA");
+
+            Assert.Contains("P-2026-0042", preview);
+            Assert.Contains("Finestra due ante", preview);
+            Assert.Equal(1, FPOfferEnv.Query("SELECT * FROM documentitestirtf WHERE IdPrev = 'P-2026-0042' AND IdLanguageModel = 0").Rows.Count);
+        }
+
+        [Fact]
+        public void ShowRepInWebModeWritesThePdfWithTheAttachedPdfAppended()
+        {
+            const string key = "k047";
+            FPOfferEnv.CopyOffer(key);
+            string attached = Path.Combine(FPOfferEnv.Run, "ATTACHED_PDF");
+            Directory.CreateDirectory(attached);
+            using (FileStream fs = new FileStream(Path.Combine(attached, key + ".pdf"), FileMode.Create))
+            {
+                iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A5);
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                doc.Add(new iTextSharp.text.Paragraph("Scheda tecnica"));
+                doc.Close();
+            }
+            Program._IS_WEB_APPLICATION = true;
+            Program._KEY_MASTER = key;
+            try
+            {
+                new FPReportsMain().SHOW_REPORT_MIVEMEX("1", "ITA");
+            }
+            finally
+            {
+                Program._IS_WEB_APPLICATION = false;
+                Program._KEY_MASTER = "";
+            }
+
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(Path.Combine(FPOfferEnv.Root, "PREVIEW_PDF", key + ".pdf"));
+            int pages = reader.NumberOfPages;
+            float firstHeight = reader.GetPageSize(1).Height, lastHeight = reader.GetPageSize(pages).Height;
+            reader.Close();
+            Assert.True(pages >= 2);
+            Assert.Equal(iTextSharp.text.PageSize.A4.Height, firstHeight);
+            Assert.Equal(iTextSharp.text.PageSize.A5.Height, lastHeight);
+            Assert.Empty(Directory.GetFiles(Path.Combine(FPOfferEnv.Root, "PREVIEW_PDF")).Where(f => !f.EndsWith(key + ".pdf")));
+        }
+
+        [Fact]
+        public void ShowConfOpensTheStylesOfTheReportTypes()
+        {
+            using (MessageBoxCloser.Start())
+            using (RibbonFormConfigurator configurator = new RibbonFormConfigurator(global::FPOffer.Utility.Utility.SOFTWARE_CHIAMANTE.FP_PRO))
+            {
+                configurator.Show();
+                Application.DoEvents();
+                ConfStyle conf = configurator.Controls.OfType<ConfStyle>().Single();
+                DevExpress.XtraTab.XtraTabControl tabs = (DevExpress.XtraTab.XtraTabControl)Field(conf, "xtraTabControl1");
+                tabs.SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)Field(conf, "xtraTabPageReportStyle");
+                Application.DoEvents();
+
+                DevExpress.XtraTreeList.TreeList styles = (DevExpress.XtraTreeList.TreeList)Field(conf, "treeListReportStyle");
+                Assert.Equal("Standard", styles.FocusedNode.GetValue("DescReportStyle"));
+                configurator.Close();
+            }
+        }
+
+        [Fact]
+        public void ShowStyleHandsBackTheArgumentsTyped()
+        {
+            using (XtraForm_Test form = new XtraForm_Test())
+            {
+                form.Show();
+                form.Controls.OfType<TextBox>().Single().Text = "FPPRO\r\nGET_DATA\r\n0";
+                form.DialogResult = DialogResult.OK;
+                form.Close();
+                Assert.Equal(new[] { "FPPRO", "GET_DATA", "0" }, form._arg);
+            }
+        }
+
+        [Fact]
+        public void ConfDbMssqlShowsTheCallerArgumentsInTheStylesForm()
+        {
+            string[] args = { "MIVEMEX", "CONF_DBMSSQL_FPOFFERDB", "ITA", "1" };
+            using (ConfStyle form = new ConfStyle(true, args))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(string.Join(Environment.NewLine, args), ((TextBox)Field(form, "textBoxArgs")).Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfStyleSavesTheEditedTitleSizeOfTheBackCover()
+        {
+            using (MessageBoxCloser.Start())
+            using (ConfStyle form = new ConfStyle())
+            {
+                form.Show();
+                Application.DoEvents();
+                Call(form, "fillLookUpEditTitleFontSizeSCB");
+                Call(form, "selectStyleCoverBack");
+                ((DevExpress.XtraEditors.LookUpEdit)Field(form, "lookUpEditTitleFontSizeSCB")).EditValue = 16;
+                Click(form, "Update_SCB_Click");
+                form.Close();
+            }
+            Assert.Equal(16L, Convert.ToInt64(FPOfferEnv.Query("SELECT TitleFontSizeSCB FROM stylecoverback WHERE IdSCB = 1").Rows[0][0]));
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Call(object form, string method)
+        {
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+        }
+    }
+}
