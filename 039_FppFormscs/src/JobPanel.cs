@@ -145,6 +145,7 @@ namespace FppForms_cs
 			m_RM = new RegMan("JobPanel");
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			CreateMyListView();
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using DorraLor.Core.Win32;
 
 namespace FppForms_cs
 {

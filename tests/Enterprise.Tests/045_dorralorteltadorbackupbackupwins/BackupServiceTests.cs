@@ -147,6 +147,12 @@ namespace Enterprise.Tests.TeltaDorBCK
                 using (var host = new BackupServiceHost(remoting: true))
                 using (var pipe = host.ConnectPipe())
                 {
+                    // The service opens its Remoting channel after the pipe: wait until it listens.
+                    for (DateTime end = DateTime.Now.AddSeconds(30); ; Thread.Sleep(200))
+                    {
+                        try { using (new System.Net.Sockets.TcpClient("127.0.0.1", host.RemotingPort)) break; }
+                        catch (System.Net.Sockets.SocketException) { if (DateTime.Now > end) throw; }
+                    }
                     var synchro = (ISynchro)Activator.GetObject(typeof(ISynchro), "tcp://127.0.0.1:" + host.RemotingPort + "/FPGESTBCKWINSERVICE");
                     var sink = new Sink();
                     synchro.Notify += new LogCallback(sink.FireNotifyCallback);
