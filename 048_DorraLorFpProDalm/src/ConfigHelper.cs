@@ -62,12 +62,7 @@ namespace  DorraLor.FpPro.Dal_m
                     {
                         // Key lookup ignores case and surrounding spaces, so "user" also matches
                         // "User". A key that is absent becomes an empty value.
-                        strCnn = string.Format("Server={0};Port={1};Database={2};Uid={3};Pwd={4};",
-                                               GetValue(array, "Server"),
-                                               GetValue(array, "Port"),
-                                               GetValue(array, "Database"),
-                                               GetValue(array, "user"),
-                                               GetValue(array, "Password"));
+                        strCnn = ToMySqlConnectionString(strRet);
 
                     }
                     // The MySQL result is always rebuilt in the fixed Server/Port/Database/Uid/Pwd
@@ -124,6 +119,20 @@ namespace  DorraLor.FpPro.Dal_m
         /// only the part after it is returned, so "Pwd=a=b" yields "a". The first matching key
         /// wins.
         /// </summary>
+        /// <summary>
+        /// The stored string in the fixed Server/Port/Database/Uid/Pwd form of MySQL.
+        /// </summary>
+        public static string ToMySqlConnectionString(string stored)
+        {
+            string[] array = stored.Split(new char[] { ';' });
+            return string.Format("Server={0};Port={1};Database={2};Uid={3};Pwd={4};",
+                                 GetValue(array, "Server"),
+                                 GetValue(array, "Port"),
+                                 GetValue(array, "Database"),
+                                 GetValue(array, "user"),
+                                 GetValue(array, "Password"));
+        }
+
         private static string GetValue(string[] prms, string key)
         {
             foreach (string prm in prms)

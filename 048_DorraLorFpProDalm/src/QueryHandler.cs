@@ -57,6 +57,12 @@ namespace DorraLor.FpPro.Dal_m
             if (_connectionString.Contains("[MDB_PATH]"))
                 _connectionString = _connectionString.Replace("[MDB_PATH]", _mdbPath);
 
+            // The stored MySQL string is the one of FppDbConn.Ini, which FPProDBReader also opens
+            // through ODBC (Driver=...): as ConfigHelper does, only its Server, Port, Database,
+            // User and Password go into the MySQL connection.
+            if (IsMySql)
+                _connectionString = ConfigHelper.ToMySqlConnectionString(_connectionString);
+
             _queries = null;
         }
 

@@ -39,6 +39,8 @@ namespace HostExample
                 panel.CallFppLoadSave("", "STR", false, false, ref fileName, ref filePath, ref result, "");
                 MessageBox.Show(form, result + " " + filePath + " " + fileName, "Load");
             });
+            Add(buttons, "Facade to DXF", () => panel.CallFppFacXMLInfo("", "", "", "", "", "", 1, 1, 1, 0, "", "", "", 0,
+                1, 1, 1, 1, 1, 0, "", "", 0, 1, 1, false, false, 0));
             Add(buttons, "Graphic contacts", () => panel.CallFpContactGP());
             Add(buttons, "Startup", () => panel.CallFppStartup(""));
             Add(buttons, "Nodes", () => panel.CallFppNodManagement("", ""));

@@ -12,7 +12,7 @@ namespace Enterprise.Tests.FppArchivi
     /// </summary>
     public sealed class ArchiviTestDb : IDisposable
     {
-        private const string Server = "Server=127.0.0.1;Port=3306;Uid=fpuser;Pwd=fpuser;SslMode=None;";
+        private const string Server = "Server=127.0.0.1;Port=3306;User=fpuser;Password=fpuser;SslMode=None;";
         private readonly string _name;
         private readonly FpProIniFile _ini;
         private readonly string _connIni;

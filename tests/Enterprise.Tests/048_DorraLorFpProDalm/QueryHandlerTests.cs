@@ -14,7 +14,7 @@ namespace Enterprise.Tests.DorraLorFpProDalm
     public sealed class DalDatabase : IDisposable
     {
         public const string Name = "fp_test_dal";
-        private const string Server = "Server=127.0.0.1;Port=3306;Uid=fpuser;Pwd=fpuser;SslMode=None;";
+        private const string Server = "Server=127.0.0.1;Port=3306;User=fpuser;Password=fpuser;SslMode=None;";
         public static readonly string SqlPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql");
 
         public DalDatabase()
@@ -195,7 +195,7 @@ namespace Enterprise.Tests.DorraLorFpProDalm
         [Fact]
         public void UnreachableDatabase_ThrowsWithTheMethodName()
         {
-            QueryHandler.InitQueryHandler("Server=127.0.0.1;Port=1;Database=fp_test_dal;Uid=fpuser;Pwd=fpuser;SslMode=None;Connection Timeout=2;",
+            QueryHandler.InitQueryHandler("Server=127.0.0.1;Port=1;Database=fp_test_dal;User=fpuser;Password=fpuser;SslMode=None;Connection Timeout=2;",
                                           "", 1, DalDatabase.SqlPath);
             Exception ex = Assert.Throws<Exception>(() => QueryHandler.GetJobUser("J1"));
             Assert.StartsWith("GetJobUser - ", ex.Message);

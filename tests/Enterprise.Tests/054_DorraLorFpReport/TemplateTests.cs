@@ -43,6 +43,18 @@ namespace Enterprise.Tests.DorraLorFpReport
         }
 
         [Fact]
+        public void Default_LoadsTheShippedTemplate()
+        {
+            // The shipped fpreport folder (054 Data/fpreport) is copied to the output, laid out as under START_PATH.
+            using (var ini = new FpProIniFile("[SYSTEM]\r\nSTART_PATH=" + System.AppDomain.CurrentDomain.BaseDirectory + "\r\n"))
+            {
+                Template shipped = Template.Default(new C1PrintDocument());
+                Assert.Equal(297 - (15 + 5 + 10 + 10), shipped.BodyHeightFirstPage);
+                Assert.Equal(297 - (5 + 5 + 5 + 10 + 10), shipped.BodyHeightDefaultPage);
+            }
+        }
+
+        [Fact]
         public void Default_WithoutTemplates_Throws()
         {
             using (var ini = new FpProIniFile("[SYSTEM]\r\nSTART_PATH={DIR}\r\n"))
