@@ -161,10 +161,14 @@ namespace Enterprise.Tests.TeltaDorBCK
                     pipe.Write(msg, 0, msg.Length);
                     pipe.Flush();
                     BackupServiceHost.ReadUntil(pipe, "File Salvato", 90);
-                    Thread.Sleep(500);
 
+                    // The callbacks come on their own thread: wait for the last one.
                     string notified;
-                    lock (sink.Messages) notified = string.Join("|", sink.Messages);
+                    for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(200))
+                    {
+                        lock (sink.Messages) notified = string.Join("|", sink.Messages);
+                        if (notified.Contains("File Salvato") || DateTime.Now > end) break;
+                    }
                     Assert.Contains("DATABASE:" + db, notified);
                     Assert.Contains("File Salvato", notified);
 
