@@ -4,51 +4,18 @@ using System.Drawing;
 namespace BrareRel
 {
     /// <summary>
-    /// Vector from a start point (X, Y) along the unit direction (CX, CY) for the length V. Angles
-    /// are counterclockwise from the +X axis; Rotate takes degrees.
+    /// Geometry's vector (start point, unit direction CX, CY, length V) with the turns, angles and
+    /// distances that BrareRel uses. Angles are counterclockwise from the +X axis; Rotate takes
+    /// degrees.
     /// </summary>
-    public class Vector
+    public class Vector : Geometry.gmMath.Vector
     {
-        private const double PRECISION = 0.01;
-
-        public double X;
-        public double Y;
-        public double CX = 1.0;
-        public double CY;
-        public double V;
-
         /// <summary>
         /// Vector from the segment's first point to its second.
         /// </summary>
         public void MakeVector(Geometry.gmMath.Segment s)
         {
             MakeVector(s.x1, s.y1, s.x2, s.y2);
-        }
-
-        public void MakeVector(double x1, double y1, double x2, double y2)
-        {
-            X = x1;
-            Y = y1;
-            V = DistanceIndouble(x1, y1, x2, y2);
-            if (V > 0.0)
-            {
-                CX = (x2 - x1) / V;
-                CY = (y2 - y1) / V;
-            }
-            else
-            {
-                CX = 1.0;
-                CY = 0.0;
-            }
-        }
-
-        /// <summary>
-        /// Writes the end point of the vector.
-        /// </summary>
-        public void GetVertex(ref double x, ref double y)
-        {
-            x = X + CX * V;
-            y = Y + CY * V;
         }
 
         /// <summary>
@@ -147,7 +114,7 @@ namespace BrareRel
 
         public static double DistanceIndouble(double x1, double y1, double x2, double y2)
         {
-            return Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+            return Geometry.gmMath.Vector.Distance(x1, y1, x2, y2);
         }
 
         /// <summary>
@@ -164,15 +131,6 @@ namespace BrareRel
         public static PointF MedianOnHypotenuse(PointF p1, PointF p2)
         {
             return new PointF((p1.X + p2.X) / 2f, (p1.Y + p2.Y) / 2f);
-        }
-
-        /// <summary>
-        /// True when (x, y) lies on the segment (x1, y1)-(x2, y2) within the tolerance.
-        /// </summary>
-        public static bool isOnSegment(double x1, double y1, double x2, double y2, double x, double y, double tolerance = PRECISION)
-        {
-            double length = DistanceIndouble(x1, y1, x2, y2);
-            return Math.Abs(DistanceIndouble(x1, y1, x, y) + DistanceIndouble(x, y, x2, y2) - length) <= tolerance;
         }
 
         public override string ToString()

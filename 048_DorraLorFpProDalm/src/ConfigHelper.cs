@@ -45,7 +45,6 @@ namespace  DorraLor.FpPro.Dal_m
                 else if (nDbType == (int)DBType.DB_MYSQL)
                 {
                     strRet = FPPDbConnIni.FPProMySql.ConnectionString;
-                    string[] array = strRet.Split(new char[] { ';' });
                     string strCnn = string.Empty;
                     // An ini server name overrides the stored string; when empty, each part is
                     // taken from the stored MySQL string instead.
@@ -115,11 +114,6 @@ namespace  DorraLor.FpPro.Dal_m
         }
 
         /// <summary>
-        /// Splits each "key=value" item on '='; only the text before the first '=' is compared and
-        /// only the part after it is returned, so "Pwd=a=b" yields "a". The first matching key
-        /// wins.
-        /// </summary>
-        /// <summary>
         /// The stored string in the fixed Server/Port/Database/Uid/Pwd form of MySQL.
         /// </summary>
         public static string ToMySqlConnectionString(string stored)
@@ -133,6 +127,11 @@ namespace  DorraLor.FpPro.Dal_m
                                  GetValue(array, "Password"));
         }
 
+        /// <summary>
+        /// Splits each "key=value" item on '='; only the text before the first '=' is compared and
+        /// only the part after it is returned, so "Pwd=a=b" yields "a". The first matching key
+        /// wins.
+        /// </summary>
         private static string GetValue(string[] prms, string key)
         {
             foreach (string prm in prms)
