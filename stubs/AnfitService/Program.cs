@@ -1,6 +1,7 @@
 // Stand-in for the ANFIT label web service: runs AnfitServer at the address given (default
-// http://127.0.0.1:8731/anfit/) until Enter is pressed. Point FppDb.Ini GENERAL/ANFIT_URL at it.
+// http://127.0.0.1:8731/anfit/) until it is ended (Enter at a terminal also stops it). Point FppDb.Ini GENERAL/ANFIT_URL at it.
 using System;
+using System.Threading;
 
 namespace AnfitService
 {
@@ -12,7 +13,9 @@ namespace AnfitService
             using (new AnfitServer(prefix))
             {
                 Console.WriteLine("ANFIT stand-in listening at " + prefix + " - Enter stops it.");
-                Console.ReadLine();
+                // Without a terminal (started in the background) standard input ends at once: keep serving.
+                if (Console.ReadLine() == null)
+                    Thread.Sleep(Timeout.Infinite);
             }
         }
     }
