@@ -19,6 +19,7 @@ using DorraLor.Core.FPPro;
 using System.Windows;
 using NorreRex.View.FppLoadSave;
 using System.Linq;
+using Xbim.Ifc2x3.SharedBldgElements;
 
 namespace FpBIM.ViewModel
 {
@@ -198,6 +199,8 @@ namespace FpBIM.ViewModel
             {
                 _itemInfoData = value;
                 this.OnPropertyChanged("ItemInfoData");
+                // The element picked in the view becomes the item that AddNewItem takes.
+                CurrSelItemData = ConvertItemInfoToItemData(value);
             }
         }
 
@@ -228,6 +231,42 @@ namespace FpBIM.ViewModel
             {
                 _listNewItems = value;
                 this.OnPropertyChanged("ListNewItems");
+            }
+        }
+
+        /// <summary>
+        /// The windows and doors of the loaded model, as the view offers them for picking.
+        /// </summary>
+        private ObservableCollection<ItemInfo> _listIfcItems = new ObservableCollection<ItemInfo>();
+        public ObservableCollection<ItemInfo> ListIfcItems
+        {
+            get
+            {
+                return _listIfcItems;
+            }
+
+            set
+            {
+                _listIfcItems = value;
+                this.OnPropertyChanged("ListIfcItems");
+            }
+        }
+
+        /// <summary>
+        /// The IFC ids of the structures of the related job chosen.
+        /// </summary>
+        private ObservableCollection<string> _listJobIfcIDs = new ObservableCollection<string>();
+        public ObservableCollection<string> ListJobIfcIDs
+        {
+            get
+            {
+                return _listJobIfcIDs;
+            }
+
+            set
+            {
+                _listJobIfcIDs = value;
+                this.OnPropertyChanged("ListJobIfcIDs");
             }
         }
 
@@ -336,6 +375,7 @@ namespace FpBIM.ViewModel
 
                 CreateNewJob = new RelayCommand(() => _CreateNewJob(), () => _Can_CreateNewJob());
                 AddNewItem = new RelayCommand<NewItemSelected>(_AddNewItem, _Can_AddNewItem);
+                JobSelectionChange = new RelayCommand<object>(_JobSelectionChange, _Can_JobSelectionChange);
 
                 LoadRelatedJobs();
             }
@@ -403,14 +443,15 @@ namespace FpBIM.ViewModel
         /// </summary>
         private void SetWorkerForFileLoad()
         {
-            // A fresh worker is created on every load, and only DoWork is wired. No completion or
-            // progress handler is attached here, so ReportProgress calls reach no listener.
+            // A fresh worker is created on every load. No progress handler is attached here, so
+            // ReportProgress calls reach no listener.
             Worker = new BackgroundWorker
             {
                 WorkerReportsProgress = true,
                 WorkerSupportsCancellation = true
             };
             Worker.DoWork += OpenBIMFile;
+            Worker.RunWorkerCompleted += FireLoadingComplete;
         }
 
         private void SetOpenedModelFileName(string ifcFilename)
@@ -425,6 +466,35 @@ namespace FpBIM.ViewModel
         /// </summary>
         public void FireLoadingComplete(object s, RunWorkerCompletedEventArgs args)
         {
+            // A cancelled or failed load has no result.
+            if (args.Result == null)
+                return;
+
+            // Each window and door as the view offers it: its "#" step label, the id the IFC
+            // export matches, and its size "width x height" in model units.
+            ObservableCollection<ItemInfo> items = new ObservableCollection<ItemInfo>();
+            foreach (var item in IfcData.Instances)
+            {
+                double? width, height;
+                if (item is IfcWindow window)
+                {
+                    width = window.OverallWidth;
+                    height = window.OverallHeight;
+                }
+                else if (item is IfcDoor door)
+                {
+                    width = door.OverallWidth;
+                    height = door.OverallHeight;
+                }
+                else
+                    continue;
+
+                ItemInfo info = new ItemInfo();
+                info.ListItemsInfo[IdItemsTitle.TIPO] = "#" + item.EntityLabel;
+                info.ListItemsInfo[IdItemsTitle.MISURE] = width + " x " + height;
+                items.Add(info);
+            }
+            ListIfcItems = items;
         }
 
 
@@ -449,9 +519,7 @@ namespace FpBIM.ViewModel
                 _temporaryXbimFileName = Path.GetTempFileName();
                 SetOpenedModelFileName(ifcFilename);
 
-                // The opened store replaces the field directly, bypassing IfcData's setter, so no
-                // PropertyChanged is raised for IfcData from the worker thread.
-                _ifcData = IfcStore.Open(ifcFilename, null, null, worker.ReportProgress, FileAccessMode);
+                IfcData = IfcStore.Open(ifcFilename, null, null, worker.ReportProgress, FileAccessMode);
 
 
                 // Geometry is generated only when the file does not already carry it. Referenced
@@ -597,6 +665,16 @@ namespace FpBIM.ViewModel
             }
 
             return canCheck;
+        }
+
+        public RelayCommand<object> JobSelectionChange { get; private set; }
+
+        /// <summary>
+        /// The related job chosen: the IFC ids of its structures.
+        /// </summary>
+        public void _JobSelectionChange(object sender)
+        {
+            ListJobIfcIDs = new ObservableCollection<string>(GetJobList());
         }
 
         public List<string> GetJobList()

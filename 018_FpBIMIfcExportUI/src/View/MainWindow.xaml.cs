@@ -27,6 +27,13 @@ namespace FpBIM.View
             this.btnAddItem.Content = vm.GridVoceStr;
             this.btnCreateJob.Content = FppTranslatorMsg.GetValue("CREA_COMMESSA", "");
 
+            // A related job chosen shows the IFC ids of its structures.
+            this.cmbJobs.SelectionChanged += (s, e) =>
+            {
+                if (vm.JobSelectionChange.CanExecute(s))
+                    vm.JobSelectionChange.Execute(s);
+            };
+
             Messenger.Default.Register<ShowMessageBoxMessage>(this, GenericConstants.MessengerToken_MainViewModelCommands, msg => MessageBox.Show(msg.Text));
             this.Closed += (s, e) => Messenger.Default.Unregister(this);
         }

@@ -12,7 +12,8 @@ namespace Enterprise.Tests.FpBIM
     public class FpBIMVMTests
     {
         /// <summary>
-        /// The IFC viewer: the jobs made from the opened file, an element chosen as a new item
+        /// The IFC viewer: the jobs made from the opened file, the model's windows and doors once the
+        /// load completes, the IFC ids of a related job chosen, an element picked as a new item
         /// (size and type from its information), the rule that an item needs a label, and the new
         /// job written as a JIF file with each item's series and structure from its STR path and
         /// its size back in millimetres.
@@ -24,23 +25,24 @@ namespace Enterprise.Tests.FpBIM
             {
                 string ifc = Path.Combine(db.Dir, "house.ifc");
                 File.WriteAllText(ifc, SampleIfc.Text);
-                db.Insert("INSERT INTO StatoCommesse (NomeCommessa, IfcFile) VALUES ('JOBIFC', @f)", "@f", ifc);
+                long job = db.Insert("INSERT INTO StatoCommesse (NomeCommessa, IfcFile) VALUES ('JOBIFC', @f)", "@f", ifc);
+                db.Insert("INSERT INTO stato_commesse_strutture (stato_commesse_id, label, IfcID) VALUES (@j, '1', '#101')", "@j", job);
                 db.Insert("INSERT INTO StatoCommesse (NomeCommessa, IfcFile) VALUES ('OTHER', 'other.ifc')");
 
                 FppLogManager.LogManager.InitLog("FpBIM");
                 db.UseMessageFiles();
                 var vm = new FpBIMVM(ifc);
                 Assert.Equal(new[] { "JOBIFC" }, vm.ListReJobs);
-                // The model loads in the background.
-                while (vm.Worker.IsBusy)
-                    Thread.Sleep(20);
+                // The model loads in the background; its windows and doors reach the view when it ends.
+                Assert.True(SpinWait.SpinUntil(() => vm.ListIfcItems.Count == 3, 10000));
                 Assert.Equal(1 / 0.3048, vm.IfcData.ModelFactors.OneMeter, 9);
+                vm.SelectedJob = "JOBIFC";
+                vm.JobSelectionChange.Execute(null);
+                Assert.Equal(new[] { "#101" }, vm.ListJobIfcIDs);
 
-                var info = new ItemInfo();
-                info.ListItemsInfo[IdItemsTitle.MISURE] = "10 x 5";
-                info.ListItemsInfo[IdItemsTitle.TIPO] = "#100";
-                NewItemSelected item = vm.ConvertItemInfoToItemData(info);
-                Assert.Equal(new[] { "1", "#100", "10", "5" }, new[] { item.Index, item.Label, item.Width, item.Height });
+                vm.ItemInfoData = vm.ListIfcItems.Single(i => i.ListItemsInfo[IdItemsTitle.TIPO] == "#102");
+                NewItemSelected item = vm.CurrSelItemData;
+                Assert.Equal(new[] { "1", "#102", "3", "7" }, new[] { item.Index, item.Label, item.Width, item.Height });
                 Assert.True(vm._Can_AddNewItem(item));
                 Assert.False(vm._Can_AddNewItem(new NewItemSelected()));
                 Assert.False(vm._Can_AddNewItem(null));
@@ -60,11 +62,11 @@ namespace Enterprise.Tests.FpBIM
                 Assert.Contains("IFC_FILE=" + ifc.ToLower(), lines);
                 Assert.Contains("STYLE_SERIE=\\SERIE-A", lines);
                 Assert.Contains("STYLE_NAME=frame", lines);
-                Assert.Contains("IFC_ID =#100", lines);
+                Assert.Contains("IFC_ID =#102", lines);
                 double width = double.Parse(lines.Single(l => l.StartsWith("STYLE_WIDTH=")).Substring(12), CultureInfo.CurrentCulture);
                 double height = double.Parse(lines.Single(l => l.StartsWith("STYLE_HEIGHT=")).Substring(13), CultureInfo.CurrentCulture);
-                Assert.Equal(3048, width, 6);
-                Assert.Equal(1524, height, 6);
+                Assert.Equal(914.4, width, 6);
+                Assert.Equal(2133.6, height, 6);
             }
         }
     }
