@@ -211,13 +211,14 @@ namespace NorreRex.BO.FppLoadSave
             try
             {
                 int ind = cFileRelNameAndPath.IndexOf(RootPath);
-                // The result is 0 when an exception is logged. Otherwise it is whatever
-                // dalInsStrNames returns.
+                // The result is 0 when an exception is logged. Otherwise it is whatever the insert
+                // returns. The extension comes as "STR" from the dialog or as ".STR"/".blk" from
+                // Path.GetExtension; a block gets a blk_names record with the table's defaults.
                 string cFileRelNameAndPathForDb = ind < 0 ? cFileRelNameAndPath : cFileRelNameAndPath.Remove(ind, RootPath.Length);
-                if (ExtensionFilesToView == "STR")
+                if (ExtensionFilesToView.TrimStart('.').ToUpper() == "STR")
                     retValue = QueryHandler.dalInsStrNames(cFileRelNameAndPathForDb, UniqueName, Description, CodiceFlussoProduttivo);
                 else
-                    retValue = QueryHandler.dalInsStrNames(cFileRelNameAndPathForDb, UniqueName, Description, CodiceFlussoProduttivo);
+                    retValue = QueryHandler.dalInsBlkNames(cFileRelNameAndPathForDb, "", -1, -1, -1, -1, "");
 
             }
             catch (Exception exc)

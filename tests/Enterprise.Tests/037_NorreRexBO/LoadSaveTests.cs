@@ -95,6 +95,23 @@ namespace Enterprise.Tests.NorreRexBO
         }
 
         [Fact]
+        public void BlockUse_IsCountedInBlkNames_AndListedAmongTheMostUsedBlocks()
+        {
+            using (var db = new ArchiviTestDb("fp_test_norrerex"))
+            {
+                string root = MakeTree(db.Dir);
+                var util = new BOUtility();
+
+                // The first use inserts the block's record, as loading it from the dialog does.
+                util.UpdateRecentAndUsesNumber(root, root + "\\A", "B1.BLK", true);
+                util.UpdateRecentAndUsesNumber(root, root + "\\A", "B1.BLK", true);
+                Assert.Equal(2L, db.Scalar("SELECT UsesNumber FROM blk_names WHERE NomeFile = 'A\\\\B1.BLK'"));
+                Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM str_names"));
+                Assert.EndsWith("B1.BLK", Assert.Single(new BOFileHeader().GetAllStructure(root, GenericConstants.ROOT_MOSTUSED_DIRECTORYTAG, true)).FH_FileName);
+            }
+        }
+
+        [Fact]
         public void FileOperations_MoveTheFilesAndTheirDatabaseRows()
         {
             using (var db = new ArchiviTestDb("fp_test_norrerex"))
