@@ -4,7 +4,7 @@ using NorreRex.ViewModel.TornevioCompAuto;
 using FppTranslator;
 using Geometry.gmDocument;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 
 using NorreRex.BO.FppLoadSave;
 using NorreRex.Model.FppLoadSave;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NorreRex.Model.FppLoadSave;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -8,7 +8,7 @@ using System.IO;
 using ResourceLibrary.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using NorreRex.Model.FppNodViewer;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Linq;
 using BrareRel;
 using System.Threading.Tasks;

@@ -214,8 +214,8 @@ namespace NorreRex.View.FacXmlToDxf
             // If the constructor in ExportFileDXF threw, DataContext is still the XAML view model,
             // so setting Cancelled only affects that instance.
             FacXmlToDxfViewModel viewModel = this.DataContext as FacXmlToDxfViewModel;
-            // Cancelling only raises a flag; the export decides when to stop, and the window stays
-            // open.
+            // Cancelling only raises a flag; the export stops at its next check and raises
+            // CloseSignal, which closes the window.
             viewModel.Cancelled = true;
         }
     }

@@ -24,6 +24,8 @@ namespace NorreRex.View.TornevioLoadSave
 
             GRUPPO.Header = FppTranslator.FppTranslatorMsg.GetValue("GRUPPO", true, false); ;
             STRUTTURA_BLOCCO.Text = FppTranslator.FppTranslatorMsg.GetValue("STRUTTURA_BLOCCO", true, false); ;
+            OKBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("IDL_OK", true, false);
+            CancelBtn.Content = FppTranslator.FppTranslatorMsg.GetValue("ANNULLA", true, false);
 
             // Parameters arrive by message after construction; the window stays unconfigured until
             // one comes on the main view token.
