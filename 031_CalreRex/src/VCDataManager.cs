@@ -139,6 +139,30 @@ namespace CalreRex
 		}
 
 		/// <summary>
+		/// Profiles grouped by class first (ORDER_CLASS) rather than by item.
+		/// </summary>
+		public bool currOrderByClass
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// Keys of DictPieceType and DictFitType: the profiles and the fittings shown.
+		/// </summary>
+		public string currPieceType
+		{
+			get;
+			set;
+		}
+
+		public string currFitType
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
 		/// jobName is stored before loading. If the job is not calculated, the constructor returns
 		/// early with CurrentJob untouched and all lists empty.
 		/// </summary>
@@ -175,6 +199,8 @@ namespace CalreRex
 
 				currLenOrder = Util.EnumLengthOrder.CRESCENTE;
 				currPieceOrder = Util.EnumPiecesOrder.CODICE;
+				currPieceType = "TUTTI_3";
+				currFitType = "TUTTI_3";
 				currCutMode = (BrareRel.EnumCutMode)FPProIni.General.CuttingListMode;
 				currMeasRef = (BrareRel.EnumMeasureRef)FPProIni.General.CuttingListReference;
 
@@ -293,7 +319,7 @@ namespace CalreRex
 
 				#region LST & LSA
 
-				foreach (DorraLor.Core.FPPro.FPProItemData itemData in CurrentJob.LSTItems.Concat(CurrentJob.LSAItems))
+				foreach (DorraLor.Core.FPPro.FPProItemData itemData in GetItemsLSTA())
 				{
 					Model.PieceData pd = ConvertToPieceData(itemData);
 					ListPiecesLSTA.Add(pd);
@@ -424,7 +450,8 @@ namespace CalreRex
 						|| itemData.FMultiply != 0)
 					{
 						Model.PieceData pd = ConvertToPieceData(itemData);
-						ListPiecesFIT.Add(pd);
+						if (currFitType == "TUTTI_3" || pd.TipoAccessorio == currFitType)
+							ListPiecesFIT.Add(pd);
 					}
 				}
 
@@ -600,6 +627,15 @@ namespace CalreRex
 		}
 
 		/// <summary>
+		/// The straight and arched profiles of the job that the piece type shows: all, no arcs, or
+		/// arcs only.
+		/// </summary>
+		private IEnumerable<FPProItemData> GetItemsLSTA()
+		{
+			return CurrentJob.LSTItems.Concat(CurrentJob.LSAItems).Where(x => currPieceType == "TUTTI_3" || (x.isarc == 1) == (currPieceType == "ARCHI"));
+		}
+
+		/// <summary>
 		/// Ricalcola le liste dati relative al profilo lavorato
 		/// </summary>
 		public void ReloadtDataListsLSTA()
@@ -612,10 +648,21 @@ namespace CalreRex
 
 				_listPiecesLSTA.Clear();
 
+				// The file manager sorts its straight and arched lists in the chosen order; the
+				// job's items take that order.
+				FppFileManager.ItemDataOrderType firstOrder = currOrderByClass ? FppFileManager.ItemDataOrderType.ORDER_CLASS : FppFileManager.ItemDataOrderType.ORDER_ITEM;
+				FppFileManager.ItemDataOrderType secondOrder = currPieceOrder == Util.EnumPiecesOrder.UTILIZZO ? FppFileManager.ItemDataOrderType.ORDER_UTIL : FppFileManager.ItemDataOrderType.ORDER_CODE;
+				FppFileManager.ItemDataOrderType thirdOrder = currLenOrder == Util.EnumLengthOrder.DECRESCENTE ? FppFileManager.ItemDataOrderType.ORDER_LEN_DEC : FppFileManager.ItemDataOrderType.ORDER_LEN_CRE;
+				int lengthIdx = VCDataCalc.GetValuesIdx_Lunghezza(ValuesIdxType.CuttingList, currCutMode, currMeasRef);
+				fppFileManagerData.OrderLSTAPieceItems(firstOrder, secondOrder, thirdOrder, lengthIdx, FPReaderType.R_LSTA);
+				fppFileManagerData.OrderLSTAPieceItems(firstOrder, secondOrder, thirdOrder, lengthIdx, FPReaderType.R_LSAA);
+				CurrentJob.LSTItems = fppFileManagerData.FpProDataList.Where(x => CurrentJob.LSTItems.Contains(x)).ToList();
+				CurrentJob.LSAItems = fppFileManagerData.FpProDataList.Where(x => CurrentJob.LSAItems.Contains(x)).ToList();
+
 				// Rebuilds only the straight and arched cutting list, for example after the cut
 				// mode or measure reference changes. Unlike InitDataLists, this version formats
 				// the length total with 2 decimals.
-				foreach (var itemData in CurrentJob.LSTItems.Concat(CurrentJob.LSAItems))
+				foreach (var itemData in GetItemsLSTA())
 				{
 					Model.PieceData pd = ConvertToPieceData(itemData);
 					ListPiecesLSTA.Add(pd);

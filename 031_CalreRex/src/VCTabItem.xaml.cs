@@ -26,6 +26,8 @@ namespace CalreRex
         private const string SECTION_OPTIONS = "PAGEOPTIONS";
         private const string SECTION_BODY = "BODY";
         private const string SECTION_PROFILE = "TABLEPROFILE";
+        private const string PAGE_LSTA = "PAGEUNOPTCUTTINGLIST";
+        private const string PAGE_FIT = "PAGEFITTINGSLIST";
 
         // Column name in VCConfig.cfg -> property of the piece shown in it.
         private static readonly Dictionary<string, string> PieceColumns = new Dictionary<string, string>()
@@ -62,6 +64,14 @@ namespace CalreRex
 
         private string _page = string.Empty;
         private AxCAMplusPreview _preview;
+        // The options are read once, when the page first loads; until then their changes are not saved.
+        private bool _optionsLoaded;
+        private bool _inchFraction;
+
+        /// <summary>
+        /// The window's data layer, which rebuilds the page's lists in the chosen order and filter.
+        /// </summary>
+        public VCDataManager DataManager { get; set; }
 
         public List<PieceData> ListPieces { get; } = new List<PieceData>();
         public List<BarData> ListBars { get; } = new List<BarData>();
@@ -109,6 +119,7 @@ namespace CalreRex
             try
             {
                 _page = page;
+                LoadOptions();
                 RowRoot0.FontSize = VCConfigUtils.GetFontSize();
                 RowRoot0.Columns.Clear();
                 foreach (ColFields cf in VCConfigUtils.ReadColumnsData(page, SECTION_BODY).OrderBy(x => x.col))
@@ -147,6 +158,86 @@ namespace CalreRex
         }
 
         /// <summary>
+        /// Offers the options that the data layer prepares for the page (length and pieces order,
+        /// class grouping and piece type for the profiles, fitting type for the fittings) with their
+        /// saved values, and builds the lists with them.
+        /// </summary>
+        private void LoadOptions()
+        {
+            if (_optionsLoaded || DataManager == null)
+                return;
+            _inchFraction = VCConfigUtils.GetInchFraction();
+            if (_page == PAGE_LSTA)
+            {
+                cmbLenOrder.ItemsSource = DataManager.DictLenOrder;
+                cmbLenOrder.SelectedValue = (EnumLengthOrder)VCConfigUtils.GetLengthOrder(_page, SECTION_OPTIONS);
+                cmbPieceOrder.ItemsSource = DataManager.DictPieceOrder;
+                cmbPieceOrder.SelectedValue = (EnumPiecesOrder)VCConfigUtils.GetPiecesOrder(_page, SECTION_OPTIONS);
+                cmbPieceType.ItemsSource = DataManager.DictPieceType;
+                cmbPieceType.SelectedValue = "TUTTI_3";
+                chkOrderByClass.Content = FppTranslatorMsg.GetValue(ConfigColPieceTitle.CLASSE, "");
+                chkOrderByClass.IsChecked = VCConfigUtils.GetOrderByClass(_page, SECTION_OPTIONS);
+                cmbFitType.Visibility = Visibility.Collapsed;
+            }
+            else if (_page == PAGE_FIT)
+            {
+                cmbFitType.ItemsSource = DataManager.DictFitType;
+                cmbFitType.SelectedValue = "TUTTI_3";
+                cmbLenOrder.Visibility = cmbPieceOrder.Visibility = cmbPieceType.Visibility = chkOrderByClass.Visibility = Visibility.Collapsed;
+            }
+            else
+                return;
+            panOptions.Visibility = Visibility.Visible;
+            _optionsLoaded = true;
+            ApplyOptions();
+        }
+
+        private void Options_Changed(object sender, RoutedEventArgs e)
+        {
+            if (!_optionsLoaded)
+                return;
+            if (_page == PAGE_LSTA)
+            {
+                if (cmbLenOrder.SelectedValue is EnumLengthOrder)
+                    VCConfigUtils.SetLengthOrder(_page, SECTION_OPTIONS, (int)cmbLenOrder.SelectedValue);
+                if (cmbPieceOrder.SelectedValue is EnumPiecesOrder)
+                    VCConfigUtils.SetPiecesOrder(_page, SECTION_OPTIONS, (int)cmbPieceOrder.SelectedValue);
+                VCConfigUtils.SetOrderByClass(_page, SECTION_OPTIONS, chkOrderByClass.IsChecked == true);
+            }
+            ApplyOptions();
+            RowRoot0.ItemsSource = null;
+            RowRoot0.ItemsSource = ListPieces;
+        }
+
+        /// <summary>
+        /// Rebuilds the page's list through the data layer with the options shown.
+        /// </summary>
+        private void ApplyOptions()
+        {
+            bool ignoreLabel = VCConfigUtils.GetIgnoreItemLabel(PAGE_LSTA, SECTION_OPTIONS);
+            ListPieces.Clear();
+            if (_page == PAGE_LSTA)
+            {
+                DataManager.currLenOrder = cmbLenOrder.SelectedValue is EnumLengthOrder ? (EnumLengthOrder)cmbLenOrder.SelectedValue : EnumLengthOrder.CRESCENTE;
+                DataManager.currPieceOrder = cmbPieceOrder.SelectedValue is EnumPiecesOrder ? (EnumPiecesOrder)cmbPieceOrder.SelectedValue : EnumPiecesOrder.CODICE;
+                DataManager.currOrderByClass = chkOrderByClass.IsChecked == true;
+                DataManager.currPieceType = (string)cmbPieceType.SelectedValue ?? "TUTTI_3";
+                DataManager.ReloadtDataListsLSTA();
+                // The merged rows of an ignored item label are built by the full rebuild.
+                if (ignoreLabel)
+                    DataManager.InitDataLists(true);
+                ListPieces.AddRange(DataManager.ListPiecesLSTA);
+                ShowTotals(DataManager.TotalsLST);
+            }
+            else
+            {
+                DataManager.currFitType = (string)cmbFitType.SelectedValue ?? "TUTTI_3";
+                DataManager.InitDataLists(ignoreLabel);
+                ListPieces.AddRange(DataManager.ListPiecesFIT);
+            }
+        }
+
+        /// <summary>
         /// Stores the order in which the user left the columns of the pieces list.
         /// </summary>
         public void SaveColumnsPosition()
@@ -157,7 +248,7 @@ namespace CalreRex
                 VCConfigUtils.SetColPosition(_page, (string)col.GetValue(FrameworkElement.TagProperty), col.DisplayIndex.ToString());
         }
 
-        private static void AddColumn(DataGrid grid, string title, string path)
+        private void AddColumn(DataGrid grid, string title, string path)
         {
             DataGridColumn col;
             if (path == "ImmagineProfilo" || path == "Grafico")
@@ -169,7 +260,11 @@ namespace CalreRex
             }
             else
             {
-                col = new DataGridTextColumn() { Binding = new Binding(path) };
+                Binding binding = new Binding(path);
+                // Measures in inch fractions where the settings ask for them.
+                if (_inchFraction && (path == "Misura" || path == "Lunghezza" || path == "MisureLxH"))
+                    binding.Converter = new InchFractionConverter();
+                col = new DataGridTextColumn() { Binding = binding };
             }
             col.Header = FppTranslatorMsg.GetValue(title, "");
             col.SetValue(FrameworkElement.TagProperty, title);
@@ -303,6 +398,29 @@ namespace CalreRex
             PrintDialog pd = new PrintDialog();
             if (pd.ShowDialog() == true)
                 pd.PrintVisual(RowRoot0, HwndTitleMessage ?? _page);
+        }
+    }
+
+    /// <summary>
+    /// Shows a measure in inches as inch fractions.
+    /// </summary>
+    internal class InchFractionConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            try
+            {
+                return value == null ? null : StringsUtil.parseInchToInchFraction(value.ToString());
+            }
+            catch (Exception)
+            {
+                return value;
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
         }
     }
 }

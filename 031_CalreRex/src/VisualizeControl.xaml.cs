@@ -179,6 +179,7 @@ namespace CalreRex
                 {
                     vcLSTAitem.listMachinePaths = null;
                 }
+                vcLSTAitem.DataManager = _vcdm;
                 vcLSTAitem.LoadData("PAGEUNOPTCUTTINGLIST", jobName, _vcdm.TotalsLST);
                 vcLSTAitem.splitterRow2.Visibility = Visibility.Collapsed;
                 Grid.SetColumnSpan(vcLSTAitem.tabOptions, 3);
@@ -233,9 +234,13 @@ namespace CalreRex
                 {
                     vcFITitem.HwndTitleMessage = titleWnd;
                     vcFITitem.MachineWorkPath = machineWPath;
+                    vcFITitem.DataManager = _vcdm;
                     // Fittings have no totals, so null is passed.
                     vcFITitem.LoadData("PAGEFITTINGSLIST", jobName, null);
                 }
+                // The saved choice to ignore the item label merges the rows of every page.
+                if (Util.VCConfigUtils.GetIgnoreItemLabel("PAGEUNOPTCUTTINGLIST", "PAGEOPTIONS"))
+                    chboxIgnoreItem.IsChecked = true;
             }
             catch (Exception ex)
             {
@@ -301,11 +306,13 @@ namespace CalreRex
         /// </summary>
         private void chboxIgnoreItem_Checked(object sender, RoutedEventArgs e)
         {
+            Util.VCConfigUtils.SetIgnoreItemLabel("PAGEUNOPTCUTTINGLIST", "PAGEOPTIONS", true);
             ReloadData(true);
         }
 
         private void chboxIgnoreItem_Unchecked(object sender, RoutedEventArgs e)
         {
+            Util.VCConfigUtils.SetIgnoreItemLabel("PAGEUNOPTCUTTINGLIST", "PAGEOPTIONS", false);
             ReloadData();
         }
 

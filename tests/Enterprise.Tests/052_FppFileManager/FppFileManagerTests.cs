@@ -278,6 +278,12 @@ namespace Enterprise.Tests.FppFileManagerParts
                 // Only the pieces and items of the label asked for are selected.
                 Assert.Equal(1, Assert.Single(manager.FpProDataListSelected).item);
                 Assert.Equal("A1", Assert.Single(manager.JobItemsListSelected).label);
+
+                // The job lists window rebuilds its profiles in the order chosen on its page: length ascending, then descending.
+                manager.OrderLSTAPieceItems(ItemDataOrderType.ORDER_ITEM, ItemDataOrderType.ORDER_CODE, ItemDataOrderType.ORDER_LEN_CRE, 12, FPReaderType.R_LSTA);
+                Assert.Equal(new short[] { 2, 1 }, manager.FpProDataList.ConvertAll(x => x.item));
+                manager.OrderLSTAPieceItems(ItemDataOrderType.ORDER_ITEM, ItemDataOrderType.ORDER_CODE, ItemDataOrderType.ORDER_LEN_DEC, 12, FPReaderType.R_LSTA);
+                Assert.Equal(new short[] { 1, 2 }, manager.FpProDataList.ConvertAll(x => x.item));
             }
         }
     }
