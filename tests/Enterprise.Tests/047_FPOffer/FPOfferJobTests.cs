@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FPOffer;
+using FPOffer.ConnectionUtility;
 using FPOffer.DATA_EXCHANGE;
 using FPOffer.Form;
 using FPOffer.Stampa;
@@ -161,6 +162,32 @@ namespace Enterprise.Tests.FPOffer047
                 form.Close();
             }
             Assert.Equal(16L, Convert.ToInt64(FPOfferEnv.Query("SELECT TitleFontSizeSCB FROM stylecoverback WHERE IdSCB = 1").Rows[0][0]));
+        }
+
+        [Fact]
+        public void AWrongPasswordOpensConfigDbWhereTheRightOneIsTyped()
+        {
+            ConnectionRepository.InizializeConnection();
+            Connection stored = ConnectionRepository.GetCurrentConnection();
+            stored.DBPassword = "wrong";
+            ConnectionList list = new ConnectionList();
+            list.AddConnection(stored);
+            list.serializeConnection(true);
+            bool reachable = false;
+            using (MessageBoxCloser.Start())
+            using (FormDriver.Start(f =>
+            {
+                if (!(f is ConfigDB)) return;
+                TextBox password = (TextBox)Field(f, "textEdit_Password");
+                reachable = password.Parent.ClientRectangle.Contains(password.Bounds)
+                    && !password.Parent.Controls.Cast<Control>().Any(c => c != password && c.Visible && c.Bounds.IntersectsWith(password.Bounds));
+                password.Text = "fpuser";
+                ((Button)Field(f, "simpleButton_TEST")).PerformClick();
+                ((Button)Field(f, "simpleButton_OK")).PerformClick();
+            }))
+                Assert.True(Program.CHECK_CONNECTION_TO_DB_MYSQL());
+            Assert.True(reachable);
+            Assert.Equal("fpuser", ConnectionRepository.GetCurrentConnection().DBPassword);
         }
 
         private static object Field(object o, string name)
