@@ -1,34 +1,49 @@
 // Stand-in for XPExplorerBar.Expando: a titled group of task items, built over a WinForms Panel.
+using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace XPExplorerBar
 {
+    /// <summary>
+    /// The header shows the title image, Text and the arrow; a click on it collapses the group to
+    /// the header or expands it to the height its items need.
+    /// </summary>
     public class Expando : Panel, ISupportInitialize
     {
+        private const int HeaderHeight = 25;
+        private const int BottomMargin = 11;
         private readonly ExpandoInfo _customSettings = new ExpandoInfo();
         private readonly HeaderInfo _customHeaderSettings = new HeaderInfo();
         private readonly ItemCollection _items;
-        private int _expandedHeight;
+        private bool _collapsed;
 
         public Expando()
         {
             _items = new ItemCollection(this);
+            ResizeRedraw = true;
         }
 
         public bool Animate { get; set; }
         public bool AutoLayout { get; set; }
-        public bool Collapsed { get; set; }
         public Image TitleImage { get; set; }
+        /// <summary>Kept as set; the expanded height follows the items.</summary>
+        public int ExpandedHeight { get; set; }
 
-        public int ExpandedHeight
+        public bool Collapsed
         {
-            get { return _expandedHeight; }
+            get { return _collapsed; }
             set
             {
-                _expandedHeight = value;
-                Height = value;
+                _collapsed = value;
+                int height = HeaderHeight;
+                if (!value)
+                    foreach (Control item in Controls)
+                        height = Math.Max(height, item.Bottom + BottomMargin);
+                Height = height;
+                Invalidate();
             }
         }
 
@@ -53,6 +68,38 @@ namespace XPExplorerBar
 
         public void EndInit()
         {
+            BackColor = _customSettings.NormalBackColor;
+            Collapsed = _collapsed;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            HeaderInfo header = _customHeaderSettings;
+            Rectangle bounds = new Rectangle(0, 0, Width, HeaderHeight);
+            using (Brush back = header.TitleGradient
+                ? (Brush)new LinearGradientBrush(bounds, header.NormalGradientStartColor, header.NormalGradientEndColor, LinearGradientMode.Horizontal)
+                : new SolidBrush(header.NormalBackColor))
+                e.Graphics.FillRectangle(back, bounds);
+            int left = 4;
+            if (TitleImage != null)
+            {
+                e.Graphics.DrawImage(TitleImage, left, (HeaderHeight - TitleImage.Height) / 2);
+                left += TitleImage.Width + 4;
+            }
+            Image arrow = _collapsed ? header.NormalArrowDown : header.NormalArrowUp;
+            if (arrow != null)
+                e.Graphics.DrawImage(arrow, Width - arrow.Width - 4, (HeaderHeight - arrow.Height) / 2);
+            using (Font title = new Font(Font, FontStyle.Bold))
+                TextRenderer.DrawText(e.Graphics, Text, title, new Rectangle(left, 0, Width - left - 24, HeaderHeight), header.NormalTitleColor,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Y < HeaderHeight)
+                Collapsed = !_collapsed;
         }
 
         public class ItemCollection

@@ -8,6 +8,15 @@ namespace XPExplorerBar
     {
         private readonly TaskItemInfo _customSettings = new TaskItemInfo();
 
+        /// <summary>A link: its image before its text, no button border.</summary>
+        public TaskItem()
+        {
+            FlatStyle = FlatStyle.Flat;
+            FlatAppearance.BorderSize = 0;
+            ImageAlign = ContentAlignment.MiddleLeft;
+            TextImageRelation = TextImageRelation.ImageBeforeText;
+        }
+
         public TaskItemInfo CustomSettings
         {
             get { return _customSettings; }

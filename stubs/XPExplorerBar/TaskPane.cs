@@ -7,6 +7,7 @@ namespace XPExplorerBar
 {
     public class TaskPane : Panel, ISupportInitialize
     {
+        private const int Spacing = 12;
         private readonly TaskPaneInfo _customSettings = new TaskPaneInfo();
         private readonly ExpandoCollection _expandos;
 
@@ -33,6 +34,23 @@ namespace XPExplorerBar
         {
         }
 
+        /// <summary>
+        /// The visible groups are stacked from the top, Spacing pixels apart, so that a group that
+        /// expands or collapses moves the groups below it.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int top = AutoScrollPosition.Y + Spacing;
+            foreach (Control expando in Controls)
+            {
+                if (!expando.Visible)
+                    continue;
+                expando.Top = top;
+                top += expando.Height + Spacing;
+            }
+        }
+
         public class ExpandoCollection
         {
             private readonly TaskPane _owner;
@@ -45,11 +63,7 @@ namespace XPExplorerBar
             /// <summary>The groups are stacked top-down in the given order.</summary>
             public void AddRange(Expando[] expandos)
             {
-                for (int i = expandos.Length - 1; i >= 0; i--)
-                {
-                    expandos[i].Dock = DockStyle.Top;
-                    _owner.Controls.Add(expandos[i]);
-                }
+                _owner.Controls.AddRange(expandos);
             }
         }
     }

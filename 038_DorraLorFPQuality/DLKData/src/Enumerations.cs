@@ -3,8 +3,9 @@ using System;
 namespace DorraLor.DLKData
 {
     /// <summary>
-    /// Where a job stands (Table = Production: the jobs being produced; History; Exit) and how far it
-    /// is (InProgress, Completed).
+    /// Where a job stands (Table = Production: the jobs being produced; History; Exit; flags, so
+    /// Production | History is both lists) and how far it is (InProgress, the same value as
+    /// Production: a job in production is in progress; Completed).
     /// </summary>
     [Flags]
     public enum JobStatus
@@ -14,7 +15,7 @@ namespace DorraLor.DLKData
         Production = Table,
         History = 2,
         Exit = 4,
-        InProgress = 8,
+        InProgress = Production,
         Completed = 16
     }
 

@@ -40,7 +40,10 @@ namespace DorraLor.DLKData
         public JobStatus Progress { get; private set; }
         public DateTime EndProductionDate { get; private set; }
 
-        /// <summary>Production for a job still in production, else how far it went.</summary>
+        /// <summary>
+        /// Production (= InProgress) for a job still in production, else how far it went (Completed):
+        /// the list enables its production buttons on Production and shows InProgress and Completed.
+        /// </summary>
         public JobStatus Status
         {
             get { return Location == JobStatus.Production ? JobStatus.Production : Progress; }

@@ -557,7 +557,8 @@ namespace DorraLor.FPQuality.Components
         case JobManagementType.List:
 
           // Each job source has its own list tab, so the production, history and all-jobs lists
-          // can be open at the same time. A source outside these three returns without opening or
+          // can be open at the same time. Production and history together (both boxes of the main
+          // form ticked) is the all-jobs list. Any other source returns without opening or
           // selecting anything.
           switch (jobSource)
           {
@@ -567,6 +568,7 @@ namespace DorraLor.FPQuality.Components
             case JobStatus.History:
               objType = TabStripItemType.ViewJobHistory;
               break;
+            case JobStatus.Production | JobStatus.History:
             case JobStatus.None:
               objType = TabStripItemType.ViewJobAll;
               break;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.FPQuality
 {
-    /// <summary>The job screens: list, import through the driver, export, erase, check history and its report.</summary>
+    /// <summary>The job screens: lists, import through the driver, export, erase, the plan print's FP PRO check, check history and its report.</summary>
     public class JobTests : QualityTestBase
     {
         private static void SeedJob(string db, string code, string name, JobStatus location, JobStatus status)
@@ -43,6 +43,16 @@ namespace Enterprise.Tests.FPQuality
             plan.Save();
         }
 
+        /// <summary>Job J1 in production, selected in the production list, which is returned.</summary>
+        private Control SelectJobInProduction()
+        {
+            SeedJob(QualityDb, "J1", "JOB1", JobStatus.Production, JobStatus.InProgress);
+            ClickMenu("tiListJob");
+            Control production = Current;
+            SelectRow(production, "J1/26");
+            return production;
+        }
+
         [Fact]
         public void ListJobsShowsTheProductionJobs()
         {
@@ -50,6 +60,37 @@ namespace Enterprise.Tests.FPQuality
             SeedJob(QualityDb, "J2", "JOB2", JobStatus.History, JobStatus.Completed);
             ClickMenu("tiListJob");
             Assert.Equal(new[] { "J1/26" }, GridTexts(Current));
+        }
+
+        [Fact]
+        public void BothListsTickedOpenAllJobsWithTheirStatus()
+        {
+            SeedJob(QualityDb, "J1", "JOB1", JobStatus.Production, JobStatus.InProgress);
+            SeedJob(QualityDb, "J2", "JOB2", JobStatus.History, JobStatus.Completed);
+            Find<CheckBox>(Form, "cbListJobHistory").Checked = true;
+            ClickMenu("tiListJob");
+            DataGridView grid = All<DataGridView>(Current).First();
+            Assert.Equal(new[] { "J1/26 In progress", "J2/26 Completed [" + DateTime.MinValue.ToShortDateString() + "]" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells["dgvtbcStatus"].Value));
+        }
+
+        [Fact]
+        public void PrintPlanShowsTheChecksOfFpProThatNoLongerMatchTheItems()
+        {
+            Control production = SelectJobInProduction();
+            // FP PRO checks item A as item 3 (characters 6-7 of the structure); the job numbers it 1.
+            using (new FpProJobDb("fp_test_quality_pro_" + System.Diagnostics.Process.GetCurrentProcess().Id,
+                "INSERT INTO fasi_controlli_struttura (IdCommessa, Struttura, Etichetta, Fase, Controllo) VALUES ('J1', 'J1    03', 'A', 'Assembly', 'Gaps');"))
+            using (MessageBoxAnswer answer = new MessageBoxAnswer(DialogResult.OK))
+            {
+                // FppDbConn.Ini is looked up once per process, in the START_PATH of that time.
+                typeof(DorraLor.Core.FPPro.FPPDbConnIni).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                // The unanswered-message watchdog, overdue after the database was made, ticks now.
+                Application.DoEvents();
+                ClickTool(production, "bindingNavigatorPrintItemPlan");
+                Assert.Equal("Import the job again in FP PRO: JOB1 (J1)", answer.Caption);
+                Assert.Equal("The job items changed since the last import.\n", answer.Text);
+            }
         }
 
         [Fact]
@@ -78,10 +119,7 @@ namespace Enterprise.Tests.FPQuality
         [Fact]
         public void ExportThenEraseJob()
         {
-            SeedJob(QualityDb, "J1", "JOB1", JobStatus.Production, JobStatus.InProgress);
-            ClickMenu("tiListJob");
-            Control production = Current;
-            SelectRow(production, "J1/26");
+            Control production = SelectJobInProduction();
             using (MessageBoxAnswer answer = new MessageBoxAnswer(DialogResult.Yes))
                 ClickTool(production, "bindingNavigatorExportItem");
             Assert.Empty(GridTexts(production));

@@ -303,6 +303,12 @@ namespace DorraLor.FPQuality.Controls.Jobs {
 
       try
       {
+        // The checks are read from the FP PRO database: MySql takes its own connection string.
+        string connString = FPPDbConnIni.FPPro.ConnectionString;
+        if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
+          connString = FPPDbConnIni.FPProMySql.ConnectionString;
+        QueryHandler.InitQueryHandler(connString, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
+
         //take listaControlliCommessa and listaControlliStrutture
         listaControlliCommessa = QueryHandler.GetFasiControlliCommessa(idCommessa);
         if(listaControlliCommessa.Count > 0)
