@@ -150,7 +150,7 @@ namespace CysaRio.ViewModel
                         if (_listAnte == null)
                         {
                             _boAnta = new BOAnta();
-                            _listAnte = _boAnta.CreaAnte(NumAnte);
+                            _listAnte = _boAnta.CreaAnte(NumAnte, _SelectedOrientation);
                         }
 
                         if (_boMatrixBinarioAnta == null)
@@ -278,6 +278,11 @@ namespace CysaRio.ViewModel
             }
         }
 
+
+        //Valori di maniglia (HND) e serratura (LCK) offerti per SelectedHNDValue e SelectedLCKValue
+        public List<string> HNDValues { get; private set; }
+
+        public List<string> LCKValues { get; private set; }
 
         //Collection dla la Matrice Binario per Anta
         public ObservableCollection<Binario> MatrixBinariAnte { get; set; }
@@ -435,6 +440,15 @@ namespace CysaRio.ViewModel
                 GeometryListSashPrm =
                     new ObservableCollection<GeometryVisualizer>(_BoPrm.GetPrmControlDrawedSash(SelectedOrientation,
                                                                                                 NumAnte));
+            }
+
+            //Valori HND e LCK dal database, letti una volta
+            if (HNDValues == null)
+            {
+                HNDValues = _BoPrm.GetHNDValues().ConvertAll(v => v.ToString(CultureInfo.InvariantCulture));
+                LCKValues = _BoPrm.GetLCKValues().ConvertAll(v => v.ToString(CultureInfo.InvariantCulture));
+                RaisePropertyChanged("HNDValues");
+                RaisePropertyChanged("LCKValues");
             }
         }
 
@@ -1856,7 +1870,7 @@ namespace CysaRio.ViewModel
                     if (_listAnte == null)
                     {
                         _boAnta = new BOAnta();
-                        _listAnte = _boAnta.CreaAnte(_NumAnte);
+                        _listAnte = _boAnta.CreaAnte(_NumAnte, _SelectedOrientation);
                         // The first build gives every sash the default "X" size.
                         ListSashDim = createListSashPosition(_NumAnte);
                     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CysaRio.Model;
+using ResourceLibrary.Constants;
 
 namespace CysaRio.BO
 {
@@ -10,6 +11,7 @@ namespace CysaRio.BO
     {
 
         private List<Anta> _listAnte;
+        private int _orientamento;
         public List<Anta> ListAnte
         {
             get { return this._listAnte; }
@@ -17,8 +19,9 @@ namespace CysaRio.BO
         /// <summary>
         /// Metodo per la creazione delle ante partendo dal numero di ante passato come parametro
         /// </summary>
-        public List<Anta> CreaAnte(int numeroAnte)
+        public List<Anta> CreaAnte(int numeroAnte, int orientamento = 0)
         {
+            this._orientamento = orientamento;
             this._listAnte = new List<Anta>();
 
             Anta a;
@@ -59,10 +62,13 @@ namespace CysaRio.BO
             return this._listAnte;
         }
 
-        //creo una anta singola
+        //creo una anta singola, con il riquadro della matrice binari/ante (0 orizzontale, 1 verticale)
         private Anta creaSingleAnta(int i)
         {
-            return new Anta(i) { IsPrincipal = false, IsSelected = false };
+            bool oriz = this._orientamento == 0;
+            return new Anta(i) { IsPrincipal = false, IsSelected = false, Orientamento = this._orientamento,
+                                 BoxWidth = oriz ? CysaRio_Constants.ANTA_W_ORIZ : CysaRio_Constants.ANTA_W_VERT,
+                                 BoxHeight = oriz ? CysaRio_Constants.ANTA_H_ORIZ : CysaRio_Constants.ANTA_H_VERT };
         }        
     }
 }

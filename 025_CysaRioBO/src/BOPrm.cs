@@ -67,26 +67,7 @@ namespace CysaRio.BO
             // This name is never used afterwards. The file list comes only from the XML catalogue.
             string mName = string.Format("Prm_{0}.PRM", FPProIni.System.StartPath);
 
-            // The catalogue is reloaded from the assembly's XmlData folder on every call.
-            // Attributes are compared as strings, so orientation 1 matches only "1" and not "01".
-            // A missing Orientation, TypeID or FileName attribute throws a NullReferenceException.
-            IEnumerable<Prm> mPrmList = from currPrm in XDocument.Load(System.IO.Path.GetDirectoryName(Assembly.GetAssembly(typeof(BOPrm)).Location) + @"\XmlData\PRMFilesData.xml").Element("Root").Element("Scorrevoli").Descendants("PrmsDecor")
-                                        where currPrm.Attribute("Orientation").Value == orientation.ToString()
-                                        from filn in currPrm.Descendants("Prm")
-                                        where filn.Attribute("TypeID").Value == typeId.ToString()
-                                        select new Prm()
-                                        {
-                                            FileName = filn.Attribute("FileName").Value
-                                        };
-            // VarNumber is the position of the drawing in the filtered list, starting at 0. This
-            // position is the index that the sash methods use through Id.
-            short mCounter = 0;
-            foreach (Prm pr in mPrmList)
-            {
-                pr.VarNumber = mCounter;
-                _PrmList.Add(pr);
-                mCounter++;
-            }
+            _PrmList.AddRange(PrmFilesData.Read(orientation, typeId));
             return _PrmList;
         }
 

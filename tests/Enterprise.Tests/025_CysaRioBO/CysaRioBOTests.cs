@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using CysaRio.BO;
 using CysaRio.Model;
+using ResourceLibrary.Constants;
 using Xunit;
 
 namespace Enterprise.Tests.SlidingDoor
@@ -44,6 +47,24 @@ namespace Enterprise.Tests.SlidingDoor
             // A sash alone on its rail cannot be the main one.
             BOMatrixBinarioAnta.SelectedPrincipal(m, 1, 2);
             Assert.False(m[1].Ante[2].IsPrincipal);
+        }
+
+        [Fact]
+        public void CatalogueServesBothOpeningTypesPerOrientation()
+        {
+            // The wizard's BOPrm.getPrmList(SelectedOrientation, TypeOpening), TypeOpening 0 or 1.
+            var names = new List<string>();
+            foreach (int orientation in new[] { 0, 1 })
+                foreach (int type in new[] { 0, 1 })
+                {
+                    List<Prm> list = PrmFilesData.Read(orientation, type);
+                    // One drawing per sash the orientation allows, numbered by position.
+                    Assert.Equal(orientation == 0 ? CysaRio_Constants.ANTE_NUM_MAX_ORIZ : CysaRio_Constants.ANTE_NUM_MAX_VERT, list.Count);
+                    Assert.Equal(Enumerable.Range(0, list.Count), list.Select(p => (int)p.VarNumber));
+                    names.AddRange(list.Select(p => p.FileName));
+                }
+            Assert.Equal(names.Count, names.Distinct().Count());
+            Assert.Empty(PrmFilesData.Read(0, 2));
         }
 
         [Fact]
