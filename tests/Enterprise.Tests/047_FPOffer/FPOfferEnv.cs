@@ -27,6 +27,8 @@ namespace Enterprise.Tests.FPOffer047
         static FPOfferEnv()
         {
             Directory.CreateDirectory(Path.Combine(Root, "ConfigDB"));
+            Directory.CreateDirectory(Path.Combine(Root, "Traduzioni"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Traduzioni", "LangADV.xml"), Path.Combine(Root, "Traduzioni", "LangADV.xml"));
             Directory.CreateDirectory(Path.Combine(Root, "DATA_EXCHANGE"));
             Directory.CreateDirectory(Path.Combine(Root, "MYSQL_DB"));
             File.Copy(Path.Combine(Samples, "INIT_DB_INSERT.txt"), Path.Combine(Root, "MYSQL_DB", "INIT_DB_INSERT.txt"));

@@ -60,6 +60,7 @@ namespace Enterprise.Tests.FPOffer047
             }))
                 new FPReportsMain().SHOW_REPORT_FPPRO("1", "ITA");
 
+            Assert.Contains("SERIE: ", preview);
             Assert.Contains("P-2026-0042", preview);
             Assert.Contains("Finestra due ante", preview);
             Assert.Equal(1, FPOfferEnv.Query("SELECT * FROM documentitestirtf WHERE IdPrev = 'P-2026-0042' AND IdLanguageModel = 0").Rows.Count);
