@@ -96,8 +96,10 @@ namespace FPOffer
                     rsMySqlLocal.TableName = "ReportType";
                     Data_ReportType.Tables.Add(rsMySqlLocal);
 
-                    // Any earlier list file is removed first, so the caller never reads a stale
-                    // list.
+                    // The target folder is created if missing, as on the MIVEMEX path, so a
+                    // first run writes its list. Any earlier list file is removed first, so the
+                    // caller never reads a stale list.
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(FPOffer.DATA_EXCHANGE.XML_TO_DATASET._fNameListReports_FPPRO_XML));
                     if (System.IO.File.Exists(FPOffer.DATA_EXCHANGE.XML_TO_DATASET._fNameListReports_FPPRO_XML))
                     {
                         System.IO.File.Delete(FPOffer.DATA_EXCHANGE.XML_TO_DATASET._fNameListReports_FPPRO_XML);

@@ -395,23 +395,33 @@ namespace DevExpress.XtraReports.UI
                 RenderBand(topMargin, report);
                 RenderBand(pageHeader, report);
                 RenderBand(reportHeader, report);
-                foreach (GroupHeaderBand g in groupHeaders) RenderBand(g, report);
                 // A report without rows still prints its detail band once, as it has no data member to walk.
                 int n = rows.Count == 0 && report is XtraReport && string.IsNullOrEmpty(report.DataMember) && report.DataSource == null ? 1 : rows.Count;
+                HashSet<Band> printed = new HashSet<Band>();
                 for (int i = 0; i < n; i++)
                 {
                     SetRow(report, rows, i);
+                    // A group header opens, and its footer closes, each run of rows with the same GroupFields values at its level or an outer one.
+                    foreach (GroupHeaderBand g in groupHeaders) if (GroupBreaks(g.Level, groupHeaders, rows, i - 1, i)) RenderBand(g, report, printed.Add(g), i == n - 1);
                     RenderBand(detail, report, i == 0, i == n - 1);
                     foreach (DetailReportBand d in details) RenderReport(d);
+                    foreach (GroupFooterBand g in groupFooters) if (GroupBreaks(g.Level, groupHeaders, rows, i, i + 1)) RenderBand(g, report, printed.Add(g), i == n - 1);
                 }
                 SetRow(report, rows, Math.Max(0, rows.Count - 1));
-                foreach (GroupFooterBand g in groupFooters) RenderBand(g, report);
                 RenderBand(reportFooter, report);
                 RenderBand(pageFooter, report);
                 RenderBand(bottomMargin, report);
                 if (!(report is XtraReport)) report.RaiseAfterPrint();
             }
             finally { _depth--; }
+        }
+
+        /// <summary>True when rows a and b (either may lie outside the rows) differ in a GroupFields value of a header at the given level or an outer one.</summary>
+        private static bool GroupBreaks(int level, List<GroupHeaderBand> headers, IList<object> rows, int a, int b)
+        {
+            if (a < 0 || b >= rows.Count) return true;
+            return headers.Where(h => h.Level >= level).SelectMany(h => h.GroupFields)
+                .Any(f => !Equals(DataRows.Value(rows[a], f.FieldName), DataRows.Value(rows[b], f.FieldName)));
         }
 
         private static void SetRow(XtraReportBase report, IList<object> rows, int i)
@@ -438,7 +448,8 @@ namespace DevExpress.XtraReports.UI
             foreach (XRControl c in controls.OrderBy(c => c.LocationF.Y).ThenBy(c => c.LocationF.X).ToList())
             {
                 DataRows.ApplyBindings(c, report);
-                if (!c.Visible || !c.RaiseBeforePrint()) continue;
+                // BeforePrint may show or hide the control, so Visible is read after it.
+                if (!c.RaiseBeforePrint() || !c.Visible) continue;
                 if (c is XRPageBreak) { NewPage(); continue; }
                 XRSubreport sub = c as XRSubreport;
                 if (sub != null)

@@ -30,6 +30,8 @@ namespace Enterprise.Tests.FPOffer047
             Directory.CreateDirectory(Path.Combine(Root, "DATA_EXCHANGE"));
             Directory.CreateDirectory(Path.Combine(Root, "MYSQL_DB"));
             File.Copy(Path.Combine(Samples, "INIT_DB_INSERT.txt"), Path.Combine(Root, "MYSQL_DB", "INIT_DB_INSERT.txt"));
+            Directory.CreateDirectory(Path.Combine(Root, "DB_UPGRADE_FILE"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB_UPGRADE_FILE", "UPGRADE_DB_MYSQL.txt"), Path.Combine(Root, "DB_UPGRADE_FILE", "UPGRADE_DB_MYSQL.txt"));
             BRISATO.Utility.RootPath = Root;
             ClassInitDB_MySQL.MYSQL_DB_NAME = Db;
             AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(Run, true); } catch { } };
@@ -48,7 +50,8 @@ namespace Enterprise.Tests.FPOffer047
         /// <summary>
         /// Runs the program's MySQL start check once: with the connection list pointing at a
         /// database that does not exist yet, it opens ConfigDB (which confirms the working server
-        /// by itself), creates the database and loads INIT_DB_INSERT.txt.
+        /// by itself), creates the database and loads INIT_DB_INSERT.txt; then, as each start
+        /// does, the upgrade script that the build puts beside the program.
         /// </summary>
         public static bool EnsureDatabase()
         {
@@ -71,6 +74,7 @@ namespace Enterprise.Tests.FPOffer047
             list.serializeConnection(true);
             using (MessageBoxCloser.Start())
                 _created = Program.CHECK_CONNECTION_TO_DB_MYSQL();
+            global::FPOffer.UPGRADE_DB.UpgradeDataBase.executeUpgradeDataBase();
             return _created.Value;
         }
 

@@ -29,8 +29,16 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void StartUpgradeGivesTheReportModelAndTheSeriesTheColumnsTheCodeReads()
+        {
+            Assert.Equal("0", FPOfferEnv.Query("SELECT Fascicola, ShowLogoSCF, ShowLogoSCB, ShowLogoSP, TitleSizeSCF, TitleSizeSCB, TitleColorSCF, TitleColorSCB FROM reportmodel").Rows[0]["Fascicola"].ToString());
+            Assert.Equal(7, FPOfferEnv.Query("SELECT StampaAP1, ImmagineAP1, StampaAP2, ImmagineAP2, StampaAP3, ImmagineAP3, HeightImgST FROM serie").Columns.Count);
+        }
+
+        [Fact]
         public void GetDataWritesTheListOfReports()
         {
+            Directory.Delete(Path.Combine(FPOfferEnv.Root, "DATA_EXCHANGE"), true);
             new FPReportsMain().GET_LIST_REPORTS_FPPRO("0");
 
             DataSet list = new DataSet();
@@ -60,7 +68,9 @@ namespace Enterprise.Tests.FPOffer047
                 new FPReportsMain().SHOW_REPORT_FPPRO("1", "ITA");
 
             Assert.Contains("P-2026-0042", preview);
-            Assert.Contains("Finestra due ante", preview);
+            // Each item of the series under its own number, with only its own note and its own line total.
+            Assert.Matches(@"(?s)\n1\r?\n.*Finestra due ante.*Vetro basso emissivo.*1400,00.*\n2\r?\n.*Portafinestra un'anta.*900,00", preview);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(preview, "Vetro basso emissivo"));
             Assert.Equal(1, FPOfferEnv.Query("SELECT * FROM documentitestirtf WHERE IdPrev = 'P-2026-0042' AND IdLanguageModel = 0").Rows.Count);
         }
 
