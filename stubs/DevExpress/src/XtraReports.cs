@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraReports.UI (XtraReport, bands, XR controls, bindings, subreports).
 // A plain renderer: it holds the bands and controls the report code builds, walks the data source
-// rows, runs the code's BeforePrint / PrintOnPage / DataSourceRowChanged handlers, lays the
-// printed text out on pages, and ExportToPdf writes those pages as a simple PDF.
+// rows (group headers and footers once per group of rows, by their GroupFields), runs the code's
+// BeforePrint / PrintOnPage / DataSourceRowChanged handlers, lays the printed text out on pages,
+// and ExportToPdf writes those pages as a simple PDF.
 using System;
 using System.Collections;
 using System.Collections.Generic;
