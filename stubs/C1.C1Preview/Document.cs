@@ -316,6 +316,15 @@ namespace C1.C1Preview
         {
             Items.Clear();
         }
+
+        /// <summary>
+        /// Hands each document, in order, to the export provider.
+        /// </summary>
+        public void Export(string fileName, ExportProvider exportProvider, OutputRange range, bool showOptions)
+        {
+            foreach (C1MultiDocumentItem item in Items)
+                ((C1PrintDocument)item.GetDocument()).Export(fileName, exportProvider, range, showOptions);
+        }
     }
 }
 

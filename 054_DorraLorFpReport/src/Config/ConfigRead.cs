@@ -129,7 +129,7 @@ namespace DorraLor.FpReport.Config
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(string.Format(FppTranslatorMsg.GetValue("ERR_CFG_1"),ex.Message, "GetCfgVersion", CfgPath), FppTranslatorMsg.GetValue("ERRORE_CONFIGURAZIONE"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                ShowFirstRunError(ex, "GetCfgVersion");
             }
 
             return cfgVersion;
@@ -161,15 +161,25 @@ namespace DorraLor.FpReport.Config
         }
 
         /// <summary>
+        /// The error box of the first-run work, apart from it so that the merge and migrations
+        /// also run where WPF is missing.
+        /// </summary>
+        private static void ShowFirstRunError(Exception ex, string step)
+        {
+            System.Windows.MessageBox.Show(string.Format(FppTranslatorMsg.GetValue("ERR_CFG_1"), ex.Message, step, CfgPath), FppTranslatorMsg.GetValue("ERRORE_CONFIGURAZIONE"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+        }
+
+        /// <summary>
         /// Runs once per CFG_VERSION. The marker file name includes the version number, so raising
         /// CFG_VERSION makes the merge and migrations run again on the next start.
         /// </summary>
         public static void CheckConfigFileCompatibility()
         {
 
-            // This is the default file shipped with the program. It is the copy source for new
-            // users and the reference for the merge.
-            string cfgExePath = DorraLor.Core.FPPro.FPProIni.System.StartPath + "\\FPREPORT\\fpreport.cfg";
+            // This is the default file shipped with the program, in the fpreport folder of the
+            // start path as the page templates. It is the copy source for new users and the
+            // reference for the merge.
+            string cfgExePath = DorraLor.Core.FPPro.FPProIni.System.StartPath + "\\fpreport\\fpreport.cfg";
 
             try
             {
@@ -212,7 +222,7 @@ namespace DorraLor.FpReport.Config
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(string.Format(FppTranslatorMsg.GetValue("ERR_CFG_1"),ex.Message, "IsConfigFileCompatible", CfgPath), FppTranslatorMsg.GetValue("ERRORE_CONFIGURAZIONE"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                ShowFirstRunError(ex, "IsConfigFileCompatible");
             }
 
         }
@@ -279,7 +289,7 @@ namespace DorraLor.FpReport.Config
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(string.Format(FppTranslatorMsg.GetValue("ERR_CFG_1"), ex.Message, "CheckFileVersion", CfgPath), FppTranslatorMsg.GetValue("ERRORE_CONFIGURAZIONE"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                ShowFirstRunError(ex, "CheckFileVersion");
             }
         }
 
@@ -372,7 +382,7 @@ namespace DorraLor.FpReport.Config
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(string.Format(FppTranslatorMsg.GetValue("ERR_CFG_1"),ex.Message, "LoadVersionChanges", CfgPath), FppTranslatorMsg.GetValue("ERRORE_CONFIGURAZIONE"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                ShowFirstRunError(ex, "LoadVersionChanges");
             }
 
             return retVal;

@@ -3,8 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using C1.C1Preview;
+using C1.C1Preview.Export;
 using C1.Win.C1Preview;
 using DorraLor.Core.FPPro;
+using DorraLor.FpReport.Config;
 using DorraLor.FpReport.Utilities;
 using DorraLor.FpReport.Wpf.CC;
 using FppTranslator;
@@ -14,9 +16,9 @@ namespace DorraLor.FpReport.Forms
     /// <summary>
     /// The report window of one job. On the left the option panel of the mode (MainMenuDocCE for
     /// the CE documents, MainMenuExp otherwise), on the right the preview of the generated
-    /// documents. Generate builds one document per report checked in the panel; Export PDF writes
-    /// the workshop PDFs. In the workShop and EXPORT_GEST modes the PDFs are written as soon as
-    /// the window opens, and the window closes by itself.
+    /// documents. Generate builds one document per report checked in the panel; PDF saves the
+    /// generated documents to a file. In the workShop and EXPORT_GEST modes the workshop PDFs are
+    /// written as soon as the window opens, and the window closes by itself.
     /// </summary>
     public class MainForm : Form
     {
@@ -120,12 +122,12 @@ namespace DorraLor.FpReport.Forms
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            ConfigRead.CheckConfigFileCompatibility();
             CurrentJob.JobName = _jobName;
             if (IsDocCeMode)
             {
                 _mainMenuDocCE = new MainMenuDocCE();
                 _menuHost.Child = _mainMenuDocCE;
-                _btnExportPdf.Visible = false;
                 RendererDocCE.InitializeRenderDocCE(_doc, _mainMenuDocCE, out _rendererReady, _fpParams);
             }
             else
@@ -145,7 +147,7 @@ namespace DorraLor.FpReport.Forms
             if (IsPdfOnlyMode)
             {
                 if (_rendererReady)
-                    ExportPdf();
+                    WriteWorkshopPdfs();
                 Close();
             }
         }
@@ -180,14 +182,29 @@ namespace DorraLor.FpReport.Forms
         }
 
         /// <summary>
+        /// Saves the generated documents, in the order of the preview, to the PDF file the user
+        /// chooses.
+        /// </summary>
+        public void ExportPdf()
+        {
+            if (_doc.Items.Count == 0)
+                return;
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "PDF|*.pdf";
+                dlg.FileName = _jobName + ".pdf";
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    _doc.Export(dlg.FileName, new PdfExportProvider(), new OutputRange(), false);
+            }
+        }
+
+        /// <summary>
         /// Writes the workshop PDFs of the job into CurrentJob.ws\job. With no workshop folder set,
         /// the job folder's parent (FPProIni.System.JobPath) is used, so the PDFs land in the job
         /// folder.
         /// </summary>
-        public void ExportPdf()
+        private void WriteWorkshopPdfs()
         {
-            if (!_rendererReady || IsDocCeMode)
-                return;
             if (string.IsNullOrEmpty(CurrentJob.ws))
                 CurrentJob.ws = FPProIni.System.JobPath;
             Cursor = Cursors.WaitCursor;

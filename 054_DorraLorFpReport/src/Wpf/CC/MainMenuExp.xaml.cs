@@ -83,6 +83,7 @@ namespace DorraLor.FpReport.Wpf.CC {
 
             chkSectionLst.IsChecked = DorraLor.Core.FPPro.FPProIni.General.ShowSections1;
             DISEGNI_STRUTT_SEZIONE.IsChecked = DorraLor.Core.FPPro.FPProIni.General.ShowSections2;
+            TxTQtaForPage.Text = DorraLor.Core.FPPro.FPProIni.General.MaxSectPerPage.ToString();
 
 
             chkOptRes.IsChecked = DorraLor.Core.FPPro.FPProIni.General.OptResLst;
