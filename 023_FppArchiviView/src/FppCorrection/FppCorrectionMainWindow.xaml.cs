@@ -32,13 +32,12 @@ namespace FppArchivi.View.FppCorrection
 			_bo = new BOCorrection();
 			_listLineeEsteticheProfilo = _bo.GetAllLineaEsteticaProfilo();
 
-			// The type is added to the shared list before registering, so a second window does not
-			// register the same message twice.
-			if (!GetListMessageAttachedToChildForm().Contains(typeof(AddNewProfileMessage)))
-			{
-				GetListMessageAttachedToChildForm().Add(typeof(AddNewProfileMessage));
-				Messenger.Default.Register<AddNewProfileMessage>(this, (actionMsg) => ShowAddNewProfile(actionMsg));
-			}
+			AttachMessage<AddNewProfileMessage>(ShowAddNewProfile);
+		}
+
+		private void window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			((CorrectionViewModel)DataContext).CmdWindowClosing.Execute(e);
 		}
 
 		private void ShowAddNewProfile(AddNewProfileMessage obj)
@@ -97,8 +96,8 @@ namespace FppArchivi.View.FppCorrection
 			if (Key.Delete == e.Key)
 			{
 				ConfirmMessage mess = new ConfirmMessage("", FppTranslatorMsg.GetValue("CONFERMA_CANCELLAZIONE", ""));
-				// These callbacks run when the confirmation is answered; if that happens after the
-				// key event has finished, setting Handled does not stop the Delete key.
+				// BaseWindow asks modally, so these callbacks run before the key event ends and
+				// Handled keeps the grid from deleting the row itself.
 				mess.Yes = () =>
 				{
 					if (null != dg.DataContext && dg.DataContext is ProfiloVM)

@@ -39,10 +39,15 @@ namespace FppArchivi.View.FppExport
 
         private void CheckBox_ToolTipOpening(object sender, ToolTipEventArgs e)
         {
-            // The checkbox content is the bound driver item, and its string form is the key passed
-            // to LoadDriverDescription before the tooltip shows.
+            // The checkbox content is the driver's name, the key passed to LoadDriverDescription
+            // before the tooltip shows.
             CheckBox dockCB = (CheckBox)sender;
             (mainGrid.DataContext as ViewModel.FppExport.FppExportVM).LoadDriverDescription(dockCB.Content.ToString());
+        }
+
+        private void btnExportCancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
         }
 
         private void expanderDrivers_IsExpandedChanged(object sender, C1.WPF.PropertyChangedEventArgs<bool> e)

@@ -1,7 +1,9 @@
+using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using FppArchivi.ViewModel.PelmeDex;
+using GalaSoft.MvvmLight.Command;
 using FppTranslator;
 
 namespace FppArchivi.View.PelmeDex
@@ -25,26 +27,26 @@ namespace FppArchivi.View.PelmeDex
 			};
 		}
 
-		private void grid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
-		{
-			PelmeDexViewModel vm = this.DataContext as PelmeDexViewModel;
-			if (sender == grid_Apribili)
-				vm.CellEditEndingApribiliCommand.Execute(e.Row.Item);
-			else if (sender == grid_FacMntTrv)
-				vm.CellEditEndingFacMntTrvCommand.Execute(e.Row.Item);
-			else if (sender == grid_FacPress)
-				vm.CellEditEndingFacPressCommand.Execute(e.Row.Item);
-		}
-
+		/// <summary>
+		/// A committed row goes to the view model once the grid has written it to its item: a new
+		/// row is added to the contacts (with the warning when its series already has one), an
+		/// existing row's Dx and Dy are copied to the contact of its series.
+		/// </summary>
 		private void grid_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
 		{
+			if (e.EditAction != DataGridEditAction.Commit)
+				return;
 			PelmeDexViewModel vm = this.DataContext as PelmeDexViewModel;
+			bool isNew = e.Row.IsNewItem;
+			RelayCommand<object> command = null;
 			if (sender == grid_Apribili)
-				vm.SelectionChangedCommandApribili.Execute(e.Row.Item);
+				command = isNew ? vm.SelectionChangedCommandApribili : vm.CellEditEndingApribiliCommand;
 			else if (sender == grid_FacMntTrv)
-				vm.SelectionChangedCommandFacMntTrv.Execute(e.Row.Item);
+				command = isNew ? vm.SelectionChangedCommandFacMntTrv : vm.CellEditEndingFacMntTrvCommand;
 			else if (sender == grid_FacPress)
-				vm.SelectionChangedCommandFacPress.Execute(e.Row.Item);
+				command = isNew ? vm.SelectionChangedCommandFacPress : vm.CellEditEndingFacPressCommand;
+			object item = e.Row.Item;
+			Dispatcher.BeginInvoke(new Action(() => command.Execute(item)));
 		}
 	}
 }

@@ -18,12 +18,8 @@ namespace Enterprise.Tests.FppArchivi
         {
             using (var ini = new FpProIniFile("[SYSTEM]\r\nLOG_PATH={DIR}/logs\r\nPRESENT_MACHINE=CNC1\r\n"))
             {
-                string drv = Path.Combine(ini.Dir, "drv");
-                Directory.CreateDirectory(drv);
-                File.WriteAllText(Path.Combine(drv, "listadrv.cfg"), "DRVA;DRVB;");
+                string drv = DriversFolder(ini);
                 File.WriteAllText(Path.Combine(drv, "opendrv.cfg"), "DRVA");
-                File.WriteAllText(Path.Combine(drv, "DRVA.CMD"), "A");
-                File.WriteAllText(Path.Combine(drv, "DRVB.CMD"), "B");
 
                 var vm = new FppExportVM();
                 vm.LoadData(new FppExportMCommonData { DriversFilesPath = drv, JobWithUniqueId = true, LockedStateMod = true });
@@ -44,6 +40,42 @@ namespace Enterprise.Tests.FppArchivi
                 Assert.True(closed);
                 Assert.Equal("DRVA;", File.ReadAllText(Path.Combine(drv, "listadrv.cfg")));
             }
+        }
+
+        /// <summary>
+        /// The drivers configuration: Cancel brings back the checks of the last load, Save keeps
+        /// only the checked drivers in the configured list that the export offers.
+        /// </summary>
+        [Fact]
+        public void CancelRestoresTheConfigurationAndSaveKeepsTheCheckedDrivers()
+        {
+            using (var ini = new FpProIniFile("[SYSTEM]\r\nLOG_PATH={DIR}/logs\r\n"))
+            {
+                string drv = DriversFolder(ini);
+
+                var vm = new FppExportVM();
+                vm.LoadData(new FppExportMCommonData { DriversFilesPath = drv });
+                vm.DeselectAllDrvCommand.Execute(null);
+                vm.CancelAllDrvCommand.Execute(null);
+                Assert.All(vm.DriversListAll, d => Assert.True(d.IsChecked));
+
+                vm.DriversListAll.Single(d => d.Name == "DRVB").IsChecked = false;
+                vm.SaveAllDrvCommand.Execute(null);
+                Assert.Equal(new[] { "DRVA" }, vm.DriversList.Select(d => d.Name));
+            }
+        }
+
+        /// <summary>
+        /// A drivers folder with DRVA and DRVB, both active.
+        /// </summary>
+        private static string DriversFolder(FpProIniFile ini)
+        {
+            string drv = Path.Combine(ini.Dir, "drv");
+            Directory.CreateDirectory(drv);
+            File.WriteAllText(Path.Combine(drv, "listadrv.cfg"), "DRVA;DRVB;");
+            File.WriteAllText(Path.Combine(drv, "DRVA.CMD"), "A");
+            File.WriteAllText(Path.Combine(drv, "DRVB.CMD"), "B");
+            return drv;
         }
     }
 }
