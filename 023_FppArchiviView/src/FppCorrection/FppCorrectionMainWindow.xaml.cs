@@ -28,6 +28,11 @@ namespace FppArchivi.View.FppCorrection
 		public FppCorrectionMainWindow()
 		{
 			InitializeComponent();
+			this.tb_SelezioneSerie.Content = FppTranslatorMsg.GetValue("SERIE", "");
+			this.Textblock1.Content = FppTranslatorMsg.GetValue("CODICE_PROFILO", "");
+			this.bt_ok.Content = FppTranslatorMsg.GetValue("OK", "");
+			this.bt_annulla.Content = FppTranslatorMsg.GetValue("ANNULLA_2", "");
+			this.bt_applica.Content = FppTranslatorMsg.GetValue("APPLICA", "");
 
 			_bo = new BOCorrection();
 			_listLineeEsteticheProfilo = _bo.GetAllLineaEsteticaProfilo();

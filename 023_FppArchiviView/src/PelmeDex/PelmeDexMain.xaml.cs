@@ -18,6 +18,10 @@ namespace FppArchivi.View.PelmeDex
 			InitializeComponent();
 
 			this.bt_salva.Content = FppTranslatorMsg.GetValue("SALVA", "");
+			this.tab_Apribili.Header = FppTranslatorMsg.GetValue("APRIBILI", "");
+			this.tab_FacMntTrv.Header = FppTranslatorMsg.GetValue("FACCIATE_MONTANTI_TRAVERSI", "");
+			this.tab_FacPress.Header = FppTranslatorMsg.GetValue("FACCIATE_PRESSORI", "");
+			this.bt_delApribili.Content = this.bt_delFacMntTrv.Content = this.bt_delFacPress.Content = FppTranslatorMsg.GetValue("ELIMINA", "");
 			PelmeDexViewModel vm = this.DataContext as PelmeDexViewModel;
 			// The view model asks the view to close through CloseSignal once it has saved.
 			vm.PropertyChanged += (s, e) =>
