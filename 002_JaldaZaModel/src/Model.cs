@@ -34,6 +34,20 @@ namespace JaldaZa.Model
         }
         #endregion
 
+        /// <summary>
+        /// The same person when the ids match, so that the person stored on the job (read on its
+        /// own) is found among the people of the list a ComboBox shows.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            WorkingPeople other = obj as WorkingPeople;
+            return other != null && other.IdPers == IdPers;
+        }
+
+        public override int GetHashCode()
+        {
+            return (IdPers ?? "").GetHashCode();
+        }
 
         #region EventiActions
 

@@ -46,9 +46,13 @@ namespace JaldaZa.View
                 tabItemTestList.Header = FppTranslatorMsg.GetValue("ID_PROVE_ITT", "");
                 tabItemNumberList.Header = FppTranslatorMsg.GetValue("ID_MATRICOLE", "");
                 btnResetProve.Content = FppTranslatorMsg.GetValue("ID_RESET", "");
+                btnAddProva.Content = FppTranslatorMsg.GetValue("AGGIUNGI", "");
+                btnModProva.Content = FppTranslatorMsg.GetValue("MODIFICA", "");
+                btnDelProva.Content = FppTranslatorMsg.GetValue("ELIMINA", "");
                 btnGeneraMatr.Content = FppTranslatorMsg.GetValue("ID_GENERA", "");
                 btnPrintMatr.Content = FppTranslatorMsg.GetValue("ID_STAMPA1", "");
                 lblMandatario.Content = FppTranslatorMsg.GetValue("ID_MANDATARIO", "");
+                btnSaveCliente.Content = btnSaveCollaboratore.Content = btnSavePosatore.Content = btnSaveDataCons.Content = FppTranslatorMsg.GetValue("SALVA", "");
                 chkProcess.Content = FppTranslatorMsg.GetValue("ID_XMLIDENTITY", "");
                 lblCollaboratori.Content = FppTranslatorMsg.GetValue("ID_COLLABORATORE", "");
                 lblPosatori.Content = FppTranslatorMsg.GetValue("ID_POSATORE", "");

@@ -5,7 +5,7 @@ using System.Linq;
 using JaldaZa.Model;
 using JaldaZa.ViewModel.Messages;
 using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Collections.ObjectModel;
 using JaldaZa.BO;
 using System.Windows.Input;
@@ -312,9 +312,9 @@ namespace JaldaZa.ViewModel
                 {
                     _startDate = Convert.ToDateTime(dal_mDmObject.DataConsegna);
                     _HasDataCons = false;
-                    OnPropertyChanged("StarDate");
+                    OnPropertyChanged("StartDate");
                 }
-                OnPropertyChanged("HasDataCons ");
+                OnPropertyChanged("HasDataCons");
                 
                 _CloseSignal = false;
                 WsAnfitLabel = dal_mDmObject.GetEtichettaAnfit(NomeCommessa);

@@ -26,7 +26,7 @@ namespace FppCallWS
         }
 
         /// <summary>
-        /// Labels separated by commas; empty sends every item of the job. Returns "" when no
+        /// Labels joined with a vertical tab; empty sends every item of the job. Returns "" when no
         /// address is set or the call fails.
         /// </summary>
         public string UseWSCall_Anfit(string sJobName, string labels)

@@ -438,7 +438,7 @@ namespace DorraLor.FpPro.Dal_m
 
         /// <summary>
         /// Serial number to row id, for the structures of the job with the labels given (one
-        /// label or several separated by commas; empty gives all).
+        /// label or several joined with a vertical tab; empty gives all).
         /// </summary>
         public static Dictionary<string, string> GetIdMatMobCe(string jobName, string labelList)
         {

@@ -375,7 +375,7 @@ namespace DorraLor.FpPro.Dal_m
 
         /// <summary>
         /// Certificate data of the structures of the job, in item order. labelList holds one
-        /// label or several separated by commas; empty gives every structure.
+        /// label or several joined with a vertical tab; empty gives every structure.
         /// </summary>
         public static List<GetJobCeInfoObj> GetJobCeInfo(string jobName, string labelList)
         {

@@ -300,14 +300,15 @@ namespace DorraLor.FpPro.Dal_m
         }
 
         /// <summary>
-        /// Labels given as one label or a comma separated list; empty means every label.
+        /// Labels given as one label or several joined with a vertical tab ('\v'), as the host gives
+        /// them and FppFileManagerClass splits them; empty means every label.
         /// </summary>
         private static List<string> SplitLabels(string labelList)
         {
             List<string> labels = new List<string>();
             if (!string.IsNullOrEmpty(labelList))
             {
-                foreach (string label in labelList.Split(','))
+                foreach (string label in labelList.Split('\v'))
                 {
                     if (label.Trim() != "")
                         labels.Add(label.Trim());

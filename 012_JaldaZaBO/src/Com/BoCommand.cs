@@ -158,7 +158,7 @@ namespace JaldaZa.Com
         }
 
         /// <summary>
-        /// Sends the job's items (labels separated by commas; empty sends all) with their stored
+        /// Sends the job's items (labels joined with a vertical tab; empty sends all) with their stored
         /// quantity and size, certificate and tests to the ANFIT label service at
         /// FppDb.Ini GENERAL/ANFIT_URL, stores the label it answers as the job's ANFIT label and
         /// returns it. The reply is XML with the label in its ETICHETTA element. Returns "" when no

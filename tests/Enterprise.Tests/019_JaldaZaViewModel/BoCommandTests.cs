@@ -71,6 +71,26 @@ namespace Enterprise.Tests.JaldaZa
         }
 
         [Fact]
+        public void TwoLabelsJoinedWithAVerticalTab_SelectTheirItems_InTheCeQueriesAndTheAnfitRequest()
+        {
+            using (var t = new JaldaZaTestDb("ANFIT_URL=" + AnfitUrl + "\r\n"))
+            using (new AnfitServer(AnfitUrl))
+            {
+                t.Db.Insert("INSERT INTO stato_commesse_strutture (pkId, stato_commesse_id, label, Voce, Quantita, Larghezza, Altezza) VALUES (12, 1, 'C', '3', '2', '1000', '1500')");
+                SelListaMatricole.InsertMatricola("10", "M1");
+                SelListaMatricole.InsertMatricola("11", "M2");
+                SelListaMatricole.InsertMatricola("12", "M3");
+                // Items A and C, as the host gives a selection to the window.
+                const string labels = "A\vC";
+
+                Assert.Equal(new[] { "A", "C" }, QueryHandler.GetJobCeInfo("J1", labels).Select(x => x.Label));
+                Assert.Equal(new[] { "M1", "M3" }, QueryHandler.GetIdMatMobCe("J1", labels).Keys.OrderBy(k => k));
+                // A without a stored size, C 2 x 1 x 1.5 square metres.
+                Assert.Equal("ANFIT-J1-2-3.00", new BoCommand("J1").SendRequestToAnfit("J1", labels));
+            }
+        }
+
+        [Fact]
         public void SendRequestToAnfit_WithoutAnAddressOrAService_AnswersEmpty()
         {
             using (var t = new JaldaZaTestDb())
