@@ -77,16 +77,17 @@ namespace Enterprise.Tests.JaldaZa
             using (new AnfitServer(AnfitUrl))
             {
                 t.Db.Insert("INSERT INTO stato_commesse_strutture (pkId, stato_commesse_id, label, Voce, Quantita, Larghezza, Altezza) VALUES (12, 1, 'C', '3', '2', '1000', '1500')");
-                SelListaMatricole.InsertMatricola("10", "M1");
-                SelListaMatricole.InsertMatricola("11", "M2");
-                SelListaMatricole.InsertMatricola("12", "M3");
+                var cmd = new BoCommand("J1");
+                cmd.InsertMatricola("10", "M1");
+                cmd.InsertMatricola("11", "M2");
+                cmd.InsertMatricola("12", "M3");
                 // Items A and C, as the host gives a selection to the window.
                 const string labels = "A\vC";
 
                 Assert.Equal(new[] { "A", "C" }, QueryHandler.GetJobCeInfo("J1", labels).Select(x => x.Label));
                 Assert.Equal(new[] { "M1", "M3" }, QueryHandler.GetIdMatMobCe("J1", labels).Keys.OrderBy(k => k));
                 // A without a stored size, C 2 x 1 x 1.5 square metres.
-                Assert.Equal("ANFIT-J1-2-3.00", new BoCommand("J1").SendRequestToAnfit("J1", labels));
+                Assert.Equal("ANFIT-J1-2-3.00", cmd.SendRequestToAnfit("J1", labels));
             }
         }
 
