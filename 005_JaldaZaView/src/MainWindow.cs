@@ -51,6 +51,11 @@ namespace JaldaZa.View
                 btnDelProva.Content = FppTranslatorMsg.GetValue("ELIMINA", "");
                 btnGeneraMatr.Content = FppTranslatorMsg.GetValue("ID_GENERA", "");
                 btnPrintMatr.Content = FppTranslatorMsg.GetValue("ID_STAMPA1", "");
+                btnAddMatr.Content = FppTranslatorMsg.GetValue("AGGIUNGI", "");
+                btnEditMatr.Content = FppTranslatorMsg.GetValue("MODIFICA", "");
+                btnDeleteMatr.Content = FppTranslatorMsg.GetValue("ELIMINA", "");
+                btnOkModMatr.Content = FppTranslatorMsg.GetValue("OK", "");
+                btnCancelModMatr.Content = FppTranslatorMsg.GetValue("ANNULLA_2", "");
                 lblMandatario.Content = FppTranslatorMsg.GetValue("ID_MANDATARIO", "");
                 btnSaveCliente.Content = btnSaveCollaboratore.Content = btnSavePosatore.Content = btnSaveDataCons.Content = FppTranslatorMsg.GetValue("SALVA", "");
                 chkProcess.Content = FppTranslatorMsg.GetValue("ID_XMLIDENTITY", "");
