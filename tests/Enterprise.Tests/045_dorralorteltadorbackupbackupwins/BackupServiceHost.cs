@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -26,7 +27,8 @@ namespace Enterprise.Tests.TeltaDorBCK
 
         public BackupServiceHost(Action<SQLiteConnection> seed = null, bool remoting = false)
         {
-            foreach (string f in Directory.GetFiles(ServiceBuildFolder()))
+            // The program's files, not a configuration.db3 that a user seeded there (as the README says).
+            foreach (string f in Directory.GetFiles(ServiceBuildFolder()).Where(x => Path.GetFileName(x) != "configuration.db3"))
                 File.Copy(f, Path.Combine(Dir.Path, Path.GetFileName(f)));
             PathBackup = Path.Combine(Dir.Path, "saved");
             Directory.CreateDirectory(PathBackup);
