@@ -1,8 +1,8 @@
 // Stand-in for DevExpress.XtraReports.UI (XtraReport, bands, XR controls, bindings, subreports).
 // A plain renderer: it holds the bands and controls the report code builds, walks the data source
 // rows (group headers and footers once per group of rows, by their GroupFields), runs the code's
-// BeforePrint / PrintOnPage / DataSourceRowChanged handlers, lays the printed text out on pages,
-// and ExportToPdf writes those pages as a simple PDF.
+// BeforePrint / PrintOnPage / DataSourceRowChanged handlers, lays the printed text out on pages of
+// the report's page size, margins and Dpi, and ExportToPdf writes each text at its place in a PDF.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -314,14 +314,11 @@ namespace DevExpress.XtraReports.UI
         public int PageHeight { get; set; } = 1169;
         public bool Landscape { get; set; }
 
-        /// <summary>Lines a page holds before the renderer starts a new one.</summary>
-        public const int LinesPerPage = 60;
-
         /// <summary>Builds the pages: runs the bands over the data source rows.</summary>
         public void CreateDocument()
         {
             _pages.Clear();
-            ReportRenderer r = new ReportRenderer(_pages);
+            ReportRenderer r = new ReportRenderer(_pages, this);
             r.RenderReport(this);
             r.Finish();
             RaiseAfterPrint();
@@ -343,26 +340,77 @@ namespace DevExpress.XtraReports.UI
         public void Print(string printerName) { }
     }
 
-    /// <summary>Plain-text renderer behind XtraReport.CreateDocument.</summary>
+    /// <summary>
+    /// Renderer behind XtraReport.CreateDocument. It lays the printed text out on pages of the root
+    /// report's page size and margins, in points from the report units (Dpi): each band and text
+    /// goes below the previous one, a band or text taller than what is left of the page starts a
+    /// new page, and so do page breaks. A page prints one page header and one page footer: the
+    /// header goes to the top of the page where the next content lands, the footer to its foot,
+    /// and what follows a footer starts a new page.
+    /// </summary>
     internal class ReportRenderer
     {
         private readonly PageList _pages;
+        private readonly float _top, _bottom, _left, _width, _height;
         private Page _page;
+        private float _y;
+        private bool _empty;
+        private Band _zone;
+        private readonly List<PageItem> _header = new List<PageItem>();
+        private readonly List<PageItem> _footer = new List<PageItem>();
+        private readonly HashSet<Page> _headed = new HashSet<Page>(), _footed = new HashSet<Page>();
         private readonly List<KeyValuePair<XRControl, PageItem>> _printOnPage = new List<KeyValuePair<XRControl, PageItem>>();
         private int _depth;
 
-        public ReportRenderer(PageList pages) { _pages = pages; NewPage(); }
+        public ReportRenderer(PageList pages, XtraReport root)
+        {
+            _pages = pages;
+            _top = Points(root, root.Margins.Top);
+            _bottom = Points(root, root.PageHeight - root.Margins.Bottom);
+            _left = Points(root, root.Margins.Left);
+            _width = Points(root, root.PageWidth - root.Margins.Left - root.Margins.Right);
+            _height = Points(root, root.PageHeight);
+            NewPage();
+        }
+
+        /// <summary>A length in the units of the control's report (its Dpi) as PDF points.</summary>
+        private static float Points(XRControl c, float value)
+        {
+            XRControl r = c;
+            while (r != null && !(r is XtraReport)) r = r.Parent;
+            return value * 72f / (r ?? c).Dpi;
+        }
 
         private void NewPage()
         {
-            if (_page != null && _page.Items.Count == 0) return;
+            if (_page != null && _empty) return;
             _page = new Page();
             _pages.Add(_page);
+            _y = _top;
+            _empty = true;
+        }
+
+        /// <summary>Makes room for a block of the given height (on a new page when it does not fit what is left) and puts the pending page header above it.</summary>
+        private void Room(float height)
+        {
+            if (!_empty && height > _bottom - _y) NewPage();
+            if (_header.Count == 0) return;
+            if (_headed.Add(_page)) foreach (PageItem item in _header) Put(item, _y);
+            _header.Clear();
+        }
+
+        private void Put(PageItem item, float top)
+        {
+            item.Page = _page;
+            item.Top = top;
+            _page.Items.Add(item);
+            _y = Math.Max(_y, top + item.Height);
+            if (item.Control != null && item.Control.HasPrintOnPage) _printOnPage.Add(new KeyValuePair<XRControl, PageItem>(item.Control, item));
         }
 
         public void Finish()
         {
-            if (_pages.Count > 1 && _page.Items.Count == 0) _pages.Remove(_page);
+            if (_pages.Count > 1 && _empty) _pages.Remove(_page);
             int count = _pages.Count;
             foreach (KeyValuePair<XRControl, PageItem> kv in _printOnPage)
             {
@@ -371,6 +419,7 @@ namespace DevExpress.XtraReports.UI
                 if (!kv.Key.RaisePrintOnPage(index, count)) kv.Value.Page.Items.Remove(kv.Value);
                 else kv.Value.Text = kv.Key.PrintedText();
             }
+            foreach (Page page in _pages) page.Items.Sort((a, b) => a.Top.CompareTo(b.Top));
         }
 
         public void RenderReport(XtraReportBase report)
@@ -439,9 +488,37 @@ namespace DevExpress.XtraReports.UI
             if (band == null || !band.Visible) return;
             if (!band.RaiseBeforePrint()) return;
             if (band.PageBreak == PageBreak.BeforeBand || (band.PageBreak == PageBreak.BeforeBandExceptFirstEntry && !first)) NewPage();
-            RenderControls(band.Controls, report);
+            if (band is PageHeaderBand || band is PageFooterBand)
+            {
+                _zone = band;
+                RenderControls(band.Controls, report);
+                _zone = null;
+                if (band is PageFooterBand) PutFooter();
+            }
+            else
+            {
+                float height = Points(band, band.HeightF);
+                if (height > 0) Room(height);
+                Page page = _page;
+                float top = _y;
+                RenderControls(band.Controls, report);
+                if (_page == page && height > 0) { _y = Math.Max(_y, top + height); _empty = false; }
+            }
             band.RaiseAfterPrint();
             if (band.PageBreak == PageBreak.AfterBand || (band.PageBreak == PageBreak.AfterBandExceptLastEntry && !last)) NewPage();
+        }
+
+        /// <summary>The page footer sits at the foot of the page, below its content, unless the page has one already; what follows starts a new page.</summary>
+        private void PutFooter()
+        {
+            if (_footer.Count > 0 && _footed.Add(_page))
+            {
+                float height = _footer.Sum(i => i.Height);
+                float top = Math.Min(Math.Max(_y, _bottom - height), _height - height);
+                foreach (PageItem item in _footer) { Put(item, top); top += item.Height; }
+                _y = _bottom;
+            }
+            _footer.Clear();
         }
 
         private void RenderControls(IEnumerable<XRControl> controls, XtraReportBase report)
@@ -463,12 +540,14 @@ namespace DevExpress.XtraReports.UI
                 }
                 else
                 {
-                    PageItem item = new PageItem { Page = _page, Text = c.PrintedText(), Image = (c as XRPictureBox)?.Image };
+                    PageItem item = new PageItem { Text = c.PrintedText(), Image = (c as XRPictureBox)?.Image, Control = c, Left = _left + Points(c, c.LeftF), FontSize = c.Font.SizeInPoints };
+                    item.Width = c.WidthF > 0 ? Points(c, c.WidthF) : _width + _left - item.Left;
                     if (!string.IsNullOrEmpty(item.Text) || item.Image != null || c.HasPrintOnPage)
                     {
-                        if (_page.Items.Count >= XtraReport.LinesPerPage) { NewPage(); item.Page = _page; }
-                        _page.Items.Add(item);
-                        if (c.HasPrintOnPage) _printOnPage.Add(new KeyValuePair<XRControl, PageItem>(c, item));
+                        // A label grows to the lines of its text.
+                        if (_zone is PageHeaderBand) _header.Add(item);
+                        else if (_zone is PageFooterBand) _footer.Add(item);
+                        else { Room(item.Height); Put(item, _y); _empty = false; }
                     }
                     if (c.Controls.Count > 0) RenderControls(c.Controls, report);
                 }
@@ -638,7 +717,7 @@ namespace DevExpress.XtraReports.UI
         }
     }
 
-    /// <summary>Writes the laid-out pages as a PDF through iTextSharp.</summary>
+    /// <summary>Writes the laid-out pages as a PDF through iTextSharp, each text at its place.</summary>
     internal static class PdfPageWriter
     {
         public static void Write(PageList pages, Stream stream)
@@ -647,17 +726,24 @@ namespace DevExpress.XtraReports.UI
             iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, stream);
             writer.CloseStream = false;
             doc.Open();
-            iTextSharp.text.Font font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 9f);
             bool first = true;
             foreach (Page page in pages)
             {
                 if (!first) doc.NewPage();
                 first = false;
                 writer.PageEmpty = false;
+                iTextSharp.text.pdf.PdfContentByte cb = writer.DirectContent;
                 foreach (PageItem item in page.Items)
                 {
-                    if (string.IsNullOrEmpty(item.Text)) continue;
-                    doc.Add(new iTextSharp.text.Paragraph(item.Text, font));
+                    List<string> lines = item.Lines;
+                    for (int i = 0; i < lines.Count; i++)
+                    {
+                        cb.BeginText();
+                        cb.SetFontAndSize(TextLines.Font, item.FontSize);
+                        cb.SetTextMatrix(item.Left, doc.PageSize.Height - item.Top - item.FontSize - i * item.LineHeight);
+                        cb.ShowText(lines[i]);
+                        cb.EndText();
+                    }
                 }
             }
             doc.Close();

@@ -73,6 +73,8 @@ namespace Enterprise.Tests.FPOffer047
             // Each item of the series under its own number, with only its own note and its own line total.
             Assert.Matches(@"(?s)\n1\r?\n.*Finestra due ante.*Vetro basso emissivo.*1400,00.*\n2\r?\n.*Portafinestra un'anta.*900,00", preview);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(preview, "Vetro basso emissivo"));
+            // The covers are pages of their own: the footers number the pages between them.
+            Assert.Equal(new[] { "1 / 5", "2 / 5", "3 / 5", "4 / 5", "5 / 5" }, System.Text.RegularExpressions.Regex.Matches(preview, @"(?m)^\d+ / \d+(?=\r?$)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value));
             Assert.Equal(1, FPOfferEnv.Query("SELECT * FROM documentitestirtf WHERE IdPrev = 'P-2026-0042' AND IdLanguageModel = 0").Rows.Count);
         }
 
