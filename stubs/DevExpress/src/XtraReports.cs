@@ -547,7 +547,22 @@ namespace DevExpress.XtraReports.UI
                         // A label grows to the lines of its text.
                         if (_zone is PageHeaderBand) _header.Add(item);
                         else if (_zone is PageFooterBand) _footer.Add(item);
-                        else { Room(item.Height); Put(item, _y); _empty = false; }
+                        else
+                        {
+                            Room(item.Height);
+                            // A text longer than a page goes on over the next pages.
+                            for (int fit; (fit = (int)((_bottom - _y) / item.LineHeight)) > 0 && fit < item.Lines.Count; )
+                            {
+                                PageItem rest = new PageItem { Text = string.Join("\n", item.Lines.Skip(fit)), Left = item.Left, Width = item.Width, FontSize = item.FontSize };
+                                item.Text = string.Join("\n", item.Lines.Take(fit));
+                                Put(item, _y);
+                                _empty = false;
+                                NewPage();
+                                item = rest;
+                            }
+                            Put(item, _y);
+                            _empty = false;
+                        }
                     }
                     if (c.Controls.Count > 0) RenderControls(c.Controls, report);
                 }
