@@ -44,6 +44,9 @@ namespace CysaRio.View
                 _StartWizard.MainWindow = this;
                 _StartWizard.DlgIrdEditor = new DlgIrdEditor(TypeScorr);
                 _StartWizard.SighInt = SighInt;
+                // The drawing the host selected gives the opening type, as in modify mode: a name
+                // with "02" or "04" is opening type 1.
+                _StartWizard.TypeOpening = PrmSelected.Contains("02") || PrmSelected.Contains("04") ? 1 : 0;
             }
             catch (Exception e)
             {
