@@ -5,7 +5,7 @@ using Xbim.ModelGeometry.Scene;
 using System;
 using System.ComponentModel;
 using System.IO;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using FpBIM.Model;
 using System.Collections.ObjectModel;
 using ResourceLibrary.Messages;

@@ -34,6 +34,10 @@ namespace FpBIM.View
                     vm.JobSelectionChange.Execute(s);
             };
 
+            // The job written: the JIF file it went to. The event comes from the create-job command,
+            // on the window's thread.
+            vm.IfcToJifEndEvent += (s, e) => MessageBox.Show(FppTranslatorMsg.GetValue("ESPORTAZIONE_AVVENUTA_CON_SUCCESSO", "") + " (" + vm.JifFileName + ")");
+
             Messenger.Default.Register<ShowMessageBoxMessage>(this, GenericConstants.MessengerToken_MainViewModelCommands, msg => MessageBox.Show(msg.Text));
             this.Closed += (s, e) => Messenger.Default.Unregister(this);
         }
