@@ -6,7 +6,8 @@ namespace CalreRex
     /// </summary>
     public struct MachinePaths // FPD2296
     {
-        public string machineName;
+        // A property, as the machine combo of the page shows it by name (WPF binds properties only).
+        public string machineName { get; set; }
         public string pathWork;
         public string pathLDT;
         public MachinePaths(string mn, string pw, string pl)

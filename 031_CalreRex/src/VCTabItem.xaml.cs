@@ -164,9 +164,10 @@ namespace CalreRex
         /// </summary>
         private void LoadOptions()
         {
+            // Every page reads it: the measure columns built after this follow it.
+            _inchFraction = VCConfigUtils.GetInchFraction();
             if (_optionsLoaded || DataManager == null)
                 return;
-            _inchFraction = VCConfigUtils.GetInchFraction();
             if (_page == PAGE_LSTA)
             {
                 cmbLenOrder.ItemsSource = DataManager.DictLenOrder;

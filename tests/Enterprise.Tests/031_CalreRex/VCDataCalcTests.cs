@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using BrareRel;
 using CalreRex;
 using CalreRex.Util;
 using DorraLor.Core.FPPro;
 using DorraLor.FpReport;
+using Enterprise.Tests.BrareRelTests;
 using Xunit;
 
 namespace Enterprise.Tests.CalreRexParts
@@ -68,6 +70,32 @@ namespace Enterprise.Tests.CalreRexParts
             Assert.Equal(20, VCDataCalc.GetMacQuota(mac, 1, EnumCutMode.PROFILO_ORIENTATO));
             Assert.Equal(20, VCDataCalc.GetMacQuota(mac, 0, EnumCutMode.MACCHINARE));
             Assert.Equal(0, VCDataCalc.GetMacQuota(mac, 0, EnumCutMode.FRESATURA));
+        }
+
+        /// <summary>
+        /// The width x height of the glass and panel pages, written in inches as VCDataManager does,
+        /// and shown by the page's InchFraction converter, which every page now gets when the
+        /// setting is on. (The page and the setting's reader hold WPF types.)
+        /// </summary>
+        [Fact]
+        public void WidthByHeight_ShowsInInchFractions()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                using (new BrareRelIni("MEASUREMENT_UNIT=INCH\r\n"))
+                    typeof(MeasurementUnits).TypeInitializer.Invoke(null, null);
+                string lxh = MeasurementUnits.FormatDistance(1000, true, false, -1, -1, false, false) + " x " + MeasurementUnits.FormatDistance(500, true, false, -1, -1, false, false);
+                Assert.Equal("39.37 x 19.685", lxh);
+                Assert.Equal("39 3/8 x 19 11/16", StringsUtil.parseInchToInchFraction(lxh).Trim());
+            }
+            finally
+            {
+                using (new BrareRelIni("MEASUREMENT_UNIT=MM\r\n"))
+                    typeof(MeasurementUnits).TypeInitializer.Invoke(null, null);
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
