@@ -11,7 +11,7 @@ using System.Windows.Controls;
 using System.Runtime.CompilerServices;
 
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 
 using System.Windows;
 using System.Windows.Ink;
@@ -413,8 +413,8 @@ namespace CysaRio.ViewModel
             //Se non modifico, ma inizio nuova configurazione
             if (_BoPrm == null)
             {
-                // A new configuration starts on the external side (SighInt = true).
-                SighInt = true;
+                // The side is the host's SighInt, as in NextExecute: both window constructors set it
+                // before TypeOpening, whose setter reaches here first.
                 _BoPrm = new BOPrm(SighInt);
             }
 
@@ -1114,11 +1114,11 @@ namespace CysaRio.ViewModel
                                 //Malauguratamente devo ricreare la relazione tra nuova Prm List e la lista degli Index Prm
                                 if (_SliderStruct != null && _SliderStruct.Modified == 1 && !_PrmRecuperati)
                                 {
-                                    if (GeometryListHandle != null || GeometryListHandle.Count != 0)
+                                    if (SelectedHandleId > 0 && (GeometryListHandle != null || GeometryListHandle.Count != 0))
                                     {
-                                        // SelectedHandleId is used as an index into
-                                        // GeometryListHandle and must be in range.
-                                        SelectedHandle = GeometryListHandle[SelectedHandleId];
+                                        // SelectedHandleId is the saved _HTYPE, which counts the
+                                        // handle tiles from 1 (their Id), and must be in range.
+                                        SelectedHandle = GeometryListHandle[SelectedHandleId - 1];
                                     }
                                     //Lista dei PRM Anta aggiornate alla nuova GeometryListPrm
                                     GeometryListSashPrm =
@@ -1746,8 +1746,8 @@ namespace CysaRio.ViewModel
         }
 
         /// <summary>
-        /// In edit mode the items bound to HideIfModify are collapsed. The backing field is set
-        /// directly, so only Modified raises a notification.
+        /// In edit mode the items bound to HideIfModify are collapsed. It is set through its
+        /// property, so the window, already bound when the constructor sets Modified, follows.
         /// </summary>
         public bool Modified
         {
@@ -1763,11 +1763,11 @@ namespace CysaRio.ViewModel
 
                     if(Modified)
                     {
-                        _HideIfModify = "Collapsed";
+                        HideIfModify = "Collapsed";
                     }
                     else
                     {
-                        _HideIfModify = "Visible";
+                        HideIfModify = "Visible";
                     }
 
                     RaisePropertyChanged("Modified");

@@ -186,7 +186,9 @@ namespace CysaRio.BO
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
-                mGeom.Id = i;
+                // Handles count from 1, as _HTYPE does: the Id is what Finish saves as
+                // SelectedHandleId, where 0 means no handle.
+                mGeom.Id = i + 1;
                 m_readPrmClass.ReadPRMWpf(p, this.PrmPath, ref mGeom, 10);
                 mGeomList.Add(mGeom);
             }
