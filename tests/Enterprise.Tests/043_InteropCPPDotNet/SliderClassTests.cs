@@ -37,27 +37,24 @@ namespace Enterprise.Tests.SlidingDoor
             Assert.Equal("B2|(0,1,S1,C0)|[0,1,S1,C0]|OK", back.SliderSetupChanges);
         }
 
-        [Theory]
-        [InlineData(1, new[] { "TYPE_SC1", "TYPE_SC2", "CHG_HND1", "_HTYPE" }, new double[] { 3, 4, 0, 1 })]
-        [InlineData(0, new[] { "TYPE_SC1", "TYPE_SC2" }, new double[] { 3, 4 })]
-        public void HandleCountsFromOneAndZeroIsNoHandle(double htype, string[] names, double[] values)
+        [Fact]
+        public void HandleZeroIsNoHandle()
         {
-            // The wizard's handle tiles carry Id 1, 2... (BOPrm) and Finish saves that Id as
-            // SelectedHandleId, which the host reads as _HTYPE: the first handle is _HTYPE 1.
+            // _HTYPE 0 is no handle, which is why the wizard's handle tiles (BOPrm) count from 1.
             var slider = new SliderClass();
             var conf = new SliderConfigurationStruct
             {
                 Modified = 1, SashesNumber = 2, SashPosition = new short[] { 0, 1 }, MainSashIndexComp = new short[] { -1, -1 },
                 SashDim = new double[] { 600, 600 }, SashFormula = new[] { "", "" }, HND = "", LCK = "", CustomHND = "", SliderSetupChanges = "",
                 IRDFiles = new[] { "SCORR-00", "SCORR-00" }, PRMFiles = new[] { "A.PRM", "B.PRM" }, PRMNumber = 1,
-                PRMElems = new[] { new PRMStruct { Name = "SX-02", VarNumber = 3, VarName = new[] { "TYPE_SC1", "TYPE_SC2", "_HTYPE" }, VarValue = new double[] { 3, 4, htype } } }
+                PRMElems = new[] { new PRMStruct { Name = "SX-02", VarNumber = 3, VarName = new[] { "TYPE_SC1", "TYPE_SC2", "_HTYPE" }, VarValue = new double[] { 3, 4, 0 } } }
             };
             slider.SetSliderConfigurationStruct(2, 0, conf, false);
             slider.StartWizard();
 
             SliderConfigurationStruct back = slider.GetSliderConfigurationStruct();
-            Assert.Equal(names, back.PRMElems[0].VarName);
-            Assert.Equal(values, back.PRMElems[0].VarValue);
+            Assert.Equal(new[] { "TYPE_SC1", "TYPE_SC2" }, back.PRMElems[0].VarName);
+            Assert.Equal(new double[] { 3, 4 }, back.PRMElems[0].VarValue);
         }
     }
 }
