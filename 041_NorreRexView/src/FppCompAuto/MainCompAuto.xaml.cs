@@ -35,6 +35,8 @@ namespace NorreRex.View.FppCompAuto
             Step4.Header = FppTranslator.FppTranslatorMsg.GetValue("CARTELLINA", true);
             Step5.Header = FppTranslator.FppTranslatorMsg.GetValue("RIEPILOGO_INFORMAZIONI", true);
             Step6.Header = FppTranslator.FppTranslatorMsg.GetValue("ID_RISULTATO", true);
+            SELEZIONA_TUTTO_4.Content = FppTranslator.FppTranslatorMsg.GetValue("SELEZIONA_TUTTO", true);
+            DESELEZIONA_TUTTO_4.Content = FppTranslator.FppTranslatorMsg.GetValue("DESELEZIONA_TUTTO", true);
             CANCELLA_2.Content = FppTranslator.FppTranslatorMsg.GetValue("CANCELLA_2", true);
             AVANTI.Content = FppTranslator.FppTranslatorMsg.GetValue("AVANTI", true);
             INDIETRO.Content = FppTranslator.FppTranslatorMsg.GetValue("INDIETRO", true);
