@@ -682,6 +682,16 @@ namespace NorreRex.ViewModel.FppCompAuto
                 // step 4.
                 if (numberOfElementSelected > 1)
                 {
+                    // The result lists are bound by the final review, so they are emptied here,
+                    // on the UI thread, and not by the worker.
+                    if (MissingPointsElementsList != null && MissingPointsElementsList.Count > 0)
+                    {
+                        MissingPointsElementsList.Clear();
+                    }
+                    if (ComposedElementsList != null && ComposedElementsList.Count > 0)
+                    { 
+                        ComposedElementsList.Clear(); 
+                    }
                     // The handlers are attached for each run and detached in
                     // worker_RunWorkerCompleted. Detaching is what keeps a second run from firing
                     // them twice.
@@ -757,14 +767,6 @@ namespace NorreRex.ViewModel.FppCompAuto
         {
 
             ClearVectorsGlobal();
-            if (MissingPointsElementsList != null && MissingPointsElementsList.Count > 0)
-            {
-                MissingPointsElementsList.Clear();
-            }
-            if (ComposedElementsList != null && ComposedElementsList.Count > 0)
-            { 
-                ComposedElementsList.Clear(); 
-            }
             if (GeneratedElementsList != null && GeneratedElementsList.Count > 0)
             {
                 GeneratedElementsList.Clear(); 
