@@ -690,7 +690,7 @@ namespace DevExpress.XtraReports.UI
             if (string.IsNullOrEmpty(rtf)) return "";
             if (!rtf.TrimStart().StartsWith("{\\rtf")) return rtf;
             StringBuilder sb = new StringBuilder();
-            int depth = 0; Stack<bool> skip = new Stack<bool>(); bool skipping = false;
+            int depth = 0, uc = 1; Stack<bool> skip = new Stack<bool>(); bool skipping = false;
             for (int i = 0; i < rtf.Length; i++)
             {
                 char ch = rtf[i];
@@ -712,7 +712,9 @@ namespace DevExpress.XtraReports.UI
                     {
                         if (word == "par" || word == "line") sb.Append('\n');
                         else if (word == "tab") sb.Append('\t');
-                        else if (word == "u" && arg.Length > 0) { sb.Append((char)(short)int.Parse(arg)); if (i + 1 < rtf.Length && rtf[i + 1] == '?') i++; }
+                        else if (word == "uc" && arg.Length > 0) uc = int.Parse(arg);
+                        // \uN is followed by uc fallback characters (a \'hh counts as one), which a reader skips.
+                        else if (word == "u" && arg.Length > 0) { sb.Append((char)(short)int.Parse(arg)); for (int f = 0; f < uc && i + 1 < rtf.Length && rtf[i + 1] != '}'; f++) i += i + 2 < rtf.Length && rtf[i + 1] == '\\' && rtf[i + 2] == '\'' ? 4 : 1; }
                     }
                     continue;
                 }

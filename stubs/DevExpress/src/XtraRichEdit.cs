@@ -67,7 +67,7 @@ namespace DevExpress.XtraRichEdit
     {
         public RichEditControl() { Document = new RichEditDocument(this); }
         public Document Document { get; private set; }
-        public string RtfText { get { return Rtf; } set { if (string.IsNullOrEmpty(value)) Text = ""; else if (value.TrimStart().StartsWith("{\\rtf")) Rtf = value; else Text = value; } }
+        public string RtfText { get { return Document.RtfText; } set { if (string.IsNullOrEmpty(value)) Text = ""; else if (value.TrimStart().StartsWith("{\\rtf")) Rtf = value; else Text = value; } }
         public string HtmlText { get { return Text; } set { Text = DevExpress.XtraReports.UI.RtfText.HtmlToPlainText(value); } }
         public RichEditViewType ActiveViewType { get; set; }
         public RichEditViews Views { get; } = new RichEditViews();
@@ -173,7 +173,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentPosition CaretPosition { get { return new DocumentPosition(Box.SelectionStart); } set { Box.Select(value.ToInt(), 0); } }
         public DocumentRange Range { get { return new DocumentRange(0, Box.TextLength); } }
         public string Text { get { return Box.Text; } }
-        public string RtfText { get { return Box.Rtf; } set { Box.Rtf = value; } }
+        public string RtfText { get { return UnicodeRtf(Box.Rtf); } set { Box.Rtf = value; } }
         public string HtmlText { get { return Box.Text; } set { Box.Text = DevExpress.XtraReports.UI.RtfText.HtmlToPlainText(value); } }
 
         public ParagraphCollection Paragraphs
@@ -218,8 +218,18 @@ namespace DevExpress.XtraRichEdit.API.Native
         public string GetRtfText(DocumentRange range)
         {
             Box.Select(range.Start.ToInt(), range.Length);
-            string rtf = Box.SelectedRtf;
+            string rtf = UnicodeRtf(Box.SelectedRtf);
             Box.Select(0, 0);
+            return rtf;
+        }
+
+        /// <summary>
+        /// Mono's RichTextBox writes a character above U+00FF as \' with its whole hex code (an en dash
+        /// as \'2013, which reads back as a space and "13"); such a character is written as \uN? instead.
+        /// </summary>
+        private string UnicodeRtf(string rtf)
+        {
+            foreach (char c in Box.Text.Where(c => c > 0xFF).Distinct().OrderByDescending(c => c)) rtf = rtf.Replace("\\'" + ((int)c).ToString("X2"), "\\u" + (short)c + "?");
             return rtf;
         }
 
