@@ -70,7 +70,7 @@ namespace Enterprise.Tests.FPOffer047
 
             Assert.Contains("SERIE: ", preview);
             Assert.Contains("P-2026-0042", preview);
-            // The company line's RTF dash (\u8211 with its fallback \'96) prints as the dash alone.
+            // The company line's dash (RTF \u8211, set in Tahoma through the rich-edit box) prints as the dash alone.
             Assert.Matches("(?m)^Serramenti Esempio srl \u2013 Via Industria 5 40100 Bologna BO\r?$", preview);
             // Each item of the series under its own number, with only its own note and its own line total.
             Assert.Matches(@"(?s)\n1\r?\n.*Finestra due ante.*Vetro basso emissivo.*1400,00.*\n2\r?\n.*Portafinestra un'anta.*900,00", preview);
