@@ -171,6 +171,7 @@ internal class ContainerElement : Cell
 				Cell firstItem = this.Children().a(start);
 				Cell lastItem = this.Children().a(start + count - 1);
 				Rectangle used = Rectangle.Union(firstItem.dn(), lastItem.dn());
+				int ordinal = 0;
 				// Free space, clamped at zero so items never shift backwards.
 				int extra = System.Math.Max(0, bounds.Width - used.Width);
 				if (!db())
@@ -189,10 +190,10 @@ internal class ContainerElement : Cell
 							Cell item = this.Children().a(start + index);
 							if (item.dk())
 							{
-								// Item i moves by extra*i/(visibleCount-1). count>1 means two
+								// The i-th visible item moves by extra*i/(visibleCount-1). count>1 means two
 								// distinct visible ends, so the divisor is at least 1. For
 								// example, extra 30 with 4 visible items gives 0, 10, 20, 30.
-								item.c(extra * index / (visibleCount - 1), 0);
+								item.c(extra * ++ordinal / (visibleCount - 1), 0);
 							}
 						}
 						break;
@@ -215,7 +216,7 @@ internal class ContainerElement : Cell
 							Cell item = this.Children().a(start + index);
 							if (item.dk())
 							{
-								item.c(-(extra * index / (visibleCount - 1)), 0);
+								item.c(-(extra * ++ordinal / (visibleCount - 1)), 0);
 							}
 						}
 						break;
@@ -249,6 +250,7 @@ internal class ContainerElement : Cell
 				Cell lastItem = this.Children().a(start + count - 1);
 				Rectangle used = Rectangle.Union(firstItem.dn(), lastItem.dn());
 				int extra = System.Math.Max(0, bounds.Height - used.Height);
+				int ordinal = 0;
 				switch (mode)
 				{
 				case ArrangeMode.Far:
@@ -263,7 +265,7 @@ internal class ContainerElement : Cell
 						Cell item = this.Children().a(start + index);
 						if (item.dk())
 						{
-							item.c(0, extra * index / (visibleCount - 1));
+							item.c(0, extra * ++ordinal / (visibleCount - 1));
 						}
 					}
 					break;
