@@ -94,7 +94,7 @@ namespace C1.Win.C1InputPanel
       // If the value is not already today, assigning SelectedDate is the whole job. When today is
       // already selected, the assignment would change nothing, so the grid is rebuilt and
       // repainted here instead.
-      if (_owner.HasValue || _owner.SelectedDate != today)
+      if (!_owner.HasValue || _owner.SelectedDate != today)
       {
         _owner.SelectedDate = today;
         return;
