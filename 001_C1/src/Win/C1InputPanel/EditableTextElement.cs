@@ -381,7 +381,7 @@ namespace C1.Win.C1InputPanel
                         break;
 
                     case 0x7b:
-                        if (this.HandleContextMenu((uint) ((int) m.LParam)))
+                        if (this.HandleContextMenu(unchecked((uint) m.LParam.ToInt64())))
                         {
                             return;
                         }
