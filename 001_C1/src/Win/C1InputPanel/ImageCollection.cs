@@ -73,9 +73,9 @@ namespace C1.Win.C1InputPanel
         {
             // Every entry in the ImageList is added, including ones whose key is already here; Add
             // never checks for repeats.
-            foreach (string k in list.Images.Keys)
+            for (int i = 0; i < list.Images.Count; i++)
             {
-                Add(k, list.Images[k]);
+                Add(list.Images.Keys[i], list.Images[i]);
             }
         }
 
