@@ -38,7 +38,7 @@ namespace C1.Win.C1InputPanel
         {
             get
             {
-                return _dataBindings;
+                return DataBindings;
             }
         }
 
