@@ -70,9 +70,6 @@ namespace C1.Win.C1InputPanel
 			if (!IsDisposed)
 			{
 				OnValueChanged(EventArgs.Empty);
-				// Focus events are raised after every value change, so listeners that commit on
-				// focus loss also see the new date.
-				RaiseGotFocusAndLostFocus(EventArgs.Empty);
 			}
 		}
 		
