@@ -190,7 +190,7 @@ internal class InputLabelElement : IInputElement
 					return true;
 				}
 			}
-			if (index > 1)
+			if (index > 0)
 			{
 				sibling = siblings.a(index - 1) as IInputElement;
 				if (sibling != null && sibling.q(false))
