@@ -195,7 +195,7 @@ namespace C1.Win.C1InputPanel
 				HtmlStyle style = this.m_element.GetSkinLayout();
 
 				if (style != null && style.GetHotStyle() != null && !Object.ReferenceEquals(style.GetForeground(), style.GetHotStyle().GetForeground()))
-					this.m_text.GetSkinLayout().SetForeground(this.IsHover() ? style.GetHotStyle().GetForeground() : style.GetForeground());
+					this.m_text.GetSkinLayout().SetForeground(this.m_element.IsHover() ? style.GetHotStyle().GetForeground() : style.GetForeground());
 			}
 		}
 	}
