@@ -424,8 +424,6 @@ namespace C1.Win.C1InputPanel
 		internal override void OnFocusChanged()
 		{
 			base.OnFocusChanged();
-			// Focus changes and main-part activations both raise the component's Click event.
-			this.GetSplitButton().RaiseClick(true);
 		}
 
 		internal override void RefreshState()
@@ -433,7 +431,7 @@ namespace C1.Win.C1InputPanel
 			this.GetMainButton().SetHot(InputUtil.IsElementHot(this.GetMainButton()));
 			base.RefreshState();
 			this.ApplyInputPanelTheme();
-			this.UpdatePressedState(true);
+			this.UpdatePressedState(this.IsDroppedDown());
 		}
 
 		internal override void OnDisplayChanged()
