@@ -32,13 +32,16 @@ namespace FppArchivi.BO.PelmeDex
         {
             // Keeps -1 when the list is empty, so an empty list looks the same as a failure.
             int _result = -1;
+            List<QueryHandler.ContattiGP> _previousContacts = null;
+            bool _deleted = false;
 
             try
             {
                 // Every contact of this type is deleted before the inserts. If an insert then
-                // fails, the earlier deletion and inserts are not undone, and only part of the
-                // list ends up stored.
+                // fails, the contacts stored before the call are written back.
+                _previousContacts = QueryHandler.GetContactGPAll(TipoContatto);
                 QueryHandler.DelContactGPForType(TipoContatto);
+                _deleted = true;
                 // A null list throws here after the deletion has run; the exception is logged and
                 // -1 is returned.
                 for (int i = 0; i < ListContactGP.Count; i++)
@@ -52,8 +55,24 @@ namespace FppArchivi.BO.PelmeDex
             catch (Exception ex)
             {
                 LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP - " + ex.Message);
+                if (_deleted)
+                    RestoreContattiGP(TipoContatto, _previousContacts);
             }
             return _result;
+        }
+
+        private static void RestoreContattiGP(int TipoContatto, List<QueryHandler.ContattiGP> previousContacts)
+        {
+            try
+            {
+                QueryHandler.DelContactGPForType(TipoContatto);
+                foreach (QueryHandler.ContattiGP item in previousContacts)
+                    QueryHandler.InsContactGP(item);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP restore - " + ex.Message);
+            }
         }
 
         /// <summary>
