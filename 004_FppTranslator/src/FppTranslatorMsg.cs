@@ -351,7 +351,7 @@ namespace FppTranslator
                 if (recursive)
                 {
                     foreach (Control child in item.Controls)
-                        child.ToString();
+                        TranslateLabelsOfControls(child, recursive);
                 }
             }
         }
