@@ -18,6 +18,9 @@ namespace JaldaZa.View
     {
         private const string LOG_FILE = "JaldaZa";
 
+        // Number of AskProvaView dialogs whose reply has not yet arrived.
+        private int pendingRenameReplies;
+
         public MainWindow(string JobName, string labellist)
         {
             InitializeComponent();
@@ -125,10 +128,14 @@ namespace JaldaZa.View
                         // The reply handler is registered before the dialog is shown, because
                         // ShowDialog does not return until the dialog closes, and a reply sent
                         // before then must already find this handler.
-                        Messenger.Default.Register<ValueProvaMsg>(
-                            this,
-                            GenericConstants.MessengerToken_AskProvaViewModel,
-                            Handle_returnRename);
+                        pendingRenameReplies++;
+                        if (pendingRenameReplies == 1)
+                        {
+                            Messenger.Default.Register<ValueProvaMsg>(
+                                this,
+                                GenericConstants.MessengerToken_AskProvaViewModel,
+                                Handle_returnRename);
+                        }
 
                         // When Modal is set, this handler waits until the dialog closes; otherwise
                         // it returns at once and the main window stays usable.
@@ -151,15 +158,20 @@ namespace JaldaZa.View
         }
 
         /// <summary>
-        /// The handler unregisters itself, so each registration passes at most one reply on to
-        /// LoadVoci.
+        /// The handler unregisters itself once every open dialog has replied, so each dialog
+        /// passes at most one reply on to LoadVoci.
         /// </summary>
         private void Handle_returnRename(ValueProvaMsg msg)
         {
-            Messenger.Default.Unregister<ValueProvaMsg>(
-            this,
-            GenericConstants.MessengerToken_AskProvaViewModel,
-            Handle_returnRename);
+            pendingRenameReplies--;
+            if (pendingRenameReplies <= 0)
+            {
+                pendingRenameReplies = 0;
+                Messenger.Default.Unregister<ValueProvaMsg>(
+                this,
+                GenericConstants.MessengerToken_AskProvaViewModel,
+                Handle_returnRename);
+            }
 
             (this.DataContext as LoadVoci).u_modifyProvaCE(msg.m_StringDefined, msg.m_IntDefined, msg.SelProva, msg.isAddingState);
 
