@@ -266,12 +266,12 @@ namespace FppArchivi.ViewModel.FppCorrection
 
                         foreach(LineaEsteticaProfilo_Profilo lEst in allLinee)
                         {
-                            // Shared instances from ListLineaEsteticaProfilo are added directly,
-                            // so IsPrincipal is written on the shared object. A line used by
-                            // several profiles keeps the flag of the last profile mapped.
+                            // Each profile gets its own copy of the line from
+                            // ListLineaEsteticaProfilo, so IsPrincipal is set per profile.
                             LineaEsteticaProfiloVM est = _listLineaEsteticaProfilo.Where(x => x.Id == lEst.IdLineaEstetica).FirstOrDefault();
                             if(est!=null)
                             {
+                                est = est.Clone() as LineaEsteticaProfiloVM;
                                 est.IsPrincipal = lEst.IsLineaEsteticaPrincipale;
                                 addProfiloVM.LineeEsteticheProfilo.Add(est);
                             }
