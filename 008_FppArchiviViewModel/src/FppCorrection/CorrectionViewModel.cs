@@ -928,6 +928,7 @@ namespace FppArchivi.ViewModel.FppCorrection
                             CorrezioneProfilo cor = null;
                             mapCorrectionVMToCorrection(corrAddedItem, ref cor);
                             _bo.SaveAddedCorrection(cor, item.Id);
+                            corrAddedItem.IsChanged = false;
                         }
                     }
 
@@ -939,6 +940,7 @@ namespace FppArchivi.ViewModel.FppCorrection
                             CorrezioneProfilo cor = null;
                             mapCorrectionVMToCorrection(corrUpdatedItem, ref cor);
                             _bo.SaveUpdatedCorrection(cor, item.Id);
+                            corrUpdatedItem.IsChanged = false;
                         }
                     }
 
@@ -955,9 +957,15 @@ namespace FppArchivi.ViewModel.FppCorrection
                                 _bo.SaveDeletedCorrection(corrDeleteItem.Id);
                             }
                         }
+                        item.ListDeletedCorrection.Clear();
                     }
                 }
             }
+
+            // Clearing the cached type makes the next ListProfiliVM read fetch the saved
+            // corrections again from storage.
+            _currentSelectedType = ElementType.NONE;
+            RaisePropertyChanged("ListProfiliVM");
 
             // Always returns true, whatever the individual saves reported.
             return true;
