@@ -271,6 +271,8 @@ namespace FppArchivi.ViewModel.PelmeDex
             // Dy, because the view list may have been rebuilt with new clones.
             GeneralSelectionChanged((PelmeDexModel)sender,(int)PelmeDexModel.TYPE_OF_CONTACTGP.FACILE);
             //SelectedContattoGPApribili prende l'ultimo elemento selezionato di _listContattiGPApribili
+            if (sender == null)
+                return;
             for (int i = 0; i < ListContattiGPApribili.Count; i++)
                 if (ListContattiGPApribili[i].Serie == ((PelmeDexModel)sender).Serie && ListContattiGPApribili[i].Dx == ((PelmeDexModel)sender).Dx && ListContattiGPApribili[i].Dy == ((PelmeDexModel)sender).Dy)
                 {
@@ -369,6 +371,8 @@ namespace FppArchivi.ViewModel.PelmeDex
             GeneralSelectionChanged((PelmeDexModel)sender,(int)PelmeDexModel.TYPE_OF_CONTACTGP.FACMNTTRV);
 
             //SelectedContattoGPFacMntTrv prende l'ultimo elemento selezionato di _listContattiGPFacMntTrv
+            if (sender == null)
+                return;
             for (int i = 0; i < ListContattiGPFacMntTrv.Count; i++)
                 if (ListContattiGPFacMntTrv[i].Serie == ((PelmeDexModel)sender).Serie && ListContattiGPFacMntTrv[i].Dx == ((PelmeDexModel)sender).Dx && ListContattiGPFacMntTrv[i].Dy == ((PelmeDexModel)sender).Dy)
                 {
@@ -464,6 +468,8 @@ namespace FppArchivi.ViewModel.PelmeDex
             GeneralSelectionChanged((PelmeDexModel)sender,(int)PelmeDexModel.TYPE_OF_CONTACTGP.FACPRESS);
 
             //SelectedContattoGPFacPress prende l'ultimo elemento selezionato di _listContattiGPFacPress
+            if (sender == null)
+                return;
             for (int i = 0; i < ListContattiGPFacPress.Count; i++)
                 if (ListContattiGPFacPress[i].Serie == ((PelmeDexModel)sender).Serie && ListContattiGPFacPress[i].Dx == ((PelmeDexModel)sender).Dx && ListContattiGPFacPress[i].Dy == ((PelmeDexModel)sender).Dy)
                 {
