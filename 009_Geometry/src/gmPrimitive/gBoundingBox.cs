@@ -64,11 +64,11 @@ namespace Geometry.gmPrimitive
         }
 
         /// <summary>
-        /// The name says lower right, but it returns Left and Bottom, the same point as Min.
+        /// Returns Right and Bottom, the lower-right corner.
         /// </summary>
         public gIVertex LowerRight
         {
-            get { return new gVertex(this.Left, this.Bottom); }
+            get { return new gVertex(this.Right, this.Bottom); }
         }
 
         public gIVertex MidPoint
@@ -77,11 +77,11 @@ namespace Geometry.gmPrimitive
         }
 
         /// <summary>
-        /// The name says upper left, but it returns Right and Top, the same point as Max.
+        /// Returns Left and Top, the upper-left corner.
         /// </summary>
         public gIVertex UpperLeft
         {
-            get { return new gVertex(this.Right, this.Top); }
+            get { return new gVertex(this.Left, this.Top); }
         }
 
 
