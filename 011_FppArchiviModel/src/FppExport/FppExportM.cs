@@ -156,11 +156,14 @@ namespace FppArchivi.Model.FppExport
         /// <param name="files"></param>
         public void SaveDriversList(List<string> files)
         {
+            bool swapped = false;
+
             try
             {
                 // Uses the same swap as GetAllDrivers, so the new list ends up in the configured
                 // file and the active file gets back its original content.
                 File.Copy(this.actuallist_name, this.backuplist_name, true);
+                swapped = true;
                 File.Copy(this.configlist_name, this.actuallist_name, true);
 
                 string file = Path.Combine(this.driversPath, FILE_NAME_ACTUAL);
@@ -169,20 +172,19 @@ namespace FppArchivi.Model.FppExport
 
                 // DRVCALLS.CFG is overwritten with the .CMD file contents of the given drivers,
                 // one after another in list order.
-                StreamWriter writer = new StreamWriter(Path.Combine(this.driversPath, DRVCALLS_FILE_NAME), false);
-
                 foreach (string cfile in files)
                 {
                     driverList = driverList + cfile + ";";
-                    // A driver without its .CMD file throws here. The catch then skips the
-                    // restore, so the active file keeps the configured content and the backup file
-                    // stays on disk.
-                    writer.WriteLine(File.ReadAllText(Path.Combine(this.driversPath, cfile + DRIVERS_CMDFILES_EXTENSION)));
+                    // A driver without its .CMD file throws here, before DRVCALLS.CFG is opened.
+                    // The catch then restores the active file.
+                    allcmds = allcmds + File.ReadAllText(Path.Combine(this.driversPath, cfile + DRIVERS_CMDFILES_EXTENSION)) + Environment.NewLine;
                 }
 
                 // Every name is followed by ';', for example "A;B;". An empty list writes an empty
                 // file.
                 File.WriteAllText(file, driverList);
+                StreamWriter writer = new StreamWriter(Path.Combine(this.driversPath, DRVCALLS_FILE_NAME), false);
+                writer.Write(allcmds);
                 writer.Close();
 
                 File.Copy(this.actuallist_name, this.configlist_name, true);
@@ -192,6 +194,12 @@ namespace FppArchivi.Model.FppExport
             catch (Exception ex)
             {
                 FppLogManager.LogManager.WriteLogException("(FppExportM) SaveDriversList - " + ex.Message);
+
+                if (swapped)
+                {
+                    File.Copy(this.backuplist_name, this.actuallist_name, true);
+                    File.Delete(this.backuplist_name);
+                }
             }
         }
 
