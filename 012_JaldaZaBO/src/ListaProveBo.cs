@@ -171,7 +171,7 @@ namespace JaldaZa.BO
                                         {
                                             Porta_Finestra = 1;
                                         }
-                                        else if (TipoApertura.Substring(0, 1).ToString() == "B" || TipoApertura.Substring(0, 1).ToString() == "D" && proviDaDichiarare.Porta == "1")
+                                        else if ((TipoApertura.Substring(0, 1).ToString() == "B" || TipoApertura.Substring(0, 1).ToString() == "D") && proviDaDichiarare.Porta == "1")
                                         {
                                             Porta_Finestra = 1;
                                         }
