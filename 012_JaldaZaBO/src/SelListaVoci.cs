@@ -171,11 +171,12 @@ namespace JaldaZa.BO
                         var stream = new MemoryStream();
 
                         btmpItem.Save(stream, ImageFormat.Png);
+                        stream.Position = 0;
 
                         // create your BitmapImage.
                         var bi = new BitmapImage();
                         bi.BeginInit();
-                        // The stream is left open and its position stays at the end after Save;
+                        // The stream is left open and rewound to the start after Save;
                         // BitmapImage reads whatever the stream yields from that position.
                         bi.StreamSource = stream;
                         bi.EndInit();
