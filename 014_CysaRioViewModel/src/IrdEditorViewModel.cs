@@ -500,7 +500,7 @@ namespace CysaRio.ViewModel
                 {
                     _CurrentIrd.Angles[l1CurrentIndexEdge] = 2;
                     _SelectedAnglesCB[l1CurrentIndexEdge] = 1;
-                    _IsEnabledAngles[l1BeforeIndexEdge] = true;
+                    _IsEnabledAngles[l1BeforeIndexEdge] = _CurrentIrd.Edges[beforeIndexEdge] != 0;
                     _IsEnabledAngles[l1CurrentIndexEdge] = false;
                 }
             }
