@@ -513,13 +513,12 @@ namespace CysaRio.ViewModel
         }
 
         /// <summary>
-        /// Adds or removes at most one row, whatever the size of the difference. The list passed in
-        /// is changed and then returned.
+        /// Adds or removes rows until the list has numAnte rows. The list passed in is changed and
+        /// then returned.
         /// </summary>
         private ObservableCollection<SashDim> modifyListSashDim(int numAnte, ObservableCollection<SashDim> listSD)
         {
-            int diff = numAnte - listSD.Count;
-            if (diff > 0)
+            while (listSD.Count < numAnte)
             {
                 listSD.Add(new SashDim() 
                                          { 
@@ -527,7 +526,7 @@ namespace CysaRio.ViewModel
                                              Label = FppTranslatorMsg.GetValue("DIMENSIONE_ANTA", "") + " " + (listSD.Count + 1) 
                                          });            
             }
-            else if (diff < 0)
+            while (listSD.Count > numAnte)
             {
                 listSD.RemoveAt(listSD.Count - 1);
             }
@@ -1877,8 +1876,7 @@ namespace CysaRio.ViewModel
                     else
                     {
                         _listAnte = _boAnta.ModificaNumeroAnte(_NumAnte);
-                        // modifyListSashDim adds or removes one row per call, so ListSashDim keeps
-                        // pace with NumAnte only when the count changes by one at a time.
+                        // modifyListSashDim adds or removes rows until ListSashDim matches NumAnte.
                         ListSashDim = modifyListSashDim(_NumAnte,ListSashDim);
                     }
 
@@ -1899,8 +1897,8 @@ namespace CysaRio.ViewModel
         }
 
         /// <summary>
-        /// The upper limit depends on the orientation (8 or 3). Lowering it clamps the backing
-        /// field directly, so the NumAnte setter's list and matrix rebuild does not run here.
+        /// The upper limit depends on the orientation (8 or 3). Lowering it clamps through the
+        /// NumAnte setter, so the lists and the matrix are rebuilt.
         /// </summary>
         public int NumAnteMax
         {
@@ -1917,7 +1915,7 @@ namespace CysaRio.ViewModel
                     //Cattivo esempio se inizializzo con full referenza ad un membro di classe andrò a recuperare il valore vecchio... devo fissare poi una property
                     if (_NumAnte > _NumAnteMax)
                     {
-                        _NumAnte = _NumAnteMax;
+                        NumAnte = _NumAnteMax;
                     }
 
                     RaisePropertyChanged("NumAnteMax");
