@@ -36,13 +36,13 @@ namespace NorreRex.Model.FppLoadSave
         /// <summary>
         /// If the collection was built on a thread with no synchronization context,
         /// _synchronizationContext is null and a change raised from another thread has no context
-        /// to Send to.
+        /// to Send to, so it is raised on the calling thread.
         /// </summary>
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             // Send blocks the calling thread until subscribers finish, so a change from a worker
             // is seen by handlers before the worker continues.
-            if (SynchronizationContext.Current == _synchronizationContext)
+            if (_synchronizationContext == null || SynchronizationContext.Current == _synchronizationContext)
             {
                 // Execute the CollectionChanged event on the current thread
                 RaiseCollectionChanged(e);
@@ -66,7 +66,7 @@ namespace NorreRex.Model.FppLoadSave
         /// </summary>
         protected override void OnPropertyChanged(PropertyChangedEventArgs e)
         {
-            if (SynchronizationContext.Current == _synchronizationContext)
+            if (_synchronizationContext == null || SynchronizationContext.Current == _synchronizationContext)
             {
                 // Execute the PropertyChanged event on the current thread
                 RaisePropertyChanged(e);
