@@ -93,9 +93,9 @@ namespace NorreRex.Model.FppLoadSave
         }
 
         /// <summary>
-        /// This event is separate from the PropertyChanged inherited from ObservableObject; only
-        /// OnPropertyChanged below raises it, so listeners on the base event never see SelectedItem
-        /// or IsExpanded changes.
+        /// This event is separate from the PropertyChanged inherited from ObservableObject;
+        /// OnPropertyChanged below raises both, so listeners on either event see SelectedItem
+        /// and IsExpanded changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -105,6 +105,7 @@ namespace NorreRex.Model.FppLoadSave
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
+            RaisePropertyChanged(propertyName);
         }
 
         /// <summary>
