@@ -154,8 +154,8 @@ namespace DataVirtualization
 				eleList_2.GetLimits(section2name, false);
 				//SECTION3
 				ROTOTRAS rotoTrasBO_3 = new ROTOTRAS();
-				// The third section is read and placed whenever its file name is not empty.
-				if (rec.m_NODES_index_record.Section3FileName != "")
+				// The third section is read and placed whenever its file name is not "\0", " " or "".
+				if (rec.m_NODES_index_record.Section3FileName != "\0" && rec.m_NODES_index_record.Section3FileName != " " && rec.m_NODES_index_record.Section3FileName != "")
 				{
 					
 					//read dxf profile
@@ -201,7 +201,7 @@ namespace DataVirtualization
 				dataElement.Dxf2Type = GetDescrByElementType(rec.m_NODES_index_record.ElementType2);
 				dataElement.gDocumentDxf2 = rec.m_NODES_index_record.Section2FileName; ;
 
-				if (rec.m_NODES_index_record.Section3FileName != "")
+				if (rec.m_NODES_index_record.Section3FileName != "\0" && rec.m_NODES_index_record.Section3FileName != " " && rec.m_NODES_index_record.Section3FileName != "")
 				{
 					// A third section is always described as CM_RIPORTO, whatever its element
 					// type; with no third section Dxf3Type stays null.
@@ -216,7 +216,7 @@ namespace DataVirtualization
 				}
 				dataElement.dxf1View = rec.m_NODES_index_record.Section1View;
 				dataElement.dxf2View = rec.m_NODES_index_record.Section2View; 
-				if (rec.m_NODES_index_record.Section3FileName != "")
+				if (rec.m_NODES_index_record.Section3FileName != "\0" && rec.m_NODES_index_record.Section3FileName != " " && rec.m_NODES_index_record.Section3FileName != "")
 				{
 					dataElement.dxf3View = rec.m_NODES_index_record.Section3View;
 				}
