@@ -412,7 +412,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     string writeMntTrvDxfCSVFile = "";
                     // The legend total is the duplicate count of this page. The SuperCompID and
                     // MaxLength come from drawData[0], the piece that represents the page.
-                    CreateLegend(ref outputList, selectedLegendData.selectedMntTrv, selectedLegendData.LayerAddedFixingFitting, selectedLegendData.LayerAddedGasketFitting, selectedLegendData.xmin, selectedLegendData.xmax, selectedLegendData.ymin, selectedLegendData.ymax, dxfDir, fitPicsDir, selectedLegendData.currentJoint, empty.Count(), drawData.ElementAt(0).SuperCompID, drawData.ElementAt(0).MaxLength, ref writeMntTrvDxfCSVFile);
+                    CreateLegend(ref outputList, selectedLegendData.selectedMntTrv, selectedLegendData.LayerAddedFixingFitting, selectedLegendData.LayerAddedGasketFitting, selectedLegendData.xmin, selectedLegendData.xmax, selectedLegendData.ymin, selectedLegendData.ymax, dxfDir, fitPicsDir, selectedLegendData.currentJoint, Math.Max(empty.Count(), 1), drawData.ElementAt(0).SuperCompID, drawData.ElementAt(0).MaxLength, ref writeMntTrvDxfCSVFile);
 
                     // Without a grid, the legend CSV rows feed the TOT file instead.
                     if (UIDShowType == 0)
