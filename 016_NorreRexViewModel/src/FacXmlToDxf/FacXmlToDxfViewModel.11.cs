@@ -122,15 +122,15 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                 // 3*120 + 200 = 1080. In new-code mode it becomes 1080 - 360 + 140 = 860, and with
                 // both codes it becomes 1080 + 140 = 1220.
                 totalColWidth = startingPoint + colWidth3 + colWidth4 + m_FileNames.Count() * colWidth + colWidth5;
-                if (showNewCompID)
+                if (showBothNewCompAndStdCompID)
                 {
-                    totalColWidth = totalColWidth - colWidth3 + colWidth2;
+                    totalColWidth += colWidth2;
                 }
                 else
                 {
-                    if (showBothNewCompAndStdCompID)
+                    if (showNewCompID)
                     {
-                        totalColWidth += colWidth2;
+                        totalColWidth = totalColWidth - colWidth3 + colWidth2;
                     }
                 }
 
@@ -830,8 +830,6 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                     // Joint positions are absolute. They start at the piece origin, and each joint
                     // distance in m_componentJoint is added to the running position.
                     double currQuoteJoint = MntTrvOrigin.y;
-                    //carico le size delle giunzioni
-                    SelectedMntTrv.m_MntTrvJointSize.AddRange(tempComp.m_componentJointSize);
                     for (int tempJoint = 0; tempJoint < tempComp.m_componentJoint.Count(); tempJoint++)
                     {
                         if (tempComp.m_componentJointSize.Count() > tempJoint + 1)
@@ -877,11 +875,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                                 SelectedMntTrv.m_fittingGasket.Insert(tempGasket, upGasket);
                                 SelectedMntTrv.m_fittingGasket.Insert(tempGasket + 1, blowGasket);
                                 // Each joint position is recorded only once, even if it splits
-                                // several gaskets. The joint sizes were appended once per joint of
-                                // the component, so the two lists can differ in length.
+                                // several gaskets. Its size is recorded with it, so the two lists
+                                // keep the same length.
                                 if (!SelectedMntTrv.m_MntTrvJoint.Exists(x => x == currQuoteJoint))
                                 {
                                     SelectedMntTrv.m_MntTrvJoint.Add(currQuoteJoint);
+                                    //carico le size delle giunzioni
+                                    SelectedMntTrv.m_MntTrvJointSize.Add(tempComp.m_componentJointSize.ElementAtOrDefault(tempJoint + 1));
                                 }
                             }
                             // After a split, this moves to the second half. That half begins at
@@ -906,8 +906,6 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                     // This is the horizontal version of the walk above. It follows x from the
                     // origin and cuts gaskets in x.
                     double currQuoteJoint = MntTrvOrigin.x;
-                    //carico le size delle giunzioni
-                    SelectedMntTrv.m_MntTrvJointSize.AddRange(tempComp.m_componentJointSize);
                     for (int tempJoint = 0; tempJoint < tempComp.m_componentJoint.Count(); tempJoint++)
                     {
                         if (tempComp.m_componentJointSize.Count() > tempJoint + 1)
@@ -949,6 +947,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                                 if (!SelectedMntTrv.m_MntTrvJoint.Exists(x => x == currQuoteJoint))
                                 {
                                     SelectedMntTrv.m_MntTrvJoint.Add(currQuoteJoint);
+                                    //carico le size delle giunzioni
+                                    SelectedMntTrv.m_MntTrvJointSize.Add(tempComp.m_componentJointSize.ElementAtOrDefault(tempJoint + 1));
                                 }
                             }
                             tempGasket += 1;
