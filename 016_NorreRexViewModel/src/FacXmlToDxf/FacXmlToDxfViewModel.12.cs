@@ -166,13 +166,13 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // cut X values come from the joints.
                 Segment s1 = new Segment();
                 s1.MakeSegment(topx_1, topy_1, topx_2, topy_2);
-                // The vertical cuts run from y_min_t + 1 to y_max_b - 1. These are the smallest
-                // top Y and the largest bottom Y, each shifted by 1 unit.
-                double y_min_t = (topy_1 < topy_2) ? topy_1 : topy_2;
+                // The vertical cuts run from y_min_t + 1 to y_max_b - 1. These are the largest
+                // top Y and the smallest bottom Y, each shifted by 1 unit.
+                double y_min_t = (topy_1 > topy_2) ? topy_1 : topy_2;
 
                 Segment s2 = new Segment();
                 s2.MakeSegment(bottomx_1, bottomy_1, bottomx_2, bottomy_2);
-                double y_max_b = (bottomy_1 > bottomy_2) ? bottomy_1 : bottomy_2;
+                double y_max_b = (bottomy_1 < bottomy_2) ? bottomy_1 : bottomy_2;
 
                 // VERTICALE
                 if (jointIdx == 0)
