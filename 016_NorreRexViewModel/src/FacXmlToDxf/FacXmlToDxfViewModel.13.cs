@@ -564,7 +564,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                                                 {
                                                                     jointLength = double.Parse(attJointLength.Value, CultureInfo.InvariantCulture);
                                                                 }
-                                                                if (computedLength == -1)
+                                                                if (attJointLength == null || jointLength == -1)
                                                                 {
                                                                     attJointLength = jointNode.Attributes["Length"];
                                                                 }
@@ -627,7 +627,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                                         {
                                                             jointLength = double.Parse(attJointLength.Value, CultureInfo.InvariantCulture);
                                                         }
-                                                        if (jointLength == -1)
+                                                        if (attJointLength == null || jointLength == -1)
                                                         {
                                                             attJointLength = subNode.Attributes["Length"];
                                                         }
