@@ -174,7 +174,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             {
               var tmpComponent = selectedMntTrv.m_components[i];
               selectedMntTrv.m_components.RemoveAt(i);
-              selectedMntTrv.m_components.Insert(2, tmpComponent);
+              selectedMntTrv.m_components.Insert(Math.Min(2, selectedMntTrv.m_components.Count()), tmpComponent);
             }
             componentInserted++;
             break;
@@ -1045,14 +1045,14 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 string layerLat = TornevioFacXMLInfoConst.MAINVIEW + "_" + (layerMntIndex).ToString() + "_" + (componentIde).ToString();
 
                 MntTrvDrawData tmpData = new MntTrvDrawData();
-                tmpData.BottomLeft.x = BottomSeg.x2;
-                tmpData.BottomLeft.y = BottomSeg.y2;
+                tmpData.BottomLeft.x = LeftSeg.x1;
+                tmpData.BottomLeft.y = LeftSeg.y1;
                 tmpData.BottomRight.x = BottomSeg.x1;
                 tmpData.BottomRight.y = BottomSeg.y1;
                 tmpData.TopRight.x = TopSeg.x2;
                 tmpData.TopRight.y = TopSeg.y2;
-                tmpData.TopLeft.x = TopSeg.x1;
-                tmpData.TopLeft.y = TopSeg.y1;
+                tmpData.TopLeft.x = LeftSeg.x2;
+                tmpData.TopLeft.y = LeftSeg.y2;
                 tmpData.Layer = layerMain;
                 tmpData.FacadeFileName = selectedMntTrv.m_facadeFileName;
                 tmpData.IdxJobItemFacade = selectedMntTrv.m_idxJobItemFacade;
@@ -1083,10 +1083,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
                 if (m_MainViewEnabled)
                 {
-                  ToDrawEntityList.CreateLine(BottomSeg.x1, BottomSeg.y1, BottomSeg.x2, BottomSeg.y2, layerMain);
-                  ToDrawEntityList.CreateLine(BottomSeg.x2, BottomSeg.y2, LeftSeg.x2, LeftSeg.y2, layerMain);
+                  ToDrawEntityList.CreateLine(BottomSeg.x1, BottomSeg.y1, LeftSeg.x1, LeftSeg.y1, layerMain);
+                  ToDrawEntityList.CreateLine(LeftSeg.x1, LeftSeg.y1, LeftSeg.x2, LeftSeg.y2, layerMain);
                   ToDrawEntityList.CreateLine(BottomSeg.x1, BottomSeg.y1, RightSeg.x1, RightSeg.y1, layerMain);
-                  ToDrawEntityList.CreateLine(TopSeg.x1, TopSeg.y1, TopSeg.x2, TopSeg.y2, layerMain);
+                  ToDrawEntityList.CreateLine(LeftSeg.x2, LeftSeg.y2, TopSeg.x2, TopSeg.y2, layerMain);
 
                   LDPOINT cotaTrasversaleQuoteP1, cotaTrasversaleQuoteP2;
                   cotaTrasversaleQuoteP1 = new LDPOINT(); cotaTrasversaleQuoteP2 = new LDPOINT();
@@ -1790,7 +1790,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     {
                       GetQuotePointFromSegments(LeftSeg, RightSeg, false, ref cotaVerticaleP1, ref cotaVerticaleP2);
                       Quote viewPrincipaleCotaDist = new Quote((int)DrawQuote.Horizontal_Bottom_External,
-                      cotaVerticaleP1, cotaVerticaleP2, TornevioFacXMLInfoConst.QUOTEDIST, null, (int)DimBlockType.DIMBLOCK_QUOTE, layerMain, -1);
+                      cotaVerticaleP1, cotaVerticaleP2, MntTrvOrigin.y + TornevioFacXMLInfoConst.QUOTEDIST, null, (int)DimBlockType.DIMBLOCK_QUOTE, layerMain, -1);
                       if (TornevioFacXMLInfoConst.SHOW_QUOTE_DIST_COMP == 1)
                       {
                         viewPrincipaleCotaDist.CreateQuote(ToDrawEntityList: ToDrawEntityList, createFinalLine: true, createArrow: false,
