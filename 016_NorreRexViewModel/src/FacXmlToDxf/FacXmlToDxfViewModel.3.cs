@@ -695,7 +695,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // After the last transom on this side, the open chain is closed from the last
                 // centre to the top of the current piece. This runs only if the side had at least
                 // one drawable transom.
-                if (First != -1 && indiciTraversiDaDisegnare.ElementAt(First).Item2 == LeftRight)//disegna l'ultima quota ( se esiste il first il for loop ha trovato il primo traverso per il lato)
+                if (First != -1 && MntTrvsListIndexUP != -1 && indiciTraversiDaDisegnare.ElementAt(First).Item2 == LeftRight)//disegna l'ultima quota ( se esiste il first il for loop ha trovato il primo traverso per il lato)
                 {
                     double Topy, Boty;
                     Topy = double.MinValue;
