@@ -516,6 +516,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                         if (!trovato3)
                                         {
                                             k3 = -1;
+                                            break;
                                         }
                                     }
                                 }
