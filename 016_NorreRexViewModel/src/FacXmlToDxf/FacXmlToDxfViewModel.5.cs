@@ -149,9 +149,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 					// Example: origin 0, lengths 1000 and 800, sizes [x, 10, 10] puts the first
 					// joint at 1005 and the second at 1005 + 5 + 800 + 5 = 1815.
 					double currQuoteJoint = MntTrvOrigin.y;
-					// Joint sizes are appended in the same order as the joints, because the Zip
+					// Each joint size is appended together with its joint, because the Zip
 					// below pairs them by index.
-					SelectedMntTrv.m_MntTrvJointSize.AddRange(component.m_componentJointSize);
 					for (int j = 0; j < component.m_componentJoint.Count(); j++)
 					{
 						if (component.m_componentJointSize.Count() > j + 1)
@@ -188,6 +187,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 								if (!SelectedMntTrv.m_MntTrvJoint.Exists(x => x == currQuoteJoint))
 								{
 									SelectedMntTrv.m_MntTrvJoint.Add(currQuoteJoint);
+									SelectedMntTrv.m_MntTrvJointSize.Add(component.m_componentJointSize.Count() > j + 1 ? component.m_componentJointSize[j + 1] : 0);
 								}
 							}
 						}
@@ -199,7 +199,6 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 				{//Traversa
 					// Same as the mullion case, measured along x from the origin.
 					double currQuoteJoint = MntTrvOrigin.x;
-					SelectedMntTrv.m_MntTrvJointSize.AddRange(component.m_componentJointSize);
 					for (int j = 0; j < component.m_componentJoint.Count(); j++)
 					{
 						if (component.m_componentJointSize.Count() > j + 1)
@@ -228,6 +227,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 								if (!SelectedMntTrv.m_MntTrvJoint.Exists(x => x == currQuoteJoint))
 								{
 									SelectedMntTrv.m_MntTrvJoint.Add(currQuoteJoint);
+									SelectedMntTrv.m_MntTrvJointSize.Add(component.m_componentJointSize.Count() > j + 1 ? component.m_componentJointSize[j + 1] : 0);
 								}
 							}
 						}
