@@ -122,8 +122,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     // With fitSize, count is adjusted so it divides the box size exactly, which
                     // makes the last line land on the edge. When the size is under 10, count steps
                     // down to a divisor of the size. For example, a size of 4 goes 10, 9, 8, and
-                    // stops at 8. A size truncating to 0 would cause a modulo by zero.
-                    if (deltaX < count)
+                    // stops at 8. A size truncating to 0 keeps the step of 10.
+                    if (deltaX < count && (int)deltaX > 0)
                     {
                         while (count % (int)deltaX != 0)
                         {   // decrement
@@ -142,7 +142,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 }
                 else
                 {
-                    if (deltaY < count)
+                    if (deltaY < count && (int)deltaY > 0)
                     {
                         while (count % (int)deltaY != 0)
                         {   // decrement
