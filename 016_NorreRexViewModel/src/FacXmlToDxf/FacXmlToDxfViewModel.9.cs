@@ -130,10 +130,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                     // LayerName "A" the layer name is the MAINVIEW constant
                                     // followed by "_A".
                                     TentitiesList _entMainView = sourceEntities.GetLayer(TornevioFacXMLInfoConst.MAINVIEW + "_" + LayerName, false);
-                                    // Only this view is not passed through Translate(0, 0, "",
-                                    // true) after scaling, unlike the other content, so it keeps
-                                    // the position it had after Scale.
+                                    // Like the other content, this view is passed through
+                                    // Translate(0, 0, "", true) after scaling, so the marker
+                                    // offset is applied from the same reference point.
                                     _entMainView.Scale(dxfViewsScaleFactor);
+                                    _entMainView.Translate(0, 0, "", true);
 
                                     Tuple<double, double, string> translationVector = new Tuple<double, double, string>(xmin, ymin, LayerInCanvasDxf);
                                     TranslationVectorsList.Add(translationVector);
