@@ -176,9 +176,9 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             if (!checkFixingFittings(FixingFits, C.FixingFits))
                 return false;
 
-            // checkFixingFittings has passed here, so an empty list on this side means the
-            // profile-level check gives nothing to compare and the piece checks are skipped.
-            if (FixingFits.Count == 0)
+            // checkFixingFittings has passed here; with no profile-level fixings and no pieces on
+            // either side there is nothing more to compare.
+            if (FixingFits.Count == 0 && PieceOnMntTrvDD.Count == 0 && C.PieceOnMntTrvDD.Count == 0)
                 return true;
 
             // These side counts are tallied but never read by the comparisons below.
