@@ -695,9 +695,12 @@ namespace NorreRex.ViewModel.FppCompAuto
                     // The handlers are attached for each run and detached in
                     // worker_RunWorkerCompleted. Detaching is what keeps a second run from firing
                     // them twice.
-                    worker.DoWork += worker_DoWork;
-                    worker.RunWorkerCompleted += worker_RunWorkerCompleted;
-                    worker.RunWorkerAsync();
+                    if (!worker.IsBusy)
+                    {
+                        worker.DoWork += worker_DoWork;
+                        worker.RunWorkerCompleted += worker_RunWorkerCompleted;
+                        worker.RunWorkerAsync();
+                    }
                 }
                 else
                 {
@@ -789,24 +792,24 @@ namespace NorreRex.ViewModel.FppCompAuto
 
             if (MntTrvSelected == true)
             {
-                // These are lazy LINQ queries over the bound lists. Count() and ElementAt() below
-                // re-run them on each call, so the selection is read live during the run.
-                selectedMntTrvElements = MntTrvList.Where(x => x.SI_selected == true);
+                // The selection is copied from the bound lists once, so Count() and ElementAt()
+                // below see the same items for the whole run.
+                selectedMntTrvElements = MntTrvList.Where(x => x.SI_selected == true).ToList();
             }
 
             if (DistSelected == true)
             {
-                selectedDistElements = DistList.Where(x => x.SI_selected == true);
+                selectedDistElements = DistList.Where(x => x.SI_selected == true).ToList();
             }
 
             if (PressSelected == true)
             {
-                selectedPressElements = PressList.Where(x => x.SI_selected == true);
+                selectedPressElements = PressList.Where(x => x.SI_selected == true).ToList();
             }
 
             if (CartSelected == true)
             {
-                selectedCartElements = CartList.Where(x => x.SI_selected == true);
+                selectedCartElements = CartList.Where(x => x.SI_selected == true).ToList();
             }
 
             for (int i = 0; i < selectedMntTrvElements.Count(); i++)
@@ -1528,6 +1531,8 @@ namespace NorreRex.ViewModel.FppCompAuto
             set
             {
                 _SelectedComposedElementsItem = value;
+                if (value == null)
+                    return;
                 string constant = ", (";
                 int indexOfCharPrecent = value.SI_itemName.IndexOf(constant);
                 string itemName = "";
