@@ -458,6 +458,7 @@ namespace NorreRex.ViewModel.FppLoadSave
         {
             if (e.PropertyName == "SelectedItem")
             {
+                isFilterApplied = false;
                 StrutturaBloccoFilterString = "";
                 FilterDescription = "";
 
@@ -663,7 +664,7 @@ namespace NorreRex.ViewModel.FppLoadSave
             // that copy, so filters replace each other instead of narrowing step by step until a
             // reset.
             if (isFilterApplied)
-                tmpList = unfilteret_fileNames;
+                tmpList = new AsyncObservableCollection<FileHeaderClass>(unfilteret_fileNames);
             else
                 unfilteret_fileNames = new AsyncObservableCollection<FileHeaderClass>(tmpList);
             isFilterApplied = true;
