@@ -426,7 +426,7 @@ namespace NorreRex.ViewModel.TornevioNodViewer
         }
         public bool _Can_RecoverBAKNODFileCommand()
         {
-            return true;
+            return (!string.IsNullOrEmpty(NodFileSelected) && File.Exists(RootNodDirectory + Path.GetFileNameWithoutExtension(NodFileSelected) + ".BAK"));
         }
         #endregion
         #region LoadNodsEntitiesListCommand
