@@ -325,8 +325,8 @@ namespace Backup.services
         /// <summary>
         /// The dump options are appended to the last table name, so they reach the dump command
         /// line through the table list value. This changes the caller's list. With a null or empty
-        /// list the options are not added. The dbName, host and port arguments are not used; the
-        /// stored configuration is.
+        /// list the options are not added. The dbName argument is set on the stored configuration;
+        /// the host and port arguments are not used.
         /// </summary>
         public String backupDBNoData(string dbName, string host, string port, List<string> tables)
         {
@@ -336,6 +336,7 @@ namespace Backup.services
             if (tables != null)
                 if (tables.Count > 0)
                     tables[tables.Count - 1] = tables[tables.Count - 1] + noData;
+            dbc.DBName = dbName;
             return backupDB(dbc, tables);
         }
 
@@ -361,8 +362,8 @@ namespace Backup.services
         /// <summary>
         /// The order matters. The target database and its grants are created first, then the
         /// archive is extracted, and the dump is rewritten for the new names before the restore
-        /// batch runs. A missing archive returns false before anything is touched. Every other path
-        /// returns true, even if the .sql was not found.
+        /// batch runs. A missing archive returns false before anything is touched. A .sql that is
+        /// not found after extraction also returns false; every other path returns true.
         /// </summary>
         private bool restoreDB(string filePath, string newDbName)
         {
@@ -499,6 +500,10 @@ namespace Backup.services
                 // Removes the working copy in Backup, so the next compressBackup does not pick it
                 // up.
                 System.IO.File.Delete(Application.StartupPath + "\\Backup\\" + fileToRestore.Replace(".zip", ".sql"));
+            }
+            else
+            {
+                return false;
             }
 
             return true;
