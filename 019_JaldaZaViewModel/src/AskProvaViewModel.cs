@@ -226,9 +226,9 @@ namespace JaldaZa.ViewModel
 
         public Boolean _Can_OkCommand()
         {
-            // Ok is enabled whenever a selection exists; the constructor sets an empty one, so it
-            // starts enabled.
-            if (SelecteProva != null) 
+            // Ok is enabled whenever a selection exists; when adding, the selection must also have
+            // a test code, so the empty one set by the constructor keeps it disabled.
+            if (SelecteProva != null && (!this.IsAddingState || !String.IsNullOrEmpty(SelecteProva.Codice)))
                 return true;
 
             return false;
