@@ -672,6 +672,8 @@ namespace JaldaZa.ViewModel
             catch (Exception ex)
             {
                 LogManager.WriteLogException("(JaldaZa.ViewModel) WsAnfitCommandExecute - EXCEPTION: " + ex.Message);
+                WsAnfitLabel = FppTranslatorMsg.GetValue("ID_ERRORE", "");
+                IsWorking = false;
             }
         }
 
@@ -1196,7 +1198,10 @@ namespace JaldaZa.ViewModel
             {
                 _vociSel.ListMatricole.Add(_mat2);
             }
-            SelectedMatricola = _vociSel.ListMatricole[0];
+            if (_vociSel.ListMatricole.Count > 0)
+            {
+                SelectedMatricola = _vociSel.ListMatricole[0];
+            }
         }
 
         public ICommand CustomMatrCommand
