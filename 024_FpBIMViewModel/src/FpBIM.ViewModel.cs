@@ -592,7 +592,7 @@ namespace FpBIM.ViewModel
                 Messenger.Default.Send((ShowMessageBoxMessage)message, GenericConstants.MessengerToken_MainViewModelCommands);
 
                 // The job is exported from whatever ConvertJobItemToJifItem returns. If an item
-                // fails inside it, the export can hold a partial item list.
+                // fails inside it, the exception reaches the catch below and nothing is exported.
                 string exportedFilename = FppJifManagerObj.ExportJif(ConvertJobItemToJifItem());
                 this.JifFileName = exportedFilename;
 
@@ -719,8 +719,8 @@ namespace FpBIM.ViewModel
 
                     // StructPath must start with FPProIni.System.StrPath, because that prefix is
                     // cut off by length alone. A path that is null or shorter than the prefix
-                    // throws, and the exception is logged. The ItemsList then keeps only the items
-                    // added before that entry.
+                    // throws, and the exception is logged and passed on to the caller, so no
+                    // partial job is returned.
                     string[] tokens = itemSel.StructPath.Substring(FPProIni.System.StrPath.Length).Split(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
                     // Every token except the last becomes part of Serie, each one with a leading
@@ -749,6 +749,7 @@ namespace FpBIM.ViewModel
             catch(Exception e)
             {
                 FppLogManager.LogManager.WriteLogException($"(FpBIM.ViewModel) ConvertJobItemToJifItem - EXCEPTION: {e.Message}");
+                throw;
             }
 
             return jifJobObject;
