@@ -432,7 +432,7 @@ namespace CysaRio.BO
             else 
             {
                 // The start index and count come from numAnta and the current panel count.
-                _geomListAnte.RemoveRange(numAnta - 1, numGeomList - numAnta);
+                _geomListAnte.RemoveRange(numAnta, numGeomList - numAnta);
             }
 
             return _geomListAnte;
@@ -607,7 +607,7 @@ namespace CysaRio.BO
             }
 
             string userName = Environment.UserName.ToString();
-            customIrdName += userName;
+            customIrdName += userName.Replace('.', '_');
 
             string[] irdList = Directory.GetFiles(IrdPath, customIrdName + "*");
             
