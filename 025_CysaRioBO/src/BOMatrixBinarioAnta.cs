@@ -119,10 +119,10 @@ namespace CysaRio.BO
                     {
                         for (int i = a; i < tempAnte.Count; i++)
                         {
-                            // Unlike creation, new sashes are added as the same instances on every
-                            // track, and their Binario ends up as the last track in the loop.
-                            tempAnte[i].Binario = b;
-                            b.Ante.Add(tempAnte[i]);
+                            // As in creation, each track gets its own clone of each new sash.
+                            Anta anta = (Anta)tempAnte[i].Clone();
+                            anta.Binario = b;
+                            b.Ante.Add(anta);
                         }
                     }
                 }
