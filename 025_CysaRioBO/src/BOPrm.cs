@@ -333,9 +333,9 @@ namespace CysaRio.BO
             {
                 m_readPrmClass = new ReadPrmClass();
                 GeometryVisualizer mGeom = null;
-                // Example: with 2 sashes going to 4, two tiles are added with Id 2 and 3 and names
-                // "SelName_3" and "SelName_4". These names start one higher than the Id, unlike
-                // the tiles built elsewhere.
+                // Example: with 2 sashes going to 4, two tiles are added with Id 0 and names
+                // "SelName_3" and "SelName_4". Like new sashes elsewhere, each starts with the
+                // first catalogue drawing.
                 for (int i = 0; i < (numAnta - mNumOldSash); i++)
                 {
                     mGeom = new GeometryVisualizer();
@@ -349,10 +349,10 @@ namespace CysaRio.BO
                     mGeom.Tag = _PrmList.ElementAt(0).FileName;
                     Binding dropBinding = new Binding("DropSourcePRM");
                     mGeom.SetBinding(ResourceLibrary.Control.DragAndDrop.DropTargetBehaviour.DropTargetProperty, dropBinding);
-                    mGeom.Id = mNumOldSash + i;
-                    // This overwrites the file name Tag set just above. It also throws when the
-                    // catalogue list has fewer entries than the new sash count.
-                    mGeom.Tag = _PrmList.ElementAt(mNumOldSash + i);
+                    mGeom.Id = 0;
+                    // This overwrites the file name Tag set just above. It refers to the first
+                    // drawing, the same one drawn below.
+                    mGeom.Tag = _PrmList.ElementAt(0);
                     m_readPrmClass.ReadPRMWpf(_PrmList.ElementAt(0).FileName, this.PrmPath, ref mGeom, 10);
                     _geomListAnte.Add(mGeom);
                 }
