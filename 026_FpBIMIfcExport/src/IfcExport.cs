@@ -99,8 +99,10 @@ namespace FpBIM.IfcExport
 
                         // Job items are matched by the IFC step label written as "#" plus the
                         // entity number, e.g. entity 42 matches the label "#42". If no item
-                        // matches, jobItem is null and the edits below throw into the outer catch.
+                        // matches, the element is skipped.
                         JobItemData jobItem = _fppFileManagerData.JobItemsList.Find(x => x.label == "#" + ifcObj.EntityLabel.ToString());
+                        if (jobItem == null)
+                            continue;
 
                         IfcUnitAssignment modelUnits = ifcObj.Model.Instances.OfType<IIfcUnitAssignment>().FirstOrDefault() as IfcUnitAssignment;
 
@@ -328,11 +330,11 @@ namespace FpBIM.IfcExport
                         {
                             qa.Name = ItemMeasures.PERIMETER;
                             qa.Description = "";
-                            qa.Unit = (IfcConversionBasedUnit)modelUnits.LengthUnit;
+                            qa.Unit = modelUnits.LengthUnit;
                             // A new perimeter is scaled by ModelFactors.OneMeter instead of the
                             // unit's conversion factor. For example, 4000 mm is 4 m, and with
                             // OneMeter = 1 the value stays 4.
-                            qa.LengthValue = (jobItem.Perimeter / 1000.0) / (double)ifcData.ModelFactors.OneMeter;
+                            qa.LengthValue = (jobItem.Perimeter / 1000.0) * (double)ifcData.ModelFactors.OneMeter;
                         });
 
                         ifcObj.AddQuantity(ItemMeasures.PERIMETER, quantityPerimeter);
@@ -344,10 +346,10 @@ namespace FpBIM.IfcExport
                         {
                             qa.Name = ItemMeasures.AREA;
                             qa.Description = "";
-                            qa.Unit = (IfcConversionBasedUnit)modelUnits.AreaUnit;
-                            // New area values are divided by OneMeter, a length factor, not by its
-                            // square.
-                            qa.AreaValue = (jobItem.area / 1000000.0) / (double)ifcData.ModelFactors.OneMeter;
+                            qa.Unit = modelUnits.AreaUnit;
+                            // New area values are scaled by the square of OneMeter, a length
+                            // factor.
+                            qa.AreaValue = (jobItem.area / 1000000.0) * (double)ifcData.ModelFactors.OneMeter * (double)ifcData.ModelFactors.OneMeter;
                         });
 
                         ifcObj.AddQuantity(ItemMeasures.AREA, quantityArea);

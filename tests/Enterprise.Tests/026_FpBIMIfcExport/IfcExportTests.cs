@@ -56,14 +56,14 @@ namespace Enterprise.Tests.FpBIM
                 Assert.Equal(5.4 / foot, (double)perimeter.LengthValue, 6);
                 var weight = w1.PhysicalSimpleQuantities.OfType<IfcQuantityWeight>().Single();
                 Assert.Equal(42.5, (double)weight.WeightValue);
-                Assert.Equal(1.8 / (1 / foot), (double)w1.PhysicalSimpleQuantities.OfType<IfcQuantityArea>().Single().AreaValue, 6);
+                Assert.Equal(1.8 / (foot * foot), (double)w1.PhysicalSimpleQuantities.OfType<IfcQuantityArea>().Single().AreaValue, 6);
 
                 // The second window had no property set and no quantities: they are added.
                 var w2 = (IfcWindow)model.Instances[101];
                 Assert.Equal("Bath window", (string)w2.Description.Value);
                 Assert.Equal(4, w2.PropertySets.Single().HasProperties.Count);
                 Assert.Equal(3, w2.PhysicalSimpleQuantities.Count());
-                Assert.Equal(3.0 / (1 / foot), (double)w2.PhysicalSimpleQuantities.OfType<IfcQuantityLength>().Single().LengthValue, 6);
+                Assert.Equal(3.0 / foot, (double)w2.PhysicalSimpleQuantities.OfType<IfcQuantityLength>().Single().LengthValue, 6);
 
                 var door = (IfcDoor)model.Instances[102];
                 Assert.Equal("3", (string)door.Name.Value);
