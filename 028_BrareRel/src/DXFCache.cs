@@ -21,8 +21,8 @@ namespace BrareRel
 
         public static TentitiesList GetDXFObject(string dxfname, bool orientation, string layernames, bool isMultilay = false, bool isInchFract = false, bool mustUseAltSight = false)
         {
-            // Multilayer and inch-fraction requests always reload the file.
-            if (DXFList.Count > 0 && !isMultilay && !isInchFract)
+            // Multilayer, inch-fraction and alternate-sight requests always reload the file.
+            if (DXFList.Count > 0 && !isMultilay && !isInchFract && !mustUseAltSight)
             {
                 var found = DXFList.Where(x => (x.DXFName == dxfname && x.LayerNames == layernames && x.Orientation == orientation)).ToList();
                 if (found.Any())
@@ -68,8 +68,8 @@ namespace BrareRel
                 doc.EL.Clear();
             }
 
-            // Inch-fraction results are never stored.
-            if (!isInchFract) DXFList.Add(tmp);
+            // Multilayer, inch-fraction and alternate-sight results are never stored.
+            if (!isInchFract && !isMultilay && !mustUseAltSight) DXFList.Add(tmp);
 
             TentitiesList tmpEl = new TentitiesList();
             tmp.EL.AppendTo(ref tmpEl);
