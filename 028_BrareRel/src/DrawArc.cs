@@ -987,6 +987,7 @@ namespace BrareRel
                 float sagittaSide2First = Math.Abs((float)values[32]);
                 float sagittaSide2Second = Math.Abs((float)values[35]);
                 PointF ptSide1First = new PointF((float)values[21], (float)values[22]);
+                PointF ptSide1Middle = new PointF((float)values[24], (float)values[25]);
                 PointF ptSide1Last = new PointF((float)values[27], (float)values[28]);
                 float sagittaSide1First = Math.Abs((float)values[23]);
                 float sagittaSide1Second = Math.Abs((float)values[26]);
@@ -1034,8 +1035,8 @@ namespace BrareRel
                         break;
 
                     case CuttingListMeasureReference.Core:
-                        arc2Sx = ComputeArcEdge(curveDx, ptSide2First, ptSide2Middle, sagittaSide1First, rotAngle, ref ptEnumAe, ref ptOriginAe, scaleFactor, measureRef);
-                        arc2Se = ComputeArcEdge(curveDx, ptSide2Middle, ptSide2Last, sagittaSide1Second, rotAngle, ref ptEnumSb, ref ptOriginSb, scaleFactor, measureRef);
+                        arc2Sx = ComputeArcEdge(curveDx, ptSide1First, ptSide1Middle, sagittaSide1First, rotAngle, ref ptEnumAe, ref ptOriginAe, scaleFactor, measureRef);
+                        arc2Se = ComputeArcEdge(curveDx, ptSide1Middle, ptSide1Last, sagittaSide1Second, rotAngle, ref ptEnumSb, ref ptOriginSb, scaleFactor, measureRef);
                         if (arc2Sx.RadiusInMm == arc2Se.RadiusInMm)
                         {
                             lstArcInfo.Add(arc2Sx);
@@ -1371,7 +1372,7 @@ namespace BrareRel
                     break;
 
                 // Both edges are evaluated, and for each position the arc with the longer chord
-                // (or segment length) is kept. Both lists are assumed to have the same count.
+                // (or segment length) is kept. Positions with no outer entry keep the inner arc.
                 case CuttingListMeasureReference.HighestArcRef:
                     List<ArcInfo> lstArcInfoXe = new List<ArcInfo>();
                     measureRefArcArray = new ArcInfo[] { arcSb2, arcSb1, arcSx2 };
@@ -1385,7 +1386,7 @@ namespace BrareRel
                                            ref arcEnum3, ref arcEnumArray, ref arcEnumDone, measureRefArcArray);
                     for (int i = 0; i < lstArcInfoXe.Count; i++)
                     {
-                        lstArcInfo.Add(MaxArcChordLength(lstArcInfoXe[i], lstArcInfoXi[i]));
+                        lstArcInfo.Add(i < lstArcInfoXi.Count ? MaxArcChordLength(lstArcInfoXe[i], lstArcInfoXi[i]) : lstArcInfoXe[i]);
                     }
                     break;
             }
@@ -1468,12 +1469,15 @@ namespace BrareRel
                     arcEnumArray[1] = arcInfo2Xe;
                     arcEnumArray[2] = arcInfo3Xe;
                 }
-                lstArcInfo.Add(arcInfo1Xe.Clone);
-                lstArcInfo.Add(arcInfo3Xe.Clone);
                 if (arcDrawDirection == ArcDrawDirection.RightToLeft)
                 {
                     lstArcInfo.Add(arcInfo3Xe.Clone);
                     lstArcInfo.Add(arcInfo1Xe.Clone);
+                }
+                else
+                {
+                    lstArcInfo.Add(arcInfo1Xe.Clone);
+                    lstArcInfo.Add(arcInfo3Xe.Clone);
                 }
                 gr.DrawPath(_penSep, grPathSndSep);
             }
