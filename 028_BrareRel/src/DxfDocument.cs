@@ -487,6 +487,9 @@ namespace BrareRel
                                         id = TEntityTypeEnum.TEXT_ID;
                                         entityLayer = "";
                                         text = "";
+                                        start = 0;
+                                        TextHAlignment_flag = 0;
+                                        TextVAlignment_flag = 0;
                                         color = 0;
                                         flag = entity_flag = 0;
                                         continue;
@@ -1847,7 +1850,7 @@ namespace BrareRel
                             block += "0\n";
                             block += "ENDBLK\n";
 
-                            if (e.BlockName != "" && e.BlockName != "")
+                            if (e.BlockName != "" && e.BlockName != null)
                             {
                                 InBlock = true;
                                 block += "0\n";
@@ -2002,9 +2005,9 @@ namespace BrareRel
                                     outString += s;
 
                                     outString += "50\n";
-                                    outString += start + "\n";
+                                    outString += start.ToString(CultureInfo.InvariantCulture) + "\n";
                                     outString += "51\n";
-                                    outString += end + "\n";
+                                    outString += end.ToString(CultureInfo.InvariantCulture) + "\n";
 
                                     // WRITE
 
@@ -2185,6 +2188,8 @@ namespace BrareRel
                 }
                 catch (Exception)
                 {
+                    fs.Close();
+                    throw;
 
                 }
 
