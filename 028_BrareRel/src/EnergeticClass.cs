@@ -44,33 +44,33 @@ namespace BrareRel
                 double SELETT = Convert.ToDouble(glassArea) * Convert.ToDouble(solarFactor) / 100 * days *
                                 10 / 36 / Convert.ToDouble(glassArea) / Convert.ToDouble(dailyDegree) / 24 * 100;
 
-                // The bands leave gaps such as 0.59 to 0.6. A value in a gap, a negative value,
+                // Each band starts just above the previous upper limit. A negative value,
                 // NaN or anything above 99 returns an empty string.
                 if (SELETT >= 0 && SELETT <= 0.59)
                 {
                     retVal = "A";
                 }
-                else if (SELETT >= 0.6 && SELETT <= 1.01)
+                else if (SELETT > 0.59 && SELETT <= 1.01)
                 {
                     retVal = "B";
                 }
-                else if (SELETT >= 1.02 && SELETT <= 1.64)
+                else if (SELETT > 1.01 && SELETT <= 1.64)
                 {
                     retVal = "C";
                 }
-                else if (SELETT >= 1.65 && SELETT <= 2.94)
+                else if (SELETT > 1.64 && SELETT <= 2.94)
                 {
                     retVal = "D";
                 }
-                else if (SELETT >= 2.95 && SELETT <= 4.68)
+                else if (SELETT > 2.94 && SELETT <= 4.68)
                 {
                     retVal = "E";
                 }
-                else if (SELETT >= 4.69 && SELETT <= 5.3)
+                else if (SELETT > 4.68 && SELETT <= 5.3)
                 {
                     retVal = "F";
                 }
-                else if (SELETT >= 5.31 && SELETT <= 99)
+                else if (SELETT > 5.3 && SELETT <= 99)
                 {
                     retVal = "G";
                 }
