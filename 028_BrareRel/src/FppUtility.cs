@@ -221,9 +221,9 @@ namespace BrareRel
         /// <returns>Senza cifra finale di controllo</returns>
         public static string ConvertOnlyDigitsId(string sid)
         {
-            // Drops the last six characters, then removes every dot. "02.4004.006500.01" becomes
-            // "02.4004.0065", then "0240040065". Strings shorter than six characters throw.
-            return sid.Substring(0, sid.Length - 6).Replace(".", "");
+            // Drops the last five characters, then removes every dot. "02.4004.006500.01" becomes
+            // "02.4004.0065", then "0240040065". Strings shorter than five characters throw.
+            return sid.Substring(0, sid.Length - 5).Replace(".", "");
         }
 
         /// <summary>
