@@ -22,9 +22,9 @@ namespace BrareRel
             switch (toleranceType)
             {
                 case ToleranceCheckTypeEnum.Equal:
-                    return System.Math.Abs(v1 - v2) < DEFAULT_TOLERANCE;
+                    return System.Math.Abs(v1 - v2) < tolerance;
                 case ToleranceCheckTypeEnum.NotEqual:
-                    return System.Math.Abs(v1 - v2) >= DEFAULT_TOLERANCE;
+                    return System.Math.Abs(v1 - v2) >= tolerance;
                 case ToleranceCheckTypeEnum.GreaterThan:
                     // With v2 = 10 and a tolerance of 0.01, this is true only from 10.01 upward.
                     return v1 >= (v2 + tolerance);
