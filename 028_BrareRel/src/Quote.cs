@@ -315,7 +315,7 @@ return inputs.Min();
                         if (valor_cota < 0)
                             stext = string.Format("{0:0.0}", Math.Abs(valor_cota));
                         double distRectaCuerda = Math.Sqrt(Math.Pow(qr.Pt1.x - qr.Pt2.x, 2) + Math.Pow(qr.Pt1.y - qr.Pt2.y, 2)) / 2.0f;
-                        double R = dCenter_Pt2 - Math.Sqrt(Math.Pow(dCenter_Pt2, 2) + Math.Pow(distRectaCuerda, 2));
+                        double R = Math.Sqrt(Math.Pow(dCenter_Pt2, 2) - Math.Pow(distRectaCuerda, 2)) - dCenter_Pt2;
                         lEnty.CreateArc(qr.Pt2.x, qr.Pt2.y, qr.Pt1.x, qr.Pt1.y, R, qr.Layer, false);
                         lEnty.CreateLine(qr.Center.x, qr.Center.y, qr.Pt1.x, qr.Pt1.y, qr.Layer, false);
                         lEnty.CreateLine(qr.Center.x, qr.Center.y, qr.Pt2.x, qr.Pt2.y, qr.Layer, false);
