@@ -19,11 +19,11 @@ namespace BrareRel
         {
             string result = string.Empty;
 
-            for (int i = 0; i < arrayToConvert.Length - 1; i++)
+            for (int i = 0; i < arrayToConvert.Length; i++)
             {
                 if (i == arrayToConvert.Length - 1)
                 {
-                    result = result + "|" + arrayToConvert[i].ToString() + "|" + arrayToConvert[arrayToConvert.Length - 1].ToString();
+                    result = result + "|" + arrayToConvert[i].ToString();
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace BrareRel
                 // Tokens are matched against the parsed values in order, and each match is
                 // replaced by its fraction. After every second value, a group label such as "|(2)
                 // " is added.
-                if (item == misureStrInch[p] || item.Contains(misureStrInch[p]))
+                if (p < misureStrInch.Count && (item == misureStrInch[p] || item.Contains(misureStrInch[p])))
                 {
                     result += tmpVal[p];
                     p++;
