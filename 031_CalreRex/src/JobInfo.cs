@@ -128,9 +128,8 @@ namespace CalreRex
 
         public string FullDescription
         {
-            // FullDescription relies on ToString, which this class does not override, so it yields
-            // the type name.
-            get { return this.ToString(); }
+            // FullDescription combines the job name and its description.
+            get { return this._name + " - " + this._description; }
         }
 
         public string Customer
