@@ -225,9 +225,9 @@ namespace CalreRex
             MemoryStream ms = new MemoryStream();
             try
             {
-                // RawFormat belongs to the resized Bitmap rather than the source file, so the
-                // encoding may differ from that of the original picture.
-                img.Save(ms, img.RawFormat);
+                // RawFormat belongs to the resized Bitmap rather than the source file and has no
+                // encoder, so PNG is written and the encoding may differ from that of the original picture.
+                img.Save(ms, ImageFormat.Png);
                 return ms.GetBuffer();
             }
             finally
