@@ -740,15 +740,15 @@ namespace CalreRex.Model {
 		}
 
 		/// <summary>
-		/// Two pieces are equal when their Id strings match. Other must be a PieceData: any other
-		/// type throws InvalidCastException, and null throws NullReferenceException.
+		/// Two pieces are equal when their Id strings match. Null or an object of any other
+		/// type is never equal.
 		/// </summary>
 		public override bool Equals(object Other) {
-			PieceData tp = (PieceData)Other;
+			PieceData tp = Other as PieceData;
 
 			// Throws if this piece's id has been set to null. GetHashCode is not overridden to
 			// match, so hashed collections may treat equal pieces as distinct.
-			return id.Equals(tp.id);
+			return tp != null && id.Equals(tp.id);
 		}
 	}
 }
