@@ -110,7 +110,7 @@ namespace CalreRex.Util
 
                         Process camPlus = new Process()
                         {
-                            StartInfo = { FileName = camPlusLink, Arguments = string.Format("/machine:{0} \"{1}\"", macItem.Macchina, ldtFile) }
+                            StartInfo = { FileName = camPlusLink, Arguments = string.Format("/machine:\"{0}\" \"{1}\"", macItem.Macchina.Replace(" [~]", ""), ldtFile) }
                         };
                         camPlus.Start();
                     }
