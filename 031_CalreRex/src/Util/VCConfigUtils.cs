@@ -249,8 +249,9 @@ namespace CalreRex.Util
 
         public static int GetColumnsNumber(string page, string section)
         {
-            // Convert.ToInt32 turns "" into 0, so a missing ColCount reads as 0 columns.
-            return Convert.ToInt32(GetPropertyValue(page, section, "ColCount"));
+            // A missing ColCount comes back as "" and reads as 0 columns.
+            string value = GetPropertyValue(page, section, "ColCount");
+            return string.IsNullOrEmpty(value) ? 0 : Convert.ToInt32(value);
         }
 
         public static void SetColumnsNumber(string page, string section, int value)
