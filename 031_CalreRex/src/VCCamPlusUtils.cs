@@ -106,9 +106,9 @@ namespace CalreRex
                         Process CamPlus;
                         CamPlus = new Process();
                         CamPlus.StartInfo.FileName = camPlusPath;
-                        // The file path is passed unquoted, so a path containing spaces reaches
-                        // the tool split into several arguments.
-                        CamPlus.StartInfo.Arguments = string.Format("/machine:{0} {1}", macItem.Macchina, filename);
+                        // The file path is quoted, so a path containing spaces reaches the tool
+                        // as a single argument.
+                        CamPlus.StartInfo.Arguments = string.Format("/machine:{0} \"{1}\"", macItem.Macchina, filename);
                         // Run in external mode
                         CamPlus.Start();
                     }
