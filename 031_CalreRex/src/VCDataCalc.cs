@@ -414,7 +414,7 @@ namespace CalreRex
                 setPrecision.NumberDecimalSeparator = ".";
 
 
-                Densita = Convert.ToDouble(densValue, setPrecision);
+                Densita = double.Parse(densValue, NumberStyles.Float, setPrecision);
 
                 // Example: "DENS:7.8456" becomes 7.846. Math.Round uses banker's rounding at an
                 // exact midpoint.
