@@ -31,6 +31,7 @@ namespace CalreRex
         /// close handler.
         /// </summary>
         private event Action CloseWaitWindow = () => { };
+        private readonly ManualResetEvent _waitWindowReady = new ManualResetEvent(false);
 
         /// <summary>
         /// Runs InitializeData, which calls ShowDialog, so the constructor returns only after the
@@ -93,6 +94,7 @@ namespace CalreRex
                 // alive after exit.
                 ShowWaitThread.IsBackground = true;
                 ShowWaitThread.Start();
+                _waitWindowReady.WaitOne();
 
                 LogManager.InitLog(LOG_FILE);
                 _vcdm = new VCDataManager(jobName, LabelList);
@@ -137,6 +139,7 @@ namespace CalreRex
                 // rather than called directly.
                 splashScreen.Dispatcher.BeginInvoke(new ThreadStart(splashScreen.Close));
             }; // Set appropriate Action
+            _waitWindowReady.Set();
             System.Windows.Threading.Dispatcher.Run();
         }
 
