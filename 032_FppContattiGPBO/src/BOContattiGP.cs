@@ -23,8 +23,8 @@ namespace FppContattiGP.BO
         /// </summary>
         public int SetContattiGP(List<ContattiGPModel> ListContactGP, int TipoContatto)
         {
-            // Stays -1 when the list is empty or the delete throws; otherwise holds the result of
-            // the last insert only, not a count.
+            // Stays -1 when the list is empty or the delete or any insert throws; otherwise holds
+            // the result of the last insert only, not a count.
             int intReturn = -1;
 
             try
@@ -51,6 +51,7 @@ namespace FppContattiGP.BO
             catch (Exception ex)
             {
                 LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP - " + ex.Message);
+                intReturn = -1;
             }
             return intReturn;
         }    
