@@ -287,6 +287,7 @@ namespace PelmeDex.ViewModel
         private void SelectionChangedCommandApribiliExecute(object sender)
         {
             GeneralSelectionChanged((ContattiGPModel)(sender), 1);
+            if (sender == null) return;
             // After the full list is updated, the view list may have been rebuilt with new clones,
             // so the selection is looked up again by series, Dx and Dy to point at the current
             // object.
@@ -372,6 +373,7 @@ namespace PelmeDex.ViewModel
         private void SelectionChangedCommandFacMntTrvExecute(object sender)
         {
             GeneralSelectionChanged((ContattiGPModel)(sender), 2);
+            if (sender == null) return;
             for (int i = 0; i < ListContattiGPFacMntTrv.Count; i++)
                 if (
                     (ListContattiGPFacMntTrv[i].Serie == ((ContattiGPModel)(sender)).Serie) &&
@@ -454,6 +456,7 @@ namespace PelmeDex.ViewModel
         private void SelectionChangedCommandFacPressExecute(object sender)
         {
             GeneralSelectionChanged((ContattiGPModel)(sender), 3);
+            if (sender == null) return;
             for (int i = 0; i < ListContattiGPFacPress.Count; i++)
                 if (
                     (ListContattiGPFacPress[i].Serie == ((ContattiGPModel)(sender)).Serie) &&
@@ -611,10 +614,10 @@ namespace PelmeDex.ViewModel
                 }
                 else
                 {
-                    // Equal counts mean no new row is pending in the view, so the edit targets an
-                    // existing entry; a view holding more rows than the full list means the grid
-                    // has just added one, which is then copied in.
-                    if (ListToCheck.Count == SendList.Count)
+                    // Under the "(tutti)" filter, equal counts mean no new row is pending in the
+                    // view, so the edit targets an existing entry; otherwise the grid has just
+                    // added a row, which is then copied in.
+                    if (SelectedSerie == "(tutti)" && ListToCheck.Count == SendList.Count)
                     {
                         int ser = -1;
                         for (int i = 0; i < SendList.Count; i++)
