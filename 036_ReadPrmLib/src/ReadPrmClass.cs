@@ -1413,8 +1413,8 @@ namespace ReadPrmLib
                         }
                     }
 
-                    // When the condition is false, rows are skipped to the ELSE at this nesting
-                    // level or to an ENDIF. The for-increment then resumes after that row, so an
+                    // When the condition is false, rows are skipped to the ELSE or the ENDIF at
+                    // this nesting level. The for-increment then resumes after that row, so an
                     // ELSE branch runs and an ENDIF is passed over.
                     if (EndLoop == false)
                     {
@@ -1439,7 +1439,8 @@ namespace ReadPrmLib
                             if (k == 20)   //ENDIF
                             {
                                 j--;
-                                break;
+                                if (j == 0)
+                                    break;
                             }
                             //alla fine ripete il ciclo successivo
                             if (components.Count() == i - 1)
@@ -1533,7 +1534,8 @@ namespace ReadPrmLib
                         if (k == 20)  //ENDIF
                         {
                             j--;
-                            break;
+                            if (j == 0)
+                                break;
                         }
 
                         //alla fine ripete il ciclo successivo
@@ -1694,10 +1696,10 @@ namespace ReadPrmLib
                             k = int.Parse(cmdLine[0]);
                             if (k == 25)  //fine while - ENDWHILE
                                 break;
-                            // The post-increment reads row i and then advances, so the row just
-                            // checked is read again once before the scan moves on. The scan stops
-                            // on the first ENDWHILE, with no nesting count.
-                            cmdLine = ReadCommand(components[i++]);
+                            // The pre-increment advances and then reads, so each row after WHILE
+                            // is checked once and i stays on ENDWHILE. The scan stops on the
+                            // first ENDWHILE, with no nesting count.
+                            cmdLine = ReadCommand(components[++i]);
                         }
                     }
                 }
@@ -2472,7 +2474,7 @@ namespace ReadPrmLib
                         }
                     }
 
-                    // A false condition skips to this level's ELSE or an ENDIF. A nested IF raises
+                    // A false condition skips to this level's ELSE or ENDIF. A nested IF raises
                     // the depth.
                     if (EndLoop == false)
                     {
@@ -2496,7 +2498,8 @@ namespace ReadPrmLib
                             if (k == 20)   //ENDIF
                             {
                                 j--;
-                                break;
+                                if (j == 0)
+                                    break;
                             }
                             //alla fine ripete il ciclo successivo
                             if (components.Count() == i - 1)
@@ -2574,7 +2577,8 @@ namespace ReadPrmLib
                         if (k == 20)  //ENDIF
                         {
                             j--;
-                            break;
+                            if (j == 0)
+                                break;
                         }
 
                         //alla fine ripete il ciclo successivo
@@ -2731,8 +2735,8 @@ namespace ReadPrmLib
                             k = int.Parse(cmdLine[0]);
                             if (k == 25)  //fine while - ENDWHILE
                                 break;
-                            // Post-increment scan to the first ENDWHILE, as in ReadPRM.
-                            cmdLine = ReadCommand(components[i++]);
+                            // Pre-increment scan to the first ENDWHILE, as in ReadPRM.
+                            cmdLine = ReadCommand(components[++i]);
                         }
                     }
                 }
