@@ -122,8 +122,10 @@ namespace DorraLor.FPQuality.Components
           && tSItem.DisplayControl == control)
         {
           // Removing an item changes the Items collection being enumerated, so the loop must stop
-          // right after the removal. Only the first tab showing this control is closed.
+          // right after the removal. Only the first tab showing this control is closed, and
+          // disposed with its control.
           this.RemoveTab(item);
+          item.Dispose();
           break;
         }
       }

@@ -1115,6 +1115,25 @@ namespace DorraLor.FPQuality.Controls.Check
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                EventsProxy mgr = EventsProxy.Manager;
+                mgr.FeatureAccepted -= this.OnFeatureAccepted;
+                mgr.FeatureDeleted -= this.OnFeatureDeleted;
+                mgr.ReferenceAccepted -= this.OnReferenceAccepted;
+                mgr.ReferenceDeleted -= this.OnReferenceDeleted;
+                mgr.AcceptanceAccepted -= this.OnAcceptanceAccepted;
+                mgr.AcceptanceDeleted -= this.OnAcceptanceDeleted;
+                mgr.SamplingAccepted -= this.OnSamplingAccepted;
+                mgr.SamplingDeleted -= this.OnSamplingDeleted;
+                mgr.UtensilAccepted -= this.OnUtensilAccepted;
+                mgr.UtensilDeleted -= this.OnUtensilDeleted;
+                mgr.PhaseAccepted -= this.OnPhaseAccepted;
+                mgr.PhaseDeleted -= this.OnPhaseDeleted;
+                mgr.CheckDeleted -= this.OnCheckDeleted;
+                mgr.NonconformityAccepted -= this.OnNonconformityAccepted;
+                mgr.NonconformityDeleted -= this.OnNonconformityDeleted;
+            }
             base.Dispose(disposing);
         }
 
