@@ -25,6 +25,7 @@ namespace DorraLor.FPQuality.Controls.Check
 			EventsProxy events = EventsProxy.Manager;
 			events.PhaseAccepted += new JobQualityPhaseEventHandler(OnPhaseAccepted);
 			events.PhaseDeleted += new JobQualityPhaseEventHandler(OnPhaseDeleted);
+			Disposed += new EventHandler(DetachPhaseEvents);
 		}
 
 		#endregion
@@ -46,6 +47,13 @@ namespace DorraLor.FPQuality.Controls.Check
 		{
 			if (e.Phase.Equals(_phase))
 				TabStrip.CloseTab(this);
+		}
+
+		private void DetachPhaseEvents(object sender, EventArgs e)
+		{
+			EventsProxy events = EventsProxy.Manager;
+			events.PhaseAccepted -= new JobQualityPhaseEventHandler(OnPhaseAccepted);
+			events.PhaseDeleted -= new JobQualityPhaseEventHandler(OnPhaseDeleted);
 		}
 
 		#endregion
