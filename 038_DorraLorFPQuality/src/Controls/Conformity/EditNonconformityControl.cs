@@ -40,17 +40,28 @@ namespace DorraLor.FPQuality.Controls.Conformity
       FillSolutionToLink();
       FillSolutionLinked();
 
-      // These handlers are attached to the shared manager and are never detached here, so they can
-      // still fire after the tab closes.
+      // These handlers are attached to the shared manager and are detached when the tab closes or
+      // the control is disposed.
       EventsProxy.Manager.NonconformityDeleted += OnNonconformityDeleted;
       EventsProxy.Manager.NonconformitySolutionAccepted += OnNonconformitySolutionAccepted;
       EventsProxy.Manager.NonconformitySolutionDeleted += OnNonconformitySolutionDeleted;
+      Disposed += (s, e) => DetachManagerEvents();
+    }
+
+    private void DetachManagerEvents()
+    {
+      EventsProxy.Manager.NonconformityDeleted -= OnNonconformityDeleted;
+      EventsProxy.Manager.NonconformitySolutionAccepted -= OnNonconformitySolutionAccepted;
+      EventsProxy.Manager.NonconformitySolutionDeleted -= OnNonconformitySolutionDeleted;
     }
 
     private void OnNonconformityDeleted(object sender, JobQualityNonconformityEventArgs e)
     {
       if (e.Nonconformity.Equals(_nonconformity))
+      {
+        DetachManagerEvents();
         TabStrip.CloseTab(this);
+      }
     }
 
     private void OnNonconformitySolutionAccepted(object sender, JobQualityNonconformitySolutionEventArgs e)
@@ -147,6 +158,7 @@ namespace DorraLor.FPQuality.Controls.Conformity
         _nonconformity.Save();
         EventsProxy.Manager.RaiseNonconformityAccepted(this, new JobQualityNonconformityEventArgs(_nonconformity));
 
+        DetachManagerEvents();
         TabStrip.CloseTab(this);
       }
       catch (Exception ex)
@@ -161,6 +173,7 @@ namespace DorraLor.FPQuality.Controls.Conformity
 
     private void bCancel_Click(object sender, EventArgs e)
     {
+      DetachManagerEvents();
       TabStrip.CloseTab(this);
     }
 
