@@ -379,8 +379,9 @@ namespace DorraLor.FPQuality.Controls.Jobs {
       catch (Exception ex)
       {
         LogUtils.WriteLogException("(ViewJobControl) isImportataCorrettamenteFunction - EXCEPTION: " + ex.Message);
+        isImportataCorrettamenteFlag = false;
       }
-      // If an exception was logged, the flag keeps the value it had when the exception was thrown.
+      // If an exception was logged, the result is false.
       return isImportataCorrettamenteFlag;
     }
     private void bindingNavigatorViewItemCheck_Click(object sender, EventArgs e) {
@@ -458,6 +459,7 @@ namespace DorraLor.FPQuality.Controls.Jobs {
 
     #region Designer
     protected override void Dispose(bool disposing) {
+      if(disposing) EventsProxy.Manager.DLKDriverInvoked-=OnDLKDriverInvoked;
       if(disposing&&components!=null) components.Dispose();
       base.Dispose(disposing);
     }
