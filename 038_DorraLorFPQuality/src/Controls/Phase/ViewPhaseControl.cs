@@ -239,6 +239,8 @@ namespace DorraLor.FPQuality.Controls.Phase
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                EventsProxy.Manager.PhaseAccepted -= OnPhaseAccepted;
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);
