@@ -50,6 +50,7 @@ namespace DorraLor.FPQuality.Controls.Reference
             // Matching goes through Equals, not reference identity.
             if (e.Document.Equals(_document))
             {
+                EventsProxy.Manager.ReferenceDeleted -= OnReferenceDeleted;
                 TabStrip.CloseTab(this);
             }
         }
@@ -128,6 +129,7 @@ namespace DorraLor.FPQuality.Controls.Reference
                         // Other screens are notified, and the tab closed, only after a successful
                         // save.
                         EventsProxy.Manager.RaiseDocumentAccepted(this, new JobQualityDocumentEventArgs(_document));
+                        EventsProxy.Manager.ReferenceDeleted -= OnReferenceDeleted;
                         TabStrip.CloseTab(this);
                     }
                     catch (Exception exc)
@@ -144,6 +146,7 @@ namespace DorraLor.FPQuality.Controls.Reference
 
         private void bCancel_Click(object sender, EventArgs e)
         {
+            EventsProxy.Manager.ReferenceDeleted -= OnReferenceDeleted;
             TabStrip.CloseTab(this);
         }
 
