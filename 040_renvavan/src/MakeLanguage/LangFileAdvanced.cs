@@ -72,9 +72,10 @@ namespace MakeLanguage
                     if (lf.Segnaposto.StartsWith(sgnType, StringComparison.InvariantCultureIgnoreCase))
                     {
                         currentNum = lf.Segnaposto.Substring(sgnType.Length);
-                        if (Convert.ToInt32(currentNum) > maxValue)
+                        int num;
+                        if (int.TryParse(currentNum, out num) && num > maxValue)
                         {
-                            maxValue = Convert.ToInt32(currentNum);
+                            maxValue = num;
                         }
                     }
                 }
