@@ -41,5 +41,13 @@ namespace dorralor.fpdealer.b2b.master.service
 		{
 			OnNotifyCallbackProgress (val);
 		}
+
+		/// <summary>
+		/// Keeps the sink alive for as long as the client holds it.
+		/// </summary>
+		public override object InitializeLifetimeService ()
+		{
+			return null;
+		}
 	}
 }
