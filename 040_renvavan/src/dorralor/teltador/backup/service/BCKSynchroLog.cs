@@ -265,9 +265,11 @@ namespace dorralor.teltador.backup.service
                 if (File.Exists(fileName))
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(BCKSynchroLog));
-                    StreamReader st = new StreamReader(fileName);
-                    res = (BCKSynchroLog)xs.Deserialize(st);
-                    st.Close();
+                    using (StreamReader st = new StreamReader(fileName))
+                    {
+                        res = (BCKSynchroLog)xs.Deserialize(st);
+                        st.Close();
+                    }
                     res.RemoveOldLogRow();
                 }
                 else
