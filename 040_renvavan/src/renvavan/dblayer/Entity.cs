@@ -291,11 +291,15 @@ namespace renvavan.dblayer
             StringBuilder updateInto = new StringBuilder();
             updateInto.Append("update " + tableName + " set ");
             int counter = 0;
+            int matched = 0;
+            foreach (DataColumn col in dr.Table.Columns)
+                if (lowerFields.Contains(col.ColumnName.ToUpper()))
+                    matched++;
             foreach (DataColumn column in dr.Table.Columns)
             {
                 if (lowerFields.Contains(column.ColumnName.ToUpper()))
                 {
-                    if (counter.Equals(fieldsToUp.Count - 1))
+                    if (counter.Equals(matched - 1))
                     {
                         updateInto.Append(column + "=" + MakeInsertInto.getUpdateObject(getValue(column.ColumnName), true, TypeOfDB.MySql) + " where " + condition);
                     }
