@@ -33,6 +33,7 @@ namespace renvavan.dblayer.config
         //oggetto di sincronizzazione
         static Object lockObject = new Object();
         private static Configuration conf = null;
+        private static bool loaded = false;
 
         /// <summary>
         /// Loads every stored configuration. Any exception, including Add throwing on a duplicate
@@ -47,12 +48,15 @@ namespace renvavan.dblayer.config
                 DBConfigCollection dbc = new DBConfigCollection();
                 conn_strings.Clear();
                 dbConfigs.Clear();
+                typeOfDb.Clear();
 
                 List<DBConfiguration> list = dbc.getDBConfigurations();
+                loaded = list.Count > 0;
                 foreach (DBConfiguration c in list)
                 {
                     conn_strings.Add(c.IdConfig, dbc.getStringConfigForDB(c.IdConfig));
                     dbConfigs.Add(c.IdConfig, c);
+                    typeOfDb.Add(c.IdConfig, c.DBType);
                 }
             }
             catch (Exception e)
@@ -67,6 +71,7 @@ namespace renvavan.dblayer.config
         /// </summary>
         public static void refreshAll()
         {
+            lock (lockObject)
             try
             {
                 DBConfigCollection dbc = new DBConfigCollection();
@@ -75,12 +80,13 @@ namespace renvavan.dblayer.config
                 List<DBConfiguration> list = dbc.getDBConfigurations();
                 conn_strings.Clear();
                 dbConfigs.Clear();
+                typeOfDb.Clear();
                 foreach (DBConfiguration c in list)
                 {
                     conn_strings.Add(c.IdConfig, dbc.getStringConfigForDB(c.IdConfig));
                     dbConfigs.Add(c.IdConfig, c);
+                    typeOfDb.Add(c.IdConfig, c.DBType);
                 }
-                typeOfDb.Clear();
                 foreach(IDbConnection conn in connections.Values){
                     // Each close is guarded on its own, so one failing connection does not stop
                     // the others from being closed.
@@ -103,7 +109,7 @@ namespace renvavan.dblayer.config
         public static DBConfiguration getDBConfiguration(string idConnection)
         {
             DBConfiguration d = null;
-            if (conf == null)
+            if (conf == null || !loaded)
                 conf = new Configuration();
 
             if (dbConfigs.ContainsKey(idConnection)) {
@@ -118,7 +124,7 @@ namespace renvavan.dblayer.config
         public static TypeOfDB getTypeOfDB(string idDB)
         {
             TypeOfDB type = TypeOfDB.Unassigned;
-            if(conf == null)
+            if(conf == null || !loaded)
                 conf = new Configuration();
             if (typeOfDb.ContainsKey(idDB))
             {
@@ -134,7 +140,7 @@ namespace renvavan.dblayer.config
         public static string getConnectionString(string dbName)
         {
             string s = null;
-            if (conf == null)
+            if (conf == null || !loaded)
                 conf = new Configuration();
 
             if (conn_strings.ContainsKey(dbName) )
@@ -228,7 +234,7 @@ namespace renvavan.dblayer.config
             {
                 try
                 {
-                    if (conf == null)
+                    if (conf == null || !loaded)
                         conf = new Configuration();
                     if (dbConfigs.ContainsKey(dbname))
                     {
@@ -350,7 +356,7 @@ namespace renvavan.dblayer.config
             {
                 try
                 {
-                    if (conf == null)
+                    if (conf == null || !loaded)
                         conf = new Configuration();
                     if (dbConfigs.ContainsKey(dbname))
                     {
