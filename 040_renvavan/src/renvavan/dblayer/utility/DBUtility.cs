@@ -180,7 +180,7 @@ namespace renvavan.dblayer.utility
 		{
 			object valueObject = DBUtility.getValueObject(query, idConnection, columnId);
 			DateTime dateTime;
-			if (valueObject.Equals(DBNull.Value))
+			if (valueObject == null || valueObject.Equals(DBNull.Value))
 			{
 			    dateTime = new DateTime();
 			}
