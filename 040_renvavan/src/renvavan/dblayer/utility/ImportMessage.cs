@@ -55,7 +55,7 @@ namespace renvavan.dblayer.utility
                         {
                             MessageDate = Convert.ToDateTime(dts.Rows[i]["DT_INS"]),
                             MessageIndex = Convert.ToInt32(dts.Rows[i]["MSG_INDEX"]),
-                            MessageState = Convert.ToInt32(dts.Rows[i]["STATE"]),
+                            MessageState = Convert.IsDBNull(dts.Rows[i]["STATE"]) ? 0 : Convert.ToInt32(dts.Rows[i]["STATE"]),
                             MessageSender = Convert.ToString("" + dts.Rows[i]["SENDER"]),
                             MessageRecipient = Convert.ToString("" + dts.Rows[i]["RECIPIENT"]),
                             MessageQueque = Convert.ToString("" + dts.Rows[i]["QUEUE"]),
@@ -149,7 +149,7 @@ namespace renvavan.dblayer.utility
                         {
                             MessageDate = Convert.ToDateTime(dts.Rows[i]["DT_INS"]),
                             MessageIndex = Convert.ToInt32(dts.Rows[i]["MSG_INDEX"]),
-                            MessageState = Convert.ToInt32(dts.Rows[i]["STATE"]),
+                            MessageState = Convert.IsDBNull(dts.Rows[i]["STATE"]) ? 0 : Convert.ToInt32(dts.Rows[i]["STATE"]),
                             MessageSender = Convert.ToString("" + dts.Rows[i]["SENDER"]),
                             MessageRecipient = Convert.ToString("" + dts.Rows[i]["RECIPIENT"]),
                             MessageQueque = Convert.ToString("" + dts.Rows[i]["QUEUE"]),
