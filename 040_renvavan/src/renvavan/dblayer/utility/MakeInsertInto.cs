@@ -60,6 +60,14 @@ namespace renvavan.dblayer.utility
 					{
 						result = MakeInsertInto.addDateTime(ins, (DateTime)val, typeDB, end);
 					}
+					else if (val is Guid || val is char)
+					{
+						result = MakeInsertInto.addInsertString(ins, val.ToString(), end, typeDB);
+					}
+					else if (val is byte[])
+					{
+						result = MakeInsertInto.addInsertNumb(ins, "0x" + BitConverter.ToString((byte[])val).Replace("-", ""), end);
+					}
 					else
 					{
 						result = MakeInsertInto.addInsertNumb(ins, val.ToString(), end);
@@ -80,7 +88,7 @@ namespace renvavan.dblayer.utility
 			if (!flag)
 			{
 				val = val.Replace("'", "'");
-				val = val.Replace("\"", "'");
+				val = val.Replace("\"", "\"\"");
 				val = val.Replace("\\", "\\\\");
 				if (end)
 				{
@@ -112,7 +120,7 @@ namespace renvavan.dblayer.utility
 					if (!flag)
 					{
 						val = val.Replace("'", "'");
-						val = val.Replace("\"", "''");
+						val = val.Replace("\"", "\"\"");
 						if (end)
 						{
 							result = ins + "\"" + val + "\")";
@@ -146,7 +154,7 @@ namespace renvavan.dblayer.utility
 			if (!flag)
 			{
 				val = val.Replace("'", "'");
-				val = val.Replace("\"", "'");
+				val = val.Replace("\"", "\"\"");
 				val = val.Replace("\\", "\\\\");
 				
 				if (end)
@@ -179,7 +187,7 @@ namespace renvavan.dblayer.utility
 					if (!flag)
 					{
 						val = val.Replace("'", "'");
-						val = val.Replace("\"", "''");
+						val = val.Replace("\"", "\"\"");
 						if (end)
 						{
 							result = ins + "\"" + val + "\")";
@@ -337,7 +345,7 @@ namespace renvavan.dblayer.utility
 		        }
 		        else
 		        {
-		            return "";
+		            return MakeInsertInto.addDateTime(ins, val, end);
 		        }
 		    }
 		}
