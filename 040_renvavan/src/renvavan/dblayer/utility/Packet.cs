@@ -45,8 +45,8 @@ namespace renvavan.dblayer.utility
 
             try
             {
-                // A null input, an unsupported type or any exception all give an empty list with
-                // TotalLength at 0; callers use an empty list to mean "nothing to send".
+                // A null input or an unsupported type gives an empty list with TotalLength at 0;
+                // callers use an empty list to mean "nothing to send". Exceptions reach the caller.
                 if (dataToPacket != null)
                 {
                     byte[] body = null;
@@ -91,6 +91,7 @@ namespace renvavan.dblayer.utility
             }
             catch (Exception)
             {
+                throw;
             }
 
             return returnData;
