@@ -20,7 +20,7 @@ namespace renvavan.dblayer.utility
         }
 
         /// <summary>
-        /// The culture becomes an unquoted column name, so only letters, digits, underscores and
+        /// The culture becomes a bracketed column name, so only letters, digits, underscores and
         /// single hyphens are accepted.
         /// </summary>
         private static bool IsColumnName(string column)
@@ -42,7 +42,7 @@ namespace renvavan.dblayer.utility
                 return message;
             }
 
-            var sql = "select " + column + " from translation where id='" + EscapeSqlValue(id) + "'";
+            var sql = "select [" + column + "] from translation where id='" + EscapeSqlValue(id) + "'";
             var dt = CreateDataTable.FillTable(sql, "configuration");
             {
                 if (dt != null)
@@ -65,9 +65,9 @@ namespace renvavan.dblayer.utility
                 return message;
             }
 
-            // The left side is a quoted literal, not a column, so the condition compares the text
-            // 'it-it' to the message.
-            var sql = "select " + column + " from translation where 'it-it'='" + EscapeSqlValue(message) + "'";
+            // The left side is the bracketed Italian column, so the condition compares its text
+            // to the message.
+            var sql = "select [" + column + "] from translation where [it-it]='" + EscapeSqlValue(message) + "'";
             var dt = CreateDataTable.FillTable(sql, "configuration");
             {
                 if (dt != null)
