@@ -213,6 +213,7 @@ namespace renvavan.dblayer.utility
                     if (conndb == null)
                     {
                         runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
+                        return false;
                     }
                     if (conndb.GetType().Equals(typeof(MySqlConnection)))
                     {
@@ -276,6 +277,7 @@ namespace renvavan.dblayer.utility
                     if (conndb == null)
                     {
                         runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
+                        return false;
                     }
                     if (conndb.GetType().Equals(typeof(MySqlConnection)))
                     {
@@ -337,6 +339,7 @@ namespace renvavan.dblayer.utility
                             runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
 
                         }
+                        return false;
                     }
 
                     if (conndb.GetType().Equals(typeof(MySqlConnection)))
@@ -477,6 +480,7 @@ namespace renvavan.dblayer.utility
                             runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
 
                         }
+                        return false;
                     }
 
                     if (conndb.GetType().Equals(typeof(MySqlConnection)))
@@ -598,6 +602,7 @@ namespace renvavan.dblayer.utility
                             runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
 
                         }
+                        return false;
                     }
 
                     if (conndb.GetType().Equals(typeof(MySqlConnection)))
@@ -716,6 +721,7 @@ namespace renvavan.dblayer.utility
                             runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
 
                         }
+                        return null;
                     }
 
                     // The connection is opened before the provider check, so an unknown connection
@@ -899,6 +905,7 @@ namespace renvavan.dblayer.utility
                     if (conndb == null)
                     {
                         runSQLCommandError = "Impossibile la connessione con il server MySQL:" + conf.DBServer + " su porta:" + conf.Port;
+                        return null;
                     }
 
 
