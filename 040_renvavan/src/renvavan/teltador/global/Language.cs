@@ -22,7 +22,7 @@ namespace renvavan.teltador.global
         /// <returns>real culture of environment example: it-IT en-EN</returns>
         private static string getCurrentIdLanguage()
         {
-            // Used when the file is missing or unreadable; an empty first line gives a null name.
+            // Used when the file is missing, empty or unreadable.
             string IdLang = "it-IT";
 
             StreamReader sr = null;
@@ -30,7 +30,10 @@ namespace renvavan.teltador.global
             {
                 sr = new StreamReader(patFileIdCulture);
                 if (sr != null)
-                    IdLang = sr.ReadLine();
+                {
+                    string line = sr.ReadLine();
+                    if (line != null) IdLang = line;
+                }
             }
             catch (Exception ex) { }
             finally
