@@ -391,6 +391,8 @@ namespace renvavan.teltador.global.log
         /// <param name="type"> the message type, used for the prefix</param>
         public void refresh(String msg, Object source, String idLog, LogMsgType type)
         {
+            lock (typeof(Log))
+            {
             String idx = idLog;
             Log.MystreamWriter mSw = null;
 
@@ -445,6 +447,7 @@ namespace renvavan.teltador.global.log
             {
                 System.Console.WriteLine(e.Message);
             }
+            }
         }
         /// <summary>
         /// Appends a message to file and notifies an event for each log listener
@@ -453,6 +456,8 @@ namespace renvavan.teltador.global.log
         /// <param name="source">the object that is writing</param>
         public void refresh(String msg, Object source, String idLog)
         {
+            lock (typeof(Log))
+            {
             String idx = idLog;
             Log.MystreamWriter mSw = null;
 
@@ -482,6 +487,7 @@ namespace renvavan.teltador.global.log
             } catch (Exception e) { 
                 Console.WriteLine(e.Message); 
             }
+            }
         }
         /// <summary>
         /// Appends a message to file and notifies an event for each log listener
@@ -490,6 +496,8 @@ namespace renvavan.teltador.global.log
         /// <param name="source">the object that is writing</param>
         public void refresh(String[] msg, Object source, String idLog)
         {
+            lock (typeof(Log))
+            {
             String idx = idLog;
             Log.MystreamWriter mSw = null;
 
@@ -525,6 +533,7 @@ namespace renvavan.teltador.global.log
             catch (Exception e)
             { 
                 Console.WriteLine(e.Message); 
+            }
             }
         }
 
