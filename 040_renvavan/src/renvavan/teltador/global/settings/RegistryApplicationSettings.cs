@@ -533,9 +533,9 @@ namespace renvavan.teltador.@global.settings
                 
                 if (!AziendaSorgente.Equals(""))
                 {
-                    // A non-empty source is looked up as a child key, "\\" plus the name, of the
+                    // A non-empty source is looked up as a sibling key, "_" plus the name, of the
                     // current application key.
-                    keySource=Registry.CurrentUser.OpenSubKey(RegistryApplicationSettings._subKeyName + RegistryApplicationSettings._regkeyapp+"\\"+AziendaSorgente);
+                    keySource=Registry.CurrentUser.OpenSubKey(RegistryApplicationSettings._subKeyName + RegistryApplicationSettings._regkeyapp+"_"+AziendaSorgente);
                 }
                 
                 try
@@ -747,17 +747,16 @@ namespace renvavan.teltador.@global.settings
             {
                 return RegistryApplicationSettings.getSetting("Generale", "ImpegniMagazzinoVisualizzaLogState","0", true).ToString().Equals("1");
             }
-            // The setter writes under the fixed name "teltaDor2005", while the getter reads under
-            // the current company key.
+            // The setter writes under the current company key, the same one the getter reads.
             set
             {
                 if (value)
                 {
-                    RegistryApplicationSettings.saveSettings("teltaDor2005", "Generale", "ImpegniMagazzinoVisualizzaLogState", "1");
+                    RegistryApplicationSettings.saveSetting("Generale", "ImpegniMagazzinoVisualizzaLogState", "1");
                 }
                 else
                 {
-                    RegistryApplicationSettings.saveSettings("teltaDor2005", "Generale", "ImpegniMagazzinoVisualizzaLogState", "0");
+                    RegistryApplicationSettings.saveSetting("Generale", "ImpegniMagazzinoVisualizzaLogState", "0");
                 }
             }
         }
