@@ -46,8 +46,8 @@ namespace NorreRex.View.FppLoadSave
         /// </summary>
         public MainLoadSave(string inStrBlkPath, string inFileExtension, bool inSaveBehaviourNeeded, bool LoadCancelOnly_ForLoadSaveFunct, string fileNameIn)
         {
-            // These handlers fire only for messages sent with the same token. This window never
-            // unregisters them.
+            // These handlers fire only for messages sent with the same token. They are
+            // unregistered when the window closes.
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<ConfirmMessageWithParam>(this, (GenericConstants.MessengerToken_MainViewModelCommands), showQuestionWithParam);
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<ConfirmMessage>(this, (GenericConstants.MessengerToken_MainViewModelCommands), showQuestion);
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<OpenNewViewMessage>(this, (GenericConstants.MessengerToken_MainViewModelCommands), openNewView);
@@ -122,6 +122,7 @@ namespace NorreRex.View.FppLoadSave
                     this.m_filePath = (this.DataContext as MainLoadSaveViewModel).SelectedStructureFileName.FH_CompletePath;
                 }
             }
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Unregister(this);
         }
 
         private void openMessageBox(ShowMessageBoxMessage msg)
