@@ -33,6 +33,7 @@ namespace NorreRex.View.TornevioLoadSave
             // Yes/No questions from the view model are shown here, since the view model has no
             // access to a MessageBox.
             Messenger.Default.Register<ResourceLibrary.Messages.ConfirmMessage>(this, GenericConstants.MessengerToken_AskPositionAndNameViewModel, showQuestion);
+            this.Closed += (s, e) => Messenger.Default.Unregister<ResourceLibrary.Messages.ConfirmMessage>(this, GenericConstants.MessengerToken_AskPositionAndNameViewModel, showQuestion);
 
         }
 
