@@ -95,12 +95,19 @@ namespace InstallerTeltaDorBCKWinService
                     killProcess("TeltaDorBCK_WinService");
                     info.Add(DateTime.Now.ToLongTimeString() + ": Unzip File To Dest Folder");
                     // Restored before unzipping so that copyFiles, which never overwrites an
-                    // existing configuration.db3, keeps it. The move is not in its own try: if
-                    // destPath already holds Configuration.db3, File.Move throws, the outer catch
-                    // ends Main, and no log file is written.
-                    if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Configuration.db3_bck"))
+                    // existing configuration.db3, keeps it. If the move fails, for example because
+                    // destPath already holds Configuration.db3, the error is logged and the
+                    // installation goes on.
+                    try
                     {
-                        File.Move(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Configuration.db3_bck", destPath + "\\Configuration.db3");
+                        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Configuration.db3_bck"))
+                        {
+                            File.Move(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Configuration.db3_bck", destPath + "\\Configuration.db3");
+                        }
+                    }
+                    catch (Exception e4)
+                    {
+                        addError(e4.Message + " " + e4.StackTrace);
                     }
                     // Only runs after the processes are stopped and the configuration is restored.
                     copyFiles(destPath);
