@@ -444,7 +444,7 @@ namespace Interop_CPP_DotNet.CysaRio
 
                 // A modified layout that already carries a summary keeps it and only has the new
                 // bracket part appended.
-                if (m_SliderStruct.Modified != 1 || m_SliderStruct.SliderSetupChanges.Length == 0)
+                if (m_SliderStruct.Modified != 1 || string.IsNullOrEmpty(m_SliderStruct.SliderSetupChanges))
                 {
                     // Prefix "B" marks a modify and "T" a new layout with a rail count of 1 to 10;
                     // otherwise it falls back to "B" plus the sash count. Example for two new
