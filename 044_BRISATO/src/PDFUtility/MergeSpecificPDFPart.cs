@@ -120,12 +120,16 @@ namespace PDFUtility
                     int c = 0;
                     Document document = null;
                     PdfCopy writer = null;
+                    FileStream outStream = null;
+                    PdfReader pageReader = null;
 
+                    try
+                    {
                     // faccio un ciclo su ogni file del mio array della classe FilePart (cioè ci sono 2 variabili, il percorso e la parte di pagine da usare)
                     while (c < _files.Count)
                     {
                         // inizializzo il lettore del pdf
-                        PdfReader pageReader = new PdfReader(_files[c].FilePath);
+                        pageReader = new PdfReader(_files[c].FilePath);
 
                         // Named destinations are turned into explicit ones so links inside copied
                         // pages still resolve once the pages sit in the new file.
@@ -138,7 +142,8 @@ namespace PDFUtility
                         if (c == 0)
                         {
                             document = new Document(pageReader.GetPageSizeWithRotation(1));
-                            writer = new PdfCopy(document, new FileStream(_outFile, FileMode.Create));
+                            outStream = new FileStream(_outFile, FileMode.Create);
+                            writer = new PdfCopy(document, outStream);
                             document.Open();
                         }
 
@@ -228,6 +233,29 @@ namespace PDFUtility
                         pageReader.Close();
                         c++;
                         System.Windows.Forms.Application.DoEvents();
+                    }
+                    }
+                    catch
+                    {
+                        if (pageReader != null)
+                        {
+                            pageReader.Close();
+                        }
+                        try
+                        {
+                            if (document != null)
+                            {
+                                document.Close();
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        if (outStream != null)
+                        {
+                            outStream.Close();
+                        }
+                        throw;
                     }
 
                     //chiudo il writer
