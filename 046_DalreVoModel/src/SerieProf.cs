@@ -19,6 +19,7 @@ namespace DalreVo.Model
             set
             {
                 _NomeSerieProf = value;
+                RaisePropertyChanged("NomeSerieProf");
             }
         }
 
