@@ -209,10 +209,9 @@ namespace FPOffer
                     if (ConnectionRepository.mySqlConnection == null)
                     {
                         ConnectionRepository.mySqlConnection = new MySqlConnection();
-                        // This first connection string names no Database, while the one used when
-                        // settings change does. The two paths can therefore open with a different
-                        // default schema.
-                        ConnectionRepository.mySqlConnection.ConnectionString = "Data Source = " + conn.DBServer + "; Port = " + conn.DBPort + "; User Id = " + conn.DBUserName + "; Password = " + conn.DBPassword + "; Connection Timeout = 60;Character Set=utf8";
+                        // This first connection string names the Database, like the one used when
+                        // settings change, so both paths open with the same default schema.
+                        ConnectionRepository.mySqlConnection.ConnectionString = "Database = " + conn.DBName + "; Data Source = " + conn.DBServer + "; Port = " + conn.DBPort + "; User Id = " + conn.DBUserName + "; Password = " + conn.DBPassword + "; Connection Timeout = 60;Character Set=utf8";
                         ConnectionRepository.mySqlConnection.Open();
                         ConnectionRepository.LastMySqlHashCode = conn.GetHashConnection();
                     }
