@@ -34,8 +34,9 @@ namespace FPOffer.Form {
                     // come back with 0 AS RowAdded, so they never match this filter.
                     dataView.RowFilter = "RowAdded = 1";
                     if ((dataView != null) && (dataView.Count > 0)) {
+                        int inserted = 0;
                         foreach (System.Data.DataRowView dataRowView in dataView) {
-                            // An Access database runs no statement here, yet the row is still
+                            // An Access database runs no statement here, and the row is not
                             // counted in the message below.
                             switch (ConnectDB.DBAttivo) {
                                 case DBType.Access: break;
@@ -65,6 +66,7 @@ namespace FPOffer.Form {
                                     // Int32.
                                     mySqlCommand.CommandTimeout = 2147483;
                                     mySqlCommand.ExecuteNonQuery();
+                                    inserted++;
                                     break;
 
                                 case DBType.MSSQL:
@@ -88,14 +90,17 @@ namespace FPOffer.Form {
                                     cmd.Parameters.Add("@TitleLocationXSCF", SqlDbType.Float).Value = dataRowView["TitleLocationXSCF"];
                                     cmd.Parameters.Add("@TitleLocationYSCF", SqlDbType.Float).Value = dataRowView["TitleLocationYSCF"];
                                     cmd.ExecuteNonQuery();
+                                    inserted++;
                                     break;
                             }
                         }
-                        // The count is the number of filtered rows, not the number of statements
-                        // that ran, so on Access it reports inserts that never happened.
-                        MessageBox.Show(string.Concat(dataView.Count, " INSERT INTO `stylecoverfront` effettuato con successo!!!"), "INFO", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        // Hint : ricarico la griglia
-                        selectStyleCoverFront();
+                        // The count is the number of statements that ran. When none ran, the grid
+                        // is not reloaded, so the new rows are kept.
+                        if (inserted > 0) {
+                            MessageBox.Show(string.Concat(inserted, " INSERT INTO `stylecoverfront` effettuato con successo!!!"), "INFO", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            // Hint : ricarico la griglia
+                            selectStyleCoverFront();
+                        }
                     }
                 }
             } catch (Exception ex) {
