@@ -277,7 +277,9 @@ namespace FPOffer.Form
                         // A later row for an existing key fills its own language's cells in the
                         // row built above.
                         dicRow[value]["DESC|" + dr["IdLanguage"]] = dr["Descrizione"];
-                        dicRow[value]["TESTO|" + dr["IdLanguage"]] = dr["TestoRTF"];
+                        dicRow[value]["TESTO_RTF|" + dr["IdLanguage"]] = dr["TestoRTF"];
+                        _rtf.Rtf = dr["TestoRTF"].ToString();
+                        dicRow[value]["TESTO|" + dr["IdLanguage"]] = _rtf.Text;
                     }
                 }
 
@@ -935,7 +937,7 @@ namespace FPOffer.Form
                                 {
                                     DataRow drT = _tabToExport.NewRow();
                                     drT["SEGNAPOSTO"] = dr["IdPresentazione"].ToString() + "_" + dr["Tipo"].ToString() + "_TESTO";
-                                    _rtf.Rtf = dr["TESTO|0"].ToString();
+                                    _rtf.Rtf = dr["TESTO_RTF|0"].ToString();
                                     drT["ITA"] = _rtf.Text;
                                     _tabToExport.Rows.Add(drT);
                                 }
@@ -998,7 +1000,7 @@ namespace FPOffer.Form
                         // every line has the same number of fields.
                         if (!Convert.IsDBNull(dr[i]))
                         {
-                            sw.Write(dr[i].ToString());
+                            sw.Write(CsvField(dr[i].ToString()));
                         }
                         if (i < iColCount - 1)
                         {
@@ -1013,6 +1015,15 @@ namespace FPOffer.Form
             {
                 throw ex;
             }
+        }
+
+        private static string CsvField(string s)
+        {
+            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + s.Replace("\"", "\"\"") + "\"";
+            }
+            return s;
         }
 
         private void simpleButton5_Click(object sender, EventArgs e)
