@@ -309,7 +309,10 @@ namespace FPOffer.Preview
                     {
                         this.xrSubreport2.Visible = false;
                         this.xrSubreport2.HeightF = 0f;
-                        ((XtraReport_ST) ((XRSubreport) sender).ReportSource).Stampa_ST.Value = false;
+                        if (((XRSubreport) sender).ReportSource != null)
+                        {
+                            ((XtraReport_ST) ((XRSubreport) sender).ReportSource).Stampa_ST.Value = false;
+                        }
                         this.Detail.PageBreak = PageBreak.None;
                     }
                 }
@@ -338,7 +341,10 @@ namespace FPOffer.Preview
                     {
                         this.xrSubreport3.Visible = false;
                         this.xrSubreport3.HeightF = 0f;
-                        ((XtraReport_CT) ((XRSubreport) sender).ReportSource).Stampa_CT.Value = false;
+                        if (((XRSubreport) sender).ReportSource != null)
+                        {
+                            ((XtraReport_CT) ((XRSubreport) sender).ReportSource).Stampa_CT.Value = false;
+                        }
                         this.Detail.PageBreak = PageBreak.None;
                     }
                 }
