@@ -132,7 +132,7 @@ namespace FPOffer.Preview
                 this.CreateDocument();
                 frmRibbonForm_Preview.reportToPrint(this);
                 // ShowDialog blocks until the preview is closed. Only then is the form disposed.
-                frmRibbonForm_Preview.ShowDialog(_tf.Parent);
+                frmRibbonForm_Preview.ShowDialog(_tf != null ? _tf.Parent : null);
                 frmRibbonForm_Preview.Dispose();
                 frmRibbonForm_Preview.Close();
                 frmRibbonForm_Preview = null;
