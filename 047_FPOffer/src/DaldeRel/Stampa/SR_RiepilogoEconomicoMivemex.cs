@@ -91,7 +91,7 @@ namespace FPOffer.Stampa {
             try {
                 this.xrSubreport_RIEPILOGO_SERIE.ReportSource = new SR_RiepilogoSerie(_tr);
                 this.xrSubreport_ALTRE_VOCI_MIVEMEX.ReportSource = new SR_AltreVociMivemex(_tr, SR_AltreVociMivemex.TypeOfAltreVoci.Incluse);
-                this.xrSubreport_ALTRE_VOCI_OPTIONAL.ReportSource = new SR_AltreVoci(_tr, SR_AltreVoci.TypeOfAltreVoci.Escluse);
+                this.xrSubreport_ALTRE_VOCI_OPTIONAL.ReportSource = new SR_AltreVociMivemex(_tr, SR_AltreVociMivemex.TypeOfAltreVoci.Escluse);
                 this.xrSubreport_IVA.ReportSource = new SR_IVA_Mivemex(_tr);
             } catch (Exception ex) {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
