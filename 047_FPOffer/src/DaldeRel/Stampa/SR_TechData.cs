@@ -80,6 +80,8 @@ namespace FPOffer.Stampa
                                 }
                                 catch (Exception)
                                 {
+                                    if (pos % 4 == 0)
+                                        row++;
                                     continue;
                                 }
                             }
@@ -200,7 +202,8 @@ namespace FPOffer.Stampa
                 tempDesc.SizeF = new SizeF(DecimiMmToPx(widthPctBox), DecimiMmToPx(50));
                 tempDesc.LocationF = new PointF(DecimiMmToPx(left), DecimiMmToPx(((row - 1) * 220) + 175));
                 tempDesc.Text = descrizione;
-                tempDesc.Font = new Font(_tr.FontModel, 10, FontStyle.Regular);
+                if (_tr != null)
+                    tempDesc.Font = new Font(_tr.FontModel, 10, FontStyle.Regular);
                 tempDesc.BackColor = Color.FromKnownColor(KnownColor.Gainsboro);
                 tempDesc.ForeColor = Color.Black;
                 // With fixed size, long descriptions or values are clipped instead of pushing the
@@ -215,7 +218,8 @@ namespace FPOffer.Stampa
                 tempValue.SizeF = new SizeF(DecimiMmToPx(widthPctBox), DecimiMmToPx(50));
                 tempValue.LocationF = new PointF(DecimiMmToPx(left), DecimiMmToPx(((row - 1) * 220) + 225));
                 tempValue.Text = valore;
-                tempValue.Font = new Font(_tr.FontModel, 10, FontStyle.Regular);
+                if (_tr != null)
+                    tempValue.Font = new Font(_tr.FontModel, 10, FontStyle.Regular);
                 tempValue.BackColor = Color.Gray;
                 tempValue.ForeColor = Color.White;
                 tempValue.CanGrow = false;
