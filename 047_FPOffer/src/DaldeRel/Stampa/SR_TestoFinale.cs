@@ -37,7 +37,7 @@ namespace FPOffer.Stampa
                     // The subreport shows only when the flag is set and the text is not empty.
                     // Otherwise it is hidden, but the header and footer below are still
                     // configured.
-                    if (_tr.StampaTestoFi && !_tr.TestoFiRTF.Equals(""))
+                    if (_tr.StampaTestoFi && !string.IsNullOrEmpty(_tr.TestoFiRTF))
                     {
                         this.Visible = true;
                         this.ReportHeader.HeightF = 0;
