@@ -136,7 +136,15 @@ namespace FPOffer.Stampa
                 // total TotRigaSc.
                 if (DATA_EXCHANGE.XML_TO_DATASET._prezziNetti.Equals("1"))
                 {
-                    this.xrLabel_PREZZO.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "VariantiVociPrev.TotRigaSc") });
+                    XRBinding textBinding = this.xrLabel_PREZZO.DataBindings["Text"];
+                    if ((textBinding == null) || !"VariantiVociPrev.TotRigaSc".Equals(textBinding.DataMember))
+                    {
+                        if (textBinding != null)
+                        {
+                            this.xrLabel_PREZZO.DataBindings.Remove(textBinding);
+                        }
+                        this.xrLabel_PREZZO.DataBindings.Add(new XRBinding("Text", null, "VariantiVociPrev.TotRigaSc"));
+                    }
                 }
                 string str = ((DataRowView)base.GetCurrentRow()).Row["Item"].ToString();
                 // The comparison ignores case, and rows belonging to other items are hidden.
