@@ -55,8 +55,8 @@ namespace FPOffer.UserContol
         public CondizioniGenerali()
         {
             // Stays true until CONDIZIONI_GENERALI_LOAD reaches its last step. While it is set,
-            // edits do not raise the change event or clear IsSaved. If the load throws, it stays
-            // set.
+            // edits do not raise the change event or clear IsSaved. If the load throws, it is
+            // cleared when the exception is logged.
             _isLoading = true;
             InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
@@ -138,8 +138,7 @@ namespace FPOffer.UserContol
                 BackgroundImageLayout = ImageLayout.Center;
 
                 // Missing template values become 0 through NZ. Any exception from here to the end
-                // skips every later step, including the background, logo, editor setup and the
-                // _isLoading reset.
+                // skips every later step, including the background, logo and editor setup.
                 Font fonthBP1 = new Font(_templateReport.HeaderPageLabelFontSP, float.Parse(ConnectDB.NZ(_templateReport.HeaderPageLabelFontSizeSP, 0).ToString()));
                 // The value is a packed ARGB integer, so 0 gives black with alpha 0.
                 Color colorhBP1 = Color.FromArgb(int.Parse(ConnectDB.NZ(_templateReport.HeaderPageLabelForeColorSP, 0).ToString()));
@@ -248,7 +247,7 @@ namespace FPOffer.UserContol
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
-
+                _isLoading = false;
             }
         }
 
