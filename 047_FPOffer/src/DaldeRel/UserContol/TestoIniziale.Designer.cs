@@ -415,6 +415,7 @@ namespace FPOffer.UserContol
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message + "", ex.StackTrace, Log.LogMsgType.ERROR);
+                _isLoading = false;
             }
         }
 
