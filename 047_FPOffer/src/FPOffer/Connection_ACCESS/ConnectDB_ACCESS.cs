@@ -129,10 +129,9 @@ namespace FPOffer.Connection_ACCESS
                     _OleDbConnection_ACCESS.Open();
                 }
 
-                // Rewrites every True/TRUE/true as -1, the Access value for true, including
-                // occurrences inside string literals or names, so text containing those words is
-                // altered.
-                sqlCommand = sqlCommand.Replace("True", "-1").Replace("TRUE", "-1").Replace("true", "-1");
+                // Rewrites every standalone True/TRUE/true as -1, the Access value for true,
+                // leaving string literals, quoted or bracketed names and longer words untouched.
+                sqlCommand = ReplaceTrueKeywords(sqlCommand);
 
 
                 _OleDbCommand.CommandType = CommandType.Text;
@@ -170,6 +169,43 @@ namespace FPOffer.Connection_ACCESS
             }
 
             return retVal;
+        }
+
+        private static string ReplaceTrueKeywords(string sql)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            char closing = '\0';
+            int i = 0;
+            while (i < sql.Length)
+            {
+                char c = sql[i];
+                if (closing != '\0')
+                {
+                    if (c == closing) closing = '\0';
+                    sb.Append(c);
+                    i++;
+                }
+                else if (c == '\'' || c == '"' || c == '[')
+                {
+                    closing = (c == '[') ? ']' : c;
+                    sb.Append(c);
+                    i++;
+                }
+                else if (i + 4 <= sql.Length
+                    && (sql.Substring(i, 4) == "True" || sql.Substring(i, 4) == "TRUE" || sql.Substring(i, 4) == "true")
+                    && (i == 0 || !(char.IsLetterOrDigit(sql[i - 1]) || sql[i - 1] == '_'))
+                    && (i + 4 == sql.Length || !(char.IsLetterOrDigit(sql[i + 4]) || sql[i + 4] == '_')))
+                {
+                    sb.Append("-1");
+                    i += 4;
+                }
+                else
+                {
+                    sb.Append(c);
+                    i++;
+                }
+            }
+            return sb.ToString();
         }
     }
 }
