@@ -82,12 +82,12 @@ namespace FPOffer.Form
             {
                 if (_args != null)
                 {
-                    var args = "";
+                    string args = null;
                     foreach (var arg in _args)
                     {
-                        // Join starts on the first non-empty line. Empty lines before it are
-                        // dropped, while later empty lines are kept as blank lines.
-                        if (string.IsNullOrEmpty(args))
+                        // Join starts on the first line, and every empty line, leading or not,
+                        // is kept as a blank line.
+                        if (args == null)
                         {
                             args = arg;
                         }
@@ -281,7 +281,7 @@ namespace FPOffer.Form
                     // This key is local only. It lets the edit handlers find the row by
                     // IdReportType before it is saved, and the INSERT replaces it with a fresh
                     // database key.
-                    newRow["IdReportType"] = _dataTable_ReportType.Rows.Count + 1;
+                    newRow["IdReportType"] = _dataTable_ReportType.Rows.Count == 0 ? 1 : Convert.ToInt32(_dataTable_ReportType.Compute("MAX(IdReportType)", "")) + 1;
                     newRow["DescReportType"] = "";
                     // The column may also be read back as 1 or 0: the editors store 1/0, and the
                     // focus handler compares ToString() with "1".
