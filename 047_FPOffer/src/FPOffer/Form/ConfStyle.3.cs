@@ -28,9 +28,10 @@ namespace FPOffer.Form
                 {
                     DataRow _dataRow = _dataTable_ReportStyle.NewRow();
                     // This is only a local placeholder so the new row can be found by RowFilter
-                    // and shown in the tree. With 4 rows loaded it gets 5. The insert ignores it
-                    // and asks getNewIdReportStyle for the stored key.
-                    _dataRow["IdReportStyle"] = _dataTable_ReportStyle.Rows.Count + 1;
+                    // and shown in the tree. It is one above the highest id in the table. The insert
+                    // ignores it and asks getNewIdReportStyle for the stored key.
+                    object _maxIdReportStyle = _dataTable_ReportStyle.Compute("MAX(IdReportStyle)", "");
+                    _dataRow["IdReportStyle"] = (_maxIdReportStyle == DBNull.Value ? 0 : Convert.ToInt32(_maxIdReportStyle)) + 1;
                     _dataRow["DescReportStyle"] = "";
                     // The new style takes whatever report type the lookup currently shows. If
                     // nothing is selected, that value is null.
@@ -162,6 +163,7 @@ namespace FPOffer.Form
                 // database, because no transaction wraps the loop.
                 MessageBox.Show(ex.Message);
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                selectReportStyle();
             }
         } //Insert_Into_Report_Style_Click
 
@@ -219,7 +221,7 @@ namespace FPOffer.Form
                         if (_dataView != null && _dataView.Count == 1)
                         {
                             // The new report type goes into the row's FKIdReportType. The UPDATE
-                            // later filters on that column as it now stands in the row.
+                            // later writes that column as it now stands in the row.
                             _dataView[0]["FKIdReportType"] = lookUpEditFKIdReportType.EditValue;
                             _dataView[0]["RowState"] = 1;
                         }
@@ -267,10 +269,10 @@ namespace FPOffer.Form
                                         MySqlCommand sqlCmd_CommandsMySQL = new MySqlCommand();
                                         sqlCmd_CommandsMySQL.Connection = _conn_MySQL;
                                         sqlCmd_CommandsMySQL.CommandType = CommandType.Text;
-                                        // Only DescReportStyle is written. The report type appears
-                                        // only in the WHERE clause, together with the id.
+                                        // DescReportStyle and the report type are written. The row
+                                        // is matched by its id.
                                         sqlCmd_CommandsMySQL.CommandText =
-                                            "UPDATE `reportstyle` SET `DescReportStyle` = ?DescReportStyle WHERE `IdReportStyle` = ?IdReportStyle AND `FKIdReportType` = ?FKIdReportType;";
+                                            "UPDATE `reportstyle` SET `DescReportStyle` = ?DescReportStyle, `FKIdReportType` = ?FKIdReportType WHERE `IdReportStyle` = ?IdReportStyle;";
 
                                         sqlCmd_CommandsMySQL.Parameters.Clear();
                                         sqlCmd_CommandsMySQL.Parameters.Add(
@@ -300,7 +302,7 @@ namespace FPOffer.Form
                                         sqlCmd_CommandsMSSQL.CommandType = CommandType.Text;
                                         sqlCmd_CommandsMSSQL.CommandTimeout = 2147483;
                                         sqlCmd_CommandsMSSQL.CommandText =
-                                            "UPDATE reportstyle SET DescReportStyle = @DescReportStyle WHERE IdReportStyle = @IdReportStyle AND FKIdReportType = @FKIdReportType;";
+                                            "UPDATE reportstyle SET DescReportStyle = @DescReportStyle, FKIdReportType = @FKIdReportType WHERE IdReportStyle = @IdReportStyle;";
 
                                         sqlCmd_CommandsMSSQL.Parameters.Clear();
                                         sqlCmd_CommandsMSSQL.Parameters.Add("@IdReportStyle", SqlDbType.Int).Value = _DataRowView["IdReportStyle"];
