@@ -130,10 +130,10 @@ namespace FPOffer.Form
                     DataRow newRow = null;
                     newRow = _dataTable_StyleCoverBack.NewRow();
                     #region CAMPI AUTOMATICI
-                    // A local id equal to row count + 1, needed only so the "IdSCB = ..." filters
-                    // in the edit handlers can find this row. With rows 1, 2 and 4 loaded, a new
-                    // row gets 4 and matches two rows, so edits to it are not saved.
-                    newRow["IdSCB"] = (_dataTable_StyleCoverBack.Rows.Count + 1);
+                    // A local id one above the highest id in the table, needed only so the
+                    // "IdSCB = ..." filters in the edit handlers can find this row.
+                    object maxIdSCB = _dataTable_StyleCoverBack.Compute("MAX(IdSCB)", "");
+                    newRow["IdSCB"] = ((maxIdSCB == null || maxIdSCB == DBNull.Value) ? 0 : Convert.ToInt32(maxIdSCB)) + 1;
                     #endregion CAMPI AUTOMATICI
 
                     #region CAMPI COMBO ed EDIT
