@@ -331,9 +331,10 @@ namespace FPOffer.Form {
 			try {
 				if (_dataTable_StylePage != null) {
 					System.Data.DataRow newRow = _dataTable_StylePage.NewRow();
-					// The new id is the current row count plus one, so with 3 rows loaded the new
-					// row gets IdSP 4.
-					newRow["IdSP"] = (_dataTable_StylePage.Rows.Count + 1);
+					// The new id is the highest IdSP in the table plus one, so with ids 1, 2 and 5
+					// loaded the new row gets IdSP 6.
+					object maxIdSP = _dataTable_StylePage.Compute("MAX(IdSP)", "");
+					newRow["IdSP"] = ((maxIdSP == null || maxIdSP == System.DBNull.Value) ? 0 : System.Convert.ToInt32(maxIdSP)) + 1;
 					newRow["FKIdReportStyleSP"] = lookUpEditFKIdReportStyleSP.EditValue;
 					newRow["BackgroundImageSP"] = null;
 					newRow["HeaderPageLabelFontSP"] = "Tahoma";
