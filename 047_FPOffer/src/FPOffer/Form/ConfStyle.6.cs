@@ -317,8 +317,8 @@ namespace FPOffer.Form
             if (dataView != null && dataView.Count == 1)
             {
               // This handler and the ones for the footer company size and colour write into the
-              // FooterPageNumber… columns.
-              dataView[0]["FooterPageNumberFontSP"] = fontEditFooterPageCompanyFontSP.EditValue;
+              // FooterPageCompany… columns.
+              dataView[0]["FooterPageCompanyFontSP"] = fontEditFooterPageCompanyFontSP.EditValue;
               dataView[0]["RowState"] = 1;
             }
           }
@@ -340,8 +340,8 @@ namespace FPOffer.Form
             dataView.RowFilter = "IdSP = " + textEditIdSP.EditValue;
             if (dataView != null && dataView.Count == 1)
             {
-              // Writes the size into the FooterPageNumberFontSizeSP column.
-              dataView[0]["FooterPageNumberFontSizeSP"] = lookUpEditFooterPageCompanyFontSizeSP.EditValue;
+              // Writes the size into the FooterPageCompanyFontSizeSP column.
+              dataView[0]["FooterPageCompanyFontSizeSP"] = lookUpEditFooterPageCompanyFontSizeSP.EditValue;
               dataView[0]["RowState"] = 1;
             }
           }
@@ -364,8 +364,8 @@ namespace FPOffer.Form
             if (dataView != null && dataView.Count == 1)
             {
               // Uses the same ARGB text encoding as the header colour, written into
-              // FooterPageNumberForeColorSP.
-              dataView[0]["FooterPageNumberForeColorSP"] = colorEditFooterPageCompanyForeColorSP.Color.ToArgb().ToString();
+              // FooterPageCompanyForeColorSP.
+              dataView[0]["FooterPageCompanyForeColorSP"] = colorEditFooterPageCompanyForeColorSP.Color.ToArgb().ToString();
               dataView[0]["RowState"] = 1;
             }
           }
@@ -388,8 +388,8 @@ namespace FPOffer.Form
             if (dataView != null && dataView.Count == 1)
             {
               // This handler and the ones for the footer number size and colour write into the
-              // FooterPageCompany… columns.
-              dataView[0]["FooterPageCompanyFontSP"] = fontEditFooterPageNumberFontSP.EditValue;
+              // FooterPageNumber… columns.
+              dataView[0]["FooterPageNumberFontSP"] = fontEditFooterPageNumberFontSP.EditValue;
               dataView[0]["RowState"] = 1;
             }
           }
@@ -411,8 +411,8 @@ namespace FPOffer.Form
             dataView.RowFilter = "IdSP = " + textEditIdSP.EditValue;
             if (dataView != null && dataView.Count == 1)
             {
-              // Writes the size into the FooterPageCompanyFontSizeSP column.
-              dataView[0]["FooterPageCompanyFontSizeSP"] = lookUpEditFooterPageNumberFontSizeSP.EditValue;
+              // Writes the size into the FooterPageNumberFontSizeSP column.
+              dataView[0]["FooterPageNumberFontSizeSP"] = lookUpEditFooterPageNumberFontSizeSP.EditValue;
               dataView[0]["RowState"] = 1;
             }
           }
@@ -434,8 +434,8 @@ namespace FPOffer.Form
             dataView.RowFilter = "IdSP = " + textEditIdSP.EditValue;
             if (dataView != null && dataView.Count == 1)
             {
-              // Uses the same ARGB text encoding, written into FooterPageCompanyForeColorSP.
-              dataView[0]["FooterPageCompanyForeColorSP"] = colorEditFooterPageNumberForeColorSP.Color.ToArgb().ToString();
+              // Uses the same ARGB text encoding, written into FooterPageNumberForeColorSP.
+              dataView[0]["FooterPageNumberForeColorSP"] = colorEditFooterPageNumberForeColorSP.Color.ToArgb().ToString();
               dataView[0]["RowState"] = 1;
             }
           }
