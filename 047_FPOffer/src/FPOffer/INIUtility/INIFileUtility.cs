@@ -263,21 +263,28 @@ namespace FPOffer.INIUtility
 
         /// <summary>
         /// Writes rows in table order. A section header is written only the first time it appears,
-        /// compared ignoring case. Rows of a section that recur after other sections therefore come
-        /// out under the wrong header. Uses UTF-8 rather than the ANSI encoding used for reading.
+        /// compared ignoring case. All rows of that section are written together under it. Uses the
+        /// same ANSI encoding used for reading.
         /// </summary>
         private void saveINIFile(string path)
             {
-                StreamWriter SW = new StreamWriter(path, false);
+                StreamWriter SW = new StreamWriter(path, false, Encoding.Default);
                 List<string> sectionsInserted2 = new List<string>();
                 for (int i = 0; i <= (this.INITab_.Rows.Count - 1); i++)
                 {
-                    if (!sectionsInserted2.Contains(this.INITab_.Rows[i]["Sections"].ToString().ToUpper()))
+                    string sectionUpper = this.INITab_.Rows[i]["Sections"].ToString().ToUpper();
+                    if (!sectionsInserted2.Contains(sectionUpper))
                     {
-                        sectionsInserted2.Add(this.INITab_.Rows[i]["Sections"].ToString().ToUpper());
+                        sectionsInserted2.Add(sectionUpper);
                         SW.WriteLine("[" + ((string)this.INITab_.Rows[i]["Sections"]) + "]");
+                        for (int j = i; j <= (this.INITab_.Rows.Count - 1); j++)
+                        {
+                            if (this.INITab_.Rows[j]["Sections"].ToString().ToUpper() == sectionUpper)
+                            {
+                                SW.WriteLine(((string)this.INITab_.Rows[j]["Keys"]) + "=" + ((string)this.INITab_.Rows[j]["Values"]));
+                            }
+                        }
                     }
-                    SW.WriteLine(((string)this.INITab_.Rows[i]["Keys"]) + "=" + ((string)this.INITab_.Rows[i]["Values"]));
                 }
                 SW.Close();
                 SW.Dispose();
