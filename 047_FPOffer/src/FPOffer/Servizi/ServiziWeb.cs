@@ -224,7 +224,7 @@ namespace FPOffer.Servizi
                 {
                     case DBType.Access:
                         {
-                            strSql = "SELECT ans.CodTip AS CodSerie, DataUltImp FROM anagraficaserie AS ans LEFT JOIN serie AS s ON ans.CodTip = s.CodSerie GROUP BY ans.CodTip, DataUltImp";
+                            strSql = "SELECT ans.CodTip AS CodSerie, MIN(s.DataUltImp) AS DataUltImp FROM anagraficaserie AS ans LEFT JOIN serie AS s ON ans.CodTip = s.CodSerie GROUP BY ans.CodTip";
                             mytab = ConnectDB_ACCESS.RiempiTabella_ACCESS(mytab, strSql, true);
                         }
                         break;
@@ -287,7 +287,7 @@ namespace FPOffer.Servizi
                     int r = 0;
                     foreach (DataRow dr in mytab.Rows)
                     {
-                        SerieToDownload.Add(dr["CodSerie"].ToString(), DateTime.MinValue);
+                        SerieToDownload[dr["CodSerie"].ToString()] = DateTime.MinValue;
                         r++;
                     }
                 }
@@ -537,7 +537,7 @@ namespace FPOffer.Servizi
                                         myCommand.CommandType = CommandType.Text;
                                         myCommand.CommandTimeout = 2147483;
 
-                                        myCommand.CommandText = "REPLACE INTO `Serie` (`CodSerie`, `FKIdReportType`, `FKIdReportStyle`, `IdLanguageModel`, `StampaRC`, `ImmagineSupRC`, `ImmagineInfRC`, `StampaST`, `TestRtfST`, `ImmagineST`, `StampaCT`, `STLayoutPage`, `ImmagineAP1`, `StampaAP1`, `ImmagineAP2`, `StampaAP2`, `ImmagineAP3`, `StampaAP3`, `HeightImgST`) VALUES (?CodSerie,?FKIdReportType,?FKIdReportStyle,?IdLanguageModel,?StampaRC,?ImmagineSupRC,?ImmagineInfRC,?StampaST,?TestRtfST,?ImmagineST,?StampaCT,?STLayoutPage,?ImmagineAP1,?StampaAP1,?ImmagineAP2,?StampaAP2,?ImmagineAP3,?StampaAP3,?HeightImgST);";
+                                        myCommand.CommandText = "REPLACE INTO `Serie` (`CodSerie`, `FKIdReportType`, `FKIdReportStyle`, `IdLanguageModel`, `StampaRC`, `ImmagineSupRC`, `ImmagineInfRC`, `StampaST`, `TestRtfST`, `ImmagineST`, `StampaCT`, `STLayoutPage`, `DataUltImp`, `ImmagineAP1`, `StampaAP1`, `ImmagineAP2`, `StampaAP2`, `ImmagineAP3`, `StampaAP3`, `HeightImgST`) VALUES (?CodSerie,?FKIdReportType,?FKIdReportStyle,?IdLanguageModel,?StampaRC,?ImmagineSupRC,?ImmagineInfRC,?StampaST,?TestRtfST,?ImmagineST,?StampaCT,?STLayoutPage,?DataUltImp,?ImmagineAP1,?StampaAP1,?ImmagineAP2,?StampaAP2,?ImmagineAP3,?StampaAP3,?HeightImgST);";
                                         myCommand.Parameters.Clear();
                                         myCommand.Parameters.Add("?CodSerie", MySqlDbType.VarString).Value = ConnectDB.NZ(dr["CodSerie"].ToString(), "").ToString();
                                         myCommand.Parameters.Add("?FKIdReportType", MySqlDbType.Int32).Value = ConnectDB.NZ(dr["FKIdReportType"].ToString(), (Int32)1).ToString();
