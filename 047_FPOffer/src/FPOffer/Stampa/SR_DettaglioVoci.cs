@@ -516,7 +516,7 @@ namespace FPOffer.Stampa
                                     case "BUR":
                                     case "RP":
                                     case "TL":
-                                        first_valid = true;
+                                        first_valid = retVal = true;
                                         break;
                                 }
                             }
