@@ -212,8 +212,8 @@ namespace FPOffer.Stampa
                 string aliquotaIVA = ((DataRowView)this.GetCurrentRow()).Row["AliquotaIVA"].ToString();
                 int valore;
                 // Only a rate that parses as a whole number gets the percent sign, e.g. "22"
-                // prints "22 %". Text such as "22.5" or a code fails the parse and keeps the
-                // designer binding to VociIVA.AliquotaIVA.
+                // prints "22 %". Text such as "22.5" or a code fails the parse and prints the
+                // value of VociIVA.AliquotaIVA as it is.
                 if (Int32.TryParse(aliquotaIVA, out valore))
                 {
                     // The binding is cleared first because while it is attached it supplies the
@@ -221,6 +221,10 @@ namespace FPOffer.Stampa
                     // next line.
                     xrLabel_ALIQUOTA_IVA_1.DataBindings.Clear();
                     xrLabel_ALIQUOTA_IVA_1.Text = aliquotaIVA + " %";
+                }
+                else
+                {
+                    xrLabel_ALIQUOTA_IVA_1.Text = aliquotaIVA;
                 }
             }
             catch (Exception ex)
