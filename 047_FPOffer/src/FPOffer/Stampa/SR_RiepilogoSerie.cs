@@ -187,10 +187,15 @@ namespace FPOffer.Stampa
 
                 if (XML_TO_DATASET._prezziNetti.Equals("1"))
                 {
-                    // Adds a second Text binding to TotSerie on every row where net prices are on,
-                    // next to the designer's "Serie.TotSerie" binding; the same binding can pile
-                    // up once per row.
-                    TotSerie.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "Serie.TotSerieSc") });
+                    // Replaces the Text binding of TotSerie with "Serie.TotSerieSc" when net prices
+                    // are on, so only one Text binding is kept.
+                    XRBinding bindingTesto = TotSerie.DataBindings["Text"];
+                    if (bindingTesto == null || bindingTesto.DataMember != "Serie.TotSerieSc")
+                    {
+                        if (bindingTesto != null)
+                            TotSerie.DataBindings.Remove(bindingTesto);
+                        TotSerie.DataBindings.Add(new XRBinding("Text", null, "Serie.TotSerieSc"));
+                    }
                 }
             }
             catch (Exception ex)
