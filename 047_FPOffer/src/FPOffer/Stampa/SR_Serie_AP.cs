@@ -107,9 +107,9 @@ namespace FPOffer.Stampa {
                         XRLabel label=new XRLabel();
                         label.Name = "LBL_DISCALIMER";
                         label.Font = new System.Drawing.Font(_tr.FontModel, 6);
-                        // 1900 × 50 tenths of a millimetre become 718 × 19 px (18.9 rounds to 19).
-                        label.SizeF = new SizeF(DecimiMmToPx(1900), DecimiMmToPx(50));
-                        label.LocationF = new System.Drawing.PointF(DecimiMmToPx(this.xrPictureBox_ImmagineAP.LocationF.X) , DecimiMmToPx(this.xrPictureBox_ImmagineAP.LocationF.Y + this.xrPictureBox_ImmagineAP.SizeF.Height-50));
+                        // 1900 × 50 tenths of a millimetre, given directly in report units.
+                        label.SizeF = new SizeF(1900, 50);
+                        label.LocationF = new System.Drawing.PointF(this.xrPictureBox_ImmagineAP.LocationF.X , this.xrPictureBox_ImmagineAP.LocationF.Y + this.xrPictureBox_ImmagineAP.SizeF.Height-50);
                         label.Text = DATA_EXCHANGE.XML_TO_DATASET._testoDisclaimer;
                         label.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
                         label.CanGrow = true;
