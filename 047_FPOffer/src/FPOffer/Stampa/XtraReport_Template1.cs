@@ -281,8 +281,8 @@ namespace FPOffer.Stampa
 
         /// <summary>
         /// Generates the report and writes it as a PDF to the given file path. The configuration is
-        /// loaded with the currency last read by STAMPA, which is an empty string if STAMPA has not
-        /// run. When the target directory does not exist, a message is shown instead of exporting.
+        /// loaded with the currency read from the first ConfigReport row, as in STAMPA. When the
+        /// target directory does not exist, a message is shown instead of exporting.
         /// Exceptions are logged.
         /// </summary>
         public void ESPORTA_IN_PDF(String pathToExport)
@@ -292,8 +292,12 @@ namespace FPOffer.Stampa
             {
                 #region "--- IMPOSTO CONFIGURAZIONE COVER E PAGINE INTERNE ---"
 
-                // The configuration is loaded here before the data is read, the reverse of the
-                // order used in STAMPA.
+                // The data is read first so that the currency can be passed to the configuration,
+                // as in STAMPA.
+                if (XML_TO_DATASET.isEmpty_DataSet_Report())
+                    XML_TO_DATASET.readXmlAndFillDataSet();
+                if (XML_TO_DATASET._DataSet_Report != null && XML_TO_DATASET._DataSet_Report.ConfigReport != null && XML_TO_DATASET._DataSet_Report.ConfigReport.Rows.Count > 0)
+                    _valuta = ConnectDB.NZ(XML_TO_DATASET._DataSet_Report.ConfigReport.Rows[0]["Valuta"], "").ToString();
                 _tr.loadConfigurazione(_idReportType, _idLanguageModel, _idSwCaller, _valuta, "");
                 #endregion
 
