@@ -383,10 +383,10 @@ namespace FPOffer.Utility
         }
 
         /// <summary>
-        /// The first '.' or ',' found is taken as the decimal separator and every occurrence of it
-        /// is replaced with the culture's currency decimal separator, then spaces are removed. So
-        /// "1.234,5" under it-IT becomes "1,234,5" and parses with ',' as grouping. Unparsable text
-        /// gives 0, and a null value throws.
+        /// The last '.' or ',' found is taken as the decimal separator, the other mark is removed
+        /// as grouping, and every occurrence of the decimal one is replaced with the culture's
+        /// currency decimal separator, then spaces are removed. So "1.234,5" under it-IT becomes
+        /// "1234,5". Unparsable text gives 0, and a null value throws.
         /// </summary>
         public static double getDoubleFromString(String valore, CultureInfo ci)
         {
@@ -394,7 +394,7 @@ namespace FPOffer.Utility
             double result = 0;
             String separatore = "";
             char[] chars = valore.ToCharArray();
-            foreach (char c in chars)
+            foreach (char c in System.Linq.Enumerable.Reverse(chars))
             {
                 if (c.ToString().Equals("."))
                 {
@@ -409,6 +409,7 @@ namespace FPOffer.Utility
             }
             if (!separatore.Equals(""))
             {
+                valore = valore.Replace(separatore.Equals(".") ? "," : ".", "");
                 valore = valore.Replace(separatore, ci.NumberFormat.CurrencyDecimalSeparator);
             }
             valore = valore.Replace(" ", "");
