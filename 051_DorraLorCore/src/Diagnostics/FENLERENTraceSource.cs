@@ -122,7 +122,7 @@ namespace DorraLor.Core.Diagnostics
                     // Solo se non è specificata parte di sorgente ne ricavo una qui
                     if (String.IsNullOrEmpty(source))
                     {
-                        FENLERENStackFrame frame = new FENLERENStackFrame(1);
+                        FENLERENStackFrame frame = new FENLERENStackFrame(2);
                         source = frame.GetMethodDescription();
                     }
                     // Produces "[source]: message", for example "[Loader.Run()]: done".
