@@ -748,7 +748,7 @@ namespace DorraLor.Core.FPPro
                 foreach (string serie in lstSeriesNames)
                 {
                     // One query per series. Only the first row is read when a series has several.
-                    using (DbCommand cmd = CreateCommand("SELECT SERIE,IDMATERIALE FROM  SERIE_PROFILI WHERE SERIE= ?", serie))
+                    using (DbCommand cmd = CreateCommand("SELECT SERIE,IDMATERIALE FROM  " + (_sqlVersion == 1 ? "SERIE_PROFILI" : "[Serie Profili]") + " WHERE SERIE= ?", serie))
                     using (DbDataReader reader = cmd.ExecuteReader())
                     {
                         if (reader.HasRows)
