@@ -234,13 +234,13 @@ namespace DorraLor.Core.FPPro
 		}
 		
 		/// <summary>
-		/// A missing key reads as "0.0". AllowDecimalPoint does not accept a leading sign,
-		/// thousands separators or an exponent, so such text falls back to 0.
+		/// A missing key reads as "0.0". A leading sign and a decimal point are accepted; thousands
+		/// separators or an exponent are not, so such text falls back to 0.
 		/// </summary>
 		double IFPProIniGeneralSection.GasketsCorrection {
 			get {
 				try {
-					return double.Parse(GetString(GENERAL_SECT, "GASKETS_CORRECTION", "0.0"), global::System.Globalization.NumberStyles.AllowDecimalPoint, global::System.Globalization.NumberFormatInfo.InvariantInfo);
+					return double.Parse(GetString(GENERAL_SECT, "GASKETS_CORRECTION", "0.0"), global::System.Globalization.NumberStyles.AllowDecimalPoint | global::System.Globalization.NumberStyles.AllowLeadingSign, global::System.Globalization.NumberFormatInfo.InvariantInfo);
 				} catch {
 					return 0;
 				}
@@ -257,7 +257,7 @@ namespace DorraLor.Core.FPPro
 		double IFPProIniGeneralSection.LinearFittingsCorrection {
 			get {
 				try {
-					return double.Parse(GetString(GENERAL_SECT, "LINEAR_FITTINGS_CORRECTION", "0.0"), global::System.Globalization.NumberStyles.AllowDecimalPoint, global::System.Globalization.NumberFormatInfo.InvariantInfo);
+					return double.Parse(GetString(GENERAL_SECT, "LINEAR_FITTINGS_CORRECTION", "0.0"), global::System.Globalization.NumberStyles.AllowDecimalPoint | global::System.Globalization.NumberStyles.AllowLeadingSign, global::System.Globalization.NumberFormatInfo.InvariantInfo);
 				} catch {
 					return 0;
 				}
