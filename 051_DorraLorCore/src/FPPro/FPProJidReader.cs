@@ -177,7 +177,7 @@ namespace DorraLor.Core.FPPro
             // First pass: the bounding box covers only pieces that match on both bar code and node
             // code. The box depends only on the vertices, so the points array built inside is
             // never filled.
-            foreach (FPProJidPieceData jid in FPProJidReader.GetItemPieces(Name, ID))
+            foreach (FPProJidPieceData jid in FPProJidReader.GetItemPieces(Name, ID) ?? new FPProJidPieceData[0])
             {
                 foreach (FPProItemData itemData in ListItemData)
                 {
@@ -214,7 +214,7 @@ namespace DorraLor.Core.FPPro
                 }
             }
 
-            foreach (FPProJidPieceData jid in FPProJidReader.GetItemPieces(Name, ID))
+            foreach (FPProJidPieceData jid in FPProJidReader.GetItemPieces(Name, ID) ?? new FPProJidPieceData[0])
             {
                 JobType type = JobType.Unknown;
 
@@ -314,7 +314,7 @@ namespace DorraLor.Core.FPPro
             xMin = yMin = 1E+15;
             xMax = yMax = -1E+15;
 
-            foreach (FPProJidPieceData jid in GetItemPieces(Name, ID))
+            foreach (FPProJidPieceData jid in GetItemPieces(Name, ID) ?? new FPProJidPieceData[0])
             {
                 foreach (FPProItemData itemData in ListItemData)
                 {
@@ -363,7 +363,7 @@ namespace DorraLor.Core.FPPro
                 }
             }
 
-            foreach (FPProJidPieceData jid in GetItemPieces(Name, ID))
+            foreach (FPProJidPieceData jid in GetItemPieces(Name, ID) ?? new FPProJidPieceData[0])
             {
                 JobType type = JobType.Unknown;
 
