@@ -55,7 +55,7 @@ namespace DorraLor.Core.Net
 		}
         
 		/// <summary>
-		/// Costruttore con errore; la richiesta risulta sempre interrotta.
+		/// Costruttore con errore.
 		/// </summary>
 		/// <param name="error">Eccezione di errore.</param>
 		/// <param name="cancelled">Se il caricamento è stato interrotto.</param>
@@ -64,9 +64,9 @@ namespace DorraLor.Core.Net
 			bool cancelled, object userState) 
 		{
 			_error = error;
-			// Cancelled is forced to true whatever the argument, so any error result reads as
-			// interrupted.
-			_cancelled = true;
+			// Cancelled follows the argument, so an error result reads as interrupted only when
+			// it was.
+			_cancelled = cancelled;
 			_userState = userState;
 		}
         
