@@ -42,8 +42,7 @@ public static class NetApi32
 
         try
         {
-            // The info argument is not passed on; the type filter is fixed to workstations and
-            // servers.
+            // The info argument is passed on as the server type filter.
             int res = NetServerEnumInvoker(
                 null, // localhost
                 SV_LEVEL_100,
@@ -51,7 +50,7 @@ public static class NetApi32
                 MAX_PREFERRED_LENGTH,
                 out xEntriesRead,
                 out xTotalEntries,
-                SV_INFO_TYPES.SV_TYPE_WORKSTATION | SV_INFO_TYPES.SV_TYPE_SERVER, // filter types
+                info, // filter types
                 null,   // all domains
                 out xResumeHandle
             );
@@ -59,9 +58,9 @@ public static class NetApi32
             if (res != 0)
                 throw new Win32Exception(res);
 
-            // Iterates over the count written to xTotalEntries, and each entry is read at a fixed
+            // Iterates over the count written to xEntriesRead, and each entry is read at a fixed
             // xStructSize offset from the start of the buffer.
-            for (int i = 0; i < xTotalEntries; i++)
+            for (int i = 0; i < xEntriesRead; i++)
             {
                 IntPtr itemPtr = new IntPtr(xBuf.ToInt64() + i * xStructSize);
                 SERVER_INFO_100 xInfo = (SERVER_INFO_100)Marshal.PtrToStructure(itemPtr, typeof(SERVER_INFO_100))!;
