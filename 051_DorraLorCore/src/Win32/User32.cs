@@ -150,7 +150,7 @@ namespace DorraLor.Core.Win32
 			}
 			// The message result is truncated to 32 bits; any higher bits returned by a 64-bit
 			// window procedure are dropped.
-			return result.ToUInt32();
+			return unchecked((UInt32)result.ToUInt64());
 		}
 
 		/// <summary>
