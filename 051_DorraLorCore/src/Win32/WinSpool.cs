@@ -18,7 +18,7 @@ namespace DorraLor.Core.Win32
 		/// </summary>
 		[DllImport("winspool.drv", EntryPoint = "GetDefaultPrinter", SetLastError = true, CharSet = CharSet.Auto)]
 		private static extern bool GetDefaultPrinterInvoker(
-			StringBuilder printer, ref short size);
+			StringBuilder printer, ref int size);
 
 		/// <summary>
 		/// Imposta la stampante predefinita per l'utente corrente.
@@ -58,7 +58,7 @@ namespace DorraLor.Core.Win32
 			{
 				// 512 characters of buffer; size is passed by reference and a name longer than
 				// this makes the call fail and throw.
-				short size = 512;
+				int size = 512;
 				StringBuilder printer = new StringBuilder((int)size);
 				// On success the native call writes the name and updates size to the used length
 				// including the terminator.
