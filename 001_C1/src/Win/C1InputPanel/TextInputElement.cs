@@ -292,7 +292,7 @@ namespace C1.Win.C1InputPanel
       {
         // 0x7B is WM_CONTEXTMENU; the native menu is shown only when the panel does not handle the
         // message.
-        if (m.Msg != 0x7B || !WmContextMenu((uint)(int)m.LParam))
+        if (m.Msg != 0x7B || !WmContextMenu(unchecked((uint)m.LParam.ToInt64())))
         {
           base.WndProc(ref m);
         }
