@@ -84,9 +84,13 @@ namespace PDFUtility
 
                     Document document = null;
                     PdfCopy writer = null;
+                    FileStream outStream = null;
+                    PdfReader reader = null;
+                    try
+                    {
                     while (f < _fileNames.Count)
                     {
-                        PdfReader reader = new PdfReader(_fileNames[f]);
+                        reader = new PdfReader(_fileNames[f]);
                         reader.ConsolidateNamedDestinations();
                         int n = reader.NumberOfPages;
                         pageOffset += n;
@@ -98,7 +102,8 @@ namespace PDFUtility
                             document = new Document(reader.GetPageSizeWithRotation(1));
                             // FileMode.Create overwrites any existing OutFile. The stream is
                             // closed through writer.Close().
-                            writer = new PdfCopy(document, new FileStream(_outFile, FileMode.Create));
+                            outStream = new FileStream(_outFile, FileMode.Create);
+                            writer = new PdfCopy(document, outStream);
                             document.Open();
                         }
 
@@ -122,6 +127,23 @@ namespace PDFUtility
                         reader.Close();
                         f++;
                         Application.DoEvents();
+                    }
+                    }
+                    catch
+                    {
+                        if (reader != null)
+                            reader.Close();
+                        try
+                        {
+                            if (document != null)
+                                document.Close();
+                        }
+                        catch
+                        {
+                        }
+                        if (outStream != null)
+                            outStream.Close();
+                        throw;
                     }
                     if (writer != null)
                         writer.Close();
