@@ -60,6 +60,27 @@ namespace Enterprise.Tests.ReadPrm
             }
         }
 
+        private static TEntity[] Entities(string script)
+        {
+            using (var dir = new TempDir())
+            {
+                dir.File("PART.PRM", script);
+                PRM_VAR_DATA[] vars = null;
+                Graphics g = null;
+                SCALING_DATA sd = new SCALING_DATA();
+                return new ReadPrmClass().ReadPRM("PART.PRM", ref g, new Rectangle(0, 0, 200, 100), false, true,
+                    ref vars, 0, 0, 0, true, ref sd, false, dir.Path + "/").ToArray();
+            }
+        }
+
+        [Fact]
+        public void FalseIfSkipsItsWholeBranchPastANestedIf()
+        {
+            TEntity[] ents = Entities("VAR W = 1000\nENDVAR\nMOVETO 0,0\nIF W>2000\nIF W>3000\nLINETO 0,10\nENDIF\nLINETO 0,20\nENDIF\nLINETO W,0\n");
+            Assert.Single(ents);
+            Assert.Equal(1000, ents[0].X2);
+        }
+
         [Fact]
         public void IrdRulesWrittenAreReadBackAsTheSameBands()
         {
