@@ -82,6 +82,14 @@ namespace Enterprise.Tests.ReadPrm
         }
 
         [Fact]
+        public void FalseWhileGoesOnWithTheRowAfterEndwhile()
+        {
+            TEntity[] ents = Entities("VAR W = 1000\nENDVAR\nMOVETO 0,0\nWHILE W>2000\nLINETO 0,10\nENDWHILE\nLINETO W,0\n");
+            Assert.Single(ents);
+            Assert.Equal(1000, ents[0].X2);
+        }
+
+        [Fact]
         public void IrdRulesWrittenAreReadBackAsTheSameBands()
         {
             var ird = new CysaRio.Model.Ird { Edges = new[] { 1, 0, 1, 0 }, Angles = new[] { 1, 2, 3, 1 } };
