@@ -82,6 +82,14 @@ namespace Enterprise.Tests.ReadPrm
         }
 
         [Fact]
+        public void TrueIfSkipsItsWholeElseBranchPastANestedIf()
+        {
+            TEntity[] ents = Entities("VAR W = 1000\nENDVAR\nMOVETO 0,0\nIF W>500\nLINETO W,0\nELSE\nIF W>3000\nLINETO 0,10\nENDIF\nLINETO 0,20\nENDIF\n");
+            Assert.Single(ents);
+            Assert.Equal(1000, ents[0].X2);
+        }
+
+        [Fact]
         public void FalseWhileGoesOnWithTheRowAfterEndwhile()
         {
             TEntity[] ents = Entities("VAR W = 1000\nENDVAR\nMOVETO 0,0\nWHILE W>2000\nLINETO 0,10\nENDWHILE\nLINETO W,0\n");
