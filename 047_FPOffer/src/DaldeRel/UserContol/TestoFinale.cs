@@ -100,8 +100,8 @@ namespace FPOffer.UserContol
         #region Metodi
 
         /// <summary>
-        /// Applies the template to the page. Any exception is logged and skips every later step,
-        /// including the reset of _isLoading.
+        /// Applies the template to the page. Any exception is logged and skips every later step;
+        /// _isLoading is then cleared when the exception is logged.
         /// </summary>
         public void TESTO_FINALE_LOAD()
         {
@@ -261,12 +261,13 @@ namespace FPOffer.UserContol
                 //show or hide tutti i controlli in base alla proprietà StampaTestoIn
                 ShowAllControls(_templateReport.StampaTestoIn);
 
-                // Cleared only when every step above succeeded.
+                // Cleared here when every step above succeeded, and in the catch after a failure.
                 _isLoading = false;
             }
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
+                _isLoading = false;
             }
         }
 
