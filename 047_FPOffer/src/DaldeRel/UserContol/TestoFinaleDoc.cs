@@ -119,13 +119,14 @@ namespace FPOffer.UserContol
 
                 #endregion
 
-                // Cleared only when every step succeeded. After a failure, TextChanged never marks
-                // the page unsaved.
+                // Cleared here when every step succeeded, and in the catch after a failure, so
+                // later edits still mark the page unsaved.
                 _isLoading = false;
             }
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, FPOffer.Log.LogMsgType.ERROR);
+                _isLoading = false;
             }
         }
 
