@@ -316,6 +316,7 @@ namespace FPOffer.Form
                     dataView.RowFilter = "RowAdded = 1";
                     if (dataView != null && dataView.Count > 0)
                     {
+                        int inserted = 0;
                         foreach (DataRowView row in dataView)
                         {
                             switch (ConnectDB.DBAttivo)
@@ -343,6 +344,7 @@ namespace FPOffer.Form
                                     command_mysql.Parameters.Add(new MySqlParameter("?IdSwCaller", MySqlDbType.Int32)).Value = row["IdSwCaller"];
                                     command_mysql.CommandTimeout = 2147483;
                                     command_mysql.ExecuteNonQuery();
+                                    inserted++;
                                     break;
                                 case Connection.DBType.MSSQL:
                                     System.Data.SqlClient.SqlConnection conn_sqlserver = ConnectionRepository.sqlServerConection;
@@ -363,15 +365,19 @@ namespace FPOffer.Form
                                     command_sqlserver.Parameters.Add("@PrezzoLordo", SqlDbType.Int).Value = row["PrezzoLordo"];
                                     command_sqlserver.Parameters.Add("@IdSwCaller", SqlDbType.Int).Value = row["IdSwCaller"];
                                     command_sqlserver.ExecuteNonQuery();
+                                    inserted++;
                                     break;
                             }
                         }
-                        // Reports the number of rows in the view. When no row was added, nothing
-                        // is shown and nothing is reloaded.
-                        MessageBox.Show(dataView.Count + " INSERT INTO `reporttype` effettuate con successo!", "INFO", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        // The reload rereads the table, so every RowState and RowAdded returns to
-                        // 0 and the saved rows show their database keys.
-                        selectReportType();
+                        // Reports the number of statements that ran. When none ran, nothing is
+                        // shown and nothing is reloaded, so the new rows are kept.
+                        if (inserted > 0)
+                        {
+                            MessageBox.Show(inserted + " INSERT INTO `reporttype` effettuate con successo!", "INFO", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            // The reload rereads the table, so every RowState and RowAdded returns to
+                            // 0 and the saved rows show their database keys.
+                            selectReportType();
+                        }
                     }
                 }
             }
