@@ -71,10 +71,11 @@ namespace FPOffer.Form
                     if (_dataView != null && _dataView.Count > 0)
                     {
                         
+                        int inserted = 0;
                         foreach (DataRowView _DataRowView in _dataView)
                         {
                             // The row is written by whichever engine ConnectDB.DBAttivo names.
-                            // Access rows fall through without a write, but they are still counted
+                            // Access rows fall through without a write, and they are not counted
                             // in the success message below.
                             switch (ConnectDB.DBAttivo)
                             {
@@ -117,6 +118,7 @@ namespace FPOffer.Form
                                     // limit.
                                     sqlCmd_CommandsMySQL.CommandTimeout = 2147483;
                                     sqlCmd_CommandsMySQL.ExecuteNonQuery();
+                                    inserted++;
                                     
                                     break;
                                 case DBType.MSSQL:
@@ -140,19 +142,23 @@ namespace FPOffer.Form
                                     sqlCmd_CommandsMSSQL.Parameters.Add("@DescReportStyle", SqlDbType.VarChar).Value =  _DataRowView["DescReportStyle"];
                                     sqlCmd_CommandsMSSQL.Parameters.Add("@FKIdReportType", SqlDbType.Int).Value =  _DataRowView["FKIdReportType"];
                                     sqlCmd_CommandsMSSQL.ExecuteNonQuery();
+                                    inserted++;
                                     
                                     break;
                             }
                         }//foreach (DataRowView _DataRowView in _dataView)
 
-                        // The count is the number of filtered rows, not the number of rows the
-                        // database reported as affected.
-                        MessageBox.Show(_dataView.Count + " INSERT INTO `reportstyle` effettuate con successo!",
-                                        "INFO", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // The count is the number of statements that ran, not the number of rows
+                        // the database reported as affected. When none ran, the new rows are kept.
+                        if (inserted > 0)
+                        {
+                            MessageBox.Show(inserted + " INSERT INTO `reportstyle` effettuate con successo!",
+                                            "INFO", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                        // The table is reloaded after the writes. The placeholder ids and the
-                        // RowAdded flags are then replaced by what the database holds.
-                        selectReportStyle();
+                            // The table is reloaded after the writes. The placeholder ids and the
+                            // RowAdded flags are then replaced by what the database holds.
+                            selectReportStyle();
+                        }
 
                     }//if (_dataView != null && _dataView.Count > 0)
                 }//using (DataView _dataView = new DataView(_dataTable_ReportStyle))
