@@ -193,6 +193,7 @@ namespace FPOffer.Form
                     {
                         if (rowSCBView.Count > 0)
                         {
+                            int inserted = 0;
                             foreach (DataRowView rev in rowSCBView)
                             {
                                 switch (ConnectDB.DBAttivo)
@@ -238,6 +239,7 @@ namespace FPOffer.Form
                                         // command never times out.
                                         cmd.CommandTimeout = 2147483;
                                         cmd.ExecuteNonQuery();
+                                        inserted++;
                                         break;
                                     case Connection.DBType.MSSQL:
                                         System.Data.SqlClient.SqlConnection cnSQL = new System.Data.SqlClient.SqlConnection();
@@ -267,16 +269,20 @@ namespace FPOffer.Form
                                         cmdSQL.Parameters.Add("@TitleLocationXSCB", SqlDbType.Float).Value = rev["TitleLocationXSCB"];
                                         cmdSQL.Parameters.Add("@TitleLocationYSCB", SqlDbType.Float).Value = rev["TitleLocationYSCB"];
                                         cmdSQL.ExecuteNonQuery();
+                                        inserted++;
                                         break;
                                 }
                             }
-                            // The count shown is the number of flagged rows in the view. It is
-                            // read before selectStyleCoverBack reloads the table.
-                            System.Windows.Forms.MessageBox.Show(rowSCBView.Count + " INSERT INTO `stylecoverback` effettuata con successo!!!", "INFO", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                            // Reload so that the local ids and the RowAdded flags match the
-                            // database again. Otherwise a second click would insert the same rows
-                            // again.
-                            selectStyleCoverBack();
+                            // The count shown is the number of statements that ran. When none
+                            // ran, nothing is reloaded, so the new rows are kept.
+                            if (inserted > 0)
+                            {
+                                System.Windows.Forms.MessageBox.Show(inserted + " INSERT INTO `stylecoverback` effettuata con successo!!!", "INFO", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                                // Reload so that the local ids and the RowAdded flags match the
+                                // database again. Otherwise a second click would insert the same rows
+                                // again.
+                                selectStyleCoverBack();
+                            }
                         }
                     }
                 }
