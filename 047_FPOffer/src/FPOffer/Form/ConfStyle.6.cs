@@ -28,12 +28,13 @@ namespace FPOffer.Form
           dataView.RowFilter = "RowAdded = 1";
           if (dataView != null && dataView.Count > 0)
           {
+            int inserted = 0;
             foreach (DataRowView dataRowView in dataView)
             {
               switch (ConnectDB.DBAttivo)
               {
-                // For Access no statement is run, but the loop still finishes and the success
-                // message still reports the row count.
+                // For Access no statement is run, and the row is not counted in the success
+                // message.
                 case Connection.DBType.Access:
                   break;
                 case Connection.DBType.MySQL:
@@ -76,6 +77,7 @@ namespace FPOffer.Form
                   // whole-second timeout whose value in milliseconds still fits in an Int32.
                   mySqlCommand.CommandTimeout = 2147483;
                   mySqlCommand.ExecuteNonQuery();
+                  inserted++;
                   break;
                 case Connection.DBType.MSSQL:
                   SqlConnection sqlConnection = ConnectionRepository.sqlServerConection;
@@ -110,15 +112,19 @@ namespace FPOffer.Form
                   sqlCommand.Parameters.Add("@FooterPageCompanyForeColorSP", SqlDbType.VarChar).Value = dataRowView["FooterPageCompanyForeColorSP"];
                   sqlCommand.Parameters.Add("@ColorIconSP", SqlDbType.VarChar).Value = dataRowView["ColorIconSP"];
                   sqlCommand.ExecuteNonQuery();
+                  inserted++;
                   break;
               }
             }
-            // The count is the number of filtered rows in the view. It is only reached when no
-            // insert threw.
-            MessageBox.Show(dataView.Count.ToString() + " INSERT INTO `stylepage` effettuato con successo!!!", Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            // Reloads the page styles from the database, so the newly added rows show their stored
-            // keys.
-            this.selectStylePage();
+            // The count is the number of statements that ran. It is only reached when no insert
+            // threw. When none ran, nothing is reloaded, so the new rows are kept.
+            if (inserted > 0)
+            {
+              MessageBox.Show(inserted.ToString() + " INSERT INTO `stylepage` effettuato con successo!!!", Resources.NOME_APPLICAZIONE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              // Reloads the page styles from the database, so the newly added rows show their stored
+              // keys.
+              this.selectStylePage();
+            }
           }
         }
       }
