@@ -787,9 +787,10 @@ namespace FPOffer.Form
                 if (_dataTable_StyleCoverFront != null)
                 {
                     DataRow _dataRow = _dataTable_StyleCoverFront.NewRow();
-                    // This is a local placeholder id, Rows.Count + 1, for display and lookup only.
-                    // With 3 rows it is 4.
-                    _dataRow["IdSCF"] = _dataTable_StyleCoverFront.Rows.Count + 1;
+                    // This is a local placeholder id, one above the highest id in the table, for
+                    // display and lookup only.
+                    object _maxIdSCF = _dataTable_StyleCoverFront.Compute("MAX(IdSCF)", "");
+                    _dataRow["IdSCF"] = (_maxIdSCF == DBNull.Value ? 0 : Convert.ToInt32(_maxIdSCF)) + 1;
                     _dataRow["FKIdReportStyleSCF"] = lookUpEditFKIdReportStyleSCF.EditValue;
                     // Assigning null to a DataRow field stores DBNull, so the row starts without a
                     // background image.
