@@ -54,6 +54,12 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void AnAmountWithGroupingAndDecimalMarksReadsAsItsValue()
+        {
+            Assert.Equal(1234.5, global::FPOffer.Utility.Utility.getDoubleFromString("1.234,50", new System.Globalization.CultureInfo("it-IT")));
+        }
+
+        [Fact]
         public void CreateDbLeavesAnInstalledDatabaseAsItIs()
         {
             Assert.True(ClassInitDB_MySQL.CreateDB());
