@@ -60,6 +60,15 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void AKeyAddedToTheFirstSectionOfAnIniIsSavedUnderIt()
+        {
+            string path = Path.Combine(FPOfferEnv.Run, "sections.ini");
+            File.WriteAllText(path, "[DB]\r\nServer=host\r\n[PATH]\r\nRoot=FP\r\n");
+            new global::FPOffer.INIUtility.INIFileUtility(path).AddValue("DB", "Port", "3306", true, true);
+            Assert.Equal("3306", new global::FPOffer.INIUtility.INIFileUtility(path).ReadValue("DB", "Port"));
+        }
+
+        [Fact]
         public void CreateDbLeavesAnInstalledDatabaseAsItIs()
         {
             Assert.True(ClassInitDB_MySQL.CreateDB());
