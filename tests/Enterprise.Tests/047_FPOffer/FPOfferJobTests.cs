@@ -180,6 +180,30 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void ConfStyleSavesTheEditedCompanyFooterSizeOfThePageStyle()
+        {
+            try
+            {
+                using (MessageBoxCloser.Start())
+                using (ConfStyle form = new ConfStyle())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Call(form, "filllookUpEditFooterPageValueFontSizeSP");
+                    Call(form, "selectStylePage");
+                    ((DevExpress.XtraEditors.LookUpEdit)Field(form, "lookUpEditFooterPageCompanyFontSizeSP")).EditValue = 9;
+                    Click(form, "Update_SP_Click");
+                    form.Close();
+                }
+                Assert.Equal(9L, Convert.ToInt64(FPOfferEnv.Query("SELECT FooterPageCompanyFontSizeSP FROM stylepage WHERE IdSP = 1").Rows[0][0]));
+            }
+            finally
+            {
+                FPOfferEnv.Exec(FPOfferEnv.Db, "UPDATE stylepage SET FooterPageNumberFontSizeSP = 8, FooterPageCompanyFontSizeSP = 8 WHERE IdSP = 1");
+            }
+        }
+
+        [Fact]
         public void AWrongPasswordOpensConfigDbWhereTheRightOneIsTyped()
         {
             ConnectionRepository.InizializeConnection();
