@@ -568,23 +568,30 @@ namespace FPOffer.Stampa
                     this.Detail.HeightF = 450;
                 }
 
-                // When net prices are requested, the price labels also get bindings to the
-                // discounted columns. This runs on every row change.
+                // When net prices are requested, the price labels are bound to the discounted
+                // columns instead. This runs on every row change, so each label keeps one Text
+                // binding.
                 if (FPOffer.DATA_EXCHANGE.XML_TO_DATASET._prezziNetti.Equals("1"))
                 {
-                    this.PrezzoUn.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-                    new DevExpress.XtraReports.UI.XRBinding("Text", null, "VociPreventivi.PrezzoUnSc")});
-
-                    this.xrLabel_PrezzoTotUn.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-                    new DevExpress.XtraReports.UI.XRBinding("Text", null, "VociPreventivi.PrezzoTotUnSc")});
-
-                    this.xrLabel_PrezzoTot.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-                    new DevExpress.XtraReports.UI.XRBinding("Text", null, "VociPreventivi.PrezzoTotSc")});
+                    setTextBinding(this.PrezzoUn, "VociPreventivi.PrezzoUnSc");
+                    setTextBinding(this.xrLabel_PrezzoTotUn, "VociPreventivi.PrezzoTotUnSc");
+                    setTextBinding(this.xrLabel_PrezzoTot, "VociPreventivi.PrezzoTotSc");
                 }
             }
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+            }
+        }
+
+        private static void setTextBinding(DevExpress.XtraReports.UI.XRLabel label, string dataMember)
+        {
+            DevExpress.XtraReports.UI.XRBinding binding = label.DataBindings["Text"];
+            if (binding == null || binding.DataMember != dataMember)
+            {
+                if (binding != null)
+                    label.DataBindings.Remove(binding);
+                label.DataBindings.Add(new DevExpress.XtraReports.UI.XRBinding("Text", null, dataMember));
             }
         }
         #endregion
