@@ -505,7 +505,7 @@ namespace FPOffer.ConnectionUtility
                             // se la connessione è chiusa la apre
                             ConnectionRepository.accessConnection.Open();
                         }
-                        sqlCommand = sqlCommand.Replace("True", "-1").Replace("TRUE", "-1").Replace("true", "-1");
+                        sqlCommand = Connection_ACCESS.ConnectDB_ACCESS.ReplaceTrueKeywords(sqlCommand);
                         //pulisco la collection dei parametri del comando
                         _oleDbCommand.Parameters.Clear();
                         //the command type is text
@@ -751,7 +751,7 @@ namespace FPOffer.ConnectionUtility
                     ReportAccessConnection.Open();
                 }
                 // formatto il comando per access
-                sqlCommand = sqlCommand.Replace("True", "-1").Replace("TRUE", "-1").Replace("true", "-1");
+                sqlCommand = Connection_ACCESS.ConnectDB_ACCESS.ReplaceTrueKeywords(sqlCommand);
                 _oleDbCommand.CommandType = System.Data.CommandType.Text;
                 //connection used by the command : access
                 _oleDbCommand.Connection = ConnectDB.ReportAccessConnection;

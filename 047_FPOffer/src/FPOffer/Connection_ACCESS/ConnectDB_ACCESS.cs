@@ -171,7 +171,7 @@ namespace FPOffer.Connection_ACCESS
             return retVal;
         }
 
-        private static string ReplaceTrueKeywords(string sql)
+        internal static string ReplaceTrueKeywords(string sql)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             char closing = '\0';
