@@ -29,6 +29,23 @@ namespace Enterprise.Tests.NorreRexViewModel
             return new ObservableCollection<SelectableItemClass> { new SelectableItemClass(true, code) };
         }
 
+        // The worker's log texts come from the translator, which reads the start folder's
+        // message files once per process.
+        private static FpProIniFile MessagesIni()
+        {
+            var ini = new FpProIniFile("[SYSTEM]\r\nSTART_PATH={DIR}\r\nLOG_PATH={DIR}/log\r\n[GENERAL]\r\nFP_PRO_LANG=msg\r\n");
+            File.WriteAllText(Path.Combine(ini.Dir, "fp_pro.msg"), "ATTENDERE_PREGO Please wait\r\n");
+            File.WriteAllText(Path.Combine(ini.Dir, "fp_gui.msg"), "MONTANTE_2 Mullion\r\n");
+            return ini;
+        }
+
+        // The wizard on its summary step, one profile of each kind ticked.
+        private static MainCompAutoViewModel Summary()
+        {
+            return new MainCompAutoViewModel { dxfPath = "dxf", Serie = "S70", FacType = "F", ElementType = "M",
+                MntTrvList = Items("M1"), DistList = Items("D1"), PressList = Items("P1"), CartList = Items("C1"), CurrentStep = 4 };
+        }
+
         private static void RunGeneration(MainCompAutoViewModel vm, UiContext ui)
         {
             vm._NextCommand();
@@ -46,15 +63,10 @@ namespace Enterprise.Tests.NorreRexViewModel
             SynchronizationContext previous = SynchronizationContext.Current;
             var ui = new UiContext();
             SynchronizationContext.SetSynchronizationContext(ui);
-            // The worker's log texts come from the translator, which reads the start folder's
-            // message files once per process.
-            using (var ini = new FpProIniFile("[SYSTEM]\r\nSTART_PATH={DIR}\r\nLOG_PATH={DIR}/log\r\n[GENERAL]\r\nFP_PRO_LANG=msg\r\n"))
+            using (MessagesIni())
             try
             {
-                File.WriteAllText(Path.Combine(ini.Dir, "fp_pro.msg"), "ATTENDERE_PREGO Please wait\r\n");
-                File.WriteAllText(Path.Combine(ini.Dir, "fp_gui.msg"), "MONTANTE_2 Mullion\r\n");
-                var vm = new MainCompAutoViewModel { dxfPath = "dxf", Serie = "S70", FacType = "F", ElementType = "M",
-                    MntTrvList = Items("M1"), DistList = Items("D1"), PressList = Items("P1"), CartList = Items("C1"), CurrentStep = 4 };
+                var vm = Summary();
 
                 // First generation stopped before its first combination: the wizard stays on the
                 // summary, and the engine reports the four profiles as unused.
@@ -74,6 +86,29 @@ namespace Enterprise.Tests.NorreRexViewModel
                 Assert.Equal(5, vm.CurrentStep);
                 Assert.Equal(new[] { "M1_D1_P1_C1" }, vm.ComposedElementsList.Select(c => c.SI_itemName).ToArray());
                 Assert.Empty(vm.MissingPointsElementsList);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        [Fact]
+        public void NextClickedTwiceBeforeTheRunDisablesIt_StartsOneGeneration()
+        {
+            SynchronizationContext previous = SynchronizationContext.Current;
+            var ui = new UiContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            using (MessagesIni())
+            try
+            {
+                var vm = Summary();
+
+                // The second click comes while the first generation still runs.
+                vm._NextCommand();
+                RunGeneration(vm, ui);
+                Assert.Equal(5, vm.CurrentStep);
+                Assert.Equal(new[] { "M1_D1_P1_C1" }, vm.ComposedElementsList.Select(c => c.SI_itemName).ToArray());
             }
             finally
             {
