@@ -41,5 +41,21 @@ namespace Enterprise.Tests.NorreRexViewModel
                 Assert.ThrowsAny<NullReferenceException>(() => Model(dir.Path, "F2").PharseFile());
             }
         }
+
+        private static MntTrvDrawData Mullion(string transomContact)
+        {
+            var piece = new PieceOnMntTrvDrawData { position = TornevioFacXMLInfoConst.MNT_POSITION_TOP };
+            piece.FixingFits.Add(new Fixing_Fitting("B", "S70", "F1", "Fixing", "", "", 0, 1, new List<string> { transomContact }));
+            var mullion = new MntTrvDrawData { m_serie = "S70", m_code = "M100" };
+            mullion.PieceOnMntTrvDD.Add(piece);
+            return mullion;
+        }
+
+        [Fact]
+        public void HasSameFixing_ComparesTheTransomFixings_OfMullionsWithoutFixingsOfTheirOwn()
+        {
+            Assert.True(Mullion("G1").HasSameFixing(Mullion("G1")));
+            Assert.False(Mullion("G1").HasSameFixing(Mullion("G2")));
+        }
     }
 }
