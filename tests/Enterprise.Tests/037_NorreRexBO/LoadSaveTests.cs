@@ -167,5 +167,21 @@ namespace Enterprise.Tests.NorreRexBO
                 Assert.Equal(new[] { " ", "Door", "Corner" }, types.Select(t => t.TipoBlocco).ToArray());
             }
         }
+
+        [Fact]
+        public void WindowFilter_AppliedAgain_StartsFromTheFullList()
+        {
+            using (new FpProIniFile("[SYSTEM]\r\nSTART_PATH={DIR}\r\nLOG_PATH={DIR}/log\r\n"))
+            {
+                var vm = new NorreRex.ViewModel.FppLoadSave.MainLoadSaveViewModel();
+                vm.FileNames = new AsyncObservableCollection<FileHeaderClass>(new[] { "A1.STR", "B1.STR", "AB.STR" }.Select(n => new FileHeaderClass(n, "str", false)));
+                foreach (string filter in new[] { "A", "B", "A" })
+                {
+                    vm.FilterName = filter;
+                    vm._ApplicaFiltroCommand();
+                }
+                Assert.Equal(new[] { "A1.STR", "AB.STR" }, vm.FileNames.Select(f => f.FH_FileName).ToArray());
+            }
+        }
     }
 }
