@@ -25,6 +25,7 @@ namespace NorreRex.View.FppCompAuto
             List<string> MntTrvList, List<string> DistList, List<string> PressList, List<string> CartList)
         {
             Messenger.Default.Register<ShowMessageBoxMessage>(this, GenericConstants.MessengerToken_MainViewModelCompAuto, openMessageBox);
+            this.Closed += (s, e) => Messenger.Default.Unregister<ShowMessageBoxMessage>(this, GenericConstants.MessengerToken_MainViewModelCompAuto, openMessageBox);
             
             InitializeComponent();
             //Translate
