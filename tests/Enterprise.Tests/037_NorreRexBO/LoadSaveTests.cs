@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using DorraLor.Core.FPPro;
 using Enterprise.Tests.FppArchivi;
 using NorreRex.BO.FppLoadSave;
@@ -181,6 +182,28 @@ namespace Enterprise.Tests.NorreRexBO
                     vm._ApplicaFiltroCommand();
                 }
                 Assert.Equal(new[] { "A1.STR", "AB.STR" }, vm.FileNames.Select(f => f.FH_FileName).ToArray());
+            }
+        }
+
+        [Fact]
+        public void FileList_BuiltBeforeTheWindowHasAContext_ReportsChangesMadeUnderOne()
+        {
+            SynchronizationContext previous = SynchronizationContext.Current;
+            try
+            {
+                // The window's list is made before the dispatcher runs; a folder is chosen later,
+                // while it runs.
+                SynchronizationContext.SetSynchronizationContext(null);
+                var files = new AsyncObservableCollection<FileHeaderClass>();
+                SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+                int changes = 0;
+                files.CollectionChanged += (s, e) => changes++;
+                files.Add(new FileHeaderClass("A1.STR", "str", false));
+                Assert.Equal(1, changes);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
     }
