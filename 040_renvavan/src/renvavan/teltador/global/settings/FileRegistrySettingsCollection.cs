@@ -499,6 +499,8 @@ namespace renvavan.teltador.global.settings
                         // cannot pull in outside entities.
                         readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                         readerSettings.XmlResolver = null;
+                        // The reader closes sv too, also when deserializing throws, so a later save can open the file.
+                        readerSettings.CloseInput = true;
                         using (XmlReader reader = XmlReader.Create(sv, readerSettings))
                         {
                             risultato = (FileRegistrySettings)x.Deserialize(reader);
