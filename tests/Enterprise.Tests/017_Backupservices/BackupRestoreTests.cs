@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -91,6 +92,36 @@ namespace Enterprise.Tests.Backupservices
                 {
                     Scalar("DROP DATABASE IF EXISTS `" + newDb + "`; DROP DATABASE IF EXISTS `" + oldDb + "`");
                 }
+            }
+        }
+
+        [Fact]
+        public void BackupDBNoData_DumpsTheSchemaOfTheGivenDatabase()
+        {
+            const string db = "fp_test_bck_nodata";
+            Scalar("DROP DATABASE IF EXISTS `" + db + "`; CREATE DATABASE `" + db + "`; " +
+                   "CREATE TABLE `" + db + "`.pieces (id INT PRIMARY KEY, code VARCHAR(20)); INSERT INTO `" + db + "`.pieces VALUES (1, 'FRAME-A')");
+            // The stored configuration names another database than the one asked for.
+            var conf = new DBConfiguration { DBType = TypeOfDB.MySql, DBServer = "127.0.0.1", Port = "3306", DBUser = "fpuser", DBPassword = "fpuser", DBName = "mysql", Active = true };
+            try
+            {
+                using (new StartupFolderFiles())
+                {
+                    string zip = new BackupRestoreImpl(conf).backupDBNoData(db, "127.0.0.1", "3306", new List<string> { "pieces" });
+
+                    Assert.StartsWith(db + "_", Path.GetFileName(zip));
+                    using (var zf = new ZipFile(zip))
+                    using (var r = new StreamReader(zf.GetInputStream(zf.Cast<ZipEntry>().Single())))
+                    {
+                        string text = r.ReadToEnd();
+                        Assert.Contains("CREATE TABLE `pieces`", text);
+                        Assert.DoesNotContain("FRAME-A", text);
+                    }
+                }
+            }
+            finally
+            {
+                Scalar("DROP DATABASE IF EXISTS `" + db + "`");
             }
         }
 
