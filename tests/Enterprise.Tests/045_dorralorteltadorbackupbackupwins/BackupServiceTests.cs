@@ -186,6 +186,28 @@ namespace Enterprise.Tests.TeltaDorBCK
         }
 
         [Fact]
+        public void SynchroLog_AfterAMalformedFile_TheNextEntryIsWritten()
+        {
+            string dir = Path.Combine(System.Windows.Forms.Application.StartupPath, "Log", "BCKSynchroLog");
+            string file = Path.Combine(dir, "BCKSynchroLog.xml");
+            bool existed = Directory.Exists(dir);
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // A log cut off while it was written: reading it fails and gives an empty log.
+                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<BCKSynchroLog>\n  <Voci>\n    <LogVoce");
+                BCKSynchroLog.AggiungiVoce(DateTime.Now, "DATABASE:fp_test_bck_log");
+
+                Assert.Contains("DATABASE:fp_test_bck_log", File.ReadAllText(file));
+            }
+            finally
+            {
+                if (!existed) Directory.Delete(dir, true);
+                else File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Stop_EndsTheServiceProcess()
         {
             using (var host = new BackupServiceHost())
