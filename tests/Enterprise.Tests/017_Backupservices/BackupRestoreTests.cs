@@ -126,6 +126,34 @@ namespace Enterprise.Tests.Backupservices
         }
 
         [Fact]
+        public void RestoreDB_OfAnArchiveWithoutItsDump_ReturnsFalse()
+        {
+            const string newDb = "fp_test_bck_rnone";
+            var conf = new DBConfiguration { DBType = TypeOfDB.MySql, DBServer = "127.0.0.1", Port = "3306", DBUser = "fpuser", DBPassword = "fpuser", DBName = "mysql", Active = true };
+            using (new StartupFolderFiles())
+            {
+                var impl = new BackupRestoreImpl(conf);
+                // A renamed archive in the Backup folder: the dump inside keeps its first name.
+                string backup = Path.Combine(Application.StartupPath, "Backup");
+                string inner = Path.Combine(backup, "fp_test_bck_rsrc_01_01_24_000000.sql");
+                string zip = Path.Combine(backup, "fp_test_bck_rsrc_05_03_24_143005.zip");
+                File.WriteAllText(inner, "CREATE TABLE `pieces` (id INT);\n");
+                new FastZip().CreateZip(zip, backup, false, Path.GetFileName(inner));
+                File.Delete(inner);
+                try
+                {
+                    Assert.False(impl.restoreDB("fpuser", "fpuser", zip, newDb, "127.0.0.1", "3306", true));
+                }
+                finally
+                {
+                    File.Delete(zip);
+                    File.Delete(inner);
+                    Scalar("DROP DATABASE IF EXISTS `" + newDb + "`");
+                }
+            }
+        }
+
+        [Fact]
         public void RestoreDB_OfAMissingArchive_ReturnsFalse()
         {
             var conf = new DBConfiguration { DBType = TypeOfDB.MySql, DBServer = "127.0.0.1", Port = "3306", DBUser = "fpuser", DBPassword = "fpuser", DBName = "mysql" };
