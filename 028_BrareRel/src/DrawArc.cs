@@ -1069,8 +1069,8 @@ namespace BrareRel
                         break;
 
                     case CuttingListMeasureReference.HighestArcRef:
-                        arc2Sx = ComputeArcEdge(curveDx, ptSide2First, ptSide2Middle, sagittaSide1First, rotAngle, ref ptEnumAe, ref ptOriginAe, scaleFactor, measureRef);
-                        arc2Se = ComputeArcEdge(curveDx, ptSide2Middle, ptSide2Last, sagittaSide1Second, rotAngle, ref ptEnumSb, ref ptOriginSb, scaleFactor, measureRef);
+                        arc2Sx = ComputeArcEdge(curveDx, ptSide1First, ptSide1Middle, sagittaSide1First, rotAngle, ref ptEnumAe, ref ptOriginAe, scaleFactor, measureRef);
+                        arc2Se = ComputeArcEdge(curveDx, ptSide1Middle, ptSide1Last, sagittaSide1Second, rotAngle, ref ptEnumSb, ref ptOriginSb, scaleFactor, measureRef);
                         arc2Ae = ComputeArcEdge(curveDx, ptSide2First, ptSide2Middle, sagittaSide2First, rotAngle, ref ptEnumAe, ref ptOriginAe, scaleFactor, measureRef);
                         arc2Sb = ComputeArcEdge(curveDx, ptSide2Middle, ptSide2Last, sagittaSide2Second, rotAngle, ref ptEnumSb, ref ptOriginSb, scaleFactor, measureRef);
                         ArcInfo maxChordArcInitial = MaxArcChordLength(arc1Ae, arc1Sx, arc2Ae, arc2Sx);
