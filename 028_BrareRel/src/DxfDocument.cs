@@ -2050,7 +2050,7 @@ namespace BrareRel
                                         outString += "40\n";
                                         // The attribute height is written from i, which stays 0,
                                         // so every ATTDEF gets height 0.
-                                        outString += string.Format("{0:0.0}", i);
+                                        outString += string.Format(CultureInfo.InvariantCulture, "{0:0.0}", i);
                                         outString += "\n";
 
                                         outString += "1\n";
@@ -2107,13 +2107,13 @@ namespace BrareRel
 
                                     outString += "40\n";
                                     if (TextHeight != 0)
-                                        outString += string.Format("{0:0.0}", TextHeight);
+                                        outString += string.Format(CultureInfo.InvariantCulture, "{0:0.0}", TextHeight);
                                     else
-                                        outString += string.Format("{0:0.0}", e.TextHeight);
+                                        outString += string.Format(CultureInfo.InvariantCulture, "{0:0.0}", e.TextHeight);
                                     outString += "\n";
 
                                     outString += "50\n";
-                                    outString += string.Format("{0:0.0}", e.R);
+                                    outString += string.Format(CultureInfo.InvariantCulture, "{0:0.0}", e.R);
                                     outString += "\n";
 
                                     outString += "1\n";
