@@ -246,12 +246,13 @@ namespace CalreRex
         }
 
         /// <summary>
-        /// The getters below throw when the property is missing or unparsable. GetPropertyValue has
-        /// already shown its own error box by then.
+        /// A missing ColCount reads as 0 columns. The other getters below throw when the property
+        /// is missing or unparsable. GetPropertyValue has already shown its own error box by then.
         /// </summary>
         public static int GetColumnsNumber(string page, string section)
         {
-            return Convert.ToInt32(GetPropertyValue(page, section, "ColCount"));
+            string value = GetPropertyValue(page, section, "ColCount");
+            return string.IsNullOrEmpty(value) ? 0 : Convert.ToInt32(value);
         }
 
         public static void SetColumnsNumber(string page, string section, int value)
