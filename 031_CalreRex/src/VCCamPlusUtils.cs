@@ -108,7 +108,7 @@ namespace CalreRex
                         CamPlus.StartInfo.FileName = camPlusPath;
                         // The file path is quoted, so a path containing spaces reaches the tool
                         // as a single argument.
-                        CamPlus.StartInfo.Arguments = string.Format("/machine:{0} \"{1}\"", macItem.Macchina, filename);
+                        CamPlus.StartInfo.Arguments = string.Format("/machine:\"{0}\" \"{1}\"", macItem.Macchina.Replace(" [~]", ""), filename);
                         // Run in external mode
                         CamPlus.Start();
                     }
