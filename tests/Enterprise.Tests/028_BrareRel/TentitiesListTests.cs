@@ -120,5 +120,17 @@ namespace Enterprise.Tests.BrareRelTests
                 CultureInfo.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void ArcQuoteDrawsTheArcAboutItsCentre()
+        {
+            // A quarter arc of radius 10 from (10,0) round to (0,10) about the origin.
+            var list = new TentitiesList();
+            new Quote((int)MDITipoAcotacion.DIMENS_ARCO, new LDPOINT { x = 0, y = 0 }, new LDPOINT { x = 0, y = 10 }, new LDPOINT { x = 10, y = 0 }).CreateQuote(list);
+
+            TEntity arc = list.Single(e => e.ID == TEntityTypeEnum.ARC_ID);
+            Assert.Equal(10, arc.R, 6);
+            Assert.Equal(new[] { 0.0, 0 }, new[] { System.Math.Round(arc.Xc, 6) + 0.0, System.Math.Round(arc.Yc, 6) + 0.0 });
+        }
     }
 }
