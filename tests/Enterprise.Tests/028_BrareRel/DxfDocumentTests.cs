@@ -81,6 +81,25 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void TextAfterAnArcKeepsNoRotation()
+        {
+            using (var dir = new TempDir())
+            {
+                string[] codes =
+                {
+                    "0", "SECTION", "2", "ENTITIES",
+                    "0", "ARC", "8", "PROFILE", "10", "50.0", "20", "0.0", "40", "50.0", "50", "30.0", "51", "150.0",
+                    "0", "TEXT", "8", "NOTES", "10", "10.0", "20", "5.0", "40", "3.5", "1", "P1",
+                    "0", "ENDSEC", "0", "EOF"
+                };
+                var doc = new DxfDocument();
+                Assert.Equal(0, doc.ReadDXFProfile(dir.File("arc_text.dxf", string.Join("\r\n", codes) + "\r\n")));
+                // The text has no code 50, so it is not turned by the arc's start angle.
+                Assert.Equal(0, doc.EL.Single(e => e.ID == TEntityTypeEnum.TEXT_ID).R);
+            }
+        }
+
+        [Fact]
         public void MissingFileGivesTheMissMarker()
         {
             var doc = new DxfDocument();
