@@ -27,6 +27,13 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void JobIdInDigitsKeepsTenDigits()
+        {
+            // The last five characters ("00.01") go, then the dots.
+            Assert.Equal("0240040065", FppUtility.ConvertOnlyDigitsId("02.4004.006500.01"));
+        }
+
+        [Fact]
         public void FormatsJobIdsAndUnpacksBevelledAngles()
         {
             using (new BrareRelIni("ID_WITHOUT_POINT=NO\r\n"))
