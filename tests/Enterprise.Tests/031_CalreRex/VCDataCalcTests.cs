@@ -58,6 +58,31 @@ namespace Enterprise.Tests.CalreRexParts
         }
 
         [Fact]
+        public void GetDensity_WrittenWithACommaGivesZero()
+        {
+            var lst = CurrentJob.LSTItems; var lsa = CurrentJob.LSAItems; var opt = CurrentJob.OPTItems;
+            using (var ini = new FpProIniFile("[SYSTEM]\r\nDXF_PATH={DIR}\r\nLOG_PATH={DIR}/logs\r\n"))
+            {
+                try
+                {
+                    File.WriteAllText(Path.Combine(ini.Dir, "P300.dxf"), "DENS:7,85\r\n");
+                    CurrentJob.LSTItems = new List<FPProItemData> { Item("P300", "P300.dxf") };
+                    CurrentJob.LSAItems = new List<FPProItemData>();
+                    CurrentJob.OPTItems = new List<FPProItemData>();
+                    FppLogManager.LogManager.InitLog("VisualizeControl");
+                    VCDataCalc.DicDensProf = new Dictionary<string, double>();
+
+                    // The comma is no decimal mark here, so the value is rejected, not read as 785.
+                    Assert.Equal(0, VCDataCalc.GetDensity("P300"));
+                }
+                finally
+                {
+                    CurrentJob.LSTItems = lst; CurrentJob.LSAItems = lsa; CurrentJob.OPTItems = opt;
+                }
+            }
+        }
+
+        [Fact]
         public void LengthIndexAndMachiningQuote_FollowTheCutModeAndMeasureReference()
         {
             Assert.Equal(6, VCDataCalc.GetValuesIdx_Lunghezza(ValuesIdxType.CuttingList, EnumCutMode.MACCHINARE, EnumMeasureRef.LATO_SINISTRO));
