@@ -100,6 +100,45 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void ArcWrittenUnderADecimalCommaCultureReadsBack()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            using (var dir = new TempDir())
+            {
+                try
+                {
+                    string[] codes =
+                    {
+                        "0", "SECTION", "2", "ENTITIES",
+                        "0", "ARC", "8", "PROFILE", "10", "0.0", "20", "0.0", "40", "10.0", "50", "12.5", "51", "100.25",
+                        "0", "ENDSEC", "0", "EOF"
+                    };
+                    var doc = new DxfDocument();
+                    Assert.Equal(0, doc.ReadDXFProfile(dir.File("arc.dxf", string.Join("\r\n", codes) + "\r\n")));
+                    TEntity arc = doc.EL.Single();
+
+                    System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                    string copy = Path.Combine(dir.Path, "copy.dxf");
+                    TentitiesList list = doc.EL;
+                    doc.WriteDXF(copy, ref list, Append: false);
+                    System.Globalization.CultureInfo.CurrentCulture = culture;
+
+                    var again = new DxfDocument();
+                    Assert.Equal(0, again.ReadDXFProfile(copy));
+                    TEntity read = again.EL.Single();
+                    Assert.Equal(arc.X1, read.X1, 3);
+                    Assert.Equal(arc.Y1, read.Y1, 3);
+                    Assert.Equal(arc.X2, read.X2, 3);
+                    Assert.Equal(arc.Y2, read.Y2, 3);
+                }
+                finally
+                {
+                    System.Globalization.CultureInfo.CurrentCulture = culture;
+                }
+            }
+        }
+
+        [Fact]
         public void MissingFileGivesTheMissMarker()
         {
             var doc = new DxfDocument();
