@@ -77,10 +77,26 @@ namespace Enterprise.Tests.FPQuality
         [Fact]
         public void PrintPlanShowsTheChecksOfFpProThatNoLongerMatchTheItems()
         {
-            Control production = SelectJobInProduction();
             // FP PRO checks item A as item 3 (characters 6-7 of the structure); the job numbers it 1.
-            using (new FpProJobDb("fp_test_quality_pro_" + System.Diagnostics.Process.GetCurrentProcess().Id,
-                "INSERT INTO fasi_controlli_struttura (IdCommessa, Struttura, Etichetta, Fase, Controllo) VALUES ('J1', 'J1    03', 'A', 'Assembly', 'Gaps');"))
+            MessageBoxAnswer answer = PrintPlanBeside("INSERT INTO fasi_controlli_struttura (IdCommessa, Struttura, Etichetta, Fase, Controllo) VALUES ('J1', 'J1    03', 'A', 'Assembly', 'Gaps');");
+            Assert.Equal("Import the job again in FP PRO: JOB1 (J1)", answer.Caption);
+            Assert.Equal("The job items changed since the last import.\n", answer.Text);
+        }
+
+        [Fact]
+        public void PrintPlanStopsWhenTheChecksOfFpProCannotBeCompared()
+        {
+            // A structure code shorter than eight characters holds no item number to compare.
+            MessageBoxAnswer answer = PrintPlanBeside("INSERT INTO fasi_controlli_struttura (IdCommessa, Struttura, Etichetta, Fase, Controllo) VALUES ('J1', 'J1', 'A', 'Assembly', 'Gaps');");
+            Assert.Equal("Import the job again in FP PRO: JOB1 (J1)", answer.Caption);
+        }
+
+        // Prints the plan of job J1 in production, with FP PRO's job database seeded by the given
+        // statement; gives the message box that answered.
+        private MessageBoxAnswer PrintPlanBeside(string fpProChecks)
+        {
+            Control production = SelectJobInProduction();
+            using (new FpProJobDb("fp_test_quality_pro_" + System.Diagnostics.Process.GetCurrentProcess().Id, fpProChecks))
             using (MessageBoxAnswer answer = new MessageBoxAnswer(DialogResult.OK))
             {
                 // FppDbConn.Ini is looked up once per process, in the START_PATH of that time.
@@ -88,8 +104,7 @@ namespace Enterprise.Tests.FPQuality
                 // The unanswered-message watchdog, overdue after the database was made, ticks now.
                 Application.DoEvents();
                 ClickTool(production, "bindingNavigatorPrintItemPlan");
-                Assert.Equal("Import the job again in FP PRO: JOB1 (J1)", answer.Caption);
-                Assert.Equal("The job items changed since the last import.\n", answer.Text);
+                return answer;
             }
         }
 
