@@ -39,6 +39,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             tbDescription.Text = _acceptance.Description;
 
             EventsProxy.Manager.AcceptanceDeleted += OnAcceptanceDeleted;
+            Disposed += delegate { EventsProxy.Manager.AcceptanceDeleted -= OnAcceptanceDeleted; };
         }
 
         #endregion
