@@ -44,6 +44,7 @@ namespace DorraLor.FPQuality.Controls.Account
             tbPassword.Text = tbConfirmPassword.Text = _account.Password;
 
             EventsProxy.Manager.AccountDeleted += OnAccountDeleted;
+            Disposed += delegate { EventsProxy.Manager.AccountDeleted -= OnAccountDeleted; };
         }
 
         #endregion
