@@ -39,6 +39,7 @@ namespace DorraLor.FPQuality.Controls.Conformity
             tbDescription.Text = _solution.Description;
 
             EventsProxy.Manager.NonconformitySolutionDeleted += OnNonconformitySolutionDeleted;
+            Disposed += delegate { EventsProxy.Manager.NonconformitySolutionDeleted -= OnNonconformitySolutionDeleted; };
         }
 
         #endregion
