@@ -39,6 +39,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             tbDescription.Text = _feature.Description;
 
             EventsProxy.Manager.FeatureDeleted += OnFeatureDeleted;
+            Disposed += delegate { EventsProxy.Manager.FeatureDeleted -= OnFeatureDeleted; };
         }
 
         #endregion
