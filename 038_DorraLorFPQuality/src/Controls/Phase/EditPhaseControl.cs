@@ -48,6 +48,7 @@ namespace DorraLor.FPQuality.Controls.Phase
             nudPosition.Value = Math.Max(0, Math.Min(1000, _phase.Position));
 
             EventsProxy.Manager.PhaseDeleted += OnPhaseDeleted;
+            Disposed += delegate { EventsProxy.Manager.PhaseDeleted -= OnPhaseDeleted; };
         }
 
         #endregion
