@@ -36,6 +36,7 @@ namespace DorraLor.FPQuality.Controls.Plan
             FillSeriesToFPPRO();
             // The subscription lets the tab close itself when this plan is deleted elsewhere.
             EventsProxy.Manager.PlanDeleted += OnPlanDeleted;
+            Disposed += delegate { EventsProxy.Manager.PlanDeleted -= OnPlanDeleted; };
         }
 
 #endregion
