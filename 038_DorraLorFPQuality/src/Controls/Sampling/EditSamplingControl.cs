@@ -41,6 +41,7 @@ namespace DorraLor.FPQuality.Controls.Sampling
             nudFrequency.Value = (decimal)Math.Max(0, Math.Min(100, _sampling.Frequency * 100));
 
             EventsProxy.Manager.SamplingDeleted += OnSamplingDeleted;
+            Disposed += delegate { EventsProxy.Manager.SamplingDeleted -= OnSamplingDeleted; };
         }
 
         #endregion
