@@ -43,6 +43,7 @@ namespace DorraLor.FPQuality.Controls.Utensil
             dtpExpiration.Checked = _utensil.IsExpirationValid;
 
             EventsProxy.Manager.UtensilDeleted += OnUtensilDeleted;
+            Disposed += delegate { EventsProxy.Manager.UtensilDeleted -= OnUtensilDeleted; };
         }
 
         #endregion
