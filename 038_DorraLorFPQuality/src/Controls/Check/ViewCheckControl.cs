@@ -52,6 +52,8 @@ namespace DorraLor.FPQuality.Controls.Check
             // Gestione degli eventi
             EventsProxy.Manager.CheckAccepted += OnCheckAccepted;
             EventsProxy.Manager.CheckDeleted += OnCheckDeleted;
+            Disposed += delegate { EventsProxy.Manager.CheckAccepted -= OnCheckAccepted; };
+            Disposed += delegate { EventsProxy.Manager.CheckDeleted -= OnCheckDeleted; };
         }
         #endregion
 
