@@ -55,6 +55,7 @@ namespace FppArchivi.BO.PelmeDex
             catch (Exception ex)
             {
                 LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP - " + ex.Message);
+                _result = -1;
                 if (_deleted)
                     RestoreContattiGP(TipoContatto, _previousContacts);
             }
