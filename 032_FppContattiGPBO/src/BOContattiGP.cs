@@ -26,12 +26,14 @@ namespace FppContattiGP.BO
             // Stays -1 when the list is empty or the delete or any insert throws; otherwise holds
             // the result of the last insert only, not a count.
             int intReturn = -1;
+            List<QueryHandler.ContattiGP> lstPrevious = null;
 
             try
             {
                // Deletes every stored contact of this type before inserting, so the list replaces
-               // the stored set; an empty list leaves none of this type, and a failure partway
-               // leaves the type partly filled.
+               // the stored set; an empty list leaves none of this type, and after a failure
+               // partway the contacts stored before the call are written back.
+               lstPrevious = QueryHandler.GetContactGPAll(TipoContatto);
                QueryHandler.DelContactGPForType(TipoContatto);
 
                 for (int i = 0; i < ListContactGP.Count; i++)
@@ -52,6 +54,19 @@ namespace FppContattiGP.BO
             {
                 LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP - " + ex.Message);
                 intReturn = -1;
+                if (lstPrevious != null)
+                {
+                    try
+                    {
+                        QueryHandler.DelContactGPForType(TipoContatto);
+                        foreach (QueryHandler.ContattiGP item in lstPrevious)
+                            QueryHandler.InsContactGP(item);
+                    }
+                    catch (Exception exRestore)
+                    {
+                        LogManager.WriteLogException("(PelmeDex.BO) SetContattiGP restore - " + exRestore.Message);
+                    }
+                }
             }
             return intReturn;
         }    
