@@ -657,9 +657,10 @@ namespace FppArchivi.ViewModel.PelmeDex
                 }
                 else
                 {
-                    // When the grid shows as many rows as the master list, no row is new, so the
-                    // change is treated as an edit rather than an addition.
-                    if (listContattiGPTotFromFinestra.Count == listContattiGPFromDataGrid.Count)
+                    // Under the "(tutti)" filter, when the grid shows as many rows as the master
+                    // list, no row is new, so the change is treated as an edit rather than an
+                    // addition; otherwise the grid has just added a row.
+                    if (SelectedSerie == "(tutti)" && listContattiGPTotFromFinestra.Count == listContattiGPFromDataGrid.Count)
                     {
                         //Sto modificando una riga della griglia, cambio la serie di quella da modificare
                         int indexTemp = -1;
