@@ -388,9 +388,8 @@ namespace CysaRio.BO
 
                 GeometryVisualizer geom = null;
 
-                // Only the missing panels are added, each tagged with the IRD at its sash
-                // position; ElementAt throws if _IrdList has fewer entries than sashes. All of
-                // them are drawn from the first IRD.
+                // Only the missing panels are added. Like new sashes elsewhere, each is tagged
+                // with and drawn from the first IRD.
                 for (int i = 0; i < numAnta - numGeomList; i++)
                 {
                     geom = new GeometryVisualizer();
@@ -402,8 +401,8 @@ namespace CysaRio.BO
                     geom.VerticalAlignment = VerticalAlignment.Top;
                     geom.ShowGridLines = true;
                     geom.AllowDrop = true;
-                    geom.Tag = _IrdList.ElementAt(i + numGeomList); //prendo l'ird corrispondente al numero dell'anta
-                    geom.Id = i + numGeomList;
+                    geom.Tag = _IrdList.ElementAt(0);
+                    geom.Id = 0;
 
                     Binding bindDrop = new Binding("DropSourceIRD");
                     geom.SetBinding(ResourceLibrary.Control.DragAndDrop.DropTargetBehaviour.DropTargetProperty, bindDrop);
