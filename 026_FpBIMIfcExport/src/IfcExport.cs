@@ -301,7 +301,7 @@ namespace FpBIM.IfcExport
                             {                              
                                 if (((IfcQuantityLength)quantity).Name == ItemMeasures.PERIMETER)
                                 {
-                                    ((IfcQuantityLength)quantity).LengthValue = (jobItem.Perimeter / 1000.0) / (double)((IfcConversionBasedUnit)modelUnits.LengthUnit).ConversionFactor.ValueComponent.Value;
+                                    ((IfcQuantityLength)quantity).LengthValue = (jobItem.Perimeter / 1000.0) * (double)ifcData.ModelFactors.OneMeter;
                                     Added_perimeter = true;
                                 }
                             }
@@ -309,7 +309,7 @@ namespace FpBIM.IfcExport
                             {
                                 if (((IfcQuantityArea)quantity).Name == ItemMeasures.AREA)
                                 {
-                                    ((IfcQuantityArea)quantity).AreaValue = (jobItem.area / 1000000.0) / ((double)((IfcConversionBasedUnit)modelUnits.AreaUnit).ConversionFactor.ValueComponent.Value);
+                                    ((IfcQuantityArea)quantity).AreaValue = (jobItem.area / 1000000.0) * (double)ifcData.ModelFactors.OneMeter * (double)ifcData.ModelFactors.OneMeter;
                                     Added_area = true;
                                 }
                             }
