@@ -52,5 +52,32 @@ namespace Enterprise.Tests.FppArchivi
                 Assert.False(model.AllOpenDrivers());
             }
         }
+
+        /// <summary>
+        /// Saving a configuration that names a driver without its .CMD file changes nothing: the
+        /// active list, the configured list and DRVCALLS.CFG keep what they held.
+        /// </summary>
+        [Fact]
+        public void SavingADriverWithoutItsCommandFileKeepsTheLists()
+        {
+            using (var ini = new FpProIniFile("[SYSTEM]\r\nLOG_PATH={DIR}/logs\r\n"))
+            using (var dir = new TempDir())
+            {
+                // The export window opens the log before the model can write to it.
+                FppLogManager.LogManager.InitLog("FppExport");
+                dir.File("listadrv.cfg", "DRVA;DRVB;");
+                dir.File("DRVA.CMD", "CALL A");
+                dir.File("DRVB.CMD", "CALL B");
+                var model = new FppExportM(new FppExportMCommonData { DriversFilesPath = dir.Path });
+                model.SaveDriversList(new List<string> { "DRVB" });
+
+                model.SaveDriversList(new List<string> { "DRVA", "DRVX" });
+
+                Assert.Equal("DRVB;", File.ReadAllText(Path.Combine(dir.Path, "_listadrv.cfg")));
+                Assert.Equal("DRVA;DRVB;", File.ReadAllText(Path.Combine(dir.Path, "listadrv.cfg")));
+                Assert.Equal("CALL B", File.ReadAllText(Path.Combine(dir.Path, "DRVCALLS.CFG")).TrimEnd());
+                Assert.False(File.Exists(Path.Combine(dir.Path, "~listadrv.cfg")));
+            }
+        }
     }
 }
