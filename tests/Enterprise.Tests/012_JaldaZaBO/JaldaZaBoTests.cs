@@ -58,6 +58,22 @@ namespace Enterprise.Tests.JaldaZa
         }
 
         [Fact]
+        public void ListaProveDichiaraCe_ForABalconyDoor_DeclaresTheDoorTestsOnly()
+        {
+            using (var t = new JaldaZaTestDb())
+            {
+                t.Db.Insert("INSERT INTO prova_itt (IdDescr, Codice, DichiaraCe, NPD, Finestra, Porta, Obbligatorio) VALUES " +
+                            "('ID_PERM_ARIA', 'APE', 1, '2', 1, 0, 0), ('ID_H1', 'H', 1, '2', 0, 1, 0)");
+
+                string err = "";
+                new ListaProveBo().ListaProveDichiaraCe("", "10", "A", "J1", "BW01", ref err, "C-77");
+
+                // APE is a window test: not declared for a type starting with B.
+                Assert.Equal(new[] { "H" }, QueryHandler.GetStructTests("10").Select(v => v.IdProvaItt));
+            }
+        }
+
+        [Fact]
         public void ListaProve_WithoutAValueFromTheJob_TakesTheThermalValueOfTheCertificate()
         {
             using (var t = new JaldaZaTestDb())
