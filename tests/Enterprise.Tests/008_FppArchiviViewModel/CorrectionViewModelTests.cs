@@ -50,6 +50,29 @@ namespace Enterprise.Tests.FppArchivi
         }
 
         /// <summary>
+        /// Apply pressed again after a confirmed Apply saves nothing twice: the added correction
+        /// is stored once and nothing more is asked.
+        /// </summary>
+        [Fact]
+        public void ApplyTwiceStoresAnAddedCorrectionOnce()
+        {
+            int asked = 0;
+            OnProfileWithTwoCorrections(m => { asked++; return m.Yes; }, (db, vm, serie, profilo) =>
+            {
+                var added = new CorrezioneProfiloVM { Correzione = 4, Tipo = ElementType.RIPORTO, ProfiloParent = profilo };
+                added.OperationType = OperationType.INSERT;
+                added.IsChanged = true;
+                profilo.CorrezioneProfiliVM.Add(added);
+
+                vm.CmdApplica.Execute(null);
+                vm.CmdApplica.Execute(null);
+
+                Assert.Equal(1, asked);
+                Assert.Equal(3L, db.Scalar("SELECT COUNT(*) FROM correzioni_profili"));
+            });
+        }
+
+        /// <summary>
         /// Deleting all corrections of a profile: answered No, nothing changes; answered Yes, they
         /// leave the profile and Apply deletes them from the database.
         /// </summary>
