@@ -85,5 +85,30 @@ namespace Enterprise.Tests.FppArchivi
                 Assert.Equal(3L, db.Scalar("SELECT COUNT(*) FROM contatti_gp"));
             }
         }
+
+        /// <summary>
+        /// A row added in the grid filtered on a series that has no contact yet is added, while
+        /// the one contact of another series stays as it was.
+        /// </summary>
+        [Fact]
+        public void ARowAddedUnderASeriesFilterIsAddedBesideTheOtherSeries()
+        {
+            using (var db = new ArchiviTestDb("fp_test_pelmedex"))
+            {
+                db.Insert("INSERT INTO Serie_Profili (Serie) VALUES ('S1')");
+                db.Insert("INSERT INTO Serie_Profili (Serie) VALUES ('S2')");
+                db.Insert("INSERT INTO contatti_gp (SerieProf, Dx, Dy, TipoContatto) VALUES ('S1', 1, 1, 1)");
+
+                var vm = new PelmeDexViewModel();
+                vm.SelectedSerie = "S2";
+                var row = new PelmeDexModel { Serie = "S2", Dx = 4, Dy = 5 };
+                vm.ListContattiGPApribili.Add(row);
+                vm.SelectionChangedCommandApribili.Execute(row);
+                vm.SaveCommand.Execute(null);
+
+                Assert.Equal(1.0, db.Scalar("SELECT Dx FROM contatti_gp WHERE SerieProf = 'S1' AND TipoContatto = 1"));
+                Assert.Equal(4.0, db.Scalar("SELECT Dx FROM contatti_gp WHERE SerieProf = 'S2' AND TipoContatto = 1"));
+            }
+        }
     }
 }
