@@ -116,7 +116,7 @@ namespace DorraLor.FpReport.DataSources
 
         public string FullDescription
         {
-            get { return this.ToString(); }
+            get { return this._name + " - " + this._description; }
         }
 
         public string Customer
