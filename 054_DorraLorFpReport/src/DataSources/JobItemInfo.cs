@@ -217,9 +217,8 @@ namespace DorraLor.FpReport.DataSources
             MemoryStream imgStream = new MemoryStream();
             try
             {
-                // The format is taken from the image itself, so the bytes use whatever format that
-                // bitmap reports.
-                img.Save(imgStream, img.RawFormat);
+                // The resized bitmap's own format has no encoder, so the bytes are written as PNG.
+                img.Save(imgStream, ImageFormat.Png);
             }
             finally
             {
