@@ -63,7 +63,7 @@ namespace DorraLor.FpReport.DataSources.Cache
                 // The value is written with a dot separator whatever the machine culture is, so
                 // parsing with the current culture would misread it on systems that use a comma.
                 numberFormatInfo.NumberDecimalSeparator = ".";
-                density = Convert.ToDouble(densityString, numberFormatInfo);
+                density = double.Parse(densityString, NumberStyles.Float, numberFormatInfo);
                 // Kept to three decimals, so 1.2345 is stored as 1.234 (Math.Round uses banker's
                 // rounding on ties).
                 density = Math.Round(density, 3);
