@@ -128,7 +128,7 @@ namespace NorreRex.BO.FppNodViewer
                 _dx2.EL.MoveToOrigin(true, 0);
                 _dx2.EL.AppendTo(ref _tmpel, "SECTION2:" + item.m_NODES_index_record.Section2FileName, true, null);
                 //carico la profilatura della sezione 3
-                if (item.m_NODES_index_record.Section3FileName != "")
+                if (item.m_NODES_index_record.Section3FileName != "\0" && item.m_NODES_index_record.Section3FileName != " " && item.m_NODES_index_record.Section3FileName != "")
                 {
                     DxfDocument _dx3 = new DxfDocument();
                     _dx3.ReadDXFProfile(dxfpath + item.m_NODES_index_record.Section3FileName, false, "", "", false, false, false, false);
