@@ -5,7 +5,7 @@ using FppTranslator;
 namespace FppArchivi.Model.PelmeDex
 {
     /// <summary>
-    /// Clone copies the single string field. The setter raises no change notification.
+    /// Clone copies the single string field.
     /// </summary>
     public class SerieProfModel : ObservableObject, ICloneable
     {        
@@ -20,6 +20,7 @@ namespace FppArchivi.Model.PelmeDex
             set 
             { 
                 this._NomeSerieProf = value;
+                RaisePropertyChanged("NomeSerieProf");
             }
         }
         #endregion
