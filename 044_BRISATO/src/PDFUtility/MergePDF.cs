@@ -16,6 +16,26 @@ namespace PDFUtility
         {
             none, openDocument, openAndPrintDocument, printWithoutOpen, MergeMultipleFiles
         }
+
+        /// <summary>
+        /// After a merge fails part way, closes what it had open, so the output file is not left
+        /// locked. A document with no page yet throws on Close; that is ignored.
+        /// </summary>
+        public static void CloseAfterFailure(PdfReader reader, Document document, FileStream output)
+        {
+            if (reader != null)
+                reader.Close();
+            try
+            {
+                if (document != null)
+                    document.Close();
+            }
+            catch
+            {
+            }
+            if (output != null)
+                output.Close();
+        }
     }
 
     /// <summary>
@@ -131,18 +151,7 @@ namespace PDFUtility
                     }
                     catch
                     {
-                        if (reader != null)
-                            reader.Close();
-                        try
-                        {
-                            if (document != null)
-                                document.Close();
-                        }
-                        catch
-                        {
-                        }
-                        if (outStream != null)
-                            outStream.Close();
+                        Generic.CloseAfterFailure(reader, document, outStream);
                         throw;
                     }
                     if (writer != null)

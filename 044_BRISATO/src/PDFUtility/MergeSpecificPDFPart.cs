@@ -237,24 +237,7 @@ namespace PDFUtility
                     }
                     catch
                     {
-                        if (pageReader != null)
-                        {
-                            pageReader.Close();
-                        }
-                        try
-                        {
-                            if (document != null)
-                            {
-                                document.Close();
-                            }
-                        }
-                        catch
-                        {
-                        }
-                        if (outStream != null)
-                        {
-                            outStream.Close();
-                        }
+                        CloseAfterFailure(pageReader, document, outStream);
                         throw;
                     }
 
