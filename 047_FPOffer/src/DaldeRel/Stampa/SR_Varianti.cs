@@ -136,15 +136,7 @@ namespace FPOffer.Stampa
                 // total TotRigaSc.
                 if (DATA_EXCHANGE.XML_TO_DATASET._prezziNetti.Equals("1"))
                 {
-                    XRBinding textBinding = this.xrLabel_PREZZO.DataBindings["Text"];
-                    if ((textBinding == null) || !"VariantiVociPrev.TotRigaSc".Equals(textBinding.DataMember))
-                    {
-                        if (textBinding != null)
-                        {
-                            this.xrLabel_PREZZO.DataBindings.Remove(textBinding);
-                        }
-                        this.xrLabel_PREZZO.DataBindings.Add(new XRBinding("Text", null, "VariantiVociPrev.TotRigaSc"));
-                    }
+                    Utility.Utility.setTextBinding(this.xrLabel_PREZZO, "VariantiVociPrev.TotRigaSc");
                 }
                 string str = ((DataRowView)base.GetCurrentRow()).Row["Item"].ToString();
                 // The comparison ignores case, and rows belonging to other items are hidden.

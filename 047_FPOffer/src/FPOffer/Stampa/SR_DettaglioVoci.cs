@@ -573,25 +573,14 @@ namespace FPOffer.Stampa
                 // binding.
                 if (FPOffer.DATA_EXCHANGE.XML_TO_DATASET._prezziNetti.Equals("1"))
                 {
-                    setTextBinding(this.PrezzoUn, "VociPreventivi.PrezzoUnSc");
-                    setTextBinding(this.xrLabel_PrezzoTotUn, "VociPreventivi.PrezzoTotUnSc");
-                    setTextBinding(this.xrLabel_PrezzoTot, "VociPreventivi.PrezzoTotSc");
+                    Utility.Utility.setTextBinding(this.PrezzoUn, "VociPreventivi.PrezzoUnSc");
+                    Utility.Utility.setTextBinding(this.xrLabel_PrezzoTotUn, "VociPreventivi.PrezzoTotUnSc");
+                    Utility.Utility.setTextBinding(this.xrLabel_PrezzoTot, "VociPreventivi.PrezzoTotSc");
                 }
             }
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
-            }
-        }
-
-        private static void setTextBinding(DevExpress.XtraReports.UI.XRLabel label, string dataMember)
-        {
-            DevExpress.XtraReports.UI.XRBinding binding = label.DataBindings["Text"];
-            if (binding == null || binding.DataMember != dataMember)
-            {
-                if (binding != null)
-                    label.DataBindings.Remove(binding);
-                label.DataBindings.Add(new DevExpress.XtraReports.UI.XRBinding("Text", null, dataMember));
             }
         }
         #endregion

@@ -189,13 +189,7 @@ namespace FPOffer.Stampa
                 {
                     // Replaces the Text binding of TotSerie with "Serie.TotSerieSc" when net prices
                     // are on, so only one Text binding is kept.
-                    XRBinding bindingTesto = TotSerie.DataBindings["Text"];
-                    if (bindingTesto == null || bindingTesto.DataMember != "Serie.TotSerieSc")
-                    {
-                        if (bindingTesto != null)
-                            TotSerie.DataBindings.Remove(bindingTesto);
-                        TotSerie.DataBindings.Add(new XRBinding("Text", null, "Serie.TotSerieSc"));
-                    }
+                    Utility.Utility.setTextBinding(TotSerie, "Serie.TotSerieSc");
                 }
             }
             catch (Exception ex)

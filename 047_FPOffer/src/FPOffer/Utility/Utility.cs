@@ -118,6 +118,21 @@ namespace FPOffer.Utility
         /// Returns the enum's numeric value; the default branch is unreachable for the three
         /// defined members, and any other value yields 0.
         /// </summary>
+        /// <summary>
+        /// Binds the label's Text to dataMember, replacing its Text binding rather than adding a
+        /// second one; a report's row handler may call it on every row.
+        /// </summary>
+        public static void setTextBinding(XRLabel label, string dataMember)
+        {
+            XRBinding binding = label.DataBindings["Text"];
+            if (binding == null || binding.DataMember != dataMember)
+            {
+                if (binding != null)
+                    label.DataBindings.Remove(binding);
+                label.DataBindings.Add(new XRBinding("Text", null, dataMember));
+            }
+        }
+
         public static int getIdSwCaller(Utility.SOFTWARE_CHIAMANTE swCaller)
         {
             int result = 0;
