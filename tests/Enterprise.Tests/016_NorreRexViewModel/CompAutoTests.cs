@@ -39,11 +39,23 @@ namespace Enterprise.Tests.NorreRexViewModel
             return ini;
         }
 
-        // The wizard on its summary step, one profile of each kind ticked.
-        private static MainCompAutoViewModel Summary()
+        // Runs the test on the wizard's summary step, one profile of each kind ticked, with the
+        // test's thread playing the UI thread.
+        private static void OnSummary(Action<MainCompAutoViewModel, UiContext> test)
         {
-            return new MainCompAutoViewModel { dxfPath = "dxf", Serie = "S70", FacType = "F", ElementType = "M",
-                MntTrvList = Items("M1"), DistList = Items("D1"), PressList = Items("P1"), CartList = Items("C1"), CurrentStep = 4 };
+            SynchronizationContext previous = SynchronizationContext.Current;
+            var ui = new UiContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            using (MessagesIni())
+            try
+            {
+                test(new MainCompAutoViewModel { dxfPath = "dxf", Serie = "S70", FacType = "F", ElementType = "M",
+                    MntTrvList = Items("M1"), DistList = Items("D1"), PressList = Items("P1"), CartList = Items("C1"), CurrentStep = 4 }, ui);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
 
         private static void RunGeneration(MainCompAutoViewModel vm, UiContext ui)
@@ -60,14 +72,8 @@ namespace Enterprise.Tests.NorreRexViewModel
         [Fact]
         public void SecondGenerationAfterStop_GivesItsOwnResults_WithTheResultListsBound()
         {
-            SynchronizationContext previous = SynchronizationContext.Current;
-            var ui = new UiContext();
-            SynchronizationContext.SetSynchronizationContext(ui);
-            using (MessagesIni())
-            try
+            OnSummary((vm, ui) =>
             {
-                var vm = Summary();
-
                 // First generation stopped before its first combination: the wizard stays on the
                 // summary, and the engine reports the four profiles as unused.
                 vm._StopElementsCreationCommand();
@@ -86,34 +92,20 @@ namespace Enterprise.Tests.NorreRexViewModel
                 Assert.Equal(5, vm.CurrentStep);
                 Assert.Equal(new[] { "M1_D1_P1_C1" }, vm.ComposedElementsList.Select(c => c.SI_itemName).ToArray());
                 Assert.Empty(vm.MissingPointsElementsList);
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+            });
         }
 
         [Fact]
         public void NextClickedTwiceBeforeTheRunDisablesIt_StartsOneGeneration()
         {
-            SynchronizationContext previous = SynchronizationContext.Current;
-            var ui = new UiContext();
-            SynchronizationContext.SetSynchronizationContext(ui);
-            using (MessagesIni())
-            try
+            OnSummary((vm, ui) =>
             {
-                var vm = Summary();
-
                 // The second click comes while the first generation still runs.
                 vm._NextCommand();
                 RunGeneration(vm, ui);
                 Assert.Equal(5, vm.CurrentStep);
                 Assert.Equal(new[] { "M1_D1_P1_C1" }, vm.ComposedElementsList.Select(c => c.SI_itemName).ToArray());
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+            });
         }
     }
 }
