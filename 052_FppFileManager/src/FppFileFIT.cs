@@ -41,8 +41,7 @@ namespace FppFileManager
                 size = Marshal.SizeOf(typeof(short));
                 bytedata = new Byte[size];
                 bytedata = reader.ReadBytes(size);
-                short[] h = Array.ConvertAll(bytedata, b => (short)b);
-                _numFit = h[0];
+                _numFit = System.BitConverter.ToInt16(bytedata, 0);
 
                 while (true)
                 {
@@ -54,9 +53,9 @@ namespace FppFileManager
                     size = Marshal.SizeOf(typeof(APPLIED_FITTING_RECORD_LD));
                     bytedata = new Byte[size];
                     bytedata = reader.ReadBytes(size);
-                    // The loop ends only when a read returns no bytes at end of file; the count
-                    // read from the header does not bound it.
-                    if (bytedata.Length == 0) break;
+                    // The loop ends when a read returns less than a full record at end of file; the
+                    // count read from the header does not bound it.
+                    if (bytedata.Length < size) break;
 
                     // The buffer is pinned so its address stays fixed while PtrToStructure copies
                     // from it, and the handle is freed right after.
@@ -128,7 +127,7 @@ namespace FppFileManager
             {
                 // Records are written to the temp file first, so the real file changes only in the
                 // final replace step.
-                FileStream f = new FileStream(FileName_tmp, FileMode.OpenOrCreate);
+                FileStream f = new FileStream(FileName_tmp, FileMode.Create);
                 BinaryWriter writer = new BinaryWriter(f);
 
                 int size = Marshal.SizeOf(typeof(short));
@@ -194,9 +193,11 @@ namespace FppFileManager
                 f.Close();
 
                 // The temp file is swapped in for FileName and the old file kept as FileName_bck;
-                // File.Replace throws if FileName does not already exist, so the first save of a
-                // new file fails.
-                File.Replace(FileName_tmp, FileName, FileName_bck);
+                // when FileName does not exist yet, the temp file is moved into place instead.
+                if (File.Exists(FileName))
+                    File.Replace(FileName_tmp, FileName, FileName_bck);
+                else
+                    File.Move(FileName_tmp, FileName);
             }
             catch (Exception ex)
             {
