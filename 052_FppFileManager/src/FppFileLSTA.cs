@@ -724,7 +724,7 @@ namespace FppFileManager
                 dataFormat = GetFileVersion(_readerType.ToString());
 
                 // Creates a Stream Write
-                FileStream lstaDataWrite = new System.IO.FileStream(FileName_tmp, System.IO.FileMode.OpenOrCreate);
+                FileStream lstaDataWrite = new System.IO.FileStream(FileName_tmp, System.IO.FileMode.Create);
 
                 Boolean fileVersion = true;
                 // copy The contents in the binary file.
