@@ -144,8 +144,8 @@ namespace FppFileManager
                 // word, so only items whose label is exactly five characters long are selected.
                 string[] words = Regex.Split(LabelList, @"\v");
                 // The first five characters of ItemLabel are dropped before comparing. A label
-                // shorter than five characters throws, and the catch below leaves the selection
-                // lists only partly assigned.
+                // shorter than five characters throws, and the catch below reports the load as
+                // failed.
                 FpProDataListSelected = FpProDataList.Where(u => words.Any(k => k == u.ItemLabel.Substring(5))).ToList();
                 JobItemsListSelected = JobItemsList.Where(u => words.Any(k => k == u.label)).ToList();
                 VarItemsListSelected = VarItemsList.Where(u => words.Any(k => k == u.label.Substring(5))).ToList();
@@ -153,6 +153,7 @@ namespace FppFileManager
             catch (Exception ex)
             {
                 LogManager.WriteLogException("FppFileManagerClass EXCEPTION - " + ex.Message);
+                bResult = false;
             }
         }
         
@@ -395,10 +396,9 @@ namespace FppFileManager
                                         dictCodes.Add(strProfAttuale, secondLevelItemsData);
                                     }
                                 }
-                                // This entry is keyed by the last profile key built for the class,
-                                // not by the class name, and holds all of that class's profile
-                                // groups.
-                                DictByClassCodeLSTA.Add(strProfAttuale, dictCodes);
+                                // This entry is keyed by the class name and holds all of that
+                                // class's profile groups.
+                                DictByClassCodeLSTA.Add(strClasseAttuale, dictCodes);
                             }
                             else if (secondOrderType == ItemDataOrderType.ORDER_UTIL)
                             {
@@ -680,7 +680,7 @@ namespace FppFileManager
                                             // for its usage gets no entry for that usage.
                                             if (dictFourthLevel.Count > 0)
                                             {
-                                                dictUsage.Add(strUsage, dictFourthLevel);
+                                                dictUsage[strUsage] = dictFourthLevel;
                                             }
                                         }
                                         dictUsages.Add(barID.ToString(), dictUsage);
@@ -825,6 +825,7 @@ namespace FppFileManager
             catch (Exception ex)
             {
                 LogManager.WriteLogException("ReadOPTItems EXCEPTION - " + ex.Message);
+                throw;
             }
         }
 
@@ -1413,9 +1414,8 @@ namespace FppFileManager
 
                                     string strLabel = (el.Attribute("Label") != null ? el.Attribute("Label").Value : string.Empty);
                                     // The first five characters of Label are dropped here. A
-                                    // missing Label gives an empty string, which throws and stops
-                                    // reading all remaining records.
-                                    jobItem.label = strLabel.Substring(5, strLabel.Length - 5);
+                                    // missing or shorter Label gives an empty label.
+                                    jobItem.label = strLabel.Length >= 5 ? strLabel.Substring(5, strLabel.Length - 5) : string.Empty;
 
                                     jobItem.note = (el.Attribute("Text") != null ? el.Attribute("Text").Value : string.Empty);
                                     jobItem.Barrotillo = (el.Attribute("Barrotillo") != null ? Convert.ToInt32(el.Attribute("Barrotillo").Value) : 0);
@@ -1550,6 +1550,8 @@ namespace FppFileManager
                                 }
                             }
                         }
+
+                        jobRecord.Close();
 
                         // The bounding box starts at 0,0 rather than at the first vertex, so the
                         // origin is always inside it. For vertices with x between 100 and 900 the
