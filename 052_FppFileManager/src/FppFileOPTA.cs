@@ -104,7 +104,7 @@ namespace FppFileManager
 
                 rawdatah = br.ReadBytes(size);
                 // Every fixed-size read checks the full length. A short read throws, and the catch
-                // below only logs it, so ProfHeaders and OPTADataList can be left holding the
+                // below logs and rethrows it; ProfHeaders and OPTADataList can still hold the
                 // records read before the failure.
                 if (rawdatah.Length != size)
                     throw new EndOfStreamException();
@@ -491,6 +491,7 @@ namespace FppFileManager
             catch (Exception e)
             {
                 FppLogManager.LogManager.WriteLogException("LoadFile EXCEPTION OPTA - " + e.Message);
+                throw;
             }
         }
 
@@ -509,9 +510,9 @@ namespace FppFileManager
           
           try
           { 
-              // OpenOrCreate does not truncate, so when an older and longer temp file exists its
-              // trailing bytes remain after the new data.
-              FileStream fileStreamTmp = new FileStream(FileName_tmp, FileMode.OpenOrCreate);
+              // Create truncates any older temp file, so no trailing bytes remain after the new
+              // data.
+              FileStream fileStreamTmp = new FileStream(FileName_tmp, FileMode.Create);
 
               FppLogManager.LogManager.WriteLogDebug("SaveFile - Init OPT HEADER");
 
@@ -759,6 +760,7 @@ namespace FppFileManager
           catch (Exception e)
           {
               FppLogManager.LogManager.WriteLogException("SaveFile EXCEPTION OPTA - " + e.Message);
+              throw;
           }
       }
 
