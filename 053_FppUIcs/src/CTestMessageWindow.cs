@@ -143,10 +143,11 @@ namespace FppUI_cs
             }
 
             /// <summary>
-            /// Text that parses as a 16-bit integer is looked up by position, and so is text whose
-            /// part before the first separator does, as in "12 Cancel". Anything else, including
-            /// numbers beyond Int16, is looked up as an ID. Empty text gives "". An unknown ID is
-            /// returned unchanged, so untranslated captions keep their text.
+            /// In position mode, text that parses as a 16-bit integer is looked up by position, and
+            /// so is text whose part before the first separator does, as in "12 Cancel". Anything
+            /// else, including numbers beyond Int16 and every text in ID mode, is looked up as an
+            /// ID. Empty text gives "". An unknown ID is returned unchanged, so untranslated
+            /// captions keep their text.
             /// </summary>
             public string Message (string ID)
             {
@@ -177,7 +178,7 @@ namespace FppUI_cs
 
                     // Zero and negative numbers, such as "0" or "-3", are not positions and fall
                     // through to the ID lookup.
-                    if (stringpos > 0)
+                    if (stringpos > 0 && !SearchById)
                     {
                         return (Message(stringpos));
                     }
