@@ -499,11 +499,12 @@ namespace DorraLor.FpReport.Config
         {
             try
             {
-                if (File.Exists(CfgPath))
+                string cfgPath = CfgPath;
+                if (File.Exists(cfgPath))
                 {
-                    File.Delete(CfgPath);
+                    File.Delete(cfgPath);
                 }
-                File.Copy(CfgPathBackup, CfgPath);
+                File.Copy(CfgPathBackup, cfgPath);
 
             }
             catch (Exception ex)
