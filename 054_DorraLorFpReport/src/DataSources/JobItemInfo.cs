@@ -161,9 +161,9 @@ namespace DorraLor.FpReport.DataSources
             {
                 imgStream.Close();
             }
-            // GetBuffer still works after the stream is closed, so the encoded bytes can be
+            // ToArray still works after the stream is closed, so the encoded bytes can be
             // returned here.
-            return imgStream.GetBuffer();
+            return imgStream.ToArray();
         }
         public Image GetBitmap()
         {
@@ -238,7 +238,7 @@ namespace DorraLor.FpReport.DataSources
             {
                 imgStream.Close();
             }
-            return imgStream.GetBuffer();
+            return imgStream.ToArray();
 
         }
 
