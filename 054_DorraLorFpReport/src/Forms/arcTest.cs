@@ -177,7 +177,7 @@ namespace DorraLor.FpReport.Forms
                 var angl_arco1 = (float)MathUtility.ConvertFromRadiansToDegree(Math.Atan(waveLenght_arco1.Y / waveLenght_arco1.X));
                 var sagitta_arco1 = (float)ira_arco1 - (float)reale_arco1; ;
                 var m_arco1 = new Matrix();
-                m.RotateAt(90, new PointF(middleX_arco1, middleY_arco1));
+                m_arco1.RotateAt(90, new PointF(middleX_arco1, middleY_arco1));
                 var eCatX_arco1 = sagitta_arco1 * (float)Math.Cos(MathUtility.ConvertFromDegreeToRadians(angl_arco1));
                 var eCatY_arco1 = sagitta_arco1 * (float)Math.Sin(MathUtility.ConvertFromDegreeToRadians(angl_arco1));
                 var pt4_arco1 = new PointF(eCatX_arco1 + middleX_arco1, middleY_arco1 - eCatY_arco1);
@@ -188,9 +188,9 @@ namespace DorraLor.FpReport.Forms
 
 
                 var rElem = new GraphicsPath();
-                r.AddLine(new PointF(middleX_arco1, middleY_arco1), pt4_arco1);
-                r.Transform(m_arco1);
-                var newPt4_arco1 = r.PathPoints[1];
+                rElem.AddLine(new PointF(middleX_arco1, middleY_arco1), pt4_arco1);
+                rElem.Transform(m_arco1);
+                var newPt4_arco1 = rElem.PathPoints[1];
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.LightGray, new PointF(0, newPt4_arco1.Y), new PointF(pbxDraw.Width, newPt4_arco1.Y));
                 g.DrawLine(Pens.LightGray, new PointF(newPt4_arco1.X, 0), new PointF(newPt4_arco1.X, pbxDraw.Height));
@@ -229,6 +229,8 @@ namespace DorraLor.FpReport.Forms
             var lsa13 = new FppFileManagerClass(FPProIni.System.JobPath, CurrentJob.JobName,
                     FPProIni.System.TmpPath + @"\bmp", out bNoMsg).FpProDataList.Where(x => x.readerType == FPReaderType.FPR_STRING).ToList()
                 .SingleOrDefault(elt => elt.id == "20.0006.00.TEL.A"); ;
+            if (lsa13 == null)
+                return;
             var x3 = string.IsNullOrEmpty(lsa13.id);
             g.Clear(Color.LightCyan);
             if (lsa13.ValuesNumber == 48 &&
@@ -333,7 +335,7 @@ namespace DorraLor.FpReport.Forms
                      FPProIni.System.TmpPath + @"\bmp", out bNoMsg).FpProDataList.Where(x => x.readerType == FPReaderType.FPR_STRING).ToList()
                  .SingleOrDefault(elt => elt.id == "09.0168.00.TEL.A"); ;
             // Draws only when the item's id is not blank.
-            if (!string.IsNullOrWhiteSpace(lsa.id))
+            if (lsa != null && !string.IsNullOrWhiteSpace(lsa.id))
             {
                 var g = pbxDraw.CreateGraphics();
                 var boxView = pbxDraw.ClientRectangle;
@@ -565,14 +567,14 @@ namespace DorraLor.FpReport.Forms
                 Draw48Case2Edge(gr, ref ptc2, ref ptc3, reale2_arco2, EdgeSideEnum.INNER, boxView, ref chrOrigArc, ref ptArcEnum);
                 PathProfiles.AddLine(ptArcEnum, chrOrigArc);
                 System.Threading.Thread.Sleep(200);
-                Draw48Case2Edge(gr, ref cx, ref cz, reale2_arco1, EdgeSideEnum.INNER, boxView, ref chrOrigArc, ref ptArcEnum);
+                Draw48Case2Edge(gr, ref cx, ref cz, reale_arco1, EdgeSideEnum.INNER, boxView, ref chrOrigArc, ref ptArcEnum);
                 PathProfiles.AddLine(ptArcEnum, chrOrigArc);
                 PathProfiles.Transform(mtrx);
                 System.Threading.Thread.Sleep(200);
                 gr.DrawPath(Pens.Goldenrod, PathProfiles);
                 PathProfiles = null;
                 PathProfiles = new GraphicsPath();
-                Draw48Case2Edge(gr, ref cz, ref cy, reale2_arco2, EdgeSideEnum.INNER, boxView, ref chrOrigArc, ref ptArcEnum);
+                Draw48Case2Edge(gr, ref cz, ref cy, reale_arco2, EdgeSideEnum.INNER, boxView, ref chrOrigArc, ref ptArcEnum);
                 PathProfiles.AddLine(ptArcEnum, chrOrigArc);
                 System.Threading.Thread.Sleep(200);
                 PathProfiles.Transform(mtrx);
