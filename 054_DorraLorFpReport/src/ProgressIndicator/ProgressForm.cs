@@ -8,6 +8,7 @@ namespace ProgressIndicator
 	{
 		private delegate void CloseDelegate();
 		private static ProgressForm splashForm;
+		private static readonly System.Threading.ManualResetEvent formReady = new System.Threading.ManualResetEvent(true);
 		public Label _lblPage;
 
 		public ProgressForm()
@@ -27,12 +28,16 @@ namespace ProgressIndicator
 			System.Threading.Thread splashThread = new System.Threading.Thread(new System.Threading.ThreadStart(ProgressForm.ShowForm));
 			splashThread.IsBackground = true;
 			splashThread.SetApartmentState(System.Threading.ApartmentState.STA);
+			formReady.Reset();
 			splashThread.Start();
 		}
 		private static void ShowForm()
 		{
 			splashForm = new ProgressForm();
 			splashForm.StartPosition = FormStartPosition.CenterScreen;
+			// Create the window handle on this thread before CloseForm may use it.
+			System.IntPtr handle = splashForm.Handle;
+			formReady.Set();
 			Application.Run(splashForm);
 		}
 
@@ -41,8 +46,9 @@ namespace ProgressIndicator
 		/// </summary>
 		public static void CloseForm()
 		{
-			// The close is marshalled to the thread that owns the form. Call this only after
-			// ShowForm has assigned splashForm and its window handle exists.
+			// The close is marshalled to the thread that owns the form. After ShowSplashScreen it
+			// waits until ShowForm has assigned splashForm and its window handle exists.
+			formReady.WaitOne();
 			splashForm.Invoke(new CloseDelegate(ProgressForm.CloseFormInternal));
 		}
 		private static void CloseFormInternal()
