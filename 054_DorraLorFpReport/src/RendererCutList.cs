@@ -268,7 +268,7 @@ namespace DorraLor.FpReport
 
 
             #region ABACO
-            DefaultSettings();
+            DefaultSettingsSingle(wsSkylight);
             // EMF-only metafiles are set again after every Clear, because each section rebuilds
             // the document from empty.
             wsSkylight.EmfType = EmfType.EmfOnly;
@@ -293,7 +293,7 @@ namespace DorraLor.FpReport
 
             #region DISTNTA BY ITEM
             wsSkylight.Clear();
-            DefaultSettings();
+            DefaultSettingsSingle(wsSkylight);
             wsSkylight.EmfType = EmfType.EmfOnly;
 
             Template.Default(wsSkylight).RenderFisrtPage();
@@ -317,7 +317,7 @@ namespace DorraLor.FpReport
             #endregion DISTNTA BY ITEM
             #region FABBISIGNO
             wsSkylight.Clear();
-            DefaultSettings();
+            DefaultSettingsSingle(wsSkylight);
             wsSkylight.EmfType = EmfType.EmfOnly;
 
             Template.Default(wsSkylight).RenderFisrtPage();
@@ -361,12 +361,12 @@ namespace DorraLor.FpReport
             // and is compared against the list length to decide on trailing page breaks.
             int itPerPage = 1, i = 0;
             bool redoPrint = false;
-            DefaultSettings();
+            DefaultSettingsSingle(wsSkylight);
             wsSkylight.EmfType = EmfType.EmfOnly;
             foreach (JobItemInfo objItem in _itemsComputed)
             {
 
-                DefaultSettings();
+                DefaultSettingsSingle(wsSkylight);
                 wsSkylight.EmfType = EmfType.EmfOnly;
                 // The page counter is reset for each item, because every item goes into its own
                 // PDF. The else branch below is never taken, since the counter is 0 here.
@@ -705,7 +705,7 @@ namespace DorraLor.FpReport
             #region LISTA Lavorazioni
             if (CurrentJob.MACItems.Count > 0)
             {
-                DefaultSettings();
+                DefaultSettingsSingle(wsSkylight);
                 wsSkylight.EmfType = EmfType.EmfOnly;
 
                 Template.Default(wsSkylight).RenderFooter();
@@ -1218,10 +1218,10 @@ namespace DorraLor.FpReport
                                                                 newOpening.Add(new XElement(opening.Element("yinsert")));
                                                                 int multiply = Convert.ToInt16(sameModule.Element("fp_multiply").Value);
                                                                 sameModule.Element("fp_multiply").SetValue(multiply + 1);
-                                                                // This checks modcode on the module, not on the
-                                                                // opening. Repeats add to fp_module only when the
-                                                                // module itself carries a modcode element.
-                                                                if (sameModule.Element("modcode") != null)
+                                                                // This checks modcode on both the module and the
+                                                                // opening. Repeats add to fp_module only when both
+                                                                // carry a modcode element.
+                                                                if (sameModule.Element("modcode") != null && opening.Element("modcode") != null)
                                                                 {
                                                                     string modules = sameModule.Element("fp_module").Value;
                                                                     string moduleCode = objItem.item * 10 + string.Format("{0:000}", Convert.ToInt16(opening.Element("modcode").Value));
@@ -2433,7 +2433,7 @@ namespace DorraLor.FpReport
 
                     if (_mainMenuExp.chkFittingsLst.IsChecked.Value == true)
                     {
-                        _fppFileManagerData.SaveFIT = false;
+                        _fppFileManagerData.SaveFIT = true;
                     }
 
                 _fppFileManagerData.WriteAllItems();
