@@ -300,9 +300,8 @@ namespace DorraLor.FpReport
             {
                 //Setto la nuova 'Titlebar'...
                 int zRow = 0;
-                // Here zRow is the last row before the table grows, so that row is overwritten.
-                // The row added below is left as it is.
-                zRow = ((RenderTable)prDoc.PageLayout.PageHeader).Rows.Count - 1;
+                // Here zRow equals the old row count, so the text goes into the newly added row.
+                zRow = ((RenderTable)prDoc.PageLayout.PageHeader).Rows.Count;
                 ((RenderTable)prDoc.PageLayout.PageHeader).Rows.Count += 1;
 
                 ((RenderTable)prDoc.PageLayout.PageHeader).Cells[zRow, 1].Text = message;
