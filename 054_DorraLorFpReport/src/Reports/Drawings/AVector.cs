@@ -148,9 +148,9 @@ namespace DorraLor.FpReport.Reports.Drawings {
         public double GetAngle() {
             double angle_radians;
             if (GE(cy, 0) == 1)
-                angle_radians = Math.Cos(cx);
+                angle_radians = Math.Acos(cx);
             else
-                angle_radians = 2 * M_PI - Math.Cos(cx);/*for convenience*/
+                angle_radians = 2 * M_PI - Math.Acos(cx);/*for convenience*/
             return DEG(angle_radians);
         }
 
@@ -158,13 +158,13 @@ namespace DorraLor.FpReport.Reports.Drawings {
         public int Rotate(double angle) {
             double current_angle;
             if (GE(cy, 0) == 1)
-                current_angle = Math.Cos(cx);
+                current_angle = Math.Acos(cx);
             else
-                current_angle = 2 * M_PI - Math.Cos(cx);
+                current_angle = 2 * M_PI - Math.Acos(cx);
             cx = Math.Cos(current_angle + RAD(angle));
             cy = Math.Sin(current_angle + RAD(angle));
-            end.X = (float)(start.X + cx * v);
-            end.Y = (float)(start.Y + cy * v);
+            end.X = (float)(start.X - cx * v);
+            end.Y = (float)(start.Y - cy * v);
             if (EQ(cx, 0) == 1) {
                 m = 0;
                 q = 0;
@@ -183,15 +183,19 @@ namespace DorraLor.FpReport.Reports.Drawings {
             // Negative lengths are taken as their magnitude.
             v = Math.Abs(NewLen);
             if (EQ(cx, 0) == 1) {
-                // For a vertical vector the new end is placed v above start on the Y axis.
-                end.Y = (float)(start.Y + v);
-                cy = (start.Y - end.Y) / v;
+                // For a vertical vector the new end is placed v from start on the Y axis, on the
+                // side it already points to, or above start when there is no direction yet.
+                cy = (cy > 0) ? 1 : -1;
+                end.Y = (float)(start.Y - cy * v);
                 m = 0;
                 q = 0;
             } else {
                 double angle_degrees = RAD(GetAngle());
-                end.X = (float)(start.X + NewLen * Math.Cos(angle_degrees));
-                end.Y = (float)(start.Y + NewLen * Math.Sin(angle_degrees));
+                end.X = (float)(start.X - v * Math.Cos(angle_degrees));
+                end.Y = (float)(start.Y - v * Math.Sin(angle_degrees));
+                // A zero length keeps the direction and the line it lies on.
+                if (v == 0)
+                    return 1;
                 cx = (start.X - end.X) / v;
                 cy = (start.Y - end.Y) / v;
                 if (EQ(cy, 0) == 1) {
