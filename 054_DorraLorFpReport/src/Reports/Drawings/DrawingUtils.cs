@@ -143,10 +143,10 @@ namespace DorraLor.FpReport.Reports.Drawings
                 RenderPolygon shape = new RenderPolygon();
                 shape.Line.Points = new UnitPoint[]
                             {
-                                new UnitPoint(grPts[4].X + 1, grPts[4].Y + 0.5 - 3.5),
-                                new UnitPoint(grPts[5].X - 1, grPts[5].Y + 0.5 - 3.5),
-                                new UnitPoint(grPts[6].X - 1, grPts[6].Y + 0.5 - 3.5),
-                                new UnitPoint(grPts[7].X + 1, grPts[7].Y + 0.5 - 3.5),
+                                new UnitPoint(grPts[4].X + 1, grPts[4].Y + 0.5),
+                                new UnitPoint(grPts[5].X - 1, grPts[5].Y + 0.5),
+                                new UnitPoint(grPts[6].X - 1, grPts[6].Y + 0.5),
+                                new UnitPoint(grPts[7].X + 1, grPts[7].Y + 0.5),
                             };
                 shape.Line.Closed = false;
                 rndCell.Area.Children.Add(shape);
