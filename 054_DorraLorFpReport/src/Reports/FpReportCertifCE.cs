@@ -614,15 +614,21 @@ namespace DorraLor.FpReport.Reports
                     }
                 }
                 RenderRichText rtf = new RenderRichText();
-                rtf.Load(_fileName);
-                rtf.SplitHorzBehavior = SplitBehaviorEnum.SplitIfNeeded; //new RTF wont have to fit on one page
-                // The template is restored right after Load, before the document is added to the
-                // body.
-                if (FPDbIni.CertificatiCE.ChooseCeLang)
+                try
                 {
-                    File.Copy(_fileName + EXT_FILENAME, _fileName, true);
-                    File.Delete(_fileName + EXT_FILENAME);
+                    rtf.Load(_fileName);
                 }
+                finally
+                {
+                    // The template is restored right after Load, before the document is added to the
+                    // body.
+                    if (FPDbIni.CertificatiCE.ChooseCeLang)
+                    {
+                        File.Copy(_fileName + EXT_FILENAME, _fileName, true);
+                        File.Delete(_fileName + EXT_FILENAME);
+                    }
+                }
+                rtf.SplitHorzBehavior = SplitBehaviorEnum.SplitIfNeeded; //new RTF wont have to fit on one page
                 _doc.Body.Children.Add(this);
                 _doc.Body.Children.Add(rtf);
             }
