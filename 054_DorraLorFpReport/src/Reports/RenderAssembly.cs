@@ -351,11 +351,11 @@ namespace DorraLor.FpReport.Reports
                     // The text list gets its own row, inserted ahead of the drawing and notes rows
                     // so those stay last.
                     Rows.Insert(this.Rows.Count - 2);
-                    int index = this.Rows.Count;
-                    Cells[this.Rows.Count - 2, 0].SpanCols = TOT_COLS;
+                    int index = this.Rows.Count - 3;
+                    Cells[index, 0].SpanCols = TOT_COLS;
                     this.Rows[index].PageBreakBehavior = PageBreakBehaviorEnum.PageBreakAfterItem;
-                    Cells[this.Rows.Count - 2, 0].SpanCols = TOT_COLS;
-                    Cells[this.Rows.Count - 2, 0].Text = lastText;
+                    Cells[index, 0].SpanCols = TOT_COLS;
+                    Cells[index, 0].Text = lastText;
 
                 }
             }
