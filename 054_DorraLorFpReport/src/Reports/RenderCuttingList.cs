@@ -484,7 +484,7 @@ namespace DorraLor.FpReport.Reports
                 }
 
                 //Raggruppo 
-                foreach (var lsal in (ListToReturn.Where(x => x.ExcludeFromDriverExport == 0)).GroupBy(it => it.series + it.code + it.externalTreatment.name + it.externalTreatment.color + it.internalTreatment.name + it.internalTreatment.color).ElementAt(0).GroupBy(x => x.BarId))
+                foreach (var lsal in (ListToReturn.Where(x => x.ExcludeFromDriverExport == 0)).GroupBy(it => it.series + it.code + it.externalTreatment.name + it.externalTreatment.color + it.internalTreatment.name + it.internalTreatment.color).Take(1).SelectMany(g => g).GroupBy(x => x.BarId))
                 {
                     PrimoAccorpa.Add(lsal.ElementAt(0).BarId.ToString(), lsal.ToList());
                 }
@@ -1323,13 +1323,18 @@ namespace DorraLor.FpReport.Reports
 
                         if (density > 0)
                         {
-                            // The weight cell is divided by the quantity of the first job item, so
-                            // it shows per-item weight. A quantity of 0 would divide by zero.
+                            // In a single-item print with the per-item option, the weight cell is
+                            // divided by the quantity of the first job item, so it shows per-item
+                            // weight. A quantity of 0 would divide by zero.
+                            double weightShown = partialWeight;
+                            if (_mainMenuExp.rdbMPIRs.IsChecked.Value && !_header)
+                                weightShown = partialWeight / _jobItems[0].quantity;
+
                             if (header.isBold)
-                                FppUtility.RepStyle.SetBoldCellStyle(this.Cells[currRows, header.col], MeasurementUnits.FormatMass(partialWeight / _jobItems[0].quantity), true, AlignHorzEnum.Left, currentRegularFontSize,
+                                FppUtility.RepStyle.SetBoldCellStyle(this.Cells[currRows, header.col], MeasurementUnits.FormatMass(weightShown), true, AlignHorzEnum.Left, currentRegularFontSize,
                                     setBackColor);
                             else
-                                FppUtility.RepStyle.SetCellStyle(this.Cells[currRows, header.col], MeasurementUnits.FormatMass(partialWeight / _jobItems[0].quantity), true, setBackColor, currentRegularFontSize);
+                                FppUtility.RepStyle.SetCellStyle(this.Cells[currRows, header.col], MeasurementUnits.FormatMass(weightShown), true, setBackColor, currentRegularFontSize);
                         }
                         else
                         {
@@ -1916,11 +1921,19 @@ namespace DorraLor.FpReport.Reports
                                                 RenderProfile profile = null;
 
                                                 // Here Singola and the division by the item quantity
-                                                // apply whether or not the single-item option is
-                                                // set.
-                                                data.Singola = _jobItems[0].quantity;
-                                                profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
-                                                massSum_job += pieceWeightSum / _jobItems[0].quantity;
+                                                // apply only in a single-item print with the
+                                                // single-item option set.
+                                                if (_mainMenuExp.chkSeparateFromItemLstOne.IsChecked.Value && !_header)
+                                                {
+                                                    data.Singola = _jobItems[0].quantity;
+                                                    profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
+                                                    massSum_job += pieceWeightSum / _jobItems[0].quantity;
+                                                }
+                                                else
+                                                {
+                                                    profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
+                                                    massSum_job += pieceWeightSum;
+                                                }
 
                                                 ((RenderTable)this).Cells[tableRowCountStorage, 0].RenderObject = (RenderObject)profile;
                                                 ((RenderTable)this).Cells[tableRowCountStorage, 0].SpanCols = ((TableVectorCollection)this.Cols).Count;
