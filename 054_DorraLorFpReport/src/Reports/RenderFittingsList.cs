@@ -242,7 +242,13 @@ namespace DorraLor.FpReport.Reports
 
                     if (itemFound == null)
                     {
-                        temporaryFittingItems.Add(fitItem);
+                        if (fitItem.Type == (short)FittingType.GASKET)
+                        {
+                            FPProItemData gasketItem = new FPProItemData(fitItem);
+                            gasketItem.length = gasketItem.length * gasketItem.FMultiply;
+                            temporaryFittingItems.Add(gasketItem);
+                        }
+                        else temporaryFittingItems.Add(fitItem);
                     }
                     else
                     {
@@ -261,7 +267,7 @@ namespace DorraLor.FpReport.Reports
                             // For a merged gasket the length holds the total, e.g. 1500 + 2300 =
                             // 3800. This is why the QUANTITA column does not multiply it again
                             // when items are being ignored.
-                            itemToEdit.length = itemToEdit.length + fitItem.length;
+                            itemToEdit.length = itemToEdit.length + fitItem.length * fitItem.FMultiply;
                         }
 
                         if (fitItem.Type == (short)FittingType.SILICONE)
