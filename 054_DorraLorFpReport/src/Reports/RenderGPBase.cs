@@ -209,8 +209,6 @@ namespace DorraLor.FpReport.Reports
                     case "PESO_TOTALE_2": //---Peso Totale
                         // Aggiorno valori stampa per single MPIR-RSW
                         if (_mainMenuExp.rdbMPIRs.IsChecked == true && header == true)
-                        { getValue = MeasurementUnits.FormatMass(tmpPesoTotale / 1000, true, 1, 1); }
-                        else if (_mainMenuExp.rdbMPIRs.IsChecked == true && header == true)
                         { getValue = MeasurementUnits.FormatMass((tmpPesoTotale / 1000) * (GPItemPrint.quantity / _jobItems[0].quantity), true, 1, 1); }
                         else if (_sp_PrintNotLabel == true)  //Controllo eccezione per stampa lista pezzi su 1foglio
                         {
