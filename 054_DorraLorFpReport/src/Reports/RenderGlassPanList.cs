@@ -681,13 +681,14 @@ namespace DorraLor.FpReport.Reports
                             }
                         }
                         FPProItemData tempDogh = new FPProItemData();
-                        tempDogh = outOfSquare[0];
+                        tempDogh = new FPProItemData(outOfSquare[0]);
 
                         int outSQ = 0;
                         // This adds totFile minus the current entry count of slats, taken from the
                         // file lines in order. The file must hold at least that many other lines.
                         for (int ouf = outOfSquare.Count; ouf < totFile[indxItFile]; ouf++)
                         {
+                            tempDogh = new FPProItemData(tempDogh);
                             tempDogh.NumCode = numCodeDoghe[outSQ];
                             tempDogh.area = AreaDoghe[outSQ];
                             tempDogh.perimeter = PerimeterDoghe[outSQ];
