@@ -93,6 +93,8 @@ namespace DorraLor.FpReport.Reports
                     // grouped onto shared labels.
                     if (_mainMenuExp.rdbDocCEStruttura.IsChecked.Value)
                     {
+                        _jobCeObj = QueryHandler.GetJobCe(idStruct);
+                        _certifCe = QueryHandler.GetCertifValueCe(_jobCeObj.NumCertificato);
                         // These are built once per key and cloned for each label in
                         // RenderSingleStruct.
                         RenderTable rndTableImg = DrawCEImage();
@@ -158,7 +160,7 @@ namespace DorraLor.FpReport.Reports
                                 {
                                     // DrawPage only reads the list during the call, so the list
                                     // can be cleared and reused for the next chunk.
-                                    DrawPage(label, idStruct, tmpMobs, ref labelIndex, bLastPg);
+                                    DrawPage(label, idStruct, tmpMobs, ref labelIndex, bLastPg && k == strLabels.Count - 1);
                                     mobCount = 0;
                                     tmpMobs.Clear();
                                 }
@@ -446,6 +448,7 @@ namespace DorraLor.FpReport.Reports
 
                 // 431 VERIFICA SE ESISTE IL CAMPO DEL NUMERO DI DICHIARAZIONE PRESTAZIONI A LIVELLO DI STRUTTURA
                 string p_sFieldValue = QueryHandler.GetJobNumDop(_jobName);
+                sDopNumber = p_sFieldValue;
 
                 // The yearly DoP counter is only consulted when the job has no DoP number of its
                 // own.
@@ -537,6 +540,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     tmpStr = _jobName + " - " + label;
                     rndTable.Cells[currRow, 0].Text = tmpStr;
+                    currRow++;
                 }
 
 
