@@ -269,10 +269,9 @@ namespace DorraLor.FpReport.Reports
                 if (dcLstGroupedByClassByCode.TryGetValue(prof.ToList()[0].classe, out lstGroupedByCode))
                 {
                     List<FPProItemData> lstProf = new List<FPProItemData>();
-                    // The lookup uses the trimmed, upper-cased key, but new entries are stored
-                    // under the raw key. Keys that differ only in case or surrounding spaces are
-                    // therefore matched by the lookup while being stored apart.
-                    if (lstGroupedByCode.TryGetValue(prof.Key.Trim().ToUpper(), out lstProf))
+                    // The lookup and new entries both use the raw key, so a group that is already
+                    // stored is found again and extended.
+                    if (lstGroupedByCode.TryGetValue(prof.Key, out lstProf))
                     {
                         lstProf.AddRange(prof);
                     }
