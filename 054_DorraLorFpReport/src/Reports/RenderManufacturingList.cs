@@ -241,10 +241,10 @@ namespace DorraLor.FpReport.Reports
                 // straight profiles use the CuttingList index and multiply.
                 _currentProf = new ProfileManLstview(lsa.Description, lsa.code, lsa.Values[_mainMenuExp.GetValuesIdx_Lunghezza(MainMenuExp.ValuesIdxType.CuttingListArc)], lsa.quantity, lsa.classType);
 
-                if (i > 0)
+                if (listForClass.Count > 0)
                 {
-                    // The index restarts at zero for this list, so its first entry is always added
-                    // as a new row even when an entry with the same code and description came from
+                    // Every entry, including the first of this list, is merged with an entry of
+                    // the same code and description, even one that came from
                     // LSTList.
                     int index = listForClass.FindIndex(FindProfByCodeAndDescr);
                     if (index > -1)
