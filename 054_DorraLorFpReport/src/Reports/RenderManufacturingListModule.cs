@@ -188,7 +188,7 @@ namespace DorraLor.FpReport.Reports
             {
                 if (FilterElmetsToPrints.Descendants("fp_module").Count() > 0)
                 {
-                    MdlList = FilterElmetsToPrints.Element("fp_module").Value.ToString();
+                    MdlList = (FilterElmetsToPrints.Element("fp_module") ?? FilterElmetsToPrints.Descendants("fp_module").ElementAt(0)).Value.ToString();
                 }
                 if (FilterElmetsToPrints.Descendants("fp_multiply").Count() > 0)
                 {
@@ -239,7 +239,7 @@ namespace DorraLor.FpReport.Reports
                     }
                     try
                     {
-                        tmpModule = FilterElmetsToPrints.Element("opening").Attribute("op_type").Value.ToString();
+                        tmpModule = openings.Attribute("op_type").Value.ToString();
                         if (!MdlList.Contains(tmpModule))
                             MdlList = MdlList + tmpModule + " - ";
                     }
@@ -277,8 +277,9 @@ namespace DorraLor.FpReport.Reports
                     
                 }
                 // Removes the trailing " - " (3 characters) left by the last append. For example,
-                // " A - B - " becomes " A - B". The > 3 test skips the untouched " " value.
-                if(MdlList.Count()>3)
+                // " A - B - " becomes " A - B". The > 3 test skips the untouched " " value, and a
+                // module name from fp_module with nothing appended is left whole.
+                if(MdlList.Count()>3 && MdlList.EndsWith(" - "))
                 {
                     int count = MdlList.Count();
                     MdlList = MdlList.Remove(count - 3);
