@@ -123,7 +123,7 @@ namespace DorraLor.FpReport.Reports
                                 currentRegularLineWidth = _currentRegularLineWidth,
                                 totNumbPieces = numPieces,
                                 totLength = totLength,
-                                totWeight = totWeight / 1000,
+                                totWeight = totWeight,
                                 dxfFile = profileData.dxfFile,
                                 Resoconto = true,
                                 Composti = true,
@@ -169,7 +169,7 @@ namespace DorraLor.FpReport.Reports
                                 Rows.Insert(++_currRows);
                                 double dens = ProfileCache.GetDensity(tmpCode);
                                 if (dens > 0)
-                                    totWeight = totWeight + (Math.Round(dens * totLength * profileData.BarNum / 1000, 3));
+                                    totWeight = totWeight + (Math.Round(dens * totLength / 1000, 3));
 
                                 // Scans every OPT item of the job to find the finish of the
                                 // component itself. The component has to appear as its own code
@@ -192,9 +192,9 @@ namespace DorraLor.FpReport.Reports
                                                     {
                                                         profileData.length = lengthGrouped2.First().length;
                                                         // From here on these hold references to the matched
-                                                        // item's treatment objects. The reset below would
-                                                        // then clear the fields of those shared objects if a
-                                                        // later component finds no match.
+                                                        // item's treatment objects. The reset below gives
+                                                        // them fresh objects if a later component finds no
+                                                        // match.
                                                         tempExtTrat = lengthGrouped2.First().externalTreatment;
                                                         tempIntTrat = lengthGrouped2.First().internalTreatment;
                                                         profileData.Description = lengthGrouped2.First().Description;
@@ -209,6 +209,8 @@ namespace DorraLor.FpReport.Reports
                                 // inheriting the finish of the previous component.
                                 if (!currHasTrat)
                                 {
+                                    tempExtTrat = new FPProTreatmentData();
+                                    tempIntTrat = new FPProTreatmentData();
                                     tempExtTrat.color = string.Empty;
                                     tempExtTrat.description = string.Empty;
                                     tempExtTrat.name = string.Empty;
