@@ -119,6 +119,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     int classRowIndex = 0;
                     int classInfoRows;
+                    billetC = 0;
 
                     if (_mainMenuExp.chkPrintProfilesByClassOpt.IsChecked.Value)
                     {
@@ -130,6 +131,7 @@ namespace DorraLor.FpReport.Reports
                         {
                             tabl.BreakBefore = BreakEnum.Page;
                         }
+                        classRowIndex = _currRows;
                         base.Cells[_currRows, 0].RenderObject = tabl;
                         // The heading spans every column so the class name covers the full table
                         // width.
