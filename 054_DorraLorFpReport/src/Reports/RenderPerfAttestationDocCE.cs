@@ -301,10 +301,10 @@ namespace DorraLor.FpReport.Reports
 
                     iCounter++;
 
-                    // Once a block holds MaxItemForPage items it is closed. Column iLastCol for
-                    // the standard is added only once, on the first split, because later blocks
-                    // reuse the same column count.
-                    if (iCounter >= this._cfgPage.MaxItemForPage)
+                    // Once a block holds MaxItemForPage items and more items follow, it is closed.
+                    // Column iLastCol for the standard is added only once, on the first split, because
+                    // later blocks reuse the same column count.
+                    if (iCounter >= this._cfgPage.MaxItemForPage && itemLab != this._dictCertifCe[dKey].ListItemsLabels.Last())
                     {
                         bMultiPage = true;
                         if (iLastCol == 0)
@@ -318,7 +318,7 @@ namespace DorraLor.FpReport.Reports
 
                         this.SetEndTable(renderingTable, iHeaderRow, ref row1Pag, dKey, iLastCol, iItemForPage, bMultiPage);
 
-                        this.Rows[row1Pag].PageBreakBehavior = PageBreakBehaviorEnum.Page;
+                        renderingTable.Rows[row1Pag].PageBreakBehavior = PageBreakBehaviorEnum.Page;
                         renderingTable.Rows.Count += 1;
                         row1Pag++;
 
@@ -351,8 +351,8 @@ namespace DorraLor.FpReport.Reports
                     bMultiPage = false;
 
                 // iCounter is the number of items in the last block and sets the row span of its
-                // standard cell. When the item count is an exact multiple of MaxItemForPage it is
-                // 0.
+                // standard cell. A block is closed only when more items follow, so the last block
+                // always holds at least one item.
                 this.SetEndTable(renderingTable, iHeaderRow, ref row1Pag, dKey, iLastCol, iCounter, bMultiPage);
 
                 doc.Body.Children.Add(renderingTable);
