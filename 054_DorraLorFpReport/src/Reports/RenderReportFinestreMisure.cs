@@ -90,8 +90,9 @@ namespace DorraLor.FpReport.Reports
             List<int> lstCellsPgHeaderRowIndex = new List<int>();
             lstCellsPgHeaderRowIndex.Add(0);
 
-            // With the single row from the base constructor this is -1, so the first
-            // Rows.Insert(++currentRow) inserts at index 0.
+            // The section header added its title and spacer rows above the base constructor's
+            // single row, so this is 1 and the first Rows.Insert(++currentRow) inserts at index 2,
+            // right below them.
             int currentRow = this.Rows.Count - 2;
             int lastRow;
             int i=0;
@@ -204,7 +205,7 @@ namespace DorraLor.FpReport.Reports
 
         /// <summary>
         /// Header block for one window: column 0 holds the picture across all nine rows, column 1
-        /// holds the labels, and column 2 holds the values, spanning six columns.
+        /// holds the labels, and column 2 holds the values, spanning five columns.
         /// </summary>
         private RenderTable TablePageHeader()
         {
@@ -224,7 +225,7 @@ namespace DorraLor.FpReport.Reports
             
             table.Cells[0, 0].SpanRows = 9;
             for (int row=0; row<9; row++)
-                table.Cells[row, 2].SpanCols = 6;
+                table.Cells[row, 2].SpanCols = 5;
 
             FppUtility.RepStyle.SetBoldCellStyle(table.Cells[1, 1], FppTranslator.FppTranslatorMsg.GetValue("DESCRIZIONE"), true, _currentRegularFontSize);
             FppUtility.RepStyle.SetCellStyle(table.Cells[1, 2], _jobItemInfo.description, true, false, _currentRegularFontSize);
