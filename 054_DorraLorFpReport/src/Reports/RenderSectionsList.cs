@@ -80,8 +80,8 @@ namespace DorraLor.FpReport.Reports
             string sGpList = System.IO.File.ReadAllText(Path.Combine(CurrentJob.FullDxfPath, "gplist_" + string.Format("{0:D3}{1}", _jobItemInfo.item, ".txt")));
 
             // The first character of the file is skipped and every "|" separator becomes " ** ",
-            // so "|A|B" is shown as "A ** B". An empty file makes Substring(1) throw.
-            FppUtility.RepStyle.SetCellStyle(Cells[4, 0], sGpList.Substring(1).Replace("|", " ** "), true, false, _currentRegularFontSize);
+            // so "|A|B" is shown as "A ** B". An empty file gives an empty line.
+            FppUtility.RepStyle.SetCellStyle(Cells[4, 0], (sGpList.Length > 0 ? sGpList.Substring(1) : sGpList).Replace("|", " ** "), true, false, _currentRegularFontSize);
             Cells[3, 0].Style.Borders.Top = FppUtility.RepStyle.GridLineSepSectionStyle;
 
             // borders and paddings
