@@ -304,11 +304,11 @@ namespace DorraLor.FpReport.Reports
 					fname = "_" + string.Format("{0:D3}", _jobItemInfo.item) + "_SECT";
 					if (fil.Name.Contains(fname.ToString()))
 					{
-						if (fil.Name.Contains("_H") && fil.Name.Contains("PRN") && !fil.Name.Contains("LEVEL") && toltalV == false)
+						if (fil.Name.Contains("_H") && fil.Name.Contains("PRN") && !fil.Name.Contains("LEVEL") && toltalV == false && v < Qsectionsh)
 						{
-							// Horizontal sections fill rows from tabRowCount - tabHSectionsNum
+							// Horizontal sections fill rows from tabRowCount - Qsectionsh
 							// downwards. The config must keep this index inside the grid.
-							int numr = rowCol.tabRowCount - rowCol.tabHSectionsNum - v;
+							int numr = rowCol.tabRowCount - Qsectionsh + v;
 							RenderGraphics prnSection = new RenderGraphics();
 							int prnSectionWidth = (int)(tableStyleSections.Cols[0].Width.Value * sectH);
 							int prnSectionHeight = (int)tableStyleSections.Rows[numr].Height.Value;
@@ -326,11 +326,11 @@ namespace DorraLor.FpReport.Reports
 							}
 						}
 
-						if (fil.Name.Contains("_V") && fil.Name.Contains("PRN") && !fil.Name.Contains("LEVEL") && toltalH == false)
+						if (fil.Name.Contains("_V") && fil.Name.Contains("PRN") && !fil.Name.Contains("LEVEL") && toltalH == false && h < Qsectionsv)
 						{
-							// Vertical sections fill columns from tabColCount - tabVSectionsNum to
+							// Vertical sections fill columns from tabColCount - Qsectionsv to
 							// the right, each spanning sectV rows from the top.
-							int numc = rowCol.tabColCount - rowCol.tabVSectionsNum - h;
+							int numc = rowCol.tabColCount - Qsectionsv + h;
 							RenderGraphics prnSection = new RenderGraphics();
 							int prnSectionWidth = (int)tableStyleSections.Cols[numc].Width.Value;
 							int prnSectionHeight = (int)(tableStyleSections.Rows[0].Height.Value * sectV);
