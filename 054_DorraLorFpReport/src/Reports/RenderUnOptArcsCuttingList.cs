@@ -442,10 +442,10 @@ namespace DorraLor.FpReport.Reports
                                 {
                                     FPProItemData lsa = Lstlsa[j];
 
-                                    // totWeight is passed in the totRepLstPieces slot. It
-                                    // therefore counts pieces, one per call, not mass, and it is
-                                    // later passed to UpdateReportTitle as the piece count.
-                                    RenderLsaInfo(defaultTempHeight, ref indexCurrRow, ref totWeight, ref totClassPieces, lsa, ref setBackColor, ref weight, ref totLength, ref indexCurrRowItem, j);
+                                    // totClassPieces is passed in the totRepLstPieces slot. It
+                                    // therefore counts pieces, one per call, and is added per
+                                    // class to totWeight, later passed to UpdateReportTitle as the piece count.
+                                    RenderLsaInfo(defaultTempHeight, ref indexCurrRow, ref totClassPieces, ref totClassPieces, lsa, ref setBackColor, ref weight, ref totLength, ref indexCurrRowItem, j);
                                 }
                                 #endregion
 
@@ -479,9 +479,8 @@ namespace DorraLor.FpReport.Reports
                                 #endregion
                             }
 
-                            // This adds totClassPieces on top of the per-piece increments already
-                            // made through RenderLsaInfo. The resulting count depends on what
-                            // RenderArcCutInfo does with totClassPieces.
+                            // This adds the class piece count, gathered through RenderLsaInfo,
+                            // to the report total.
                             totWeight += totClassPieces;
 
                             // Class weight is converted once per class after summing the raw
@@ -549,7 +548,7 @@ namespace DorraLor.FpReport.Reports
                                     {
                                         FPProItemData lsa = Lstlsa[j];
 
-                                        RenderLsaInfo(defaultTempHeight, ref indexCurrRow, ref totWeight, ref totClassPieces, lsa, ref setBackColor, ref weight, ref totLength, ref indexCurrRowItem, j);
+                                        RenderLsaInfo(defaultTempHeight, ref indexCurrRow, ref totClassPieces, ref totClassPieces, lsa, ref setBackColor, ref weight, ref totLength, ref indexCurrRowItem, j);
                                     }
                                     #endregion
 
