@@ -207,15 +207,14 @@ namespace DorraLor.FpReport
         }
 
         /// <summary>
-        /// When the counter sits at the end (equal to the count), it is first pulled back one extra
-        /// step. With three files, once file 2 is shown the counter is 3, and Previous moves it to
-        /// 2 and then to 1, rendering file 1.
+        /// The counter is first brought back to the file currently shown, then moved one step back.
+        /// Afterwards it points just past the rendered file, as GetNextReport leaves it.
         /// </summary>
         public void GetPreviousReport()
         {
-            if (_repCounter == _files.Count)
+            if (_repCounter != _currIndex)
             {
-                --_repCounter;
+                _repCounter = _currIndex;
             }
 
             // The counter never goes below 0, so file 0 is the lowest file this can render.
@@ -224,6 +223,7 @@ namespace DorraLor.FpReport
                 --_repCounter;
                 RenderReport(_files[_repCounter]);
                 _currIndex = _repCounter;
+                ++_repCounter;
             }
         }
 
@@ -413,9 +413,8 @@ namespace DorraLor.FpReport
                         case "textbarcode":
                             if (FPProIni.General.ShowBarCode == "YES")
                             {
-                                // Count is read before the null check below, so a null list throws
-                                // here rather than falling to the zero-filled code.
-                                if (CurrentJob.LSTItems.Count > 0)
+                                // A null list passes here and falls to the zero-filled code below.
+                                if (CurrentJob.LSTItems == null || CurrentJob.LSTItems.Count > 0)
                                 {
                                     if ((CurrentJob.LSTItems != null) && (CurrentJob.LSTItems.Count > 0))
                                     {
