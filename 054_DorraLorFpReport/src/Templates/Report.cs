@@ -105,8 +105,8 @@ namespace DorraLor.FpReport.Templates
         void LoadReporPageHeader(XElement xElement)
         {
             // The page header style comes from its Table's Style child, so a PageHeader without a
-            // Table throws here before the later null check.
-            if (xElement.Element(TABLE).Element(STYLE) != null)
+            // Table keeps no style.
+            if (xElement.Element(TABLE) != null && xElement.Element(TABLE).Element(STYLE) != null)
             {
                 _pageHeader.Style = LoadStyle(xElement.Element(TABLE).Element(STYLE));
                 _pageHeader.Style.Margin = Margin.Parse(xElement);
