@@ -8,6 +8,7 @@ namespace WaitIndicator
 	{
 		private delegate void CloseDelegate();
 		private static WaitForm splashForm;
+		private static readonly System.Threading.ManualResetEvent formReady = new System.Threading.ManualResetEvent(true);
 		public Label _lblPage;
 
 		public WaitForm()
@@ -27,12 +28,14 @@ namespace WaitIndicator
 			System.Threading.Thread splashThread = new System.Threading.Thread(new System.Threading.ThreadStart(WaitForm.ShowForm));
 			splashThread.IsBackground = true;
 			splashThread.SetApartmentState(System.Threading.ApartmentState.STA);
+			formReady.Reset();
 			splashThread.Start();
 		}
 		private static void ShowForm()
 		{
 			splashForm = new WaitForm();
 			splashForm.StartPosition = FormStartPosition.CenterScreen;
+			splashForm.HandleCreated += (sender, e) => formReady.Set();
 			Application.Run(splashForm);
 		}
 
@@ -41,8 +44,9 @@ namespace WaitIndicator
 		/// </summary>
 		public static void CloseForm()
 		{
-			// The form belongs to the splash thread, so closing goes through Invoke. This is valid
-			// only after ShowForm has assigned splashForm and created its handle.
+			// The form belongs to the splash thread, so closing goes through Invoke. It first waits
+			// until ShowForm has assigned splashForm and created its handle.
+			formReady.WaitOne();
 			splashForm.Invoke(new CloseDelegate(WaitForm.CloseFormInternal));
 		}
 		private static void CloseFormInternal()
