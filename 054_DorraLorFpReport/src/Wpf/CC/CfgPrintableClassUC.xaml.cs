@@ -133,11 +133,11 @@ namespace DorraLor.FpReport.Wpf.CC
                 grpStampInfo.IsPrintable = !grpStampInfo.IsPrintable;
 
                 // Each PkId enters the update list at most once. A later edit of the same group
-                // flips the entry already there instead of adding another.
+                // updates the entry already there instead of adding another.
                 GruppiStampaInfo findStmpInfo = _lstGrpDiStampaInfoToUpdate.Find(currentStmpInfo => { return currentStmpInfo.PkId == grpStampInfo.PkId; });
                 if(findStmpInfo != null)
                 {
-                    findStmpInfo.IsPrintable = !findStmpInfo.IsPrintable;
+                    findStmpInfo.IsPrintable = grpStampInfo.IsPrintable;
                     return;
                 }
                 _lstGrpDiStampaInfoToUpdate.Add(grpStampInfo);
