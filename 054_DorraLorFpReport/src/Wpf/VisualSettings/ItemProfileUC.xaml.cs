@@ -37,7 +37,8 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
 
         private string _currentCol = String.Empty;
         /// <summary>
-        /// Loaded from config; SaveColumn stores one less than this when spanning is checked.
+        /// Label and value columns the cell spans, as OnCellSpanCol sets it. Config stores the
+        /// value cell's span, one less, so LoadColumn adds one and SaveColumn takes it off again.
         /// </summary>
         private int _spanCol = 1;
         public int SpanCol
@@ -122,8 +123,8 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
 
                         _selectedCol = detail.title;
 
-                        _spanCol = detail.spanCol;
-                        if (_spanCol > 1)
+                        _spanCol = detail.spanCol + 1;
+                        if (detail.spanCol > 1)
                         {
                             chbSpanCol.IsChecked = true;
                         }
