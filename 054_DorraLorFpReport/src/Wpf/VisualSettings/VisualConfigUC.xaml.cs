@@ -293,17 +293,9 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
                 {
                     string name = element.Attributes["Name"].Value;
 
-                    // Only on the first selection are both fields set to the same name. After
-                    // that, _prevStringProp holds the row selected before the current one, and
-                    // TextBox_LostFocus writes the edit to that name.
-                    if (string.IsNullOrEmpty(_prevStringProp))
-                    {
-                        _prevStringProp = name;
-                    }
-                    else
-                    {
-                        _prevStringProp = _currStringProp;
-                    }
+                    // Both fields are set to the selected row's name, and TextBox_LostFocus
+                    // writes the edit to that name.
+                    _prevStringProp = name;
                     _currStringProp = name;
                 }
             }
