@@ -392,7 +392,7 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
         // This is the reverse of the mapping in cmbxPages_SelectionChanged: 3 columns become 7 and
         // 5 rows become 6.
         tabData.tabColCount = Convert.ToInt32(((ComboBoxItem)this.cmbxColumns.SelectedItem).Content) * 2 + 1;
-        // An empty width box throws a FormatException here, which is only logged. By that point
+        // An empty width box throws a FormatException here, which is logged and shown. By that point
         // the cells, hidden columns and graph position have already been written, but the table
         // size has not.
         tabData.tabFstColWidth = Convert.ToInt32(txtFirstColW.Text);
@@ -407,6 +407,7 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
       catch (System.Exception ex)
       {
         LogUtils.WriteLogException("btnSavePage_Click - " + ex.Message);
+        MessageBox.Show(ex.Message, ConfigRead.TranslateTagName("ATTENZIONE"), MessageBoxButton.OK, MessageBoxImage.Error);
       }
     }
 
@@ -666,6 +667,7 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
 
           if (res == MessageBoxResult.No)
           {
+            cmbxPages.IsDropDownOpen = false;
             return;
           }
           else if (res == MessageBoxResult.Yes)
