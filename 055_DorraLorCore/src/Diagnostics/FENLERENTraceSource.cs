@@ -122,8 +122,8 @@ namespace DorraLor.Core.Diagnostics
 				{
 					if (String.IsNullOrEmpty(source))
 					{
-						// Skipping one frame describes the caller of this method.
-						FENLERENStackFrame frame = new FENLERENStackFrame(1);
+						// Skipping two frames describes the caller of the public TraceEvent overload.
+						FENLERENStackFrame frame = new FENLERENStackFrame(2);
 						source = frame.GetMethodDescription();
 					}
 
