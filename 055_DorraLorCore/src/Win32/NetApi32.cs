@@ -69,7 +69,7 @@ namespace DorraLor.Core.Win32
 				}
 
 				// Rebuilt structure collection
-				for (int index = 0; index < totalEntries; index++)
+				for (int index = 0; index < entriesRead; index++)
 				{
 					// Maps a structure on the native memory
 					IntPtr nextPtr = new IntPtr(bufPtr.ToInt64() + (index * (long)structSize));
