@@ -839,6 +839,7 @@ namespace FppFileManager
             catch (Exception ex)
             {
                 LogManager.WriteLogException("ReadOPAItems EXCEPTION - " + ex.Message);
+                throw;
             }
         }
 
