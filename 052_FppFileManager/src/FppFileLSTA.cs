@@ -120,8 +120,8 @@ namespace FppFileManager
                 GCHandle pinnedPacket = GCHandle.Alloc(bbyteArrayOld, GCHandleType.Pinned);
 
                 Boolean read = true;
-                // The loop stops only when ReadBytes returns an empty array, which happens at the
-                // end of the stream. Every record is read as its fixed-size struct, then
+                // The loop stops only when ReadBytes returns less than a full record, which happens
+                // at the end of the stream. Every record is read as its fixed-size struct, then
                 // ValuesNumber values, then AppliedMachinings machining structs. Each count must
                 // match what really follows, or every later record is read at the wrong offset.
                 while (true)
@@ -140,7 +140,7 @@ namespace FppFileManager
 
                         bbyteArrayOld = binaryReader.ReadBytes(intreturn);
 
-                        if (bbyteArrayOld.Length == 0)
+                        if (bbyteArrayOld.Length < intreturn)
                             break;
 
                         // First of all I use a pointer to take the Returning Value
@@ -350,7 +350,7 @@ namespace FppFileManager
 
                         bbyteArrayOld = binaryReader.ReadBytes(intreturn);
 
-                        if (bbyteArrayOld.Length == 0)
+                        if (bbyteArrayOld.Length < intreturn)
                             break;
 
                         // First of all I use a pointer to take the Returning Value
