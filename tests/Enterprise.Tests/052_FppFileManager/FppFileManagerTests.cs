@@ -125,6 +125,28 @@ namespace Enterprise.Tests.FppFileManagerParts
                 Assert.Equal("HOLE", again.LSTADataList[0].Machinings[0].Name);
             }
         }
+
+        [Fact]
+        public void SaveFile_OverALongerLeftoverTempFile_WritesOnlyTheLoadedRecords()
+        {
+            using (var dir = new TempDir())
+            {
+                string lst = Path.Combine(dir.Path, "J1.LST");
+                var one = Tuple.Create(JobFiles.Piece(1, "LABELA1", 8060, 1, 0, "P100"), JobFiles.ProfileValues(1000), new APP_MAC_RECORD_LD[0]);
+                var two = Tuple.Create(JobFiles.Piece(2, "LABELB2", 8060, 1, 0, "P200"), JobFiles.ProfileValues(500), new APP_MAC_RECORD_LD[0]);
+                // An earlier save of three records left its temp file behind.
+                JobFiles.WriteLst(lst + "_TMP", one, two, two);
+                JobFiles.WriteLst(lst, one, two);
+
+                var reader = new FppFileLSTA(FPReaderType.R_LSTA) { FileName = lst };
+                reader.LoadFile();
+                reader.SaveFile();
+
+                var again = new FppFileLSTA(FPReaderType.R_LSTA) { FileName = lst };
+                again.LoadFile();
+                Assert.Equal(2, again.LSTADataList.Count);
+            }
+        }
     }
 
     public class FppFileOptaTests
@@ -236,18 +258,55 @@ namespace Enterprise.Tests.FppFileManagerParts
                 Assert.Null(reader.FITDataList[1].treatment.color);
             }
         }
+
+        [Fact]
+        public void SaveFile_KeepsAHeaderCountAbove255_AndDropsALongerLeftoverTempFile()
+        {
+            using (var dir = new TempDir())
+            {
+                string fit = Path.Combine(dir.Path, "J1.FIT");
+                byte[] record = JobFiles.Raw(new APPLIED_FITTING_RECORD_LD
+                {
+                    JobItem = 1, JobItemLabel = "LABEL1", Code = "HANDLE1", Color = new Colors_DB_Record(),
+                    Length = JobFiles.Ld(120), Height = JobFiles.Ld(30), MachiningTime = JobFiles.Ld(0), MountingTime = JobFiles.Ld(0)
+                });
+                using (var w = new BinaryWriter(File.Create(fit)))
+                {
+                    w.Write((short)300);
+                    w.Write(record);
+                }
+                // An earlier save of two records left its temp file behind.
+                File.WriteAllBytes(fit + "_TMP", new byte[2 + 2 * record.Length]);
+
+                var reader = new FppFileFIT { FileName = fit };
+                reader.LoadFile();
+                reader.SaveFile();
+
+                Assert.Equal(300, System.BitConverter.ToInt16(File.ReadAllBytes(fit), 0));
+                var again = new FppFileFIT { FileName = fit };
+                again.LoadFile();
+                Assert.Equal("HANDLE1", Assert.Single(again.FITDataList).code);
+            }
+        }
     }
 
     public class FppFileManagerClassTests
     {
+        /// <summary>
+        /// The folder of job J1 under the test's jobs folder, with the temp folder that the reader copies the files into.
+        /// </summary>
+        private static string JobDir(ArchiviTestDb db)
+        {
+            Directory.CreateDirectory(Path.Combine(db.Dir, "tmp"));
+            return Directory.CreateDirectory(Path.Combine(db.Dir, "jobs", "J1")).FullName;
+        }
+
         [Fact]
         public void Constructor_ReadsTheJobListsAndRecords_AndSelectsByLabel()
         {
             using (var db = new ArchiviTestDb("fp_test_filemanager", "TMP_PATH={DIR}/tmp\r\n"))
             {
-                string jobDir = Path.Combine(db.Dir, "jobs", "J1");
-                Directory.CreateDirectory(jobDir);
-                Directory.CreateDirectory(Path.Combine(db.Dir, "tmp"));
+                string jobDir = JobDir(db);
                 long serie = db.Insert("INSERT INTO Serie_Profili (Serie) VALUES ('S70')");
                 db.Insert("INSERT INTO Profili (SerieId, Codice, Descr) VALUES (@s, 'P100', 'Frame 70')", "@s", serie);
 
@@ -284,6 +343,26 @@ namespace Enterprise.Tests.FppFileManagerParts
                 Assert.Equal(new short[] { 2, 1 }, manager.FpProDataList.ConvertAll(x => x.item));
                 manager.OrderLSTAPieceItems(ItemDataOrderType.ORDER_ITEM, ItemDataOrderType.ORDER_CODE, ItemDataOrderType.ORDER_LEN_DEC, 12, FPReaderType.R_LSTA);
                 Assert.Equal(new short[] { 1, 2 }, manager.FpProDataList.ConvertAll(x => x.item));
+            }
+        }
+
+        [Fact]
+        public void Constructor_ReadsEveryJobRecord_WhenOneHasNoLabel()
+        {
+            using (var db = new ArchiviTestDb("fp_test_filemanager", "TMP_PATH={DIR}/tmp\r\n"))
+            {
+                string jobDir = JobDir(db);
+                File.WriteAllText(Path.Combine(jobDir, "J1_header.XML"), "<FP_JOB><FP_JOBHEADER Description=\"Job one\" /></FP_JOB>");
+                File.WriteAllText(Path.Combine(jobDir, "J1_jobrecord_1.XML"), "<FP_JOB><FP_JOBRECORD Multiply=\"1\" /></FP_JOB>");
+                File.WriteAllText(Path.Combine(jobDir, "J1_jobrecord_2.XML"), "<FP_JOB><FP_JOBRECORD Label=\"LABELB2\" Multiply=\"1\" /></FP_JOB>");
+
+                bool ok;
+                var manager = new FppFileManagerClass(Path.Combine(db.Dir, "jobs"), "J1", db.Dir, out ok,
+                                                      FppFileManagerClass.FFMLoadMode.MODE_NON_OPT);
+
+                List<string> labels = manager.JobItemsList.ConvertAll(x => x.label);
+                labels.Sort();
+                Assert.Equal(new[] { "", "B2" }, labels);
             }
         }
     }
