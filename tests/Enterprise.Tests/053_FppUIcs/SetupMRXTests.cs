@@ -65,4 +65,20 @@ namespace Enterprise.Tests.FppUIcs
             }
         }
     }
+
+    public class CSLanguageTests
+    {
+        [Fact]
+        public void Message_InIdMode_LooksUpNumericCaptionsAsIds()
+        {
+            using (var dir = new TempDir())
+            {
+                var language = new CSLanguage(dir.File("fp_pro.msg", "CODICE_3 Code\n10 Ten\n"), true);
+                language.LoadStrings();
+
+                Assert.Equal("Ten", language.Message("10"));
+                Assert.Equal("5 mm", language.Message("5 mm"));
+            }
+        }
+    }
 }
