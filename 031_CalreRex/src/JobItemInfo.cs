@@ -153,9 +153,7 @@ namespace CalreRex
             try
             {
                 img.Save(ms, format);
-                // GetBuffer returns the stream's whole internal buffer, which can be longer than
-                // the encoded image, so trailing bytes may be zero.
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
             finally
             {
@@ -228,7 +226,7 @@ namespace CalreRex
                 // RawFormat belongs to the resized Bitmap rather than the source file and has no
                 // encoder, so PNG is written and the encoding may differ from that of the original picture.
                 img.Save(ms, ImageFormat.Png);
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
             finally
             {
@@ -244,7 +242,7 @@ namespace CalreRex
             try
             {
                 img.Save(ms, format);
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
             finally
             {

@@ -224,7 +224,7 @@ namespace DorraLor.FpReport.DataSources
             {
                 imgStream.Close();
             }
-            return imgStream.GetBuffer();
+            return imgStream.ToArray();
         }
         public byte[] GetImageStream(ImageFormat format, int width, int height)
         {
