@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing.Imaging;
+using System.Linq;
 using DorraLor.Core.FPPro;
 using DorraLor.FpReport;
 using DorraLor.FpReport.DataSources;
@@ -34,6 +36,14 @@ namespace Enterprise.Tests.DorraLorFpReport
             Assert.Equal("S70 / S90", info.GetFilteredProfileSeries());
             Assert.Equal("RAL9010 / OAK", info.GetFilteredProfileTreatements());
             Assert.Equal("S70 ; S90", info.GetFilteredProfileSeries(';'));
+        }
+
+        [Fact]
+        public void GetImageStream_ReturnsOnlyTheEncodedImage()
+        {
+            byte[] png = new JobItemInfo().GetImageStream(ImageFormat.Png);
+            // A PNG ends with the CRC of its IEND chunk.
+            Assert.Equal(new byte[] { 0xAE, 0x42, 0x60, 0x82 }, png.Skip(png.Length - 4).ToArray());
         }
 
         [Fact]
