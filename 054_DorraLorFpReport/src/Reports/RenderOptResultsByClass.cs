@@ -133,6 +133,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     string theClass = item.Key;
                     int currRep = 0;
+                    vettoriLinee = 0;
 
                     if (_mainMenuExp.chkPrintProfilesByClassOpt.IsChecked == true)
                     {
@@ -213,8 +214,7 @@ namespace DorraLor.FpReport.Reports
                         }
                     }
 
-                    // vettoriLinee is never reset between classes, so once any class has drawn a
-                    // row, the header of a later empty class is kept.
+                    // A class that drew no row loses its header.
                     if (_mainMenuExp.chkPrintProfilesByClassOpt.IsChecked == true && vettoriLinee == 0)
                     {
                         // Deleting the header row does not move _currRows back.
