@@ -95,8 +95,8 @@ namespace DorraLor.FpReport.Reports
                 string StyleString = System.IO.File.ReadAllText(System.IO.Path.Combine(CurrentJob.FullDxfPath, "gplist_" + string.Format("{0:D3}{1}", _jobItemInfo.item, ".txt")));
                 RenderTable FirstRenderTable = new RenderTable(StyleString.Split('|').Count(), 1);
                 // The first character is dropped and each '|' becomes " ** ". For example, "|A|B"
-                // prints as "A ** B". A zero-length file makes Substring(1) throw.
-                FppUtility.RepStyle.SetCellStyle(Cells[4, 0], StyleString.Substring(1).Replace("|", " ** "), true, false, _currentRegularFontSize);
+                // prints as "A ** B". A zero-length file gives an empty line.
+                FppUtility.RepStyle.SetCellStyle(Cells[4, 0], (StyleString.Length > 0 ? StyleString.Substring(1) : StyleString).Replace("|", " ** "), true, false, _currentRegularFontSize);
 
                 Cells[3, 0].Style.Borders.Top = FppUtility.RepStyle.GridLineSepSectionStyle;
 
