@@ -72,8 +72,8 @@ namespace DorraLor.FpReport.Reports
             RenderTable th1 = new RenderTable(lanTot, 1);
 
             // Drops the first character of the file text and shows each "|" separator as " ** " on
-            // a single line.
-            FppUtility.RepStyle.SetCellStyle(Cells[4, 0], txt.Substring(1).Replace("|"," ** "), true, false, _currentRegularFontSize);
+            // a single line. An empty file gives an empty line.
+            FppUtility.RepStyle.SetCellStyle(Cells[4, 0], (txt.Length > 0 ? txt.Substring(1) : txt).Replace("|"," ** "), true, false, _currentRegularFontSize);
 
             Cells[3, 0].Style.Borders.Top = FppUtility.RepStyle.GridLineSepSectionStyle;
 
