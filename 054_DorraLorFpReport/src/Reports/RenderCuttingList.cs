@@ -1672,8 +1672,8 @@ namespace DorraLor.FpReport.Reports
                         {
                             if (CheckIfClassIsPrintable(key.Key))
                             {
-                                // Class keys look like "class|..." and only the part before the
-                                // first '|' is printed and checked.
+                                // Class keys are the class names; only the part before any
+                                // '|' is printed and checked.
                                 string classType = key.Key.Split(new char[] { '|' })[0];
                                 massSum_job = 0;
                                 ((RenderTable)this).Rows.Insert(currRows);
