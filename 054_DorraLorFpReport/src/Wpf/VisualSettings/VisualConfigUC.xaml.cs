@@ -308,14 +308,7 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
             {
                 string name = element.Attributes["Name"].Value;
 
-                if (string.IsNullOrEmpty(_prevStringProp))
-                {
-                    _prevStringProp = name;
-                }
-                else
-                {
-                    _prevStringProp = _currStringProp;
-                }
+                _prevStringProp = name;
                 _currStringProp = name;
             }
         }
