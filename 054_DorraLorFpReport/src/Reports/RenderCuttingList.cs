@@ -1923,17 +1923,11 @@ namespace DorraLor.FpReport.Reports
                                                 // Here Singola and the division by the item quantity
                                                 // apply only in a single-item print with the
                                                 // single-item option set.
-                                                if (_mainMenuExp.chkSeparateFromItemLstOne.IsChecked.Value && !_header)
-                                                {
+                                                bool perItem = _mainMenuExp.chkSeparateFromItemLstOne.IsChecked.Value && !_header;
+                                                if (perItem)
                                                     data.Singola = _jobItems[0].quantity;
-                                                    profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
-                                                    massSum_job += pieceWeightSum / _jobItems[0].quantity;
-                                                }
-                                                else
-                                                {
-                                                    profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
-                                                    massSum_job += pieceWeightSum;
-                                                }
+                                                profile = new RenderProfile(data, _sp_printPage, "RENDERPROFILE", null, realTotalPieces);
+                                                massSum_job += perItem ? pieceWeightSum / _jobItems[0].quantity : pieceWeightSum;
 
                                                 ((RenderTable)this).Cells[tableRowCountStorage, 0].RenderObject = (RenderObject)profile;
                                                 ((RenderTable)this).Cells[tableRowCountStorage, 0].SpanCols = ((TableVectorCollection)this.Cols).Count;
