@@ -23,7 +23,6 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
         string _xmlSelectedPathProp = string.Empty;
         string _xmlSelectedPath = string.Empty;
         string _xmlSelectedVisualPath = string.Empty;
-        string _currStringProp = string.Empty;
         string _prevStringProp = string.Empty;
         bool _bOptChange;
 
@@ -293,10 +292,9 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
                 {
                     string name = element.Attributes["Name"].Value;
 
-                    // Both fields are set to the selected row's name, and TextBox_LostFocus
-                    // writes the edit to that name.
+                    // The selected row's name is kept, and TextBox_LostFocus writes the edit to
+                    // that name.
                     _prevStringProp = name;
-                    _currStringProp = name;
                 }
             }
         }
@@ -309,7 +307,6 @@ namespace DorraLor.FpReport.Wpf.VisualSettings
                 string name = element.Attributes["Name"].Value;
 
                 _prevStringProp = name;
-                _currStringProp = name;
             }
         }
 
