@@ -110,7 +110,8 @@ namespace Enterprise.Tests.FppArchivi
 
                 var vm = new CorrectionViewModel();
                 object recipient = new object();
-                Messenger.Default.Register<ConfirmMessage>(recipient, m => answer(m)());
+                // The messenger holds the handler weakly; kept alive, a collection mid-test cannot drop it.
+                Messenger.Default.Register<ConfirmMessage>(recipient, m => answer(m)(), true);
                 try
                 {
                     SerieProfiloVM serie = vm.ListSerieProfiloVM.Single();
