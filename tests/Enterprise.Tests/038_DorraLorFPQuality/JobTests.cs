@@ -101,8 +101,6 @@ namespace Enterprise.Tests.FPQuality
             {
                 // FppDbConn.Ini is looked up once per process, in the START_PATH of that time.
                 typeof(DorraLor.Core.FPPro.FPPDbConnIni).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-                // The unanswered-message watchdog, overdue after the database was made, ticks now.
-                Application.DoEvents();
                 ClickTool(production, "bindingNavigatorPrintItemPlan");
                 return answer;
             }

@@ -52,6 +52,9 @@ namespace Enterprise.Tests.FPQuality
             // fails the test, instead of waiting for a click.
             _watchdog.Tick += (sender, e) =>
             {
+                // A box that a test waits to answer is left to that answer.
+                if (MessageBoxAnswer.Waiting > 0)
+                    return;
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
                     FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -255,6 +258,10 @@ namespace Enterprise.Tests.FPQuality
         private readonly Timer _timer = new Timer { Interval = 50 };
         private readonly DialogResult _result;
         private readonly string _formType;
+        private bool _waiting;
+
+        /// <summary>Answers to a message box that are made and not yet used.</summary>
+        internal static int Waiting;
 
         public string Caption { get; private set; }
         public string Text { get; private set; }
@@ -266,6 +273,9 @@ namespace Enterprise.Tests.FPQuality
         {
             _result = result;
             _formType = formType;
+            _waiting = formType == "MessageBoxForm";
+            if (_waiting)
+                Waiting++;
             _timer.Tick += OnTick;
             _timer.Start();
         }
@@ -283,7 +293,7 @@ namespace Enterprise.Tests.FPQuality
                     Text = text == null ? null : (string)text.GetValue(form);
                     if (Inspect != null)
                         Inspect(form);
-                    _timer.Stop();
+                    Stop();
                     form.DialogResult = _result;
                     form.Close();
                     return;
@@ -291,9 +301,17 @@ namespace Enterprise.Tests.FPQuality
             }
         }
 
-        public void Dispose()
+        private void Stop()
         {
             _timer.Stop();
+            if (_waiting)
+                Waiting--;
+            _waiting = false;
+        }
+
+        public void Dispose()
+        {
+            Stop();
             _timer.Dispose();
         }
     }
