@@ -686,7 +686,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                                 // A component of type 8070 or 8060 takes the type of
                                                 // its member, whatever that type is, including -1
                                                 // when the member had no Type.
-                                                if (currComponent.m_type == 8070 || currComponent.m_type == 8060)
+                                                if (currComponent.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO || currComponent.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                                                 {
                                                     if (currComponent.m_type != tubbo.m_type)
                                                     {

@@ -25,7 +25,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 			// Type 8060 is handled as a mullion (vertical, split along y); every other type takes
 			// the transom path (split along x).
 			bool bIsMNT = false;
-			if (SelectedMntTrv.m_type == 8060)
+			if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
 			{//Médiane
 				bIsMNT = true;
 			}
@@ -70,14 +70,14 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 			{
 				//Traverse the position of the border of the mntTrv and the gaskets in order to rotate them and once rotated they get back to the original position
 				//with checked that the border it's not negtive in the case of the points (of the border and the gasket) are negative
-				if ((SelectedMntTrv.m_type == 8060 && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == 8070 && SelectedPieceAngle != 0))
+				if ((SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO && SelectedPieceAngle != 0))
 				{
 					//Border
 					Segment newSegment1 = new Segment();
 					// The corners are vertex objects from m_pathVertex, so assigning their
 					// coordinates below changes the piece outline itself.
 					newSegment1.MakeSegment(borderLeftTopMnt.m_x, borderLeftTopMnt.m_y, borderRightTopMnt.m_x, borderRightTopMnt.m_y);
-					if (SelectedMntTrv.m_type == 8060)
+					if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
 						newSegment1.RotateOnPivot(90 - SelectedPieceAngle, 0, 0);
 					else
 						newSegment1.RotateOnPivot(0 - SelectedPieceAngle, 0, 0);
@@ -88,7 +88,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
 					Segment newSegment2 = new Segment();
 					newSegment2.MakeSegment(borderRightBottomMnt.m_x, borderRightBottomMnt.m_y, borderLeftBottomMnt.m_x, borderLeftBottomMnt.m_y);
-					if (SelectedMntTrv.m_type == 8060)
+					if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
 						newSegment2.RotateOnPivot(90 - SelectedPieceAngle, 0, 0);
 					else
 						newSegment2.RotateOnPivot(0 - SelectedPieceAngle, 0, 0);
@@ -121,7 +121,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
 				// Gaskets get the same rotation and the same lowestY shift as the border, so they
 				// stay lined up with it for the contact tests below.
-				if ((SelectedMntTrv.m_type == 8060 && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == 8070 && SelectedPieceAngle != 0))
+				if ((SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO && SelectedPieceAngle != 0))
 				{
 					for (int i = 0; i < fittinGaskTmp.Count(); i++)
 					{
@@ -142,7 +142,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 			//check the component of the mnttrv which contains joints and then insert these joints in the gaskets splitting them (for the lateral view and the picture detail)
 			foreach (MntTrvComponent component in SelectedMntTrv.m_components)
 			{
-				if (component.m_type == 8060)
+				if (component.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
 				{//Mediana
 					// Joint positions are absolute. They start at the piece origin and add
 					// component lengths and half joint widths on both sides of each joint.
@@ -195,7 +195,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 							currQuoteJoint += component.m_componentJointSize[j + 1] / 2;
 					}
 				}
-				else if (component.m_type == 8070)
+				else if (component.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
 				{//Traversa
 					// Same as the mullion case, measured along x from the origin.
 					double currQuoteJoint = MntTrvOrigin.x;
@@ -314,11 +314,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
 				if (bIsMNT)//Mediana
 				{
-					pieceNum = GetMNTPieceNumFromPoints(gasketBegin, gasketEnd, 8060, SelectedMntTrv, MntTrvOrigin);
+					pieceNum = GetMNTPieceNumFromPoints(gasketBegin, gasketEnd, TornevioFacXMLInfoConst.CM_MONTANTE, SelectedMntTrv, MntTrvOrigin);
 				}
 				else
 				{//Traversa
-					pieceNum = GetTRVPieceNumFromPoints(gasketBegin, gasketEnd, 8070, SelectedMntTrv, MntTrvOrigin);
+					pieceNum = GetTRVPieceNumFromPoints(gasketBegin, gasketEnd, TornevioFacXMLInfoConst.CM_TRAVERSO, SelectedMntTrv, MntTrvOrigin);
 				}
 				//Dependence of the layer with the gasketFitting
 				string layerDependence = layerMntIndex.ToString() + "_" + pieceNum.ToString();

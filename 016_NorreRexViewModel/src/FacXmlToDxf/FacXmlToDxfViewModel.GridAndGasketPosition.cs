@@ -683,7 +683,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             // Type 8060 is handled as vertical. Every other type, including 8070, takes the
             // horizontal paths below.
             bool isVertical = false;
-            if (SelectedMntTrv.m_type == 8060)
+            if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
             {
                 isVertical = true;
             }
@@ -734,12 +734,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             {
                 // This is the same test as the non-zero aperture angle above, written in terms of
                 // the type codes.
-                if ((SelectedMntTrv.m_type == 8060 && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == 8070 && SelectedPieceAngle != 0))
+                if ((SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO && SelectedPieceAngle != 0))
                 {
                     Segment tempTrvSeg = new Segment();
                     tempTrvSeg.MakeSegment(point0.m_x, point0.m_y, point1.m_x, point1.m_y);
                     //rotate the segments and move to 0,0 position
-                    if (SelectedMntTrv.m_type == 8060)
+                    if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                     {
                         // Both sides are rotated about the origin by the same angle as the gaskets
                         // below, so that the contact tests compare shapes in one frame.
@@ -758,7 +758,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                     Segment tempTrvSeg2 = new Segment();
                     tempTrvSeg2.MakeSegment(point2.m_x, point2.m_y, point3.m_x, point3.m_y);
                     //rotate the segments and move to 0,0 position
-                    if (SelectedMntTrv.m_type == 8060)
+                    if (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                     {
                         tempTrvSeg2.RotateOnPivot(90 - SelectedPieceAngle, 0, 0);
                     }
@@ -800,7 +800,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                 }
 
 
-                if ((SelectedMntTrv.m_type == 8060 && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == 8070 && SelectedPieceAngle != 0))
+                if ((SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE && SelectedPieceAngle != 90) || (SelectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO && SelectedPieceAngle != 0))
                 {
                     for (int i = 0; i < listOfGasket.Count(); i++)
                     {
@@ -825,7 +825,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
             foreach (MntTrvComponent tempComp in SelectedMntTrv.m_components)
             {
                 //Aggiungere giunti in coda
-                if (tempComp.m_type == 8060)
+                if (tempComp.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                 {
                     // Joint positions are absolute. They start at the piece origin, and each joint
                     // distance in m_componentJoint is added to the running position.
@@ -901,7 +901,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf {
                 }
 
                 //Aggiungere giunti in orizzontale
-                if (tempComp.m_type == 8070)
+                if (tempComp.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
                 {
                     // This is the horizontal version of the walk above. It follows x from the
                     // origin and cuts gaskets in x.

@@ -44,7 +44,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
             foreach (MntTrvComponent componente in selectedMntTrv.m_components)
             {
-                if (componente.m_type == 8070)
+                if (componente.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
                 {
                     mezzeriaHeight = componente.m_width;
                     break;
@@ -209,7 +209,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
                             // The piece number names the layers and decides whether this transom
                             // extends the previous dimension chain or starts a new one.
-                            int locPies = GetTRVPieceNumFromSegments(mezzeriab2, mezzeriab1, 8070, selectedMntTrv, MntTrvOrigin);
+                            int locPies = GetTRVPieceNumFromSegments(mezzeriab2, mezzeriab1, TornevioFacXMLInfoConst.CM_TRAVERSO, selectedMntTrv, MntTrvOrigin);
 
                             // layerSF has no view prefix. It is the name stored with the fitting
                             // data, while layerMain and layerSide receive the drawing entities.
@@ -352,7 +352,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 // sets them. The new chain starts at the piece's left limit.
                                 double xQl = double.MinValue, xQr = double.MinValue;
                                 GetTRVPieceQuoteLeftRight(ref xQl, ref xQr,
-                                    locPies, 8070, selectedMntTrv);
+                                    locPies, TornevioFacXMLInfoConst.CM_TRAVERSO, selectedMntTrv);
 
                                 double mezzeria = 0, yQuote = 0, ymezzeria = 0;
 
@@ -671,7 +671,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 {
                     double xQl = double.MinValue, xQr = double.MinValue;
                     GetTRVPieceQuoteLeftRight(ref xQl, ref xQr,
-                        prec, 8070, selectedMntTrv);
+                        prec, TornevioFacXMLInfoConst.CM_TRAVERSO, selectedMntTrv);
                     LDPOINT pQl = new LDPOINT(), pQr = new LDPOINT();
                     pQl.x = quotePrecX;
                     pQl.y = quotePrecY;

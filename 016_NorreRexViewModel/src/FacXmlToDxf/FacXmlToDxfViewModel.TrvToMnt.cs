@@ -47,7 +47,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             // rectangle and dimension below.
             foreach (MntTrvComponent MntComp in selectedMntTrv.m_components)
             {
-                if (MntComp.m_type == 8060)
+                if (MntComp.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                 {
                     Mntpieceheight = MntComp.m_width;
                     break;
@@ -249,7 +249,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             // This finds which mullion piece the transom sits on. The piece number
                             // becomes part of every layer name and decides whether the dimension
                             // chain continues or restarts.
-                            int MNTpieceNumPrevious = GetMNTPieceNumFromSegments(trvLine, trvLine3, 8060, selectedMntTrv, MntTrvOrigin);
+                            int MNTpieceNumPrevious = GetMNTPieceNumFromSegments(trvLine, trvLine3, TornevioFacXMLInfoConst.CM_MONTANTE, selectedMntTrv, MntTrvOrigin);
 
                             // Layer names have the form "<layerMntIndex>_<piece>", and the view
                             // prefix is added for the main and lateral layers. One transom's
@@ -393,7 +393,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
                                 // Topy and Boty start at double.MinValue. If nothing sets them,
                                 // the dimension ends at that value.
-                                GetMNTPieceQuoteTopBottom(ref Topy, ref Boty, MNTpieceNumPrevious, 8060, selectedMntTrv);
+                                GetMNTPieceQuoteTopBottom(ref Topy, ref Boty, MNTpieceNumPrevious, TornevioFacXMLInfoConst.CM_MONTANTE, selectedMntTrv);
                                 if (indexAndPos.Item2 == TornevioFacXMLInfoConst.TRV_POSITION_RIGHT)
                                 {
                                     QuoteMezzTrvY = bottomvalueY + (topvalueY - bottomvalueY) / 2;
@@ -700,7 +700,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     double Topy, Boty;
                     Topy = double.MinValue;
                     Boty = double.MinValue;
-                    GetMNTPieceQuoteTopBottom(ref Topy, ref Boty, MntTrvsListIndexUP, 8060, selectedMntTrv);
+                    GetMNTPieceQuoteTopBottom(ref Topy, ref Boty, MntTrvsListIndexUP, TornevioFacXMLInfoConst.CM_MONTANTE, selectedMntTrv);
 
                     LDPOINT ENDPOINT2 = new LDPOINT(), STARTPOINT2 = new LDPOINT();
                     ENDPOINT2.x = lastxTrvDisegnato;

@@ -116,7 +116,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 {
                     // Type 8060 gets the crossing 8070 pieces drawn onto it; every other type goes
                     // the other way. The 50 and 1 arguments are passed through unchanged.
-                    if (selectedMntTrv.m_type == 8060)
+                    if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                     {
                         AddTrvToMnt(ref tList, searchResult, m_MntTrvs, selectedMntTrv, P1, ref outFixingFittingData, ref tupleColor, ref drawData, i, vmax, len, dxfViewsScaleFactor, 50, 1);
                     }
@@ -139,11 +139,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 // For 8060 the length runs along x, from P1 back to the leftmost entity. For 8070
                 // it runs along y down to the lowest entity. Any other type keeps the -1 sentinel.
                 double maxLength = -1;
-                if (selectedMntTrv.m_type == 8060)
+                if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                 {
                     maxLength = P1.x - xmin;
                 }
-                else if (selectedMntTrv.m_type == 8070)
+                else if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
                 {
                     maxLength = P1.y - ymin;
                 }
@@ -164,7 +164,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                         // list. Only the main-view append passes the extra true flag.
                         outputList.AppendTo(ref cList, TornevioFacXMLInfoConst.MAINVIEW + "_" + layer, true);
                         alternativeSightCloneList.AppendTo(ref cList, TornevioFacXMLInfoConst.LATERALVIEW + "_" + layer);
-                        if (selectedMntTrv.m_type == 8060)
+                        if (selectedMntTrv.m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                         {
                             // 8060 pieces are rotated a quarter turn so that both profile types
                             // lie in the same orientation in the sheet.
@@ -225,11 +225,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                         // gap for 8060 and the y gap for 8070, and stays at 0 for the first
                         // element.
                         if (drawData.Count > 0)
-                            if (drawData.Last().m_type == 8060)
+                            if (drawData.Last().m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                             {
                                 xMQ101 = drawData.Last().DistDD.BottomLeft.x - drawData.Last().BottomLeft.x;
                             }
-                            else if (drawData.Last().m_type == 8070)
+                            else if (drawData.Last().m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
                             {
                                 xMQ101 = drawData.Last().DistDD.BottomRight.y - drawData.Last().BottomRight.y;
                             }

@@ -593,11 +593,11 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             String SuperCompMntTrv = "";
 			switch (type)
 			{
-				case 8060: // MNT
+				case TornevioFacXMLInfoConst.CM_MONTANTE: // MNT
                     idxMNT = idxMNT + 1;
                     SuperCompMntTrv = MNTPrefix + idxMNT.ToString();
 					break;
-				case 8070: // TRV
+				case TornevioFacXMLInfoConst.CM_TRAVERSO: // TRV
 					idxTRV = idxTRV + 1;
                     SuperCompMntTrv = TRVPrefix + idxTRV.ToString();
 					break;
