@@ -304,10 +304,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             {
               if (comp.m_type == (int)TornevioFacXMLEnums.ProfileType.Mnt)
               {
-                var Pippo = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
+                var endYsBefore = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
                 // Before rotating, take the lowest Y of all eight end points. It sets the level
                 // the piece must sit on again afterwards.
-                var LowestA = Lowest(Pippo);
+                var lowestYBefore = Lowest(endYsBefore);
 
                 // Rotating all four sides by 90 minus the angle about the drawing origin makes the
                 // MNT vertical. For example, an angle of 80 gives a 10-degree turn.
@@ -316,12 +316,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 BottomSeg.RotateOnPivot(90 - MainPieceAngle, 0, 0);
                 TopSeg.RotateOnPivot(90 - MainPieceAngle, 0, 0);
 
-                var PippoDos = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
-                var LowestB = Lowest(PippoDos);
+                var endYsAfter = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
+                var lowestYAfter = Lowest(endYsAfter);
 
                 // Shift that puts the lowest point back where it was. For example, lowest Y 100
                 // before and 40 after gives +60 on every Y.
-                var Deltae = LowestA - LowestB;
+                var Deltae = lowestYBefore - lowestYAfter;
 
                 LeftSeg.y1 = LeftSeg.y1 + Deltae;
                 LeftSeg.y2 = LeftSeg.y2 + Deltae;
@@ -343,8 +343,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
               }
               else
               {
-                var PippoA = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
-                var LowestZ = Lowest(PippoA);
+                var endYsBefore = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
+                var lowestYBefore = Lowest(endYsBefore);
 
                 // A TRV is turned by minus its angle to bring it to 0. For example, an angle of 5
                 // gives a -5 degree turn.
@@ -353,10 +353,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 BottomSeg.RotateOnPivot(0 - MainPieceAngle, 0, 0);
                 TopSeg.RotateOnPivot(0 - MainPieceAngle, 0, 0);
 
-                var PippoZ = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
-                var LowestD = Lowest(PippoZ);
+                var endYsAfter = new double[] { LeftSeg.y1, LeftSeg.y2, RightSeg.y1, RightSeg.y2, BottomSeg.y1, BottomSeg.y2, TopSeg.y1, TopSeg.y2 };
+                var lowestYAfter = Lowest(endYsAfter);
 
-                var DeltaCal = LowestZ - LowestD;
+                var DeltaCal = lowestYBefore - lowestYAfter;
 
                 LeftSeg.y1 = LeftSeg.y1 + DeltaCal;
                 LeftSeg.y2 = LeftSeg.y2 + DeltaCal;

@@ -500,7 +500,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                 {
                                     foreach (Fixing_Fitting ff in mntTrvMezzeria.m_fixingFittings)
                                     {
-                                        bool trovato3 = false;
+                                        bool fittingFound = false;
                                         for (int i3 = 0; i3 < AlreadyAddedFixingFitting.ElementAt(i2).m_Fittings.Count(); i3++)
                                         {
                                             if (
@@ -508,12 +508,12 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                                                    AlreadyAddedFixingFitting.ElementAt(i2).m_Fittings.ElementAt(i3).m_Descr == ff.m_Descr
                                                 )
                                             {
-                                                trovato3 = true;
+                                                fittingFound = true;
                                                 k3 = AlreadyAddedFixingFitting.ElementAt(i2).m_ColorId;
                                                 break;
                                             }
                                         }
-                                        if (!trovato3)
+                                        if (!fittingFound)
                                         {
                                             k3 = -1;
                                             break;

@@ -25,8 +25,8 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             // complete drawings. Files that are locked are skipped so that a stale copy cannot
             // stop the run.
             string fileoutNameExc = Path.GetFileName(fileoutdxf) + "*.*";
-            string fo1 = Path.GetDirectoryName(fileoutdxf);
-            DirectoryInfo direct = new DirectoryInfo(fo1);
+            string outputDir = Path.GetDirectoryName(fileoutdxf);
+            DirectoryInfo direct = new DirectoryInfo(outputDir);
 
             foreach (FileInfo file in direct.GetFiles(fileoutNameExc))
             {
@@ -220,18 +220,18 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                             v1y = 0;
                             v2y = 0;
                         }
-                        double xMQ101 = 0;
+                        double distRefPoint = 0;
                         // The offset comes from the previous drawData entry only. It uses the x
                         // gap for 8060 and the y gap for 8070, and stays at 0 for the first
                         // element.
                         if (drawData.Count > 0)
                             if (drawData.Last().m_type == TornevioFacXMLInfoConst.CM_MONTANTE)
                             {
-                                xMQ101 = drawData.Last().DistDD.BottomLeft.x - drawData.Last().BottomLeft.x;
+                                distRefPoint = drawData.Last().DistDD.BottomLeft.x - drawData.Last().BottomLeft.x;
                             }
                             else if (drawData.Last().m_type == TornevioFacXMLInfoConst.CM_TRAVERSO)
                             {
-                                xMQ101 = drawData.Last().DistDD.BottomRight.y - drawData.Last().BottomRight.y;
+                                distRefPoint = drawData.Last().DistDD.BottomRight.y - drawData.Last().BottomRight.y;
                             }
 
                         // legendDataList, entitiesList and drawData are indexed together. The
@@ -249,7 +249,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                         tempLegendData.fitPicsDir = fitPicsDir;
                         tempLegendData.currentJoint = layerCount;
                         legendDataList.Add(tempLegendData);
-                        AddDxfSect(ref cList, selectedMntTrv, maxLength, v1x, v2x, v1y, v2y, dxfDir, fitPicsDir, xMQ101, layer, tempLegendData);
+                        AddDxfSect(ref cList, selectedMntTrv, maxLength, v1x, v2x, v1y, v2y, dxfDir, fitPicsDir, distRefPoint, layer, tempLegendData);
 
                         if (m_DxfView)
                         {
@@ -501,7 +501,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     if (counter == -1 || counter != schemaPart.Last().Item2)
                     {
                         counter = schemaPart.Last().Item2;
-                        completePath = fo1 + "\\_" + txt + ".PRN";
+                        completePath = outputDir + "\\_" + txt + ".PRN";
                         loadDx.Load(completePath);
                         foreach (string layer in loadDx.EL.GetLayers())
                         {
@@ -527,10 +527,10 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     yMax = outputList.ymax;
 
                     TentitiesList singleGridList = new TentitiesList();
-                    string wr1 = "";
+                    string pressGridString = "";
                     // The press grid sits 200 units to the right of the assembly. The limits are
                     // then read again so that the cart grid goes 100 units beyond the press grid.
-                    CreateGrid(ref singleGridList, outPressGridData, false, ref wr1, true, 1);
+                    CreateGrid(ref singleGridList, outPressGridData, false, ref pressGridString, true, 1);
 
                     singleGridList.Translate(xMax + 200.0, yBase);
 
@@ -554,7 +554,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                     if (!bCount)
                     {
                         GridCartDuplicationTotString += GridDuplicationTotOneString;
-                        GridPressDuplicationTotString += wr1;
+                        GridPressDuplicationTotString += pressGridString;
                         bCount = true;
                     }
 

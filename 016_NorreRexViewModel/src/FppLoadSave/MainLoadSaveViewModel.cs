@@ -559,8 +559,8 @@ namespace NorreRex.ViewModel.FppLoadSave
                 // StrBlkPath "D:\Str" and file "D:\Str\A\X.BLK" give "\A\X.BLK". If StrBlkPath
                 // does not occur, the full path is passed twice.
                 string completeFilePath = fh.FH_CompletePath + "\\" + fh.FH_FileName;
-                int aaaIdx = completeFilePath.IndexOf(StrBlkPath);
-                string completeFilePathRelative = aaaIdx < 0 ? completeFilePath : completeFilePath.Remove(aaaIdx, StrBlkPath.Length);
+                int strBlkPathIdx = completeFilePath.IndexOf(StrBlkPath);
+                string completeFilePathRelative = strBlkPathIdx < 0 ? completeFilePath : completeFilePath.Remove(strBlkPathIdx, StrBlkPath.Length);
 
                 tmpBOUtility.DeleteFile(completeFilePath, completeFilePathRelative, IsBlock);
             }
