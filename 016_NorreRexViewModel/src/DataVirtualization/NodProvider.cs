@@ -208,7 +208,7 @@ namespace DataVirtualization
 					dataElement.Dxf3Type = GetDescrByElementType((int) ELEM_type_tag.CM_RIPORTO);
 				}
 				dataElement.gDocumentDxf3 = rec.m_NODES_index_record.Section3FileName;
-				dataElement.nodeType = (int)rec.m_NODES_index_record.NodeType;
+				dataElement.nodeType = rec.m_NODES_index_record.NodeType;
 				// A rail number of 0 means no rail, and Rail is left null.
 				if (rec.m_NODES_index_record.NumBinary != 0)
 				{

@@ -213,7 +213,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
 
                         // An empty layer would leave the limits at whatever GetLimits returns for
                         // no entities, so they are forced to zero.
-                        if (((LinkedList<TEntity>)cList).Count == 0)
+                        if (cList.Count == 0)
                         {
                             v1x = 0;
                             v2x = 0;
