@@ -323,7 +323,7 @@ namespace NorreRex.View.FppLoadSave
             IDocumentPaginatorSource idpSource = msg.m_FlowDocument;
 
             //Show printer dialog box
-            if ((bool)pdlg.ShowDialog().GetValueOrDefault())
+            if (pdlg.ShowDialog().GetValueOrDefault())
             {
                 pdlg.PrintDocument(idpSource.DocumentPaginator, "FpPro List"); ;
             }
