@@ -2132,14 +2132,14 @@ namespace BrareRel
                                     // non-zero, because 0/0 is left-baseline. Horizontal alignment
                                     // 5 (fit) takes its second point from X2/Y2. Every other
                                     // alignment repeats the insertion point.
-                                    if ((e.HTextAlignment != 0) || (e.VTextAlignment != 0))
+                                    if ((e.HTextAlignment != THA_LEFT) || (e.VTextAlignment != TVA_BASELINE))
                                     {
                                         outString += "72\n";
                                         outString += e.HTextAlignment + "\n";
                                         outString += "73\n";
                                         outString += e.VTextAlignment + "\n";
                                         outString += "11\n"; 
-                                        if (e.HTextAlignment == 5)
+                                        if (e.HTextAlignment == THA_FIT)
                                         {
                                             s = (e.X2) + "\n";
                                             s = s.Replace(",", ".");
@@ -2153,7 +2153,7 @@ namespace BrareRel
                                         }
 
                                         outString += "21\n";
-                                        if (e.HTextAlignment == 5)
+                                        if (e.HTextAlignment == THA_FIT)
                                         {
                                             s = e.Y2 + "\n";
                                             s = s.Replace(",", ".");
