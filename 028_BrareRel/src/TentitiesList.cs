@@ -1366,25 +1366,25 @@ namespace BrareRel
                              y2 = Rect.Top + (ent.Y2 - y0) / pixel - 1;
                              xc = Rect.Left + (ent.Xc - x0) / pixel;
                              yc = Rect.Top + (ent.Yc - y0) / pixel - 1;
-                             int wid1 = (int)x2 - (int)x1;
-                             int hei1 = (int)y2 - (int)y1;
+                             int boxWidth = (int)x2 - (int)x1;
+                             int boxHeight = (int)y2 - (int)y1;
                              int xstart = (int)x1;
                              int ystart = hei - (int)y2;
                              // The box is normalised so that width and height are positive before
                              // FillRectangle. The x and y cases are tested with else-if.
                              if (x2 < x1)
                              {
-                                 wid1 = (int)x1 - (int)x2;
+                                 boxWidth = (int)x1 - (int)x2;
                                  xstart = (int)x2;
                              }
                              else if (y2 < y1)
                              {
-                                 hei1 = (int)y1 - (int)y2;
+                                 boxHeight = (int)y1 - (int)y2;
                                  ystart = hei - (int)y1;
                              }
                              SolidBrush brush = new SolidBrush(GraphicsColor);
-                             Rectangle rect1 = new Rectangle(xstart, ystart, wid1, hei1);
-                             graphics.FillRectangle(brush, rect1);
+                             Rectangle boxRect = new Rectangle(xstart, ystart, boxWidth, boxHeight);
+                             graphics.FillRectangle(brush, boxRect);
                              break;
                          case TEntityTypeEnum.TRIANGLE_ID:
                              Point[] Points = new Point[3];
@@ -1396,15 +1396,14 @@ namespace BrareRel
                              Points[1].Y = (int)(Rect.Bottom - (ent.Y2 - y0) / pixel - 1);
                              Points[2].X = (int)(Rect.Left + (ent.Xc - x0) / pixel);
                              Points[2].Y = (int)(Rect.Bottom - (ent.Yc - y0) / pixel - 1);
-                             SolidBrush brush1 = new SolidBrush(GraphicsColor);
-                             graphics.FillPolygon(brush1, Points);
+                             SolidBrush triangleBrush = new SolidBrush(GraphicsColor);
+                             graphics.FillPolygon(triangleBrush, Points);
                              break;
                          case TEntityTypeEnum.TEXT_ID:
-                             string aaa = "";
-                             aaa = ent.Text.ToUpper();
+                             string upperText = ent.Text.ToUpper();
                              // Texts that contain the translated words for section or node are
                              // hidden unless sectiontext is set.
-                             if (sectiontext || (!aaa.Contains(FppTranslator.FppTranslatorMsg.GetValue("SEZIONE", "").ToUpper()) && !aaa.Contains(FppTranslator.FppTranslatorMsg.GetValue("NODO", "").ToUpper())))
+                             if (sectiontext || (!upperText.Contains(FppTranslator.FppTranslatorMsg.GetValue("SEZIONE", "").ToUpper()) && !upperText.Contains(FppTranslator.FppTranslatorMsg.GetValue("NODO", "").ToUpper())))
                              {
                                  // These texts are markers, not labels. START_CLIP_PATH begins
                                  // collecting the following lines and arcs into a path, and
@@ -1491,11 +1490,11 @@ namespace BrareRel
                                              if (ent.R == 90)
                                              {
                                                  xTemp = xTemp - altezza / 2;
-                                                 float gg = graphics.MeasureString("999999.9", font).Width; ;
-                                                 Rectangle aa = new Rectangle((int)xTemp, (int)yTemp, (int)larghezza+1, (int)altezza+1);
-                                                 graphics.TranslateTransform(aa.X + aa.Width / 2, aa.Y + aa.Height / 2);
+                                                 float sampleWidth = graphics.MeasureString("999999.9", font).Width; ;
+                                                 Rectangle textRect = new Rectangle((int)xTemp, (int)yTemp, (int)larghezza+1, (int)altezza+1);
+                                                 graphics.TranslateTransform(textRect.X + textRect.Width / 2, textRect.Y + textRect.Height / 2);
                                                  graphics.RotateTransform(180);
-                                                 Rectangle rotatedRect = new Rectangle(aa.Height / 2, -aa.Width / 2, aa.Height, aa.Width);
+                                                 Rectangle rotatedRect = new Rectangle(textRect.Height / 2, -textRect.Width / 2, textRect.Height, textRect.Width);
                                                  graphics.DrawString("" + ent.Text, font, new SolidBrush(GraphicsColor), rotatedRect, sf);
                                                  graphics.ResetTransform();
                                              }
@@ -1507,11 +1506,11 @@ namespace BrareRel
                                                  if (ent.HTextAlignment == TF_WHITEFILL)
                                                  {
 
-                                                     float gg = graphics.MeasureString(ent.Text, font).Width; ;
-                                                     Rectangle aa = new Rectangle((int)xTemp - (int)(gg / 2), (int)yTemp - (int)(altezza / 2), (int)larghezza+1, (int)altezza + 1);
+                                                     float textWidth = graphics.MeasureString(ent.Text, font).Width; ;
+                                                     Rectangle whiteBox = new Rectangle((int)xTemp - (int)(textWidth / 2), (int)yTemp - (int)(altezza / 2), (int)larghezza+1, (int)altezza + 1);
 
                                                      SolidBrush whiteBrush = new SolidBrush(Color.White);
-                                                     graphics.FillRectangle(whiteBrush, aa);
+                                                     graphics.FillRectangle(whiteBrush, whiteBox);
                                                  }
                                                  graphics.DrawString("" + ent.Text, font, new SolidBrush(GraphicsColor), (float)xTemp, (float)yTemp, sf);
                                              }
@@ -2032,34 +2031,30 @@ namespace BrareRel
                         document.CurrentLayer.Add(arc);
                         break;
                     case TEntityTypeEnum.FILL_ID:
-                        double yM = ent.X2 - ent.X1; double yK = ent.Y2 - ent.Y1;
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect ggRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), yM, yK);
-                        ggRect.EntityStyle.StrokeThickness = Width;
-                        ggRect.EntityStyle.StrokeStyle = lineStyle;
-                        ggRect.EntityStyle.StrokeColor = GraphicsColor;
-                        ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(ggRect);
+                        double fillWidth = ent.X2 - ent.X1; double fillHeight = ent.Y2 - ent.Y1;
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect fillRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), fillWidth, fillHeight);
+                        fillRect.EntityStyle.StrokeThickness = Width;
+                        fillRect.EntityStyle.StrokeStyle = lineStyle;
+                        fillRect.EntityStyle.StrokeColor = GraphicsColor;
+                        fillRect.EntityStyle.FillColor = GraphicsColor;
+                        fillRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(fillRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
                         // The box is normalised to its top-left corner (smallest x, largest y)
                         // with positive width and height.
-                        bool ss = ent.X2 < ent.X1 ? true : false;
                         double xMin = ent.X2 < ent.X1 ? ent.X2 : ent.X1;
-                        bool x2Biggest = ent.X2 > ent.X1 ? true : false;
-                        bool Y2Smallest = ent.Y2 < ent.Y1 ? true : false;
                         double yMax = ent.Y2 > ent.Y1 ? ent.Y2 : ent.Y1;
-                        double yMin = ent.Y2 > ent.Y1 ? ent.Y1 : ent.Y2;
-                        double wid1 = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
-                        double hei1 = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
+                        double boxWidth = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
+                        double boxHeight = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
 
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect massimo = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), wid1, hei1);
-                        massimo.EntityStyle.StrokeThickness = Width;
-                        massimo.EntityStyle.StrokeStyle = lineStyle;
-                        massimo.EntityStyle.StrokeColor = GraphicsColor;
-                        massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(massimo);
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect box = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), boxWidth, boxHeight);
+                        box.EntityStyle.StrokeThickness = Width;
+                        box.EntityStyle.StrokeStyle = lineStyle;
+                        box.EntityStyle.StrokeColor = GraphicsColor;
+                        box.EntityStyle.FillColor = GraphicsColor;
+                        box.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(box);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
                         Geometry.gmEntities.gmEntity.gmSquare.gTriangle triangle = new Geometry.gmEntities.gmEntity.gmSquare.gTriangle(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), new Geometry.gmPrimitive.gVertex(ent.X2, ent.Y2), new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc));
@@ -2079,45 +2074,45 @@ namespace BrareRel
                         document.CurrentLayer.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
-                        Geometry.gmEntities.gmEntity.gmCurve.gCircle ccc = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
-                        ccc.EntityStyle.StrokeThickness = Width;
-                        ccc.EntityStyle.StrokeStyle = lineStyle;
-                        ccc.EntityStyle.StrokeColor = GraphicsColor;
-                        ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(ccc);
+                        Geometry.gmEntities.gmEntity.gmCurve.gCircle filledCircle = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
+                        filledCircle.EntityStyle.StrokeThickness = Width;
+                        filledCircle.EntityStyle.StrokeStyle = lineStyle;
+                        filledCircle.EntityStyle.StrokeColor = GraphicsColor;
+                        filledCircle.EntityStyle.FillColor = GraphicsColor;
+                        filledCircle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(filledCircle);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
-                        Geometry.gmPrimitive.gVertex[] tt = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
+                        Geometry.gmPrimitive.gVertex[] vertices = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
                         for (int i = 0; i < (((TEntityPolygon)ent).m_Vertices).Count(); i++)
                         {
-                            tt[i] = new Geometry.gmPrimitive.gVertex();
-                            tt[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
-                            tt[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
+                            vertices[i] = new Geometry.gmPrimitive.gVertex();
+                            vertices[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
+                            vertices[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
                         }
-                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon ggPolygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(tt);
-                        ggPolygon.EntityStyle.StrokeColor = GraphicsColor;
-                        ggPolygon.EntityStyle.StrokeThickness = Width;
+                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon polygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(vertices);
+                        polygon.EntityStyle.StrokeColor = GraphicsColor;
+                        polygon.EntityStyle.StrokeThickness = Width;
                         // Polygons always get the same diagonal gray-to-white-to-gray gradient
                         // fill, whatever their colour code.
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
-                        System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
-                        linearGraident.StartPoint = new System.Windows.Point(0, 0);
-                        linearGraident.EndPoint = new System.Windows.Point(1, 1);
+                        polygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
+                        System.Windows.Media.LinearGradientBrush linearGradient = new System.Windows.Media.LinearGradientBrush();
+                        linearGradient.StartPoint = new System.Windows.Point(0, 0);
+                        linearGradient.EndPoint = new System.Windows.Point(1, 1);
                         System.Windows.Media.GradientStop gradientStop1 = new System.Windows.Media.GradientStop();
                         gradientStop1.Color = System.Windows.Media.Colors.Gray;
                         gradientStop1.Offset = 0;
-                        linearGraident.GradientStops.Add(gradientStop1);
+                        linearGradient.GradientStops.Add(gradientStop1);
                         System.Windows.Media.GradientStop gradientStop2 = new System.Windows.Media.GradientStop();
                         gradientStop2.Color = System.Windows.Media.Colors.WhiteSmoke;
                         gradientStop2.Offset = 0.5;
-                        linearGraident.GradientStops.Add(gradientStop2);
+                        linearGradient.GradientStops.Add(gradientStop2);
                         System.Windows.Media.GradientStop gradientStop3 = new System.Windows.Media.GradientStop();
                         gradientStop3.Color = System.Windows.Media.Colors.Gray;
                         gradientStop3.Offset = 1;
-                        linearGraident.GradientStops.Add(gradientStop3);
-                        ggPolygon.EntityStyle.LinearGradientBrush = linearGraident;
-                        document.CurrentLayer.Add(ggPolygon);
+                        linearGradient.GradientStops.Add(gradientStop3);
+                        polygon.EntityStyle.LinearGradientBrush = linearGradient;
+                        document.CurrentLayer.Add(polygon);
                         break;
                 }
             }
@@ -2217,32 +2212,28 @@ namespace BrareRel
                         document.CurrentLayer.Add(arc);
                         break;
                     case TEntityTypeEnum.FILL_ID:
-                        double yM = ent.X2 - ent.X1; double yK = ent.Y2 - ent.Y1;
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect ggRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), yM, yK);
-                        ggRect.EntityStyle.StrokeThickness = Width;
-                        ggRect.EntityStyle.StrokeStyle = lineStyle;
-                        ggRect.EntityStyle.StrokeColor = GraphicsColor;
-                        ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(ggRect);
+                        double fillWidth = ent.X2 - ent.X1; double fillHeight = ent.Y2 - ent.Y1;
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect fillRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), fillWidth, fillHeight);
+                        fillRect.EntityStyle.StrokeThickness = Width;
+                        fillRect.EntityStyle.StrokeStyle = lineStyle;
+                        fillRect.EntityStyle.StrokeColor = GraphicsColor;
+                        fillRect.EntityStyle.FillColor = GraphicsColor;
+                        fillRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(fillRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
-                        bool ss = ent.X2 < ent.X1 ? true : false;
                         double xMin = ent.X2 < ent.X1 ? ent.X2 : ent.X1;
-                        bool x2Biggest = ent.X2 > ent.X1 ? true : false;
-                        bool Y2Smallest = ent.Y2 < ent.Y1 ? true : false;
                         double yMax = ent.Y2 > ent.Y1 ? ent.Y2 : ent.Y1;
-                        double yMin = ent.Y2 > ent.Y1 ? ent.Y1 : ent.Y2;
-                        double wid1 = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
-                        double hei1 = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
+                        double boxWidth = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
+                        double boxHeight = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
 
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect massimo = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), wid1, hei1);
-                        massimo.EntityStyle.StrokeThickness = Width;
-                        massimo.EntityStyle.StrokeStyle = lineStyle;
-                        massimo.EntityStyle.StrokeColor = GraphicsColor;
-                        massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(massimo);
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect box = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), boxWidth, boxHeight);
+                        box.EntityStyle.StrokeThickness = Width;
+                        box.EntityStyle.StrokeStyle = lineStyle;
+                        box.EntityStyle.StrokeColor = GraphicsColor;
+                        box.EntityStyle.FillColor = GraphicsColor;
+                        box.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(box);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
                         Geometry.gmEntities.gmEntity.gmSquare.gTriangle triangle = new Geometry.gmEntities.gmEntity.gmSquare.gTriangle(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), new Geometry.gmPrimitive.gVertex(ent.X2, ent.Y2), new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc));
@@ -2262,43 +2253,43 @@ namespace BrareRel
                         document.CurrentLayer.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
-                        Geometry.gmEntities.gmEntity.gmCurve.gCircle ccc = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
-                        ccc.EntityStyle.StrokeThickness = Width;
-                        ccc.EntityStyle.StrokeStyle = lineStyle;
-                        ccc.EntityStyle.StrokeColor = GraphicsColor;
-                        ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        document.CurrentLayer.Add(ccc);
+                        Geometry.gmEntities.gmEntity.gmCurve.gCircle filledCircle = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
+                        filledCircle.EntityStyle.StrokeThickness = Width;
+                        filledCircle.EntityStyle.StrokeStyle = lineStyle;
+                        filledCircle.EntityStyle.StrokeColor = GraphicsColor;
+                        filledCircle.EntityStyle.FillColor = GraphicsColor;
+                        filledCircle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        document.CurrentLayer.Add(filledCircle);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
-                        Geometry.gmPrimitive.gVertex[] tt = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
+                        Geometry.gmPrimitive.gVertex[] vertices = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
                         for (int i = 0; i < (((TEntityPolygon)ent).m_Vertices).Count(); i++)
                         {
-                            tt[i] = new Geometry.gmPrimitive.gVertex();
-                            tt[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
-                            tt[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
+                            vertices[i] = new Geometry.gmPrimitive.gVertex();
+                            vertices[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
+                            vertices[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
                         }
-                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon ggPolygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(tt);
-                        ggPolygon.EntityStyle.StrokeColor = GraphicsColor;
-                        ggPolygon.EntityStyle.StrokeThickness = Width;
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
-                        System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
-                        linearGraident.StartPoint = new System.Windows.Point(0, 0);
-                        linearGraident.EndPoint = new System.Windows.Point(1, 1);
+                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon polygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(vertices);
+                        polygon.EntityStyle.StrokeColor = GraphicsColor;
+                        polygon.EntityStyle.StrokeThickness = Width;
+                        polygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
+                        System.Windows.Media.LinearGradientBrush linearGradient = new System.Windows.Media.LinearGradientBrush();
+                        linearGradient.StartPoint = new System.Windows.Point(0, 0);
+                        linearGradient.EndPoint = new System.Windows.Point(1, 1);
                         System.Windows.Media.GradientStop gradientStop1 = new System.Windows.Media.GradientStop();
                         gradientStop1.Color = System.Windows.Media.Colors.Gray;
                         gradientStop1.Offset = 0;
-                        linearGraident.GradientStops.Add(gradientStop1);
+                        linearGradient.GradientStops.Add(gradientStop1);
                         System.Windows.Media.GradientStop gradientStop2 = new System.Windows.Media.GradientStop();
                         gradientStop2.Color = System.Windows.Media.Colors.WhiteSmoke;
                         gradientStop2.Offset = 0.5;
-                        linearGraident.GradientStops.Add(gradientStop2);
+                        linearGradient.GradientStops.Add(gradientStop2);
                         System.Windows.Media.GradientStop gradientStop3 = new System.Windows.Media.GradientStop();
                         gradientStop3.Color = System.Windows.Media.Colors.Gray;
                         gradientStop3.Offset = 1;
-                        linearGraident.GradientStops.Add(gradientStop3);
-                        ggPolygon.EntityStyle.LinearGradientBrush = linearGraident;
-                        document.CurrentLayer.Add(ggPolygon);
+                        linearGradient.GradientStops.Add(gradientStop3);
+                        polygon.EntityStyle.LinearGradientBrush = linearGradient;
+                        document.CurrentLayer.Add(polygon);
                         break;
                 }
             }
@@ -2397,32 +2388,28 @@ namespace BrareRel
                         gment.Add(arc);
                         break;
                     case TEntityTypeEnum.FILL_ID:
-                        double yM = ent.X2 - ent.X1; double yK = ent.Y2 - ent.Y1;
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect ggRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), yM, yK);
-                        ggRect.EntityStyle.StrokeThickness = Width;
-                        ggRect.EntityStyle.StrokeStyle = lineStyle;
-                        ggRect.EntityStyle.StrokeColor = GraphicsColor;
-                        ggRect.EntityStyle.FillColor = GraphicsColor;
-                        ggRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        gment.Add(ggRect);
+                        double fillWidth = ent.X2 - ent.X1; double fillHeight = ent.Y2 - ent.Y1;
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect fillRect = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), fillWidth, fillHeight);
+                        fillRect.EntityStyle.StrokeThickness = Width;
+                        fillRect.EntityStyle.StrokeStyle = lineStyle;
+                        fillRect.EntityStyle.StrokeColor = GraphicsColor;
+                        fillRect.EntityStyle.FillColor = GraphicsColor;
+                        fillRect.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        gment.Add(fillRect);
                         break;
                     case TEntityTypeEnum.BOX_ID:
-                        bool ss = ent.X2 < ent.X1 ? true : false;
                         double xMin = ent.X2 < ent.X1 ? ent.X2 : ent.X1;
-                        bool x2Biggest = ent.X2 > ent.X1 ? true : false;
-                        bool Y2Smallest = ent.Y2 < ent.Y1 ? true : false;
                         double yMax = ent.Y2 > ent.Y1 ? ent.Y2 : ent.Y1;
-                        double yMin = ent.Y2 > ent.Y1 ? ent.Y1 : ent.Y2;
-                        double wid1 = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
-                        double hei1 = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
+                        double boxWidth = ent.X2 < ent.X1 ? ent.X1 - ent.X2 : ent.X2 - ent.X1;
+                        double boxHeight = ent.Y2 < ent.Y1 ? ent.Y1 - ent.Y2 : ent.Y2 - ent.Y1;
 
-                        Geometry.gmEntities.gmEntity.gmSquare.gRect massimo = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), wid1, hei1);
-                        massimo.EntityStyle.StrokeThickness = Width;
-                        massimo.EntityStyle.StrokeStyle = lineStyle;
-                        massimo.EntityStyle.StrokeColor = GraphicsColor;
-                        massimo.EntityStyle.FillColor = GraphicsColor;
-                        massimo.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        gment.Add(massimo);
+                        Geometry.gmEntities.gmEntity.gmSquare.gRect box = new Geometry.gmEntities.gmEntity.gmSquare.gRect(new Geometry.gmPrimitive.gVertex(xMin, yMax), boxWidth, boxHeight);
+                        box.EntityStyle.StrokeThickness = Width;
+                        box.EntityStyle.StrokeStyle = lineStyle;
+                        box.EntityStyle.StrokeColor = GraphicsColor;
+                        box.EntityStyle.FillColor = GraphicsColor;
+                        box.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        gment.Add(box);
                         break;
                     case TEntityTypeEnum.TRIANGLE_ID:
                         Geometry.gmEntities.gmEntity.gmSquare.gTriangle triangle = new Geometry.gmEntities.gmEntity.gmSquare.gTriangle(new Geometry.gmPrimitive.gVertex(ent.X1, ent.Y1), new Geometry.gmPrimitive.gVertex(ent.X2, ent.Y2), new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc));
@@ -2442,43 +2429,43 @@ namespace BrareRel
                         gment.Add(circle);
                         break;
                     case TEntityTypeEnum.FCIRCLE_ID:
-                        Geometry.gmEntities.gmEntity.gmCurve.gCircle ccc = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
-                        ccc.EntityStyle.StrokeThickness = Width;
-                        ccc.EntityStyle.StrokeStyle = lineStyle;
-                        ccc.EntityStyle.StrokeColor = GraphicsColor;
-                        ccc.EntityStyle.FillColor = GraphicsColor;
-                        ccc.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
-                        gment.Add(ccc);
+                        Geometry.gmEntities.gmEntity.gmCurve.gCircle filledCircle = new Geometry.gmEntities.gmEntity.gmCurve.gCircle(new Geometry.gmPrimitive.gVertex(ent.Xc, ent.Yc), ent.R);
+                        filledCircle.EntityStyle.StrokeThickness = Width;
+                        filledCircle.EntityStyle.StrokeStyle = lineStyle;
+                        filledCircle.EntityStyle.StrokeColor = GraphicsColor;
+                        filledCircle.EntityStyle.FillColor = GraphicsColor;
+                        filledCircle.Filled = Geometry.gmConstant.gFillTypeConstant.STD_FILL;
+                        gment.Add(filledCircle);
                         break;
                     case TEntityTypeEnum.POLYGON_ID:
-                        Geometry.gmPrimitive.gVertex[] tt = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
+                        Geometry.gmPrimitive.gVertex[] vertices = new Geometry.gmPrimitive.gVertex[(((TEntityPolygon)ent).m_Vertices).Count()];
                         for (int i = 0; i < (((TEntityPolygon)ent).m_Vertices).Count(); i++)
                         {
-                            tt[i] = new Geometry.gmPrimitive.gVertex();
-                            tt[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
-                            tt[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
+                            vertices[i] = new Geometry.gmPrimitive.gVertex();
+                            vertices[i].X = ((TEntityPolygon)ent).m_Vertices[i].X;
+                            vertices[i].Y = ((TEntityPolygon)ent).m_Vertices[i].Y;
                         }
-                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon ggPolygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(tt);
-                        ggPolygon.EntityStyle.StrokeColor = GraphicsColor;
-                        ggPolygon.EntityStyle.StrokeThickness = Width;
-                        ggPolygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
-                        System.Windows.Media.LinearGradientBrush linearGraident = new System.Windows.Media.LinearGradientBrush();
-                        linearGraident.StartPoint = new System.Windows.Point(0, 0);
-                        linearGraident.EndPoint = new System.Windows.Point(1, 1);
+                        Geometry.gmEntities.gmEntity.gmSquare.gPolygon polygon = new Geometry.gmEntities.gmEntity.gmSquare.gPolygon(vertices);
+                        polygon.EntityStyle.StrokeColor = GraphicsColor;
+                        polygon.EntityStyle.StrokeThickness = Width;
+                        polygon.Filled = Geometry.gmConstant.gFillTypeConstant.LINEAR_GRADIENT_FILL;
+                        System.Windows.Media.LinearGradientBrush linearGradient = new System.Windows.Media.LinearGradientBrush();
+                        linearGradient.StartPoint = new System.Windows.Point(0, 0);
+                        linearGradient.EndPoint = new System.Windows.Point(1, 1);
                         System.Windows.Media.GradientStop gradientStop1 = new System.Windows.Media.GradientStop();
                         gradientStop1.Color = System.Windows.Media.Colors.Gray;
                         gradientStop1.Offset = 0;
-                        linearGraident.GradientStops.Add(gradientStop1);
+                        linearGradient.GradientStops.Add(gradientStop1);
                         System.Windows.Media.GradientStop gradientStop2 = new System.Windows.Media.GradientStop();
                         gradientStop2.Color = System.Windows.Media.Colors.WhiteSmoke;
                         gradientStop2.Offset = 0.5;
-                        linearGraident.GradientStops.Add(gradientStop2);
+                        linearGradient.GradientStops.Add(gradientStop2);
                         System.Windows.Media.GradientStop gradientStop3 = new System.Windows.Media.GradientStop();
                         gradientStop3.Color = System.Windows.Media.Colors.Gray;
                         gradientStop3.Offset = 1;
-                        linearGraident.GradientStops.Add(gradientStop3);
-                        ggPolygon.EntityStyle.LinearGradientBrush = linearGraident;
-                        gment.Add(ggPolygon);
+                        linearGradient.GradientStops.Add(gradientStop3);
+                        polygon.EntityStyle.LinearGradientBrush = linearGradient;
+                        gment.Add(polygon);
                         break;
                 }
             }
