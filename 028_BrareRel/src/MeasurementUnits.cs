@@ -78,61 +78,61 @@ namespace BrareRel
             {
                 if (useInchOrMm)
                 {
-                    double temp2 = 0;
+                    double inches = 0;
                     if (iMdigits == -1)
-                        temp2 = System.Math.Round(ConvertToInches(value), 3);
+                        inches = System.Math.Round(ConvertToInches(value), 3);
                     else
-                        temp2 = System.Math.Round(ConvertToInches(value), iMdigits);
+                        inches = System.Math.Round(ConvertToInches(value), iMdigits);
                     // Ceiling runs after rounding, so 39.37 becomes 40.
                     if (useImCeiling)
-                        temp2 = System.Math.Ceiling(temp2);
-                    if (addUnit) return string.Format("{0} {1}", temp2, FppTranslator.FppTranslatorMsg.GetValue("inch"));
-                    return temp2.ToString();
+                        inches = System.Math.Ceiling(inches);
+                    if (addUnit) return string.Format("{0} {1}", inches, FppTranslator.FppTranslatorMsg.GetValue("inch"));
+                    return inches.ToString();
                 }
 
-                double temp1 = 0;
+                double feet = 0;
                 if (iMdigits == -1)
-                    temp1 = System.Math.Round(ConvertToInFeet(value), 3);
+                    feet = System.Math.Round(ConvertToInFeet(value), 3);
                 else
-                    temp1 = System.Math.Round(ConvertToInFeet(value), iMdigits);
+                    feet = System.Math.Round(ConvertToInFeet(value), iMdigits);
 
-                if (useImCeiling) temp1 = System.Math.Ceiling(temp1);
+                if (useImCeiling) feet = System.Math.Ceiling(feet);
 
-                if (addUnit) return string.Format("{0} {1}", temp1, FppTranslator.FppTranslatorMsg.GetValue("IDL_FT"));
-                return temp1.ToString();
+                if (addUnit) return string.Format("{0} {1}", feet, FppTranslator.FppTranslatorMsg.GetValue("IDL_FT"));
+                return feet.ToString();
 
             }
             else
             {
                 if (useInchOrMm)
                 {
-                    double temp2 = 0;
+                    double millimetres = 0;
                     // The default uses Math.Round's to-even midpoint rule, while an explicit digit
                     // count rounds away from zero. So 0.25 gives 0.2 by default but 0.3 with
                     // sIdigits = 1.
-                    if (sIdigits == -1) temp2 = System.Math.Round(value, 1);
-                    else temp2 = System.Math.Round(value, sIdigits, MidpointRounding.AwayFromZero);
+                    if (sIdigits == -1) millimetres = System.Math.Round(value, 1);
+                    else millimetres = System.Math.Round(value, sIdigits, MidpointRounding.AwayFromZero);
 
-                    if (useSiCeiling) temp2 = System.Math.Ceiling(temp2);
+                    if (useSiCeiling) millimetres = System.Math.Ceiling(millimetres);
                     
-                    if (addUnit) return string.Format("{0} {1}", temp2, FppTranslator.FppTranslatorMsg.GetValue("mm"));
+                    if (addUnit) return string.Format("{0} {1}", millimetres, FppTranslator.FppTranslatorMsg.GetValue("mm"));
 
-                    return temp2.ToString();
+                    return millimetres.ToString();
                 }
                 else
                 {
-                    double temp3 = 0;
+                    double metres = 0;
                     if (sIdigits == -1)
-                        temp3 = System.Math.Round(ConvertToMeters(value), 2);
+                        metres = System.Math.Round(ConvertToMeters(value), 2);
                     else
-                        temp3 = System.Math.Round(ConvertToMeters(value), sIdigits);
+                        metres = System.Math.Round(ConvertToMeters(value), sIdigits);
 
                     // After rounding to 2 digits, 1234.56 mm is 1.23 m, and Ceiling makes it 2.
-                    if (useSiCeiling) temp3 = System.Math.Ceiling(temp3);
+                    if (useSiCeiling) metres = System.Math.Ceiling(metres);
  
-                    if (addUnit) return string.Format("{0} {1}", temp3, FppTranslator.FppTranslatorMsg.GetValue("IDL_M"));
+                    if (addUnit) return string.Format("{0} {1}", metres, FppTranslator.FppTranslatorMsg.GetValue("IDL_M"));
 
-                    return temp3.ToString();
+                    return metres.ToString();
 
                 }
 
@@ -146,24 +146,24 @@ namespace BrareRel
             // 22.05 lb.
             if (_measurementSys == MeasurementSytem.Imperial)
             {
-                double temp2 = 0;
+                double pounds = 0;
                 if (iMdigits != -1)
-                    temp2 = System.Math.Round(ConvertToPounds(value), iMdigits); //lb - double
+                    pounds = System.Math.Round(ConvertToPounds(value), iMdigits); //lb - double
                 else
-                    temp2 = System.Math.Round(ConvertToPounds(value), 2); //lb - double
+                    pounds = System.Math.Round(ConvertToPounds(value), 2); //lb - double
 
-                if (addUnit) return string.Format("{0} {1}", temp2, FppTranslator.FppTranslatorMsg.GetValue("IDL_LB"));
-                return temp2.ToString();
+                if (addUnit) return string.Format("{0} {1}", pounds, FppTranslator.FppTranslatorMsg.GetValue("IDL_LB"));
+                return pounds.ToString();
             }
             else
             {
-                double temp3 = 0;
+                double kilograms = 0;
                 if (sIdigits != -1)
-                    temp3 = System.Math.Round(value, sIdigits); //Kg - double
+                    kilograms = System.Math.Round(value, sIdigits); //Kg - double
                 else
-                    temp3 = System.Math.Round(value, 2); //Kg - double
-                if (addUnit) return string.Format("{0} {1}", temp3, FppTranslator.FppTranslatorMsg.GetValue("IDL_KG"));
-                return temp3.ToString();
+                    kilograms = System.Math.Round(value, 2); //Kg - double
+                if (addUnit) return string.Format("{0} {1}", kilograms, FppTranslator.FppTranslatorMsg.GetValue("IDL_KG"));
+                return kilograms.ToString();
             }
         }
 
@@ -181,23 +181,23 @@ namespace BrareRel
             // value is in square millimetres. 1,000,000 mm² gives 1 m² or 10.76 sq ft.
             if (_measurementSys == MeasurementSytem.Imperial)
             {
-                double temp2 = 0;
+                double squareFeet = 0;
                 if (iMdigits != -1)
-                    temp2 = System.Math.Round(ConvertToSquareFeet(value), iMdigits);
+                    squareFeet = System.Math.Round(ConvertToSquareFeet(value), iMdigits);
                 else
-                    temp2 = System.Math.Round(ConvertToSquareFeet(value), 2);
-                if (addUnit) return string.Format("{0} {1}", temp2, FppTranslator.FppTranslatorMsg.GetValue("SQFT"));
-                return temp2.ToString();
+                    squareFeet = System.Math.Round(ConvertToSquareFeet(value), 2);
+                if (addUnit) return string.Format("{0} {1}", squareFeet, FppTranslator.FppTranslatorMsg.GetValue("SQFT"));
+                return squareFeet.ToString();
             }
             else
             {
-                double temp3 = 0;
+                double squareMetres = 0;
                 if (sIdigits != -1)
-                    temp3 = System.Math.Round(ConvertToSquareMeters(value), sIdigits);
+                    squareMetres = System.Math.Round(ConvertToSquareMeters(value), sIdigits);
                 else
-                    temp3 = System.Math.Round(ConvertToSquareMeters(value), 2);
-                if (addUnit) return string.Format("{0} {1}", temp3, FppTranslator.FppTranslatorMsg.GetValue("IDL_MQ"));
-                return temp3.ToString();
+                    squareMetres = System.Math.Round(ConvertToSquareMeters(value), 2);
+                if (addUnit) return string.Format("{0} {1}", squareMetres, FppTranslator.FppTranslatorMsg.GetValue("IDL_MQ"));
+                return squareMetres.ToString();
             }
         }
 
