@@ -522,10 +522,10 @@ namespace CalreRex
 				#endregion
 
 				#region GLS
-				var groups2 = ListPiecesGLS.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.MisureLxH + piece.Arco.ToString());
+				var glassGroups = ListPiecesGLS.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.MisureLxH + piece.Arco.ToString());
 
-				List<Model.PieceData> listPieces2 = new List<Model.PieceData>();
-				foreach (var group in groups2)
+				List<Model.PieceData> glassPieces = new List<Model.PieceData>();
+				foreach (var group in glassGroups)
 				{
 					int count = 0;
 					double peri = 0;
@@ -547,17 +547,17 @@ namespace CalreRex
 					pd.Voce = "-";
 					pd.Id = "-";
 					pd.Tipo = "-";
-					listPieces2.Add(pd);
+					glassPieces.Add(pd);
 				}
 				ListPiecesGLS.Clear();
-				ListPiecesGLS.AddRange(listPieces2);
+				ListPiecesGLS.AddRange(glassPieces);
 				#endregion
 
 				#region PAN
-				var groups3 = ListPiecesPAN.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.MisureLxH + piece.Arco.ToString());
+				var panelGroups = ListPiecesPAN.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.MisureLxH + piece.Arco.ToString());
 
-				List<Model.PieceData> listPieces3 = new List<Model.PieceData>();
-				foreach (var group in groups3)
+				List<Model.PieceData> panelPieces = new List<Model.PieceData>();
+				foreach (var group in panelGroups)
 				{
 					int count = 0;
 					double peri = 0;
@@ -579,17 +579,17 @@ namespace CalreRex
 					pd.Voce = "-";
 					pd.Tipo = "-";
 					pd.Id = "-";
-					listPieces3.Add(pd);
+					panelPieces.Add(pd);
 				}
 				ListPiecesPAN.Clear();
-				ListPiecesPAN.AddRange(listPieces3);
+				ListPiecesPAN.AddRange(panelPieces);
 				#endregion
 
 				#region FIT
-				var groups4 = ListPiecesFIT.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.Misura + piece.CodiceColore + piece.TipoAccessorio);
+				var fittingGroups = ListPiecesFIT.GroupBy(piece => piece.Serie + piece.Codice + piece.TrattamentoEst.ToString() + piece.TrattamentoInt.ToString() + piece.Misura + piece.CodiceColore + piece.TipoAccessorio);
 
-				List<Model.PieceData> listPieces4 = new List<Model.PieceData>();
-				foreach (var group in groups4)
+				List<Model.PieceData> fittingPieces = new List<Model.PieceData>();
+				foreach (var group in fittingGroups)
 				{
 					int quantità = 0;
 					double misura = 0;
@@ -612,10 +612,10 @@ namespace CalreRex
 						pd.Misura = misura.ToString();
 					}
 					
-					listPieces4.Add(pd);
+					fittingPieces.Add(pd);
 				}
 				ListPiecesFIT.Clear();
-				ListPiecesFIT.AddRange(listPieces4);
+				ListPiecesFIT.AddRange(fittingPieces);
 				#endregion
 
 			}
@@ -1417,12 +1417,12 @@ namespace CalreRex
 						Graphics gfx = Graphics.FromImage(bmpNew);
 						gfx.DrawImage(bmpOriginal, new Rectangle(0, 0, IMAGE_HL_BIG, IMAGE_HL_BIG));
 
-						MemoryStream ms1 = new MemoryStream();
-						bmpNew.Save(ms1, ImageFormat.Png);
-						ms1.Position = 0;
+						MemoryStream msBig = new MemoryStream();
+						bmpNew.Save(msBig, ImageFormat.Png);
+						msBig.Position = 0;
 
 						pieceData.ImmagineProfiloGrande.BeginInit();
-						pieceData.ImmagineProfiloGrande.StreamSource = ms1;
+						pieceData.ImmagineProfiloGrande.StreamSource = msBig;
 						pieceData.ImmagineProfiloGrande.CacheOption = BitmapCacheOption.OnLoad;
 						pieceData.ImmagineProfiloGrande.EndInit();
 
@@ -1435,12 +1435,12 @@ namespace CalreRex
 						gfx = Graphics.FromImage(bmpNew);
 						gfx.DrawImage(bmpOriginal, new Rectangle(0, 0, IMAGE_HL, IMAGE_HL));
 
-						MemoryStream ms2 = new MemoryStream();
-						bmpNew.Save(ms2, ImageFormat.Png);
-						ms2.Position = 0;
+						MemoryStream ms = new MemoryStream();
+						bmpNew.Save(ms, ImageFormat.Png);
+						ms.Position = 0;
 
 						pieceData.ImmagineProfilo.BeginInit();
-						pieceData.ImmagineProfilo.StreamSource = ms2;
+						pieceData.ImmagineProfilo.StreamSource = ms;
 						pieceData.ImmagineProfilo.CacheOption = BitmapCacheOption.OnLoad;
 						pieceData.ImmagineProfilo.EndInit();
 					}
@@ -1452,12 +1452,12 @@ namespace CalreRex
 						Graphics gfx = Graphics.FromImage(bmpNew);
 						gfx.DrawImage(bmpOriginal, new Rectangle(0, 0, IMAGE_HL_BIG, IMAGE_HL_BIG));
 
-						MemoryStream ms1 = new MemoryStream();
-						bmpNew.Save(ms1, ImageFormat.Png);
-						ms1.Position = 0;
+						MemoryStream msBig = new MemoryStream();
+						bmpNew.Save(msBig, ImageFormat.Png);
+						msBig.Position = 0;
 
 						pieceData.ImmagineProfiloGrande.BeginInit();
-						pieceData.ImmagineProfiloGrande.StreamSource = ms1;
+						pieceData.ImmagineProfiloGrande.StreamSource = msBig;
 						pieceData.ImmagineProfiloGrande.CacheOption = BitmapCacheOption.OnLoad;
 						pieceData.ImmagineProfiloGrande.EndInit();
 
@@ -1467,12 +1467,12 @@ namespace CalreRex
 						gfx = Graphics.FromImage(bmpNew);
 						gfx.DrawImage(bmpOriginal, new Rectangle(0, 0, IMAGE_HL, IMAGE_HL));
 
-						MemoryStream ms2 = new MemoryStream();
-						bmpNew.Save(ms2, ImageFormat.Png);
-						ms2.Position = 0;
+						MemoryStream ms = new MemoryStream();
+						bmpNew.Save(ms, ImageFormat.Png);
+						ms.Position = 0;
 
 						pieceData.ImmagineProfilo.BeginInit();
-						pieceData.ImmagineProfilo.StreamSource = ms2;
+						pieceData.ImmagineProfilo.StreamSource = ms;
 						pieceData.ImmagineProfilo.CacheOption = BitmapCacheOption.OnLoad;
 						pieceData.ImmagineProfilo.EndInit();
 					}
@@ -1484,23 +1484,23 @@ namespace CalreRex
 					Model.InfoImgDXF info = VCDataCalc.GetInfoImgDXF(itemData, IMAGE_HL, IMAGE_HL_BIG);
 					System.Drawing.Image imHLBig = new BrareRel.DxfDocument().CreateImageFromFile(Path.Combine(FPProIni.System.DxfPath, itemData.dxfFile), IMAGE_HL_BIG, IMAGE_HL_BIG, info.orientation, info.leftRight, info.upDown, 0, null, false);
 
-					MemoryStream ms1 = new MemoryStream();
-					imHLBig.Save(ms1, ImageFormat.Png);
-					ms1.Position = 0;
+					MemoryStream msBig = new MemoryStream();
+					imHLBig.Save(msBig, ImageFormat.Png);
+					msBig.Position = 0;
 
 					pieceData.ImmagineProfiloGrande.BeginInit();
-					pieceData.ImmagineProfiloGrande.StreamSource = ms1;
+					pieceData.ImmagineProfiloGrande.StreamSource = msBig;
 					pieceData.ImmagineProfiloGrande.CacheOption = BitmapCacheOption.OnLoad;
 					pieceData.ImmagineProfiloGrande.EndInit();
 
 					System.Drawing.Image imHL = new BrareRel.DxfDocument().CreateImageFromFile(Path.Combine(FPProIni.System.DxfPath, itemData.dxfFile), IMAGE_HL, IMAGE_HL, info.orientation, info.leftRight, info.upDown, 0, null, false);
 
-					MemoryStream ms2 = new MemoryStream();
-					imHL.Save(ms2, ImageFormat.Png);
-					ms2.Position = 0;
+					MemoryStream ms = new MemoryStream();
+					imHL.Save(ms, ImageFormat.Png);
+					ms.Position = 0;
 
 					pieceData.ImmagineProfilo.BeginInit();
-					pieceData.ImmagineProfilo.StreamSource = ms2;
+					pieceData.ImmagineProfilo.StreamSource = ms;
 					pieceData.ImmagineProfilo.CacheOption = BitmapCacheOption.OnLoad;
 					pieceData.ImmagineProfilo.EndInit();
 				}
