@@ -279,12 +279,12 @@ namespace BrareRel
             // entities report Length, arcs report radius and chord.
             count = entListLength.EntitiesNumber;
             node = entListLength.First;
-            for (int a3 = 0; a3 < count; a3++)
+            for (int entityIndex = 0; entityIndex < count; entityIndex++)
             {
                 double Xc = 0.0;
                 double Yc = 0.0;
                 node.Value.GetMidPoint(ref Xc, ref Yc);
-                string enumArc = "(" + (a3 + 1).ToString() + ")";
+                string enumArc = "(" + (entityIndex + 1).ToString() + ")";
                 if (node.Value.ID == TEntityTypeEnum.ARC_ID)
                 {
                     ArcInfo ai = new ArcInfo();
@@ -308,7 +308,7 @@ namespace BrareRel
             }
             count = entListAngles.EntitiesNumber;
             node = entListAngles.First;
-            for (int a4 = 0; a4 < count; a4++)
+            for (int angleIndex = 0; angleIndex < count; angleIndex++)
             {
                 entList.AddEntity(node.Value, true);
                 node = node.Next;
@@ -569,12 +569,12 @@ namespace BrareRel
             while (unified);
             count = entListLength.EntitiesNumber;
             node = entListLength.First;
-            for (int a3 = 0; a3 < count; a3++)
+            for (int entityIndex = 0; entityIndex < count; entityIndex++)
             {
                 double Xc = 0.0;
                 double Yc = 0.0;
                 node.Value.GetMidPoint(ref Xc, ref Yc);
-                string enumArc = "(" + (a3 + 1).ToString() + ")";
+                string enumArc = "(" + (entityIndex + 1).ToString() + ")";
                 if (node.Value.ID == TEntityTypeEnum.ARC_ID)
                 {
                     ArcInfo ai = new ArcInfo();
@@ -598,7 +598,7 @@ namespace BrareRel
             }
             count = entListAngles.EntitiesNumber;
             node = entListAngles.First;
-            for (int a4 = 0; a4 < count; a4++)
+            for (int angleIndex = 0; angleIndex < count; angleIndex++)
             {
                 entList.AddEntity(node.Value, true);
                 node = node.Next;
