@@ -152,9 +152,9 @@ namespace FppFileManager
                         pinnedPacket.Free();
                         // ComputedItemsList keeps each item number once, in the order first met,
                         // while LSTADataList keeps every record, duplicates included.
-                        if (ComputedItemsList.Contains((Int32)strRecordOLD.ItemNumber) == false)
+                        if (ComputedItemsList.Contains(strRecordOLD.ItemNumber) == false)
                         {
-                            ComputedItemsList.Add((Int32)strRecordOLD.ItemNumber);
+                            ComputedItemsList.Add(strRecordOLD.ItemNumber);
                         }
 
                         temp.jobName = strRecordOLD.JobName;
@@ -360,9 +360,9 @@ namespace FppFileManager
                         strRecord1 = (LST_RECORD)Marshal.PtrToStructure(pinnedPacket.AddrOfPinnedObject(), typeof(LST_RECORD));
 
                         pinnedPacket.Free();
-                        if (ComputedItemsList.Contains((Int32)strRecord1.ItemNumber) == false)
+                        if (ComputedItemsList.Contains(strRecord1.ItemNumber) == false)
                         {
-                            ComputedItemsList.Add((Int32)strRecord1.ItemNumber);
+                            ComputedItemsList.Add(strRecord1.ItemNumber);
                         }
 
                         temp.jobName = strRecord1.JobName;
@@ -791,7 +791,7 @@ namespace FppFileManager
 
                             long_double element = new long_double();
 
-                            element.value = BitConverter.GetBytes((double)item.Values[i]);
+                            element.value = BitConverter.GetBytes(item.Values[i]);
 
                             Int32 _intreturn = Marshal.SizeOf(typeof(long_double));
                             IntPtr _pt1 = Marshal.AllocHGlobal(_intreturn);
@@ -819,8 +819,8 @@ namespace FppFileManager
                             tmpMacRecord.Name = rec.Name;
                             tmpMacRecord.NeedQuote = rec.NeedQuote;
                             tmpMacRecord.ProfileMirroring = rec.ProfileMirroring;
-                            tmpMacRecord.Quote1.value = BitConverter.GetBytes((double)rec.Quote1);
-                            tmpMacRecord.Quote2.value = BitConverter.GetBytes((double)rec.Quote2);
+                            tmpMacRecord.Quote1.value = BitConverter.GetBytes(rec.Quote1);
+                            tmpMacRecord.Quote2.value = BitConverter.GetBytes(rec.Quote2);
                             tmpMacRecord.ReverseMachining = rec.ReverseMachining;
                             tmpMacRecord.SubElementCode = rec.SubElementCode;
                             tmpMacRecord.SubElementSerie = rec.SubElementSerie;
@@ -913,7 +913,7 @@ namespace FppFileManager
 
                             long_double element = new long_double();
 
-                            element.value = BitConverter.GetBytes((double)item.Values[i]);
+                            element.value = BitConverter.GetBytes(item.Values[i]);
 
                             Int32 _intreturn = Marshal.SizeOf(typeof(long_double));
                             IntPtr _pt1 = Marshal.AllocHGlobal(_intreturn);
@@ -941,8 +941,8 @@ namespace FppFileManager
                             tmpMacRecord.Name = rec.Name;
                             tmpMacRecord.NeedQuote = rec.NeedQuote;
                             tmpMacRecord.ProfileMirroring = rec.ProfileMirroring;
-                            tmpMacRecord.Quote1.value = BitConverter.GetBytes((double)rec.Quote1);
-                            tmpMacRecord.Quote2.value = BitConverter.GetBytes((double)rec.Quote2);
+                            tmpMacRecord.Quote1.value = BitConverter.GetBytes(rec.Quote1);
+                            tmpMacRecord.Quote2.value = BitConverter.GetBytes(rec.Quote2);
                             tmpMacRecord.ReverseMachining = rec.ReverseMachining;
                             tmpMacRecord.SubElementCode = rec.SubElementCode;
                             tmpMacRecord.SubElementSerie = rec.SubElementSerie;
