@@ -469,10 +469,10 @@ namespace FppUI_cs
                         // The start flag is stored as "1" or "0" text, the form every page-4
                         // handler compares against.
                         WizardInfo.OpStart[n].Add(start == 1 ? "1" : "0");
-                        WizardInfo.OpName[n].Add((string)opName.ToString());
-                        WizardInfo.OpDescr[n].Add((string)opDescr.ToString());
-                        WizardInfo.ParamName[n].Add((string)paramName.ToString());
-                        WizardInfo.ParamValue[n].Add((string)paramValue.ToString());
+                        WizardInfo.OpName[n].Add(opName.ToString());
+                        WizardInfo.OpDescr[n].Add(opDescr.ToString());
+                        WizardInfo.ParamName[n].Add(paramName.ToString());
+                        WizardInfo.ParamValue[n].Add(paramValue.ToString());
                         status = FileMRX.MRX_Edit_GetSymmetryInfo_Next(ref start, opName, opDescr, paramName, paramValue);
                     }
                 }
@@ -1335,8 +1335,8 @@ namespace FppUI_cs
             {
                 if (WizardInfo.OpStart[GetSymmetryIndex()][i].ToString().Equals("1"))
                 {
-                    string opn = (string)WizardInfo.OpName[GetSymmetryIndex()][i].ToString().ToUpper().Trim();
-                    string opd = (string)WizardInfo.OpDescr[GetSymmetryIndex()][i].ToString().Trim();
+                    string opn = WizardInfo.OpName[GetSymmetryIndex()][i].ToString().ToUpper().Trim();
+                    string opd = WizardInfo.OpDescr[GetSymmetryIndex()][i].ToString().Trim();
                     OperationsNameList.Add(opn);
                     OperationsDescrList.Add(opd);
                     lvItem = new ListViewItem();
@@ -1366,8 +1366,8 @@ namespace FppUI_cs
                 if (listView4_Operation.Items[i].Selected)
                 {
                     opIndex = Convert.ToInt16(listView4_Operation.Items[i].Tag.ToString());
-                    opName = ((string)WizardInfo.OpName[GetSymmetryIndex()][opIndex]).ToString().ToUpper().Trim();
-                    opDescr = ((string)WizardInfo.OpDescr[GetSymmetryIndex()][opIndex]).ToString().Trim();
+                    opName = ((string)WizardInfo.OpName[GetSymmetryIndex()][opIndex]).ToUpper().Trim();
+                    opDescr = ((string)WizardInfo.OpDescr[GetSymmetryIndex()][opIndex]).Trim();
                     break;
                 }
             }
@@ -1413,8 +1413,8 @@ namespace FppUI_cs
                 if (listView4_Operation.Items[i].Selected)
                 {
                     opIndex = Convert.ToInt16(listView4_Operation.Items[i].Tag.ToString());
-                    opName = ((string)WizardInfo.OpName[GetSymmetryIndex()][opIndex]).ToString().ToUpper().Trim();
-                    ((string)WizardInfo.OpDescr[GetSymmetryIndex()][opIndex]).ToString().Trim();
+                    opName = ((string)WizardInfo.OpName[GetSymmetryIndex()][opIndex]).ToUpper().Trim();
+                    ((string)WizardInfo.OpDescr[GetSymmetryIndex()][opIndex]).Trim();
                     break;
                 }
             }
@@ -1504,8 +1504,8 @@ namespace FppUI_cs
                 for (int i = opIndex; i < WizardInfo.OpStart[GetSymmetryIndex()].Count; i++)
                 {
                     if (i != opIndex && WizardInfo.OpStart[GetSymmetryIndex()][i].ToString().Equals("1")) break;
-                    string prn = ((string)WizardInfo.ParamName[GetSymmetryIndex()][i]).ToString().Trim();
-                    string pra = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][i]).ToString().ToUpper().Trim();
+                    string prn = ((string)WizardInfo.ParamName[GetSymmetryIndex()][i]).Trim();
+                    string pra = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][i]).ToUpper().Trim();
                     // A start row whose parameter is still empty is the placeholder of an
                     // operation with no parameters, so it is not listed.
                     if (prn.Length > 0 && pra.Length > 0)
@@ -1549,8 +1549,8 @@ namespace FppUI_cs
                 if (listView4_Parameter.Items[i].Selected)
                 {
                     prIndex = Convert.ToInt16(listView4_Parameter.Items[i].Tag.ToString());
-                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).ToString().Trim();
-                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToString().ToUpper().Trim();
+                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).Trim();
+                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToUpper().Trim();
                     break;
                 }
             }
@@ -1571,7 +1571,7 @@ namespace FppUI_cs
                     // An empty parameter on the start row means the operation has no parameters
                     // yet, so that row is filled in place. RemoveAt followed by Insert at the same
                     // index keeps the five lists aligned.
-                    if (((string)WizardInfo.ParamName[GetSymmetryIndex()][opIndex]).ToString().Length == 0)
+                    if (((string)WizardInfo.ParamName[GetSymmetryIndex()][opIndex]).Length == 0)
                     {
                         WizardInfo.ParamName[GetSymmetryIndex()].RemoveAt(opIndex);
                         WizardInfo.ParamName[GetSymmetryIndex()].Insert(opIndex, prName);
@@ -1656,8 +1656,8 @@ namespace FppUI_cs
                 {
                     prIndexView = i;
                     prIndex = Convert.ToInt16(listView4_Parameter.Items[i].Tag.ToString());
-                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).ToString().Trim();
-                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToString().ToUpper().Trim();
+                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).Trim();
+                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToUpper().Trim();
                     break;
                 }
             }
@@ -1717,8 +1717,8 @@ namespace FppUI_cs
                 if (listView4_Parameter.Items[i].Selected)
                 {
                     prIndex = Convert.ToInt16(listView4_Parameter.Items[i].Tag.ToString());
-                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).ToString().Trim();
-                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToString().ToUpper().Trim();
+                    prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][prIndex]).Trim();
+                    prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][prIndex]).ToUpper().Trim();
                     break;
                 }
             }
