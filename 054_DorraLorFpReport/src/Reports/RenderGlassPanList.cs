@@ -279,9 +279,9 @@ namespace DorraLor.FpReport.Reports
                                 && list.ous == itemWork.ous
                                 )
                             {
-                                bool flag1 = true;
+                                bool valuesMatch = true;
                                 int count = 0;
-                                for (int i = 0; flag1 && i < list.ValuesNumber; i++)
+                                for (int i = 0; valuesMatch && i < list.ValuesNumber; i++)
                                 {
                                     // Values at index 0 and 1 are skipped, and only values from
                                     // index 2 on must match within a tolerance of 0.01
@@ -300,12 +300,12 @@ namespace DorraLor.FpReport.Reports
                                     }
                                     else
                                     {
-                                        flag1 = false;
+                                        valuesMatch = false;
                                         ugual = new FPProItemData();
                                         break;
                                     }
                                 }
-                                if (flag1 == true)
+                                if (valuesMatch == true)
                                 {
                                     break;
                                 }
@@ -325,9 +325,9 @@ namespace DorraLor.FpReport.Reports
                                 && list.treatment.name == itemWork.treatment.name
                                 && list.ous == itemWork.ous)
                             {
-                                bool flag2 = true;
+                                bool valuesMatch = true;
                                 int count = 0;
-                                for (int i = 0; flag2 && i < list.ValuesNumber; i++)
+                                for (int i = 0; valuesMatch && i < list.ValuesNumber; i++)
                                 {
                                     if (i < 2)
                                         count++;
@@ -338,12 +338,12 @@ namespace DorraLor.FpReport.Reports
                                     }
                                     else
                                     {
-                                        flag2 = false;
+                                        valuesMatch = false;
                                         ugual = new FPProItemData();
                                         break;
                                     }
                                 }
-                                if (flag2 == true)
+                                if (valuesMatch == true)
                                 {
                                     break;
                                 }
@@ -362,9 +362,9 @@ namespace DorraLor.FpReport.Reports
                                 && list.treatment.name == itemWork.treatment.name
                                 && list.ous == itemWork.ous)
                             {
-                                bool flag2 = true;
+                                bool valuesMatch = true;
                                 int count = 0;
-                                for (int i = 0; flag2 && i < list.ValuesNumber; i++)
+                                for (int i = 0; valuesMatch && i < list.ValuesNumber; i++)
                                 {
                                     if (i < 2)
                                         count++;
@@ -375,12 +375,12 @@ namespace DorraLor.FpReport.Reports
                                     }
                                     else
                                     {
-                                        flag2 = false;
+                                        valuesMatch = false;
                                         ugual = new FPProItemData();
                                         break;
                                     }
                                 }
-                                if (flag2 == true)
+                                if (valuesMatch == true)
                                 {
                                     break;
                                 }
@@ -829,12 +829,12 @@ namespace DorraLor.FpReport.Reports
                         }
                     }
 
-                    bool flag0 = false;
+                    bool groupHeaderAdded = false;
                     foreach (FPProItemData item in itemGrouped)
                     {
-                        if (flag0 == false)
+                        if (groupHeaderAdded == false)
                         {
-                            flag0 = true;
+                            groupHeaderAdded = true;
                             // When printing by class, a spacer row is added before every block. It
                             // only carries a class title when the class differs from the previous
                             // titled one. Class is not part of the block key, so the title shows
@@ -1017,9 +1017,9 @@ namespace DorraLor.FpReport.Reports
                             && list.treatment.name == itemWork.treatment.name
                             && list.ous == itemWork.ous)
                         {
-                            bool flag1 = true;
+                            bool valuesMatch = true;
                             int count = 0;
-                            for (int i = 0; flag1 && i < list.ValuesNumber; i++)
+                            for (int i = 0; valuesMatch && i < list.ValuesNumber; i++)
                             {
                                 if (i < 2)
                                     count++;
@@ -1030,12 +1030,12 @@ namespace DorraLor.FpReport.Reports
                                 }
                                 else
                                 {
-                                    flag1 = false;
+                                    valuesMatch = false;
                                     ugual = new FPProItemData();
                                     break;
                                 }
                             }
-                            if (flag1 == true)
+                            if (valuesMatch == true)
                             {
                                 break;
                             }
@@ -1056,9 +1056,9 @@ namespace DorraLor.FpReport.Reports
                             && list.treatment.color == itemWork.treatment.color
                             && list.ous == itemWork.ous)
                         {
-                            bool flag2 = true;
+                            bool valuesMatch = true;
                             int count = 0;
-                            for (int i = 0; flag2 && i < list.ValuesNumber; i++)
+                            for (int i = 0; valuesMatch && i < list.ValuesNumber; i++)
                             {
                                 if (i < 2)
                                     count++;
@@ -1069,12 +1069,12 @@ namespace DorraLor.FpReport.Reports
                                 }
                                 else
                                 {
-                                    flag2 = false;
+                                    valuesMatch = false;
                                     ugual = new FPProItemData();
                                     break;
                                 }
                             }
-                            if (flag2 == true)
+                            if (valuesMatch == true)
                             {
                                 break;
                             }
@@ -1157,7 +1157,7 @@ namespace DorraLor.FpReport.Reports
                 double WeightPann = 0; double Densityxx = 0;
 
                 //Inizializzo valori di riga totale report lista
-                bool flag0 = false;
+                bool groupHeaderAdded = false;
                 foreach (FPProItemData item in itemGrouped)
                 {
                     // Unlike the list without paging, without SinglePieceFlag area and perimeter
@@ -1207,9 +1207,9 @@ namespace DorraLor.FpReport.Reports
 
                 foreach (FPProItemData item in itemGrouped)
                 {
-                    if (flag0 == false)
+                    if (groupHeaderAdded == false)
                     {
-                        flag0 = true;
+                        groupHeaderAdded = true;
                         totPieces = totPieces + groupPieces;
                         this.Rows.Insert(++currRows); Rows[currRows].Height = 5;
                         RenderProfile header = new RenderProfile(new RenderProfileStructData
