@@ -45,14 +45,14 @@ namespace DorraLor.FpReport.Forms
             var g = pbxDraw.CreateGraphics();
             g.CompositingQuality = CompositingQuality.HighQuality;
             bool bNoMsg = true;
-            var manager = new FppFileManagerClass(FPProIni.System.JobPath, CurrentJob.JobName,
+            var stringItems = new FppFileManagerClass(FPProIni.System.JobPath, CurrentJob.JobName,
                 FPProIni.System.TmpPath + @"\bmp", out bNoMsg).FpProDataList.Where(x => x.readerType == FPReaderType.FPR_STRING).ToList();
 
             // Indexing [0] throws ArgumentOutOfRangeException when the job has no string items.
-            var lsa13 = manager[0];
+            var lsa = stringItems[0];
             g.Clear(Color.LightCyan);
-            if (lsa13.ValuesNumber == 48 &&
-                MathUtility.CheckTolerance(lsa13.Values[41], 0, ToleranceCheckTypeEnum.MORE, 0.01))
+            if (lsa.ValuesNumber == 48 &&
+                MathUtility.CheckTolerance(lsa.Values[41], 0, ToleranceCheckTypeEnum.MORE, 0.01))
             {
                 var cx = new PointF();
                 var cy = new PointF();
@@ -63,27 +63,27 @@ namespace DorraLor.FpReport.Forms
                 // extent.
                 for (var i = 12; i < 48; i += 3)
                 {
-                    maxX = Math.Max(maxX, lsa13.Values[i]);
-                    maxY = Math.Max(maxY, lsa13.Values[i + 1]);
+                    maxX = Math.Max(maxX, lsa.Values[i]);
+                    maxY = Math.Max(maxY, lsa.Values[i + 1]);
                 }
                 ratio = (pbxDraw.Width / maxX);
                 ratio = Math.Min(ratio, (pbxDraw.Height / maxY));
-                cx.X = (float)(lsa13.Values[39] * ratio);
-                cx.Y = (float)(lsa13.Values[40] * ratio);
-                cy.X = (float)(lsa13.Values[42] * ratio);
-                cy.Y = (float)(lsa13.Values[43] * ratio);
+                cx.X = (float)(lsa.Values[39] * ratio);
+                cx.Y = (float)(lsa.Values[40] * ratio);
+                cy.X = (float)(lsa.Values[42] * ratio);
+                cy.Y = (float)(lsa.Values[43] * ratio);
                 // Here reale is the sagitta with the sign dropped, and ira the radius.
-                var reale = Math.Abs(lsa13.Values[44] * ratio);
-                var distance = Vector.DistanceIndouble(lsa13.Values[42] * ratio, lsa13.Values[43] * ratio,
-                    lsa13.Values[45] * ratio, lsa13.Values[46] * ratio, 0.01);
+                var reale = Math.Abs(lsa.Values[44] * ratio);
+                var distance = Vector.DistanceIndouble(lsa.Values[42] * ratio, lsa.Values[43] * ratio,
+                    lsa.Values[45] * ratio, lsa.Values[46] * ratio, 0.01);
                 // Radius from sagitta and chord. Example: reale 2 and chord 8 give (4 + 16) / 4 =
                 // 5.
                 var ira = (reale * reale + ((distance / 2) * (distance / 2))) / (2 * reale);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Black, cx, cy);
                 var pt2 = new PointF();
-                pt2.X = (float)(lsa13.Values[45] * ratio);
-                pt2.Y = (float)(lsa13.Values[46] * ratio);
+                pt2.X = (float)(lsa.Values[45] * ratio);
+                pt2.Y = (float)(lsa.Values[46] * ratio);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Red, cy, pt2);
                 var middleX = (cy.X + pt2.X) / 2;
@@ -148,21 +148,21 @@ namespace DorraLor.FpReport.Forms
                 var p1_arco1 = new PointF();
                 var p2_arco1 = new PointF();
 
-                p1_arco1.X = (float)(lsa13.Values[12] * ratio);
-                p1_arco1.Y = (float)(lsa13.Values[13] * ratio);
+                p1_arco1.X = (float)(lsa.Values[12] * ratio);
+                p1_arco1.Y = (float)(lsa.Values[13] * ratio);
 
 
-                p2_arco1.X = (float)(lsa13.Values[15] * ratio);
-                p2_arco1.Y = (float)(lsa13.Values[16] * ratio);
-                var reale_arco1 = Math.Abs(lsa13.Values[17] * ratio);
-                var distance_arco1 = Vector.DistanceIndouble(lsa13.Values[15] * ratio, lsa13.Values[16] * ratio,
-                    lsa13.Values[18] * ratio, lsa13.Values[19] * ratio, 0.01);
+                p2_arco1.X = (float)(lsa.Values[15] * ratio);
+                p2_arco1.Y = (float)(lsa.Values[16] * ratio);
+                var reale_arco1 = Math.Abs(lsa.Values[17] * ratio);
+                var distance_arco1 = Vector.DistanceIndouble(lsa.Values[15] * ratio, lsa.Values[16] * ratio,
+                    lsa.Values[18] * ratio, lsa.Values[19] * ratio, 0.01);
                 var ira_arco1 = (reale_arco1 * reale_arco1 + ((distance_arco1 / 2) * (distance_arco1 / 2))) / (2 * reale_arco1);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Black, p1_arco1, p2_arco1);
                 var p3_arco1 = new PointF();
-                p3_arco1.X = (float)(lsa13.Values[18] * ratio);
-                p3_arco1.Y = (float)(lsa13.Values[19] * ratio);
+                p3_arco1.X = (float)(lsa.Values[18] * ratio);
+                p3_arco1.Y = (float)(lsa.Values[19] * ratio);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Red, p2_arco1, p3_arco1);
 
@@ -226,15 +226,14 @@ namespace DorraLor.FpReport.Forms
             bool bNoMsg = true;
             // SingleOrDefault throws InvalidOperationException when more than one item has this
             // id.
-            var lsa13 = new FppFileManagerClass(FPProIni.System.JobPath, CurrentJob.JobName,
+            var lsa = new FppFileManagerClass(FPProIni.System.JobPath, CurrentJob.JobName,
                     FPProIni.System.TmpPath + @"\bmp", out bNoMsg).FpProDataList.Where(x => x.readerType == FPReaderType.FPR_STRING).ToList()
                 .SingleOrDefault(elt => elt.id == "20.0006.00.TEL.A"); ;
-            if (lsa13 == null)
+            if (lsa == null)
                 return;
-            var x3 = string.IsNullOrEmpty(lsa13.id);
             g.Clear(Color.LightCyan);
-            if (lsa13.ValuesNumber == 48 &&
-                MathUtility.CheckTolerance(lsa13.Values[41], 0, ToleranceCheckTypeEnum.MORE, 0.01))
+            if (lsa.ValuesNumber == 48 &&
+                MathUtility.CheckTolerance(lsa.Values[41], 0, ToleranceCheckTypeEnum.MORE, 0.01))
             {
                 var cx = new PointF();
                 var cy = new PointF();
@@ -243,24 +242,24 @@ namespace DorraLor.FpReport.Forms
                 double maxY = 0;
                 for (var i = 12; i < 48; i += 3)
                 {
-                    maxX = Math.Max(maxX, lsa13.Values[i]);
-                    maxY = Math.Max(maxY, lsa13.Values[i + 1]);
+                    maxX = Math.Max(maxX, lsa.Values[i]);
+                    maxY = Math.Max(maxY, lsa.Values[i + 1]);
                 }
                 ratio = (pbxDraw.Width / maxX);
                 ratio = Math.Min(ratio, (pbxDraw.Height / maxY));
-                cx.X = (float)(lsa13.Values[39] * ratio);
-                cx.Y = (float)(lsa13.Values[40] * ratio);
-                cy.X = (float)(lsa13.Values[42] * ratio);
-                cy.Y = (float)(lsa13.Values[43] * ratio);
-                var reale = Math.Abs(lsa13.Values[44] * ratio);
-                var distance = Vector.DistanceIndouble(lsa13.Values[42] * ratio, lsa13.Values[43] * ratio,
-                    lsa13.Values[45] * ratio, lsa13.Values[46] * ratio, 0.01);
+                cx.X = (float)(lsa.Values[39] * ratio);
+                cx.Y = (float)(lsa.Values[40] * ratio);
+                cy.X = (float)(lsa.Values[42] * ratio);
+                cy.Y = (float)(lsa.Values[43] * ratio);
+                var reale = Math.Abs(lsa.Values[44] * ratio);
+                var distance = Vector.DistanceIndouble(lsa.Values[42] * ratio, lsa.Values[43] * ratio,
+                    lsa.Values[45] * ratio, lsa.Values[46] * ratio, 0.01);
                 var ira = (reale * reale + ((distance / 2) * (distance / 2))) / (2 * reale);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Black, cx, cy);
                 var pt2 = new PointF();
-                pt2.X = (float)(lsa13.Values[45] * ratio);
-                pt2.Y = (float)(lsa13.Values[46] * ratio);
+                pt2.X = (float)(lsa.Values[45] * ratio);
+                pt2.Y = (float)(lsa.Values[46] * ratio);
                 System.Threading.Thread.Sleep(500);
                 g.DrawLine(Pens.Red, cy, pt2);
                 var middleX = (cy.X + pt2.X) / 2;
