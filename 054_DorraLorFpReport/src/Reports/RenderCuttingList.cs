@@ -139,7 +139,7 @@ namespace DorraLor.FpReport.Reports
             }
 
             if (_isHorizontalMode)
-                this.Cols.Count = 9;
+                this.Cols.Count = ConfigRead.CUT_OPT_TABLE_COL_COUNT;
             else
                 this.Cols.Count = init_tabDrawCnf.tabColCount;
 
@@ -1405,7 +1405,7 @@ namespace DorraLor.FpReport.Reports
 
             // The column count is forced back to 9 on each call, because the 3-column slots assume
             // it.
-            this.Cols.Count = 9;
+            this.Cols.Count = ConfigRead.CUT_OPT_TABLE_COL_COUNT;
 
             string text = string.Empty;
             string text2 = string.Empty;
