@@ -354,7 +354,7 @@ namespace DorraLor.FpReport.Reports
             {
                 // Fittings of type 1 are skipped only when their multiplier is zero; every other
                 // fitting is listed.
-                if (fit.Type != 1 || fit.FMultiply != 0)
+                if (fit.Type != FppTranslatorMsg.Constants.FT_PIECE || fit.FMultiply != 0)
                 {
                     if (string.IsNullOrEmpty(category) || category != fit.category)
                     {
@@ -462,7 +462,7 @@ namespace DorraLor.FpReport.Reports
                         {FppUtility.RepStyle.SetCellStyle(Cells[_currentFitInd, 7], fit.code, true, setBackColor, _currentRegularFontSize);}
                     // Type 4 uses the gaskets correction and shows only the corrected unit length;
                     // the total length column stays empty for this type.
-                    if (fit.Type == 4)
+                    if (fit.Type == FppTranslatorMsg.Constants.FT_GASKET)
                     {
                         double lenRed = fit.length;
                         // The correction is a percentage read with invariant culture, so the

@@ -408,7 +408,7 @@ namespace DorraLor.FpReport.Reports
             {
                 // Piece fittings (type 1) with a zero multiplier are skipped entirely. Every other
                 // type is listed even when its multiplier is zero.
-                if (lstFit.Type != 1 || lstFit.FMultiply != 0)
+                if (lstFit.Type != FppTranslator.FppTranslatorMsg.Constants.FT_PIECE || lstFit.FMultiply != 0)
                 {
                     if (string.IsNullOrEmpty(lastId) || lastId != lstFit.Type.ToString() || lastClasseFis != lstFit.classType)
                     {
@@ -509,7 +509,7 @@ namespace DorraLor.FpReport.Reports
                     // Type 4 rows show a corrected length, type 2 rows a multiplier times a
                     // corrected length, type 3 rows a corrected value with an area unit, and type
                     // 1 rows a piece count.
-                    if (lstFit.Type == 4) // Guarnizioni
+                    if (lstFit.Type == FppTranslator.FppTranslatorMsg.Constants.FT_GASKET) // Guarnizioni
                     {
 
                         double forMeter = lstFit.length;
@@ -531,7 +531,7 @@ namespace DorraLor.FpReport.Reports
                         
                         FppUtility.RepStyle.SetCellStyle(subTable2.Cells[0, 3], gasket, true, setBackColor, this._currentRegularFontSize);
                     }
-                    else  if (lstFit.Type == 2)
+                    else  if (lstFit.Type == FppTranslator.FppTranslatorMsg.Constants.FT_ML)
                     {
 
                         double forMeter = lstFit.length;
@@ -549,7 +549,7 @@ namespace DorraLor.FpReport.Reports
                         }
                         FppUtility.RepStyle.SetCellStyle(subTable2.Cells[0, 3], lstFit.FMultiply + " x " + lineFit, true, setBackColor, this._currentRegularFontSize);
                     }
-                    else if (lstFit.Type == 3) // Gommini
+                    else if (lstFit.Type == FppTranslator.FppTranslatorMsg.Constants.FT_MQ) // Gommini
                     {
 
                         double forSQMeter = lstFit.length;
@@ -566,7 +566,7 @@ namespace DorraLor.FpReport.Reports
                         }
                         FppUtility.RepStyle.SetCellStyle(subTable2.Cells[0, 3], rubberElements, true, setBackColor, this._currentRegularFontSize);
                     }
-                    else if (lstFit.Type == 1) // Accessorio
+                    else if (lstFit.Type == FppTranslator.FppTranslatorMsg.Constants.FT_PIECE) // Accessorio
                     {
                         FppUtility.RepStyle.SetCellStyle(subTable2.Cells[0, 2], FppTranslator.FppTranslatorMsg.GetValue("ID_UMPEZZO", "").ToUpper(), true, setBackColor, this._currentRegularFontSize);
                         // A positive quantity is multiplied by the multiplier, so 2 and 3 give 6.

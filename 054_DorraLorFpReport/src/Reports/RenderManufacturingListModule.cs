@@ -593,7 +593,7 @@ namespace DorraLor.FpReport.Reports
                     }
                 }
                 // Piece-type fittings (Type 1) with a zero multiplier are skipped entirely.
-                if (item2.Type!=1 || item2.FMultiply != 0)
+                if (item2.Type!=FppTranslatorMsg.Constants.FT_PIECE || item2.FMultiply != 0)
                 {
                     // && binds tighter than ||. A header starts on the first fitting, on any type
                     // change, or on a class change only when a match was found.
@@ -717,7 +717,7 @@ namespace DorraLor.FpReport.Reports
                         // Type 4 is printed as a length corrected by the gasket percentage. For
                         // example, 2000 with a correction of 5 prints 2100. The correction setting
                         // must parse with invariant culture.
-                        if (item2.Type == 4) // Guarnizioni
+                        if (item2.Type == FppTranslatorMsg.Constants.FT_GASKET) // Guarnizioni
                         {
                             //Gasket Correction
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
@@ -735,7 +735,7 @@ namespace DorraLor.FpReport.Reports
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], strLen, true, setBackColor, _currentRegularFontSize);
                             
                         }
-                        else if (item2.Type == 2)
+                        else if (item2.Type == FppTranslatorMsg.Constants.FT_ML)
                         {
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                             string strLen = MeasurementUnits.FormatDistance(length + (length * Convert.ToDouble(DorraLor.Core.FPPro.FPProIni.General.LinearFittingsCorrection, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)) / 100, false, true, -1, -1, false, false);
@@ -749,7 +749,7 @@ namespace DorraLor.FpReport.Reports
                             }
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], item2.FMultiply + " x " + strLen, true, setBackColor, _currentRegularFontSize);
                         }
-                        else if (item2.Type == 3)
+                        else if (item2.Type == FppTranslatorMsg.Constants.FT_MQ)
                         {
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                             string strLen = MeasurementUnits.FormatDistance(length + (length * Convert.ToDouble(DorraLor.Core.FPPro.FPProIni.General.LinearFittingsCorrection, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)) / 100, false, true, -1, -1, false, false);
@@ -763,7 +763,7 @@ namespace DorraLor.FpReport.Reports
                             }
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], strLen, true, setBackColor, _currentRegularFontSize);
                         }
-                        else if (item2.Type == 1)
+                        else if (item2.Type == FppTranslatorMsg.Constants.FT_PIECE)
                         {
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 2], FppTranslatorMsg.GetValue("ID_UMPEZZO", "").ToUpper(), true, setBackColor, _currentRegularFontSize);
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], iObj.Item1.Element("qty").Value.ToString(), true, setBackColor, _currentRegularFontSize);
