@@ -68,7 +68,7 @@ namespace DorraLor.FpReport
             
             string path_connection = FPPDbConnIni.FPPro.ConnectionString;
             // DbType 1 selects the MySQL connection string; any other value keeps the default one.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
             {
                 path_connection = FPPDbConnIni.FPProMySql.ConnectionString;
             }

@@ -2117,7 +2117,7 @@ namespace DorraLor.FpReport
             try
             {
                 string __conStr = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1) __conStr = FPPDbConnIni.FPProMySql.ConnectionString;
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL) __conStr = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 QueryHandler.InitQueryHandler(__conStr,
                                               FPProIni.System.MdbPath,

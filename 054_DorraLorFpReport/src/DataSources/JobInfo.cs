@@ -54,7 +54,7 @@ namespace DorraLor.FpReport.DataSources
                 // DbType 1 switches to the FPProMySql connection string; the same DbType is passed
                 // to QueryHandler.
                 string fppConnectStr = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1) fppConnectStr = FPPDbConnIni.FPProMySql.ConnectionString;
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL) fppConnectStr = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(fppConnectStr, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
                 _user = QueryHandler.GetJobUser(jobName);
                 

@@ -74,7 +74,7 @@ namespace DorraLor.FpReport.Reports
             // The MySQL connection string replaces the default one only when DbType is 1.
             // QueryHandler must be initialised before GetAllPrintableClass is called.
             string connStr = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 connStr = FPPDbConnIni.FPProMySql.ConnectionString;
 
             QueryHandler.InitQueryHandler(connStr, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);

@@ -69,7 +69,7 @@ namespace DorraLor.FpReport.Reports
 
 
             // With a MySQL database the MySQL connection string replaces the default one.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 ConnStr = FPPDbConnIni.FPProMySql.ConnectionString;
 
             // The query handler must be initialised before the two lookups below, because both

@@ -105,7 +105,7 @@ namespace DorraLor.FpReport.Reports
             _bodyHFirstPage = Template.Default(doc).BodyHeightFirstPage;
 
             string strconn = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
             {
                 strconn = FPPDbConnIni.FPProMySql.ConnectionString;
             }

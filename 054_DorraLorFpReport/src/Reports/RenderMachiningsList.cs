@@ -99,7 +99,7 @@ namespace DorraLor.FpReport.Reports
             _jobItems = jobItems;
 
             string cs = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 cs = FPPDbConnIni.FPProMySql.ConnectionString;
             }

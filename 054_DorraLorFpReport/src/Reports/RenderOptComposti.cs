@@ -53,7 +53,7 @@ namespace DorraLor.FpReport.Reports
             _mainMenuExp = mainMenuExp;
             _jobItems = jobItems;
             var dbConnString = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 dbConnString = FPPDbConnIni.FPProMySql.ConnectionString;
             }

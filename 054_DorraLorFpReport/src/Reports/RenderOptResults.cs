@@ -50,7 +50,7 @@ namespace DorraLor.FpReport.Reports
             // The default connection string is replaced only when DbType is 1; every other value
             // keeps the FPPro string.
             string conStr = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 conStr = FPPDbConnIni.FPProMySql.ConnectionString;
             }

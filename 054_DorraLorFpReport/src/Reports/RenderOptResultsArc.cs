@@ -53,7 +53,7 @@ namespace DorraLor.FpReport.Reports
             string connStr = FPPDbConnIni.FPPro.ConnectionString;
 
             // DbType 1 selects the MySQL connection string; any other value keeps the default one.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
             {
                 connStr = FPPDbConnIni.FPProMySql.ConnectionString;
             }

@@ -49,7 +49,7 @@ namespace DorraLor.FpReport.Reports
 
             string conStr = FPPDbConnIni.FPPro.ConnectionString;
             // The default connection string is replaced only when DbType is 1.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 conStr = FPPDbConnIni.FPProMySql.ConnectionString;
             }

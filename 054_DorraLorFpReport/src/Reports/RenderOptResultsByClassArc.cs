@@ -51,7 +51,7 @@ namespace DorraLor.FpReport.Reports
 
             string connStr = FPPDbConnIni.FPPro.ConnectionString;
 
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
             {
                 connStr = FPPDbConnIni.FPProMySql.ConnectionString;
             }

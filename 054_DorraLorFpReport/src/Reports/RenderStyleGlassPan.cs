@@ -75,7 +75,7 @@ namespace DorraLor.FpReport.Reports
 			// DbType 1 selects the MySQL connection. The query handler has to be initialised
 			// before the printable class list is read.
 			string strConn = FPPDbConnIni.FPPro.ConnectionString;
-			if (FPProIni.System.DbType == 1)
+			if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
 			{
 				strConn = FPPDbConnIni.FPProMySql.ConnectionString;
 			}

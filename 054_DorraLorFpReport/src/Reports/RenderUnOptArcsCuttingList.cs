@@ -70,7 +70,7 @@ namespace DorraLor.FpReport.Reports
             string ConnectionString = FPPDbConnIni.FPPro.ConnectionString;
             // DbType 1 selects the MySQL connection. Any other value keeps the default FPPro
             // connection string.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
             {
                 ConnectionString = FPPDbConnIni.FPProMySql.ConnectionString;
             }

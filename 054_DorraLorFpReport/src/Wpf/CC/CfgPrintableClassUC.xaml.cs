@@ -39,7 +39,7 @@ namespace DorraLor.FpReport.Wpf.CC
             // The MySQL connection string replaces the default one only when the configured DbType
             // is MySQL. The handler is initialised before any query runs.
             string dbConn = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 dbConn = FPPDbConnIni.FPProMySql.ConnectionString;
             QueryHandler.InitQueryHandler(dbConn, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
             dgrClasses.ItemsSource = QueryHandler.GetAllPrintableClass();
@@ -67,7 +67,7 @@ namespace DorraLor.FpReport.Wpf.CC
             _lstGrpDiStampaInfoToUpdate.Clear();
 
             string dbConn = FPPDbConnIni.FPPro.ConnectionString;
-            if(FPProIni.System.DbType == 1)
+            if(FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 dbConn = FPPDbConnIni.FPProMySql.ConnectionString;
             QueryHandler.InitQueryHandler(dbConn, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
             List<GruppiStampaInfo> lstGrpDiStampaInfoTmp = QueryHandler.GetAllPrintableClass();

@@ -984,7 +984,7 @@ namespace DorraLor.FpReport.Wpf.CC {
         {
             myPopup.IsOpen = false;
             var cnString = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 cnString = FPPDbConnIni.FPProMySql.ConnectionString;
             }
@@ -1317,7 +1317,7 @@ namespace DorraLor.FpReport.Wpf.CC {
             myPopup.IsOpen = false;
             CheckIfClassesNotPrintable();
             var cnString = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 cnString = FPPDbConnIni.FPProMySql.ConnectionString;
             }
@@ -1328,7 +1328,7 @@ namespace DorraLor.FpReport.Wpf.CC {
         {
             myPopupOpt.IsOpen = false;
             var cnString = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)DorraLor.FpPro.Dal_m.ConfigHelper.DBType.DB_MYSQL)
             {
                 cnString = FPPDbConnIni.FPProMySql.ConnectionString;
             }

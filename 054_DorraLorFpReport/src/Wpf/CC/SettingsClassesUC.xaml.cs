@@ -41,7 +41,7 @@ namespace DorraLor.FpReport.Wpf.CC
             // DbType 1 selects the MySQL connection string; any other value keeps the default
             // FPPro connection.
             string conn = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 conn = FPPDbConnIni.FPProMySql.ConnectionString;
 
             // The query handler is initialised on every commit, so it picks up the current
