@@ -169,12 +169,12 @@ namespace PDFUtility
                             case Generic.ActionResult.openDocument:
                                 try
                                 {
-                                    ProcessStartInfo psi22 = new ProcessStartInfo();
-                                    psi22.FileName = _outFile;
-                                    psi22.WindowStyle = ProcessWindowStyle.Maximized;                                    
+                                    ProcessStartInfo psi = new ProcessStartInfo();
+                                    psi.FileName = _outFile;
+                                    psi.WindowStyle = ProcessWindowStyle.Maximized;                                    
 
                                     Process reportPrintStartprocess = new Process();
-                                    reportPrintStartprocess.StartInfo = psi22;
+                                    reportPrintStartprocess.StartInfo = psi;
                                     reportPrintStartprocess.Start();
                                     // WaitForExit blocks the calling thread until the viewer
                                     // closes. Start can return with no process when an existing
@@ -182,7 +182,7 @@ namespace PDFUtility
                                     // skips the wait.
                                     reportPrintStartprocess.WaitForExit();
 
-                                    psi22 = null;
+                                    psi = null;
                                     reportPrintStartprocess.Dispose();
                                     reportPrintStartprocess.Close();
                                     reportPrintStartprocess = null;
@@ -192,19 +192,19 @@ namespace PDFUtility
                             case Generic.ActionResult.openAndPrintDocument:
                                 try
                                 {
-                                    ProcessStartInfo psi23 = new ProcessStartInfo();
-                                    psi23.FileName = _outFile;
-                                    psi23.WindowStyle = ProcessWindowStyle.Maximized;
+                                    ProcessStartInfo psi = new ProcessStartInfo();
+                                    psi.FileName = _outFile;
+                                    psi.WindowStyle = ProcessWindowStyle.Maximized;
                                     // The "print" verb asks the program registered for .pdf to
                                     // print the file.
-                                    psi23.Verb = "print";
+                                    psi.Verb = "print";
 
                                     Process reportPrintStartprocess = new Process();
-                                    reportPrintStartprocess.StartInfo = psi23;
+                                    reportPrintStartprocess.StartInfo = psi;
                                     reportPrintStartprocess.Start();
                                     reportPrintStartprocess.WaitForExit();
 
-                                    psi23 = null;
+                                    psi = null;
                                     reportPrintStartprocess.Dispose();
                                     reportPrintStartprocess.Close();
                                     reportPrintStartprocess = null;
@@ -214,19 +214,19 @@ namespace PDFUtility
                             case Generic.ActionResult.printWithoutOpen:
                                 try
                                 {
-                                    ProcessStartInfo psi24 = new ProcessStartInfo();
-                                    psi24.FileName = _outFile;
+                                    ProcessStartInfo psi = new ProcessStartInfo();
+                                    psi.FileName = _outFile;
                                     // Hidden only asks for a hidden window; whether the viewer
                                     // honours it depends on that program.
-                                    psi24.WindowStyle = ProcessWindowStyle.Hidden;
-                                    psi24.Verb = "print";
+                                    psi.WindowStyle = ProcessWindowStyle.Hidden;
+                                    psi.Verb = "print";
 
                                     Process reportPrintStartprocess = new Process();
-                                    reportPrintStartprocess.StartInfo = psi24;
+                                    reportPrintStartprocess.StartInfo = psi;
                                     reportPrintStartprocess.Start();
                                     reportPrintStartprocess.WaitForExit();
 
-                                    psi24 = null;
+                                    psi = null;
                                     reportPrintStartprocess.Dispose();
                                     reportPrintStartprocess.Close();
                                     reportPrintStartprocess = null;
