@@ -118,11 +118,11 @@ namespace FPOffer.Stampa
                 try
                 {
                     String item = ((DataRowView)GetCurrentRow()).Row["Item"].ToString();
-                    String item1 = parameter_ItemPrev.Value.ToString();
+                    String itemPrev = parameter_ItemPrev.Value.ToString();
                     // Item codes are compared case-insensitively, so "a1" and "A1" count as the
                     // same item. If the parameter or the Item column is null, the exception is
                     // logged and the row keeps the visibility set for the previous row.
-                    if(item1.ToUpper().Equals(item.ToUpper()))
+                    if(itemPrev.ToUpper().Equals(item.ToUpper()))
                     {
                         Detail.Visible              = true;
                     }

@@ -138,15 +138,15 @@ namespace FPOffer.Stampa
                 {
                     Utility.Utility.setTextBinding(this.xrLabel_PREZZO, "VariantiVociPrev.TotRigaSc");
                 }
-                string str = ((DataRowView)base.GetCurrentRow()).Row["Item"].ToString();
+                string item = ((DataRowView)base.GetCurrentRow()).Row["Item"].ToString();
                 // The comparison ignores case, and rows belonging to other items are hidden.
-                if (str.ToUpper().Equals(this.parameter_ItemPrev.Value.ToString().ToUpper()))
+                if (item.ToUpper().Equals(this.parameter_ItemPrev.Value.ToString().ToUpper()))
                 {
                     bool result = false;
                     // "True" or "False" in any case parse directly, and "1" also counts as true.
                     // Anything else, including "0" and empty, hides the row.
-                    bool flag2 = bool.TryParse(((DataRowView)base.GetCurrentRow()).Row["StampaPrev"].ToString(), out result);
-                    if (!flag2 && ((DataRowView)base.GetCurrentRow()).Row["StampaPrev"].ToString().Equals("1"))
+                    bool parsed = bool.TryParse(((DataRowView)base.GetCurrentRow()).Row["StampaPrev"].ToString(), out result);
+                    if (!parsed && ((DataRowView)base.GetCurrentRow()).Row["StampaPrev"].ToString().Equals("1"))
                     {
                         result = true;
                     }
@@ -155,18 +155,18 @@ namespace FPOffer.Stampa
                         this.Detail.Visible = true;
                         // Prezzo is expected as two space-separated parts with the amount second.
                         // For example, "EUR 0" hides the price and "EUR 12.50" shows it.
-                        string[] strArray = ((DataRowView)base.GetCurrentRow()).Row["Prezzo"].ToString().Split(new char[] { char.Parse(" ") });
-                        if (strArray != null)
+                        string[] prezzoParts = ((DataRowView)base.GetCurrentRow()).Row["Prezzo"].ToString().Split(new char[] { char.Parse(" ") });
+                        if (prezzoParts != null)
                         {
                             // Any other part count leaves the price label's visibility as the
                             // previous row set it.
-                            if (strArray.Length == 2)
+                            if (prezzoParts.Length == 2)
                             {
-                                double num;
+                                double amount;
                                 // Parsing uses the current culture. A failed parse leaves 0, so an
                                 // unreadable amount is hidden like a zero price.
-                                double.TryParse(strArray[1], out num);
-                                if (num == 0.0)
+                                double.TryParse(prezzoParts[1], out amount);
+                                if (amount == 0.0)
                                 {
                                     this.xrLabel_PREZZO.Visible = false;
                                 }

@@ -190,28 +190,28 @@ namespace FPOffer.UserContol
                 pictureEditLOGO_SP.Image = Utility.Utility.getImageFromByteArray(_templateReport.LogoSP);
 
                 Size aSize = new Size();
-                double value2;
+                double logoWidth;
                 // If the parse fails, the value is 0 and the logo gets zero width. The same
                 // applies to the height and position below.
-                double.TryParse(_templateReport.LogoWidthSP.ToString(), out value2);
-                aSize.Width = MmToPx(value2) ;
+                double.TryParse(_templateReport.LogoWidthSP.ToString(), out logoWidth);
+                aSize.Width = MmToPx(logoWidth) ;
 
-                double value3;
-                double.TryParse(_templateReport.LogoHeightSP.ToString(), out value3);
-                aSize.Height = MmToPx(value3) ;
+                double logoHeight;
+                double.TryParse(_templateReport.LogoHeightSP.ToString(), out logoHeight);
+                aSize.Height = MmToPx(logoHeight) ;
                 pictureEditLOGO_SP.Size = aSize;
 
                 Point aPoint = new Point();
-                double value4;
-                double.TryParse(_templateReport.LogoLocationXSP.ToString(), out value4);
+                double logoLocationX;
+                double.TryParse(_templateReport.LogoLocationXSP.ToString(), out logoLocationX);
                 // A tenth of the template's margin offset is subtracted in millimetres before the
                 // conversion to pixels.
-                value4 -= TemplateReport.OFFSET_MARGIN_X / 10;
-                aPoint.X = MmToPx(value4);
-                double value5;
-                double.TryParse(_templateReport.LogoLocationYSP.ToString(), out value5);
-                value5 -= TemplateReport.OFFSET_MARGIN_Y / 10;
-                aPoint.Y = MmToPx(value5);
+                logoLocationX -= TemplateReport.OFFSET_MARGIN_X / 10;
+                aPoint.X = MmToPx(logoLocationX);
+                double logoLocationY;
+                double.TryParse(_templateReport.LogoLocationYSP.ToString(), out logoLocationY);
+                logoLocationY -= TemplateReport.OFFSET_MARGIN_Y / 10;
+                aPoint.Y = MmToPx(logoLocationY);
 
                 pictureEditLOGO_SP.Location = aPoint;
 
