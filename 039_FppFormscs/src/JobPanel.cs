@@ -161,20 +161,20 @@ namespace FppForms_cs
 			
 			// Convert.ToInt32 turns null into 0, so a missing value falls outside the range and
 			// takes the default.
-			int iSmall = Convert.ToInt32(m_RM.Read("LargeIconDim", false));
-			if (iSmall < 32 || iSmall > 255)
-				iSmall = 240;
+			int iLargeIconDim = Convert.ToInt32(m_RM.Read("LargeIconDim", false));
+			if (iLargeIconDim < 32 || iLargeIconDim > 255)
+				iLargeIconDim = 240;
 
 			// Same fallback: a missing or out-of-range value gives 32.
-			int iLarge = Convert.ToInt32(m_RM.Read("SmallIconDim", false));
-			if (iLarge < 16 || iLarge > 64)
-				iLarge = 32;
+			int iSmallIconDim = Convert.ToInt32(m_RM.Read("SmallIconDim", false));
+			if (iSmallIconDim < 16 || iSmallIconDim > 64)
+				iSmallIconDim = 32;
 
 			listView1.LargeImageList = new ImageList();
 			listView1.SmallImageList = new ImageList();
 
-			listView1.LargeImageList.ImageSize = new System.Drawing.Size(iSmall, iSmall);
-			listView1.SmallImageList.ImageSize = new System.Drawing.Size(iLarge, iLarge);
+			listView1.LargeImageList.ImageSize = new System.Drawing.Size(iLargeIconDim, iLargeIconDim);
+			listView1.SmallImageList.ImageSize = new System.Drawing.Size(iSmallIconDim, iSmallIconDim);
 
 			// 32-bit depth keeps the alpha channel of the structure images.
 			listView1.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
