@@ -25,16 +25,16 @@ namespace dorralor.teltador.backup.backup.winservice
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                d += value;
+                messageReceived += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
             remove
             {
-                d -= value;
+                messageReceived -= value;
             }
         }
 
-        private MessageReceivedHandler d;
+        private MessageReceivedHandler messageReceived;
         public const UInt32 DUPLEX = (0x00000003);
         public const UInt32 FILE_FLAG_OVERLAPPED = (0x40000000);
         public const int BUFFER_SIZE = 4096;
@@ -195,9 +195,9 @@ namespace dorralor.teltador.backup.backup.winservice
                 if (bytesRead == 0)
                     // The client has disconnected.
                     break;
-                if (d != null)
+                if (messageReceived != null)
                     // Pass the message to the subscribed delegate.
-                    d(c, encoder.GetString(buffer, 0, bytesRead));
+                    messageReceived(c, encoder.GetString(buffer, 0, bytesRead));
             }//end of while
             
             // Clean up. 
