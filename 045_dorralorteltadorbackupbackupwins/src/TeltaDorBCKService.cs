@@ -413,25 +413,25 @@ namespace dorralor.teltador.backup.backup.winservice{
 
     public class TeltaDorBCKRemoteSynchro : MarshalByRefObject,ISynchro
     {
-        private static LogCallback c;
+        private static LogCallback notifyCallbacks;
         private static event LogCallback s_notify
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { c += value; }
+            add { notifyCallbacks += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { c -= value; }
+            remove { notifyCallbacks -= value; }
         }
 
         public event LogCallback Notify
         {
-            add { c += value; }
-            remove { c -= value; }
+            add { notifyCallbacks += value; }
+            remove { notifyCallbacks -= value; }
         }  
         public static void FireNewBroadcastedMessageEvent(DateTime dateTime, String message, renvavan.teltador.global.log.Log.LogMsgType type)
         {
             try
             {
-                if (c != null) fireEvents(dateTime, message, type);
+                if (notifyCallbacks != null) fireEvents(dateTime, message, type);
             }
             catch (Exception)
             {
@@ -439,7 +439,7 @@ namespace dorralor.teltador.backup.backup.winservice{
         }
         public static void fireEvents(DateTime dateTime, String message, renvavan.teltador.global.log.Log.LogMsgType type)
         {
-          Delegate[] delList = c.GetInvocationList();
+          Delegate[] delList = notifyCallbacks.GetInvocationList();
 
           LogCallback del;
 
