@@ -495,7 +495,7 @@ namespace dorralor.teltador.backup.backup.winservice{
         static String logID = "TeltaDorBCK_WinService";
         private static void startDebug() {
             TeltaDorBCK_WinService wserv = new TeltaDorBCK_WinService();
-            wserv.OnStart1();
+            wserv.OnStartDebug();
         }
 
         private static bool startService() {        

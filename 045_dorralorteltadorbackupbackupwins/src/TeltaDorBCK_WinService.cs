@@ -50,7 +50,7 @@ namespace dorralor.teltador.backup.backup.winservice{
                     this.service.stopService();
                 }
             }
-            public void OnStart1()
+            public void OnStartDebug()
             {                
                 try
                 {
@@ -62,7 +62,7 @@ namespace dorralor.teltador.backup.backup.winservice{
                 {
                 }
             }
-            public void OnStop1()
+            public void OnStopDebug()
             {
             }
 
