@@ -264,11 +264,11 @@ namespace dorralor.teltador.backup.backup.winservice{
                                 {
                                     if (hs.Length > 1)
                                     {
-                                        int h1 = 0;
-                                        Int32.TryParse(hs[0], out h1);
-                                        int h2 = 0;
-                                        Int32.TryParse(hs[1], out h2);
-                                        dtlaststart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, h2, 0);
+                                        int lastHour = 0;
+                                        Int32.TryParse(hs[0], out lastHour);
+                                        int lastMinute = 0;
+                                        Int32.TryParse(hs[1], out lastMinute);
+                                        dtlaststart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, lastHour, lastMinute, 0);
 
                                     }
                                 }
