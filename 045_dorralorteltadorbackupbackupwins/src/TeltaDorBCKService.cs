@@ -100,16 +100,16 @@ namespace dorralor.teltador.backup.backup.winservice{
                                 continue;
                             }
                             
-                            DataRow _dr1 = dt.NewRow();
+                            DataRow dbRow = dt.NewRow();
                             string[] par = m.Split(new string[] { "#" }, StringSplitOptions.None);
                             if (par != null && par.Length > 5)
                             {
-                                _dr1["HOST"] = par[1];
-                                _dr1["PORT"] = par[2];
-                                _dr1["USER"] = par[3];
-                                _dr1["PASSWORD"] = par[4];
-                                _dr1["DBNAME"] = par[5];
-                                coda_backupManual.Enqueue(_dr1);                              
+                                dbRow["HOST"] = par[1];
+                                dbRow["PORT"] = par[2];
+                                dbRow["USER"] = par[3];
+                                dbRow["PASSWORD"] = par[4];
+                                dbRow["DBNAME"] = par[5];
+                                coda_backupManual.Enqueue(dbRow);                              
                             }
                         }
                     }
@@ -148,8 +148,8 @@ namespace dorralor.teltador.backup.backup.winservice{
                         {
                             if (coda_backupManual.Count > 0)
                             {
-                                DataRow dr1 = coda_backupManual.Dequeue();
-                                backupManual(dr1);
+                                DataRow dbRow = coda_backupManual.Dequeue();
+                                backupManual(dbRow);
 
                             }
                         }
@@ -166,19 +166,19 @@ namespace dorralor.teltador.backup.backup.winservice{
             newThread.Start();
         }
 
-        public void backupManual(DataRow dr1)
+        public void backupManual(DataRow dbRow)
         {
             string avvio = Language.getTradById("MSG_1509", "Avvio Backup");
-            string msg1 = "\r\n" + avvio + " " + "\r\nDATABASE:" + dr1["dbname"].ToString() + "\r\nHOST:" + dr1["host"].ToString();
+            string msg1 = "\r\n" + avvio + " " + "\r\nDATABASE:" + dbRow["dbname"].ToString() + "\r\nHOST:" + dbRow["host"].ToString();
             string msg = "\r\n" + DateTime.Now.ToString() + "\r\n" + msg1;
             pipeServer.SendMessage(msg);
             logSyncro.AddVoce(DateTime.Now, msg1);
             DBConfiguration configuration = new DBConfiguration();
-            configuration.DBName = dr1["dbname"].ToString();
-            configuration.DBServer = dr1["host"].ToString();
-            configuration.Port = dr1["port"].ToString();
-            configuration.DBUser = dr1["user"].ToString();
-            configuration.DBPassword = dr1["password"].ToString();
+            configuration.DBName = dbRow["dbname"].ToString();
+            configuration.DBServer = dbRow["host"].ToString();
+            configuration.Port = dbRow["port"].ToString();
+            configuration.DBUser = dbRow["user"].ToString();
+            configuration.DBPassword = dbRow["password"].ToString();
             configuration.DBType = TypeOfDB.MySql;
             configuration.Active = true;
             IDbConnection conn = Configuration.getConnection(configuration);
@@ -186,7 +186,7 @@ namespace dorralor.teltador.backup.backup.winservice{
             {
                 string msgCon = Language.getTradById("MSG_1510", "Errore di Connessione");
                 string msgNondisponibile = Language.getTradById("MSG_1511", "non Disponibile");
-                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + dr1["dbname"].ToString() + ", HOST:" + dr1["host"].ToString() +"  "+ msgNondisponibile +"!";
+                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + dbRow["dbname"].ToString() + ", HOST:" + dbRow["host"].ToString() +"  "+ msgNondisponibile +"!";
                 pipeServer.SendMessage(msg2);
                 logSyncro.AddVoce(DateTime.Now, msg2);
             }
@@ -283,11 +283,11 @@ namespace dorralor.teltador.backup.backup.winservice{
                                 if (dt.Rows.Count > 0)
                                 {
 
-                                    foreach (DataRow dr11 in dt.Rows)
+                                    foreach (DataRow scheduleRow in dt.Rows)
                                     {
-                                        DateTime dtpro = (DateTime)dr11["Time"];
+                                        DateTime dtpro = (DateTime)scheduleRow["Time"];
                                         DateTime _LASTCHECK = new DateTime();
-                                        if (!dr11["LASTCHECK"].Equals(System.DBNull.Value)) _LASTCHECK = (DateTime)dr11["LASTCHECK"];
+                                        if (!scheduleRow["LASTCHECK"].Equals(System.DBNull.Value)) _LASTCHECK = (DateTime)scheduleRow["LASTCHECK"];
                                         if (dtlaststart == new DateTime() || (dtlaststart > dtpro && _LASTCHECK.Date != DateTime.Now.Date))
                                         {
                                             int h1 = DateTime.Now.Hour;
@@ -304,20 +304,20 @@ namespace dorralor.teltador.backup.backup.winservice{
                                                 {
                                                     if (dtTobck.Rows.Count > 0)
                                                     {
-                                                        foreach (DataRow _dr1 in dtTobck.Rows)
+                                                        foreach (DataRow dbRow in dtTobck.Rows)
                                                         {
                                                             string avvio = Language.getTradById("MSG_1509","Avvio Backup");
-                                                            string msg1= "\r\n"+avvio+" "+ " \r\nDATABASE:" + _dr1["dbname"].ToString() + "\r\nHOST:" + _dr1["host"].ToString();
+                                                            string msg1= "\r\n"+avvio+" "+ " \r\nDATABASE:" + dbRow["dbname"].ToString() + "\r\nHOST:" + dbRow["host"].ToString();
                                                  
                                                             string msg = "\r\n" + DateTime.Now.ToString() + "\r\n" + msg1;
                                                             pipeServer.SendMessage(msg);
                                                             logSyncro.AddVoce(DateTime.Now, msg1);
                                                             DBConfiguration configuration = new DBConfiguration();
-                                                            configuration.DBName = _dr1["dbname"].ToString();
-                                                            configuration.DBServer = _dr1["host"].ToString();
-                                                            configuration.Port = _dr1["port"].ToString();
-                                                            configuration.DBUser = _dr1["user"].ToString();
-                                                            configuration.DBPassword = _dr1["password"].ToString();
+                                                            configuration.DBName = dbRow["dbname"].ToString();
+                                                            configuration.DBServer = dbRow["host"].ToString();
+                                                            configuration.Port = dbRow["port"].ToString();
+                                                            configuration.DBUser = dbRow["user"].ToString();
+                                                            configuration.DBPassword = dbRow["password"].ToString();
                                                             configuration.Active = true;
                                                             configuration.DBType = TypeOfDB.MySql;
                                                         
@@ -326,7 +326,7 @@ namespace dorralor.teltador.backup.backup.winservice{
                                                             {
                                                                 string msgCon = Language.getTradById("MSG_1510","Errore di Connessione");
                                                                 string msgNondisponibile = Language.getTradById("MSG_1511","non Disponibile");                                                              
-                                                                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + _dr1["dbname"].ToString() + ", HOST:" + _dr1["host"].ToString() + "  " + msgNondisponibile + "!";
+                                                                string msg2 = "\r\n\r\n" + msgCon + "!\r\nDATABASE:" + dbRow["dbname"].ToString() + ", HOST:" + dbRow["host"].ToString() + "  " + msgNondisponibile + "!";
                                                                 pipeServer.SendMessage(msg2);
                                                                 logSyncro.AddVoce(DateTime.Now, msg2);
                                                             }else{
