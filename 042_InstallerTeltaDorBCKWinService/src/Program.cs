@@ -414,13 +414,13 @@ namespace InstallerTeltaDorBCKWinService
                 // domain and password. Otherwise it runs under the installer's own account.
                 if (user != "")
                 {
-                    var password1 = new SecureString();
+                    var securePassword = new SecureString();
                     foreach (char c in password)
-                        password1.AppendChar(c);
+                        securePassword.AppendChar(c);
 
                     p.StartInfo.Domain = domain;
                     p.StartInfo.UserName = user;
-                    p.StartInfo.Password = password1;
+                    p.StartInfo.Password = securePassword;
                 }
                 p.Start();
                 // Each standard output line from the child goes to the info log through
@@ -468,17 +468,17 @@ namespace InstallerTeltaDorBCKWinService
         {
             try
             {
-                Process[] userP = Process.GetProcessesByName(procName);
-                foreach (Process p in userP)
+                Process[] processes = Process.GetProcessesByName(procName);
+                foreach (Process p in processes)
                 {
                     if (user != "")
                     {
-                        var password1 = new SecureString();
+                        var securePassword = new SecureString();
                         foreach (char c in password)
-                            password1.AppendChar(c);
+                            securePassword.AppendChar(c);
                         p.StartInfo.Domain = domain;
                         p.StartInfo.UserName = user;
-                        p.StartInfo.Password = password1;
+                        p.StartInfo.Password = securePassword;
                     }
                     p.Kill();
                 }
