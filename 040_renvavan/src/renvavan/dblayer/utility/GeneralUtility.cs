@@ -294,9 +294,9 @@ namespace renvavan.dblayer.utility
 						if (flag)
 						{
 							int num = 1;
-						    foreach (string text2 in array)
+						    foreach (string argument in array)
 						    {
-						        text = text.Replace("##" + num + "##", text2);
+						        text = text.Replace("##" + num + "##", argument);
 						        num++;
 						    }
 						}
@@ -334,9 +334,9 @@ namespace renvavan.dblayer.utility
 						if (flag)
 						{
 							int num = 1;
-							foreach (string text2 in array)
+							foreach (string argument in array)
 							{
-								text = text.Replace("##" + num + "##", text2);
+								text = text.Replace("##" + num + "##", argument);
 								num++;
 							}
 						}
@@ -407,8 +407,8 @@ namespace renvavan.dblayer.utility
 				            array = directories;
 				            for (int i = 0; i < array.Length; i++)
 				            {
-				                string text3 = array[i];
-				                GeneralUtility.RecursiveDelete(text3, recursive);
+				                string subDirectory = array[i];
+				                GeneralUtility.RecursiveDelete(subDirectory, recursive);
 				            }
 				        }
 				    }
@@ -459,16 +459,16 @@ namespace renvavan.dblayer.utility
 		    }
 		    string[] directories = Directory.GetDirectories(path);
 			array = directories;
-		    foreach (string text2 in array)
+		    foreach (string subDirectory in array)
 		    {
-		        DeleteFolderAndFile(text2, filter);
-		        if (Directory.Exists(text2))
+		        DeleteFolderAndFile(subDirectory, filter);
+		        if (Directory.Exists(subDirectory))
 		        {
-		            if (Directory.GetFiles(text2, filter).Length == 0)
+		            if (Directory.GetFiles(subDirectory, filter).Length == 0)
 		            {
 		                try
 		                {
-		                    Directory.Delete(text2);
+		                    Directory.Delete(subDirectory);
 		                }
 		                catch (Exception)
 		                {
