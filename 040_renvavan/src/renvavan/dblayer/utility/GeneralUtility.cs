@@ -387,8 +387,7 @@ namespace renvavan.dblayer.utility
 				    {
 				        string path = directories[j];
 				        string[] files = Directory.GetFiles(path);
-				        string[] files2 = Directory.GetFiles(dir);
-				        array = files2;
+				        array = Directory.GetFiles(dir);
 				        for (int i = 0; i < array.Length; i++)
 				        {
 				            string text = array[i];
@@ -457,8 +456,7 @@ namespace renvavan.dblayer.utility
 		        {
 		        }
 		    }
-		    string[] directories = Directory.GetDirectories(path);
-			array = directories;
+			array = Directory.GetDirectories(path);
 		    foreach (string subDirectory in array)
 		    {
 		        DeleteFolderAndFile(subDirectory, filter);
