@@ -508,18 +508,18 @@ namespace MakeLanguage
                     }
                 }
                 ret = newSgn;
-                foreach (object obj in languages)
+                foreach (object language in languages)
                 {
-                    if (obj.ToString().Equals("it-IT", StringComparison.InvariantCultureIgnoreCase))
+                    if (language.ToString().Equals("it-IT", StringComparison.InvariantCultureIgnoreCase))
                     {
                         // Adding Italian first matters: a non-Italian language only creates the
                         // key because addIfNotPresent is true, and later languages then join the
                         // existing key.
-                        AggiungiSegnaposto(newSgn, obj.ToString(), descTrad, true);
+                        AggiungiSegnaposto(newSgn, language.ToString(), descTrad, true);
                     }
                     else
                     {
-                        AggiungiSegnaposto(newSgn, obj.ToString(), obj.ToString() + "_" + descTrad, true);
+                        AggiungiSegnaposto(newSgn, language.ToString(), language.ToString() + "_" + descTrad, true);
                     }
                 }
             }
