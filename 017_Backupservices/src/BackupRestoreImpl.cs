@@ -383,12 +383,12 @@ namespace Backup.services
             String defaultDbName = getDefaultDbName(fileToRestore);
 
             // The archive is extracted next to itself, so the .sql lands in the archive's folder.
-            String zFile = Path.GetDirectoryName(filePath);
+            String extractFolder = Path.GetDirectoryName(filePath);
 
             if (!usePassword)
             {
                 FastZip fz = new FastZip();
-                fz.ExtractZip(filePath, zFile, "");
+                fz.ExtractZip(filePath, extractFolder, "");
 
             }
             else
@@ -396,7 +396,7 @@ namespace Backup.services
                 if (password == "")
                 {
                     FastZip fz = new FastZip();
-                    fz.ExtractZip(filePath, zFile, "");
+                    fz.ExtractZip(filePath, extractFolder, "");
                 }
                 else
                 {
@@ -411,10 +411,10 @@ namespace Backup.services
                             {
                                 if (theEntry.Name != "")
                                 {
-                                    string fileName = @"" + zFile + "" + "\\" + theEntry.Name + "";
+                                    string fileName = @"" + extractFolder + "" + "\\" + theEntry.Name + "";
                                     // Entries whose resolved path leaves the extraction folder are
                                     // skipped.
-                                    if (!isInsideFolder(zFile, fileName))
+                                    if (!isInsideFolder(extractFolder, fileName))
                                     {
                                         continue;
                                     }
@@ -454,9 +454,9 @@ namespace Backup.services
             // The rewrite steps read the .sql from the Backup folder, so a dump extracted
             // elsewhere is copied there first. Windows paths are case-insensitive, which is why
             // "backup" and "Backup" match.
-            if (!zFile.Equals(Path.Combine(Application.StartupPath, "backup"), StringComparison.InvariantCultureIgnoreCase))
+            if (!extractFolder.Equals(Path.Combine(Application.StartupPath, "backup"), StringComparison.InvariantCultureIgnoreCase))
             {
-                File.Copy(Path.Combine(zFile, fileToRestore.Replace(".zip", ".sql")), Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore.Replace(".zip", ".sql")), true);
+                File.Copy(Path.Combine(extractFolder, fileToRestore.Replace(".zip", ".sql")), Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore.Replace(".zip", ".sql")), true);
             }
 
             if (File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore.Replace(".zip", ".sql"))))
