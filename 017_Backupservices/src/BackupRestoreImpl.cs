@@ -376,7 +376,7 @@ namespace Backup.services
 
             // With overwriteDB set, any existing database of that name is dropped before being
             // created.
-            addCreateDabase(newDbName);
+            addCreateDatabase(newDbName);
 
             // The source database name comes from the archive file name, not from the dump
             // content.
@@ -801,7 +801,7 @@ namespace Backup.services
 
         #region Operazioni Database
 
-        private void addCreateDabase(String dbname)
+        private void addCreateDatabase(String dbname)
         {
             createDataBase(dbname);
             createDefaultUser();
