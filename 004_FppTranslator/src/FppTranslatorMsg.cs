@@ -64,23 +64,23 @@ namespace FppTranslator
         /// </summary>
         public static string TranlastorFitUM(short Type)
         {
-            string ptrm = "";
+            string label = "";
             switch (Type)
             {
                 case Constants.FT_PIECE:
-                    ptrm = FppTranslatorMsg.GetValue("ACCESSORI_A_PEZZO");
+                    label = FppTranslatorMsg.GetValue("ACCESSORI_A_PEZZO");
                     break;
                 case Constants.FT_ML:
-                    ptrm = FppTranslatorMsg.GetValue("ACCESSORI_A_METRO_LINEARE");
+                    label = FppTranslatorMsg.GetValue("ACCESSORI_A_METRO_LINEARE");
                     break;
                 case Constants.FT_MQ :
-                    ptrm = FppTranslatorMsg.GetValue("ACCESSORI_A_METRO_QUADRO");
+                    label = FppTranslatorMsg.GetValue("ACCESSORI_A_METRO_QUADRO");
                     break;
                 case Constants.FT_GASKET :
-                    ptrm = FppTranslatorMsg.GetValue("GUARNIZIONI");
+                    label = FppTranslatorMsg.GetValue("GUARNIZIONI");
                     break;
             }
-            return ptrm;
+            return label;
         }
 
         private class CMessageByID
