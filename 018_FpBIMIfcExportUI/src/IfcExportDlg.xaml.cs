@@ -37,7 +37,7 @@ namespace FpBIM.IfcExportUI
                 string sqlConnString = FPPDbConnIni.FPPro.ConnectionString;
                 // DbType 1 switches to the MySQL connection string; any other value keeps the
                 // default FPPro connection.
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     sqlConnString = FPPDbConnIni.FPProMySql.ConnectionString;
                 // QueryHandler must be initialised before GetJobNameExpIFC and GetJobIfcFile are
                 // called, and btnView_Click depends on this having run here.

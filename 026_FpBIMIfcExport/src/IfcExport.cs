@@ -48,7 +48,7 @@ namespace FpBIM.IfcExport
                 string connString = FPPDbConnIni.FPPro.ConnectionString;
                 // DbType 1 selects the MySQL connection string. Any other value keeps the default
                 // connection.
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     connString = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 DorraLor.FpPro.Dal_m.QueryHandler.InitQueryHandler(connString, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);

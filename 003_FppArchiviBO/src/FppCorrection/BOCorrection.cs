@@ -28,7 +28,7 @@ namespace FppArchivi.BO.FppCorrection
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
                 // DbType 1 selects the MySQL connection string; any other value keeps the Access
                 // one.
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 // QueryHandler is static and holds shared state, so it is initialised again before
                 // every query to make sure it points at the currently configured database.
@@ -61,7 +61,7 @@ namespace FppArchivi.BO.FppCorrection
                 try
                 {
                     string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                    if (FPProIni.System.DbType == 1)
+                    if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                         _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                     QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
@@ -89,7 +89,7 @@ namespace FppArchivi.BO.FppCorrection
             try
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
@@ -116,7 +116,7 @@ namespace FppArchivi.BO.FppCorrection
             if (updSerieProfilo != null)
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 // Initialisation sits outside the try, so an exception here reaches the caller
@@ -150,7 +150,7 @@ namespace FppArchivi.BO.FppCorrection
             try
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
@@ -177,7 +177,7 @@ namespace FppArchivi.BO.FppCorrection
             try
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
@@ -204,7 +204,7 @@ namespace FppArchivi.BO.FppCorrection
             if (correzioneProfilo != null)
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 // As in the update method, a failure during initialisation is not caught here and
@@ -241,7 +241,7 @@ namespace FppArchivi.BO.FppCorrection
             if (correzioneProfilo != null)
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 // A failure during initialisation is not caught and reaches the caller.
@@ -276,7 +276,7 @@ namespace FppArchivi.BO.FppCorrection
             if (correzioneId > 0)
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
 
                 // Initialisation sits outside the try, so a configuration or connection error here

@@ -89,7 +89,7 @@ namespace FppArchivi.BO.PelmeDex
             try
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
                 List<QueryHandler.ContattiGP> _listContattiGPMissioning = new List<QueryHandler.ContattiGP>();
@@ -127,7 +127,7 @@ namespace FppArchivi.BO.PelmeDex
             try
             {
                 string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 

@@ -17,7 +17,7 @@ namespace FppArchivi.BO.PelmeDex
             _listSerieProf = new List<SerieProfilo>();
 
             string _connectionStringDb = FPPDbConnIni.FPPro.ConnectionString;
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
             QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
             List<string> listSerie = new List<string>();
