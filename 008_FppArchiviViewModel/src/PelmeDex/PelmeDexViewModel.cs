@@ -209,8 +209,6 @@ namespace FppArchivi.ViewModel.PelmeDex
                 if (SelectedSerie == string.Empty)
                     SelectedSerie = "(tutti)";
 
-                _BO.FppBOContactGP boContactGP = new _BO.FppBOContactGP();
-
                 // An empty view list counts as stale and is rebuilt. A category with no rows for
                 // the filter is therefore rebuilt again on every read.
                 if (_listContattiGPApribili == null || _listContattiGPApribili.Count == 0)
@@ -312,8 +310,6 @@ namespace FppArchivi.ViewModel.PelmeDex
                 if (SelectedSerie == string.Empty)
                     SelectedSerie = "(tutti)";
 
-                _BO.FppBOContactGP boContactGP = new _BO.FppBOContactGP();
-
                 // Same rebuild rule as the first category: a null or empty list is refilled with
                 // clones from the master list.
                 if (_listContattiGPFacMntTrv == null || _listContattiGPFacMntTrv.Count == 0)
@@ -408,8 +404,6 @@ namespace FppArchivi.ViewModel.PelmeDex
 
                 if (SelectedSerie == string.Empty)
                     SelectedSerie = "(tutti)";
-
-                _BO.FppBOContactGP boContactGP = new _BO.FppBOContactGP();
 
                 // Same rebuild rule as the other two categories.
                 if (_listContattiGPFacPress == null || _listContattiGPFacPress.Count == 0)
