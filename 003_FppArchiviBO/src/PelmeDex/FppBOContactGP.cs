@@ -92,9 +92,7 @@ namespace FppArchivi.BO.PelmeDex
                 if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
-                List<QueryHandler.ContattiGP> _listContattiGPMissioning = new List<QueryHandler.ContattiGP>();
-
-                _listContattiGPMissioning = QueryHandler.GetContactGPAll(TipoContatto);
+                List<QueryHandler.ContattiGP> _listContattiGPMissioning = QueryHandler.GetContactGPAll(TipoContatto);
                 for (int i = 0; i < _listContattiGPMissioning.Count; i++)
                 {
                     PelmeDexModel item = new PelmeDexModel();
@@ -131,10 +129,7 @@ namespace FppArchivi.BO.PelmeDex
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
-                // This instance is discarded as soon as the lookup result is assigned on the next
-                // line.
-                QueryHandler.ContattiGP _ContattoGPMissioning = new QueryHandler.ContattiGP();
-                _ContattoGPMissioning = QueryHandler.GetContactGP(SerieProf, TipoContatto);
+                QueryHandler.ContattiGP _ContattoGPMissioning = QueryHandler.GetContactGP(SerieProf, TipoContatto);
 
                 // If GetContactGP returns null, this line throws; the exception is logged and the
                 // empty model is returned.

@@ -20,9 +20,7 @@ namespace FppArchivi.BO.PelmeDex
             if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
             QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
-            List<string> listSerie = new List<string>();
-
-            listSerie = QueryHandler.GetSerieProfile();
+            List<string> listSerie = QueryHandler.GetSerieProfile();
 
             // The first entry is always added; with WithAll false its Serie is left unset, so
             // index 0 never holds a real series and real series begin at index 1.

@@ -539,7 +539,7 @@ namespace FppArchivi.ViewModel.PelmeDex
             
             
             
-            List<PelmeDexModel> listContactGP = new List<PelmeDexModel>();
+            List<PelmeDexModel> listContactGP;
             _BO.FppBOContactGP boContactGP = new _BO.FppBOContactGP();
 
             //APRIBILI

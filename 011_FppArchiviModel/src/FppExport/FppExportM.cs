@@ -26,8 +26,7 @@ namespace FppArchivi.Model.FppExport
 
             try
             {
-                List<string> loadedList = new List<string>();
-                List<string> configList = new List<string>();
+                List<string> loadedList;
 
                 // The configured list gives the candidates and the active list gives the checked
                 // state. For example, configured "A;B;" and active "B;" give A unchecked and B
@@ -66,8 +65,8 @@ namespace FppArchivi.Model.FppExport
 
             try
             {
-                List<string> activeDrv = new List<string>();
-                List<string> openDrv = new List<string>();
+                List<string> activeDrv;
+                List<string> openDrv;
 
                 int opendrvs = 0;
                 int activedrvs = 0;
