@@ -92,13 +92,13 @@ namespace FppArchivi.BO.PelmeDex
                 if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
-                List<QueryHandler.ContattiGP> _listContattiGPMissioning = QueryHandler.GetContactGPAll(TipoContatto);
-                for (int i = 0; i < _listContattiGPMissioning.Count; i++)
+                List<QueryHandler.ContattiGP> queryContattiGP = QueryHandler.GetContactGPAll(TipoContatto);
+                for (int i = 0; i < queryContattiGP.Count; i++)
                 {
                     PelmeDexModel item = new PelmeDexModel();
-                    item.Serie = _listContattiGPMissioning[i].SerieProf;
-                    item.Dx = _listContattiGPMissioning[i].Dx;
-                    item.Dy = _listContattiGPMissioning[i].Dy;
+                    item.Serie = queryContattiGP[i].SerieProf;
+                    item.Dx = queryContattiGP[i].Dx;
+                    item.Dy = queryContattiGP[i].Dy;
                     _listContattiGP.Add(item);
                 }
             }
@@ -129,13 +129,13 @@ namespace FppArchivi.BO.PelmeDex
                     _connectionStringDb = FPPDbConnIni.FPProMySql.ConnectionString;
                 QueryHandler.InitQueryHandler(_connectionStringDb, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
-                QueryHandler.ContattiGP _ContattoGPMissioning = QueryHandler.GetContactGP(SerieProf, TipoContatto);
+                QueryHandler.ContattiGP queryContattoGP = QueryHandler.GetContactGP(SerieProf, TipoContatto);
 
                 // If GetContactGP returns null, this line throws; the exception is logged and the
                 // empty model is returned.
-                _ContattoGP.Serie = _ContattoGPMissioning.SerieProf;
-                _ContattoGP.Dx = _ContattoGPMissioning.Dx;
-                _ContattoGP.Dy = _ContattoGPMissioning.Dy;
+                _ContattoGP.Serie = queryContattoGP.SerieProf;
+                _ContattoGP.Dx = queryContattoGP.Dx;
+                _ContattoGP.Dy = queryContattoGP.Dy;
             }
             catch (Exception ex)
             {
