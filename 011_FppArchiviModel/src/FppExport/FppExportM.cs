@@ -75,12 +75,12 @@ namespace FppArchivi.Model.FppExport
                 // The open list is split on '|' while the active list is split on ';'.
                 openDrv = ParseOpenDriversList();
 
-                foreach (string bitmapname in activeDrv)
+                foreach (string drvName in activeDrv)
                 {
-                    if (!string.IsNullOrEmpty(bitmapname))
+                    if (!string.IsNullOrEmpty(drvName))
                     {
                         activedrvs++;
-                        if (openDrv.Contains(bitmapname))
+                        if (openDrv.Contains(drvName))
                             opendrvs++;
                     }
                 }
@@ -120,15 +120,15 @@ namespace FppArchivi.Model.FppExport
                 // Candidates come from the .CMD files in the drivers folder, not from a list file.
                 // Names are upper-cased before the lookup, so the list entries must be upper case
                 // to match.
-                List<string> bitmaps = new List<string>(Directory.GetFiles(_expData.DriversFilesPath, FILE_DRV_EXT, SearchOption.TopDirectoryOnly));
-                List<string> lowNames = ParseDriversList(this.actuallist_name);
+                List<string> cmdFiles = new List<string>(Directory.GetFiles(_expData.DriversFilesPath, FILE_DRV_EXT, SearchOption.TopDirectoryOnly));
+                List<string> configuredNames = ParseDriversList(this.actuallist_name);
 
-                foreach (string file in bitmaps)
+                foreach (string file in cmdFiles)
                 {
                     if (!string.IsNullOrEmpty(file))
                     {
                         string fname = Path.GetFileNameWithoutExtension(file).ToUpper();
-                        bool bchecked = (lowNames.Contains(fname)) ? true : false;
+                        bool bchecked = (configuredNames.Contains(fname)) ? true : false;
 
                         drList.Add(new Driver(fname, bchecked));
                     }
