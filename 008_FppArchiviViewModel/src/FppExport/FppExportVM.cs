@@ -326,9 +326,9 @@ namespace FppArchivi.ViewModel.FppExport
             }
         }
 
-        void SetIsLockModEnable(DependencyProperty driverDescriptionProperty, bool value)
+        void SetIsLockModEnable(DependencyProperty isLockModEnableProperty, bool value)
         {
-            SetValue(driverDescriptionProperty, value);
+            SetValue(isLockModEnableProperty, value);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs("IsLockModEnable"));
         }
@@ -353,9 +353,9 @@ namespace FppArchivi.ViewModel.FppExport
             }
         }
 
-        void SetIsLockModSelected(DependencyProperty driverDescriptionProperty, bool value)
+        void SetIsLockModSelected(DependencyProperty isLockModSelectedProperty, bool value)
         {
-            SetValue(driverDescriptionProperty, value);
+            SetValue(isLockModSelectedProperty, value);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs("IsLockModSelected"));
         }
@@ -380,9 +380,9 @@ namespace FppArchivi.ViewModel.FppExport
             }
         }
 
-        void SetSelectedMachine(DependencyProperty driverDescriptionProperty, string value)
+        void SetSelectedMachine(DependencyProperty selectedMachineProperty, string value)
         {
-            SetValue(driverDescriptionProperty, value);
+            SetValue(selectedMachineProperty, value);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs("SelectedMachine"));
         }
