@@ -421,7 +421,7 @@ namespace FppArchivi.ViewModel.FppCorrection
         {
             return true;
         }
-        private void CmdAddProfileExecute(CorrectionViewModel objjj)
+        private void CmdAddProfileExecute(CorrectionViewModel obj)
         {
             // The parent view model travels with the message so the receiver can work on this
             // dialog's data.
@@ -641,14 +641,14 @@ namespace FppArchivi.ViewModel.FppCorrection
         /// <summary>
         /// Mappa Correction in CorrectionVM
         /// </summary>
-        /// <param name="serieProfilo"></param>
-        /// <param name="serieProfiloVM"></param>
-        private void mapCorrectionByCodeToCorrectionByCodeVM(ICollection<Profilo> serieProfilo, ObservableCollection<ProfiloVM> serieProfiloVM)
+        /// <param name="profili"></param>
+        /// <param name="profiliVM"></param>
+        private void mapCorrectionByCodeToCorrectionByCodeVM(ICollection<Profilo> profili, ObservableCollection<ProfiloVM> profiliVM)
         {
-            if (serieProfilo != null)
+            if (profili != null)
             {
                 ProfiloVM profiloVM;
-                foreach (Profilo profiloItem in serieProfilo)
+                foreach (Profilo profiloItem in profili)
                 {
                     profiloVM = new ProfiloVM();
                     profiloVM.Id = profiloItem.Id;
@@ -684,7 +684,7 @@ namespace FppArchivi.ViewModel.FppCorrection
                         profiloVM.IsVisible = true;
                     }
 
-                    serieProfiloVM.Add(profiloVM);
+                    profiliVM.Add(profiloVM);
                 }
             }
         }
