@@ -193,12 +193,12 @@ namespace FppArchivi.View.FppCorrection
                             
                             BrareRel.ElementType typeElement = BrareRel.ElementType.RULE;
 
-                            CorrectionViewModel parentWindow = null;
+                            CorrectionViewModel parentVM = null;
                             if (null != this.DataContext && this.DataContext is CorrectionViewModel)
                             {
-                                parentWindow = this.DataContext as CorrectionViewModel;
-                                if (null != parentWindow.SelectedDescrizioneValore)
-                                    typeElement = parentWindow.SelectedDescrizioneValore.ElementType;
+                                parentVM = this.DataContext as CorrectionViewModel;
+                                if (null != parentVM.SelectedDescrizioneValore)
+                                    typeElement = parentVM.SelectedDescrizioneValore.ElementType;
                             }
 
                             var lAvailableLE = (from s in _listLineeEsteticheProfilo
@@ -206,21 +206,21 @@ namespace FppArchivi.View.FppCorrection
                                                 on s.Id equals l.IdLineaEstetica
                                                 select s).ToList();
                             // selecting DEFAULT Estetica Profilo with no RULE and COMMENT operation types
-                            IEnumerable<CorrezioneProfiloVM> correzioningListFornCurrLineaEsteticaProfiloVM = p.CorrezioneProfiliVM.Where(x => null == x.LineaEsteticaProfiloVM && x.Tipo != BrareRel.ElementType.RULE);
+                            IEnumerable<CorrezioneProfiloVM> correzioniSenzaLinea = p.CorrezioneProfiliVM.Where(x => null == x.LineaEsteticaProfiloVM && x.Tipo != BrareRel.ElementType.RULE);
                             List<LineaEsteticaProfiloVM> lLineEsteticheDaSelezionare = new List<LineaEsteticaProfiloVM>();
 
                             // The blank default entry is offered only while no such correction
                             // exists.
-                            if (null != correzioningListFornCurrLineaEsteticaProfiloVM && correzioningListFornCurrLineaEsteticaProfiloVM.Count() < 1)
+                            if (null != correzioniSenzaLinea && correzioniSenzaLinea.Count() < 1)
                             {
                                 lLineEsteticheDaSelezionare.Add(new LineaEsteticaProfiloVM());
                             }
                             mapListLineaEsteticaToLineaEsteticaProfiloVM(lAvailableLE, ref lLineEsteticheDaSelezionare);
 
-                            IEnumerable<CorrezioneProfiloVM> correzioningListFornCurrLineaEsteticaProfiloVM2 = p.CorrezioneProfiliVM.Where(x => null != x.LineaEsteticaProfiloVM);
-                            if (null != correzioningListFornCurrLineaEsteticaProfiloVM2)
+                            IEnumerable<CorrezioneProfiloVM> correzioniConLinea = p.CorrezioneProfiliVM.Where(x => null != x.LineaEsteticaProfiloVM);
+                            if (null != correzioniConLinea)
                             {
-                                foreach (var item in correzioningListFornCurrLineaEsteticaProfiloVM2)
+                                foreach (var item in correzioniConLinea)
                                 {
                                     // Aesthetic lines already used by a correction in this profile
                                     // are removed, so each line is corrected at most once.
@@ -255,9 +255,9 @@ namespace FppArchivi.View.FppCorrection
                             // that line takes its sorted place too.
                             lLineEsteticheDaSelezionare = lLineEsteticheDaSelezionare.OrderBy(x => x.LineaEsteticaProfilo).ToList();
 
-                            if (null != parentWindow)
+                            if (null != parentVM)
                             {
-                                parentWindow.ListAvailableLineaEsteticaProfilo = lLineEsteticheDaSelezionare;
+                                parentVM.ListAvailableLineaEsteticaProfilo = lLineEsteticheDaSelezionare;
                             }
                             if (lLineEsteticheDaSelezionare.Count > 0 && null != e.Row && null != e.Row)
                             {

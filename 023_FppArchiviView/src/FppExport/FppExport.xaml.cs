@@ -41,8 +41,8 @@ namespace FppArchivi.View.FppExport
         {
             // The checkbox content is the driver's name, the key passed to LoadDriverDescription
             // before the tooltip shows.
-            CheckBox dockCB = (CheckBox)sender;
-            (mainGrid.DataContext as ViewModel.FppExport.FppExportVM).LoadDriverDescription(dockCB.Content.ToString());
+            CheckBox driverCheckBox = (CheckBox)sender;
+            (mainGrid.DataContext as ViewModel.FppExport.FppExportVM).LoadDriverDescription(driverCheckBox.Content.ToString());
         }
 
         private void btnExportCancel_Click(object sender, RoutedEventArgs e)
