@@ -589,7 +589,7 @@ namespace FpBIM.ViewModel
                 var message = new ShowMessageBoxMessage(FppTranslatorMsg.GetValue("CHECK_RIFERIMENTI", ""));
                 // The message is sent under the commands token, and listeners registered with that
                 // token receive it before the file is exported.
-                Messenger.Default.Send((ShowMessageBoxMessage)message, GenericConstants.MessengerToken_MainViewModelCommands);
+                Messenger.Default.Send(message, GenericConstants.MessengerToken_MainViewModelCommands);
 
                 // The job is exported from whatever ConvertJobItemToJifItem returns. If an item
                 // fails inside it, the exception reaches the catch below and nothing is exported.

@@ -301,7 +301,7 @@ namespace FpBIM.IfcExport
                             {                              
                                 if (((IfcQuantityLength)quantity).Name == ItemMeasures.PERIMETER)
                                 {
-                                    ((IfcQuantityLength)quantity).LengthValue = (jobItem.Perimeter / 1000.0) * (double)ifcData.ModelFactors.OneMeter;
+                                    ((IfcQuantityLength)quantity).LengthValue = (jobItem.Perimeter / 1000.0) * ifcData.ModelFactors.OneMeter;
                                     Added_perimeter = true;
                                 }
                             }
@@ -309,7 +309,7 @@ namespace FpBIM.IfcExport
                             {
                                 if (((IfcQuantityArea)quantity).Name == ItemMeasures.AREA)
                                 {
-                                    ((IfcQuantityArea)quantity).AreaValue = (jobItem.area / 1000000.0) * (double)ifcData.ModelFactors.OneMeter * (double)ifcData.ModelFactors.OneMeter;
+                                    ((IfcQuantityArea)quantity).AreaValue = (jobItem.area / 1000000.0) * ifcData.ModelFactors.OneMeter * ifcData.ModelFactors.OneMeter;
                                     Added_area = true;
                                 }
                             }
@@ -334,7 +334,7 @@ namespace FpBIM.IfcExport
                             // A new perimeter is scaled by ModelFactors.OneMeter instead of the
                             // unit's conversion factor. For example, 4000 mm is 4 m, and with
                             // OneMeter = 1 the value stays 4.
-                            qa.LengthValue = (jobItem.Perimeter / 1000.0) * (double)ifcData.ModelFactors.OneMeter;
+                            qa.LengthValue = (jobItem.Perimeter / 1000.0) * ifcData.ModelFactors.OneMeter;
                         });
 
                         ifcObj.AddQuantity(ItemMeasures.PERIMETER, quantityPerimeter);
@@ -349,7 +349,7 @@ namespace FpBIM.IfcExport
                             qa.Unit = modelUnits.AreaUnit;
                             // New area values are scaled by the square of OneMeter, a length
                             // factor.
-                            qa.AreaValue = (jobItem.area / 1000000.0) * (double)ifcData.ModelFactors.OneMeter * (double)ifcData.ModelFactors.OneMeter;
+                            qa.AreaValue = (jobItem.area / 1000000.0) * ifcData.ModelFactors.OneMeter * ifcData.ModelFactors.OneMeter;
                         });
 
                         ifcObj.AddQuantity(ItemMeasures.AREA, quantityArea);
@@ -364,7 +364,7 @@ namespace FpBIM.IfcExport
                             // The mass unit is the first SI unit whose type is mass. If the model
                             // declares none, indexing the empty list throws and no quantity from
                             // this pass is committed.
-                            qa.Unit = (IfcNamedUnit)modelUnits.Units.OfType<IfcSIUnit>().Where(u => u.UnitType == IfcUnitEnum.MASSUNIT).ToList()[0];
+                            qa.Unit = modelUnits.Units.OfType<IfcSIUnit>().Where(u => u.UnitType == IfcUnitEnum.MASSUNIT).ToList()[0];
                             qa.WeightValue = jobItem.Weight;
                         });
 
