@@ -104,8 +104,6 @@ namespace FpBIM.IfcExport
                         if (jobItem == null)
                             continue;
 
-                        IfcUnitAssignment modelUnits = ifcObj.Model.Instances.OfType<IIfcUnitAssignment>().FirstOrDefault() as IfcUnitAssignment;
-
                         foreach (StatoCommesseStruttureObj scsObj in this.ListFpProItems)
                         {
                             // The same "#"-prefixed label links the database row to the model
