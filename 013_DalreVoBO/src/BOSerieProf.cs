@@ -21,7 +21,7 @@ namespace DalreVo.BO
             string connStringFPPro = FPPDbConnIni.FPPro.ConnectionString;
             // DbType 1 switches to the MySQL connection; any other value keeps the default
             // connection.
-            if (FPProIni.System.DbType == 1)
+            if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 connStringFPPro = FPPDbConnIni.FPProMySql.ConnectionString;
 
             // The query handler is initialised on every call, before the series are read.

@@ -80,7 +80,7 @@ namespace FppContattiGP.BO
                 string strConnection = FPPDbConnIni.FPPro.ConnectionString;
                 // DbType 1 selects the MySQL connection string; any other value keeps the FPPro
                 // one.
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 {
                     strConnection = FPPDbConnIni.FPProMySql.ConnectionString;
                 }
@@ -122,7 +122,7 @@ namespace FppContattiGP.BO
             {
                 string strConnection = string.Empty;
                 strConnection = FPPDbConnIni.FPPro.ConnectionString;
-                if (FPProIni.System.DbType == 1)
+                if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 {
                     strConnection = FPPDbConnIni.FPProMySql.ConnectionString;
                 }
