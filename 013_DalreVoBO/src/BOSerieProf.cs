@@ -26,8 +26,7 @@ namespace DalreVo.BO
 
             // The query handler is initialised on every call, before the series are read.
             DorraLor.FpPro.Dal_m.QueryHandler.InitQueryHandler(connStringFPPro, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
-            List<string> TabList = new List<string>();
-            TabList = QueryHandler.GetSerieProfile();
+            List<string> TabList = QueryHandler.GetSerieProfile();
             SerieProf Item = new SerieProf();
             if (WithAll)
                 Item.NomeSerieProf = "(tutti)";

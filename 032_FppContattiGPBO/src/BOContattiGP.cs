@@ -91,8 +91,7 @@ namespace FppContattiGP.BO
                     FPProIni.System.DbType,
                     FPProIni.System.SQLPath);
 
-                List<QueryHandler.ContattiGP> lstContactGp = new List<QueryHandler.ContattiGP>();
-                lstContactGp = QueryHandler.GetContactGPAll(TipoContatto);
+                List<QueryHandler.ContattiGP> lstContactGp = QueryHandler.GetContactGPAll(TipoContatto);
                 for (int i = 0; i < lstContactGp.Count; i++)
                 {
                     var objContactGp = new ContattiGPModel();
@@ -120,8 +119,7 @@ namespace FppContattiGP.BO
             _ContattoGP = new ContattiGPModel();
             try
             {
-                string strConnection = string.Empty;
-                strConnection = FPPDbConnIni.FPPro.ConnectionString;
+                string strConnection = FPPDbConnIni.FPPro.ConnectionString;
                 if (FPProIni.System.DbType == (int)ConfigHelper.DBType.DB_MYSQL)
                 {
                     strConnection = FPPDbConnIni.FPProMySql.ConnectionString;
@@ -131,8 +129,7 @@ namespace FppContattiGP.BO
                         FPProIni.System.MdbPath,
                         FPProIni.System.DbType,
                         FPProIni.System.SQLPath);
-                QueryHandler.ContattiGP objContactGp = new QueryHandler.ContattiGP();
-                objContactGp = QueryHandler.GetContactGP(SerieProf, TipoContatto);
+                QueryHandler.ContattiGP objContactGp = QueryHandler.GetContactGP(SerieProf, TipoContatto);
                 _ContattoGP.Serie = objContactGp.SerieProf;
                 _ContattoGP.Dx = objContactGp.Dx;
                 _ContattoGP.Dy = objContactGp.Dy;

@@ -526,7 +526,7 @@ namespace PelmeDex.ViewModel
 
             // carica i riferimenti di contatto di tutte le serie
             // copiati per evitare il problema dei puntatori....
-            System.Collections.Generic.List<ContattiGPModel> local = new System.Collections.Generic.List<ContattiGPModel>();
+            System.Collections.Generic.List<ContattiGPModel> local;
             BOContattiGP item = new BOContattiGP();
 
             // The full lists must exist before the list properties below are assigned, because the
