@@ -234,8 +234,6 @@ namespace PelmeDex.ViewModel
                 if (SelectedSerie == null) SelectedSerie = "(tutti)";
                 if (SelectedSerie == string.Empty) SelectedSerie = "(tutti)";
 
-                BOContattiGP item = new BOContattiGP();
-
                 // Rebuilding happens only when the view list is empty, so callers that want a
                 // fresh filter clear it first (series change, save of a row, delete). A category
                 // with no entries for the series is rebuilt on every read.
@@ -327,8 +325,6 @@ namespace PelmeDex.ViewModel
                 if (SelectedSerie == null) SelectedSerie = "(tutti)";
                 if (SelectedSerie == string.Empty) SelectedSerie = "(tutti)";
 
-                BOContattiGP item = new BOContattiGP();
-
                 if (_listContattiGPFacMntTrv == null || _listContattiGPFacMntTrv.Count == 0)
                 {
                     _listContattiGPFacMntTrv = new ObservableCollection<ContattiGPModel>();
@@ -409,8 +405,6 @@ namespace PelmeDex.ViewModel
             {
                 if (SelectedSerie == null) SelectedSerie = "(tutti)";
                 if (SelectedSerie == string.Empty) SelectedSerie = "(tutti)";
-
-                BOContattiGP item = new BOContattiGP();
 
                 if (_listContattiGPFacPress == null || _listContattiGPFacPress.Count == 0)
                 {
