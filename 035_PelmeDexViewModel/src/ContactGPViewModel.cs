@@ -145,7 +145,7 @@ namespace PelmeDex.ViewModel
             get
             {
                 {
-                    BOSerieProf item = new BOSerieProf();
+                    BOSerieProf boSerieProf = new BOSerieProf();
 
                     if (_listSerieProfVM == null)
                     {
@@ -157,7 +157,7 @@ namespace PelmeDex.ViewModel
                     _listSerieProfVM.Clear();
 
                     // carica la lista della serie di profili
-                    System.Collections.Generic.List<SerieProf> LocalListSerieProf = item.GetSerieProf(true);
+                    System.Collections.Generic.List<SerieProf> LocalListSerieProf = boSerieProf.GetSerieProf(true);
                     for (int i = 0; i < LocalListSerieProf.Count; i++) _listSerieProfVM.Add(LocalListSerieProf[i].NomeSerieProf);
                     return _listSerieProfVM;
                 }
@@ -176,7 +176,7 @@ namespace PelmeDex.ViewModel
         {
             get
             {
-                BOSerieProf item = new BOSerieProf();
+                BOSerieProf boSerieProf = new BOSerieProf();
 
                 if (_listSerieProfCB == null)
                 {
@@ -188,7 +188,7 @@ namespace PelmeDex.ViewModel
                 // it offers only the selected series, so new rows stay within the filter.
                 if (SelectedSerie == "(tutti)")
                 {
-                    System.Collections.Generic.List<SerieProf> LocalListSerieProf = item.GetSerieProf(false);
+                    System.Collections.Generic.List<SerieProf> LocalListSerieProf = boSerieProf.GetSerieProf(false);
                     for (int i = 0; i < LocalListSerieProf.Count; i++)
                     {
                         if (LocalListSerieProf[i].NomeSerieProf != string.Empty)
@@ -473,20 +473,20 @@ namespace PelmeDex.ViewModel
         /// </summary>
         public void _SaveCommand()
         {
-            BOContattiGP item = new BOContattiGP();
+            BOContattiGP boContactGP = new BOContattiGP();
             System.Collections.Generic.List<ContattiGPModel> Local = new System.Collections.Generic.List<ContattiGPModel>();
 
             for (int i = 0; i < ListContattiGPApribiliTot.Count; i++) Local.Add((ContattiGPModel)ListContattiGPApribiliTot[i].Clone());
-            item.SetContattiGP(Local, 1);
+            boContactGP.SetContattiGP(Local, 1);
 
             // One buffer is reused for all three calls, so it must be emptied between them.
             Local.Clear();
             for (int i = 0; i < ListContattiGPFacMntTrvTot.Count; i++) Local.Add((ContattiGPModel)ListContattiGPFacMntTrvTot[i].Clone());
-            item.SetContattiGP(Local, 2);
+            boContactGP.SetContattiGP(Local, 2);
 
             Local.Clear();
             for (int i = 0; i < ListContattiGPFacPressTot.Count; i++) Local.Add((ContattiGPModel)ListContattiGPFacPressTot[i].Clone());
-            item.SetContattiGP(Local, 3);
+            boContactGP.SetContattiGP(Local, 3);
 
             // The view watches this flag to close the window; it is set only after all three
             // writes have run.
@@ -521,27 +521,27 @@ namespace PelmeDex.ViewModel
             // carica i riferimenti di contatto di tutte le serie
             // copiati per evitare il problema dei puntatori....
             System.Collections.Generic.List<ContattiGPModel> local;
-            BOContattiGP item = new BOContattiGP();
+            BOContattiGP boContactGP = new BOContattiGP();
 
             // The full lists must exist before the list properties below are assigned, because the
             // getters read them when the bindings first load.
             ListContattiGPApribiliTot = new Collection<ContattiGPModel>();
 
-            local = item.GetContattiGPAll(1);
+            local = boContactGP.GetContattiGPAll(1);
             // Entries are cloned, so the full lists share no objects with the data held by
             // BOContattiGP.
             for (int i = 0; i < local.Count; i++) ListContattiGPApribiliTot.Add((ContattiGPModel)local[i].Clone());
             local.Clear();
             // The business object's list is emptied between categories so the next
             // GetContattiGPAll call starts from an empty list.
-            item.ListContattiGP.Clear();
+            boContactGP.ListContattiGP.Clear();
             ListContattiGPFacMntTrvTot = new Collection<ContattiGPModel>();
-            local = item.GetContattiGPAll(2);
+            local = boContactGP.GetContattiGPAll(2);
             for (int i = 0; i < local.Count; i++) ListContattiGPFacMntTrvTot.Add((ContattiGPModel)local[i].Clone());
             local.Clear();
-            item.ListContattiGP.Clear();
+            boContactGP.ListContattiGP.Clear();
             ListContattiGPFacPressTot = new Collection<ContattiGPModel>();
-            local = item.GetContattiGPAll(3);
+            local = boContactGP.GetContattiGPAll(3);
             for (int i = 0; i < local.Count; i++) ListContattiGPFacPressTot.Add((ContattiGPModel)local[i].Clone());
 
             // carica le liste vuote (variano a secondo della serie selezionata)
@@ -650,32 +650,32 @@ namespace PelmeDex.ViewModel
         {
             Collection<ContattiGPModel> GeneralList = null;
             ContattiGPModel LocalSelect = null;
-            Collection<ContattiGPModel> FlushListGenerar = null;
+            Collection<ContattiGPModel> ListToFlush = null;
             string ViewStringChanged = null;
             switch (TypeSelection)
             {
                 case 1:
                     LocalSelect = SelectedContattoGPApribili;
                     GeneralList = ListContattiGPApribiliTot;
-                    FlushListGenerar = _listContattiGPApribili;
+                    ListToFlush = _listContattiGPApribili;
                     ViewStringChanged = "ListContattiGPApribili";
                     break;
 
                 case 2:
                     LocalSelect = SelectedContattoGPFacMntTrv;
                     GeneralList = ListContattiGPFacMntTrvTot;
-                    FlushListGenerar = _listContattiGPFacMntTrv;
+                    ListToFlush = _listContattiGPFacMntTrv;
                     ViewStringChanged = "ListContattiGPFacMntTrv";
                     break;
 
                 case 3:
                     LocalSelect = SelectedContattoGPFacPress;
                     GeneralList = ListContattiGPFacPressTot;
-                    FlushListGenerar = _listContattiGPFacPress;
+                    ListToFlush = _listContattiGPFacPress;
                     ViewStringChanged = "ListContattiGPFacPress";
                     break;
             }
-            if (LocalSelect == null || GeneralList == null || FlushListGenerar == null) return;
+            if (LocalSelect == null || GeneralList == null || ListToFlush == null) return;
             int del = -1;
             for (int i = 0; i < GeneralList.Count; i++)
             {
@@ -692,7 +692,7 @@ namespace PelmeDex.ViewModel
                 GeneralList.RemoveAt(del);
                 // The view list holds clones, so it is emptied and rebuilt on the next read
                 // instead of having the row removed from it.
-                if (FlushListGenerar != null) FlushListGenerar.Clear();
+                if (ListToFlush != null) ListToFlush.Clear();
                 this.RaisePropertyChanged(ViewStringChanged);
             }
         }
@@ -705,35 +705,35 @@ namespace PelmeDex.ViewModel
         private void GeneralCellEditing(int TypeSelection)
         {
             Collection<ContattiGPModel> GeneralList = null;
-            Collection<ContattiGPModel> FlushListGenerar = null;
+            Collection<ContattiGPModel> ViewList = null;
             switch (TypeSelection)
             {
                 case 1:
-                    FlushListGenerar = ListContattiGPApribili;
+                    ViewList = ListContattiGPApribili;
                     GeneralList = ListContattiGPApribiliTot;
                     break;
 
                 case 2:
-                    FlushListGenerar = ListContattiGPFacMntTrv;
+                    ViewList = ListContattiGPFacMntTrv;
                     GeneralList = ListContattiGPFacMntTrvTot;
                     break;
 
                 case 3:
-                    FlushListGenerar = ListContattiGPFacPress;
+                    ViewList = ListContattiGPFacPress;
                     GeneralList = ListContattiGPFacPressTot;
                     break;
             }
 
-            if (FlushListGenerar == null || GeneralList == null) return;
+            if (ViewList == null || GeneralList == null) return;
 
-            for (int i = 0; i < FlushListGenerar.Count; i++)
+            for (int i = 0; i < ViewList.Count; i++)
             {
                 for (int j = 0; j < GeneralList.Count; j++)
                 {
-                    if (FlushListGenerar[i].Serie == GeneralList[j].Serie)
+                    if (ViewList[i].Serie == GeneralList[j].Serie)
                     {
-                        GeneralList[j].Dx = FlushListGenerar[i].Dx;
-                        GeneralList[j].Dy = FlushListGenerar[i].Dy;
+                        GeneralList[j].Dx = ViewList[i].Dx;
+                        GeneralList[j].Dy = ViewList[i].Dy;
                         break;
                     }
                 }
