@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsAcceptances.Count; rowIndex++)
             {
-                IJobQualityProductionAcceptance foo = bsAcceptances[rowIndex] as IJobQualityProductionAcceptance;
-                if (foo != null && foo.Equals(e.Acceptance))
+                IJobQualityProductionAcceptance rowAcceptance = bsAcceptances[rowIndex] as IJobQualityProductionAcceptance;
+                if (rowAcceptance != null && rowAcceptance.Equals(e.Acceptance))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

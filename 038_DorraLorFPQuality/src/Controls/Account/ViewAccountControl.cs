@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Account
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsAccounts.Count; rowIndex++)
             {
-                IJobQualityProductionAccount foo = bsAccounts[rowIndex] as IJobQualityProductionAccount;
-                if (foo != null && foo.Equals(e.Account))
+                IJobQualityProductionAccount rowAccount = bsAccounts[rowIndex] as IJobQualityProductionAccount;
+                if (rowAccount != null && rowAccount.Equals(e.Account))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

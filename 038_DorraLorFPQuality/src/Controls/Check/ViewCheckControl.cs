@@ -63,8 +63,8 @@ namespace DorraLor.FPQuality.Controls.Check
             int index = -1;
             for (int rowIndex = 0; rowIndex < bsChecks.Count; rowIndex++)
             {
-                IJobQualityProductionCheck foo = bsChecks[rowIndex] as IJobQualityProductionCheck;
-                if (foo != null && foo.Equals(e.Check))
+                IJobQualityProductionCheck rowCheck = bsChecks[rowIndex] as IJobQualityProductionCheck;
+                if (rowCheck != null && rowCheck.Equals(e.Check))
                 {
                     index = rowIndex;
                     break;
@@ -90,8 +90,8 @@ namespace DorraLor.FPQuality.Controls.Check
         {
             for (int rowIndex = 0; rowIndex < bsChecks.Count; rowIndex++)
             {
-                IJobQualityProductionCheck foo = bsChecks[rowIndex] as IJobQualityProductionCheck;
-                if (foo != null && foo.Equals(e.Check))
+                IJobQualityProductionCheck rowCheck = bsChecks[rowIndex] as IJobQualityProductionCheck;
+                if (rowCheck != null && rowCheck.Equals(e.Check))
                 {
                     bsChecks.RemoveAt(rowIndex);
                     break;

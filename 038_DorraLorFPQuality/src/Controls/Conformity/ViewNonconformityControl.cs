@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Conformity
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsNonconformities.Count; rowIndex++)
             {
-                IJobQualityProductionNonconformity foo = bsNonconformities[rowIndex] as IJobQualityProductionNonconformity;
-                if (foo != null && foo.Equals(e.Nonconformity))
+                IJobQualityProductionNonconformity rowNonconformity = bsNonconformities[rowIndex] as IJobQualityProductionNonconformity;
+                if (rowNonconformity != null && rowNonconformity.Equals(e.Nonconformity))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

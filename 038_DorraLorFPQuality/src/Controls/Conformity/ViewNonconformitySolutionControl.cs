@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Conformity
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsSolutions.Count; rowIndex++)
             {
-                IJobQualityProductionNonconformitySolution foo = bsSolutions[rowIndex] as IJobQualityProductionNonconformitySolution;
-                if (foo != null && foo.Equals(e.Solution))
+                IJobQualityProductionNonconformitySolution rowSolution = bsSolutions[rowIndex] as IJobQualityProductionNonconformitySolution;
+                if (rowSolution != null && rowSolution.Equals(e.Solution))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

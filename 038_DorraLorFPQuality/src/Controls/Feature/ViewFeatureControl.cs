@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Feature
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsFeatures.Count; rowIndex++)
             {
-                IJobQualityProductionFeature foo = bsFeatures[rowIndex] as IJobQualityProductionFeature;
-                if (foo != null && foo.Equals(e.Feature))
+                IJobQualityProductionFeature rowFeature = bsFeatures[rowIndex] as IJobQualityProductionFeature;
+                if (rowFeature != null && rowFeature.Equals(e.Feature))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

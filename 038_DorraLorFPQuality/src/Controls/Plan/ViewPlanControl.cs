@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Plan
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsPlans.Count; rowIndex++)
             {
-                IJobQualityProductionPlan foo = bsPlans[rowIndex] as IJobQualityProductionPlan;
-                if (foo != null && foo.Equals(e.Plan))
+                IJobQualityProductionPlan rowPlan = bsPlans[rowIndex] as IJobQualityProductionPlan;
+                if (rowPlan != null && rowPlan.Equals(e.Plan))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

@@ -61,8 +61,8 @@ namespace DorraLor.FPQuality.Controls.Reference
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsDocuments.Count; rowIndex++)
             {
-                IJobQualityProductionDocument foo = bsDocuments[rowIndex] as IJobQualityProductionDocument;
-                if (foo != null && foo.Equals(e.Document))
+                IJobQualityProductionDocument rowDocument = bsDocuments[rowIndex] as IJobQualityProductionDocument;
+                if (rowDocument != null && rowDocument.Equals(e.Document))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // document with no match, such as a newly created one, is appended.

@@ -60,8 +60,8 @@ namespace DorraLor.FPQuality.Controls.Sampling
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsSamplings.Count; rowIndex++)
             {
-                IJobQualityProductionSampling foo = bsSamplings[rowIndex] as IJobQualityProductionSampling;
-                if (foo != null && foo.Equals(e.Sampling))
+                IJobQualityProductionSampling rowSampling = bsSamplings[rowIndex] as IJobQualityProductionSampling;
+                if (rowSampling != null && rowSampling.Equals(e.Sampling))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.

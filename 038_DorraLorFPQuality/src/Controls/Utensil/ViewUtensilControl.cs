@@ -61,8 +61,8 @@ namespace DorraLor.FPQuality.Controls.Utensil
             bool found = false;
             for (int rowIndex = 0; rowIndex < bsUtensils.Count; rowIndex++)
             {
-                JobQualityUtensilDataSource foo = bsUtensils[rowIndex] as JobQualityUtensilDataSource;
-                if (foo != null && foo.Source.Equals(e.Utensil))
+                JobQualityUtensilDataSource rowUtensil = bsUtensils[rowIndex] as JobQualityUtensilDataSource;
+                if (rowUtensil != null && rowUtensil.Source.Equals(e.Utensil))
                 {
                     // An existing entry is replaced in place so its row keeps its position. A
                     // record with no match, such as a newly created one, is appended.
