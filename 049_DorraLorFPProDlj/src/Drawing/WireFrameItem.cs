@@ -83,19 +83,19 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
             // calculate ratio
 
-            float ratioX = (float)((float)width / maxX);
-            float ratioY = (float)((float)height / maxY);
+            float ratioX = width / maxX;
+            float ratioY = height / maxY;
             // The smaller ratio keeps the aspect. Example: 200 by 100 over a 1000 by 2000 item
             // gives ratios 0.2 and 0.05, so 0.05 is used.
             float ratio = Math.Min(ratioX, ratioY);
 
             // Vertical offset after the y flip: half of the spare height plus the scaled height,
             // less the scaled negative span, so the lowest point lands at the bottom margin.
-            float maxvalue = ((float)height - ((float)maxY * ratio)) / 2.0f
-                                + (float)maxY * ratio - maxNegY * ratio;
+            float maxvalue = (height - (maxY * ratio)) / 2.0f
+                                + maxY * ratio - maxNegY * ratio;
 
             // The -1 flips y so that file y grows upward; x is centred using the spare width.
-            var translation = new Matrix(1, 0, 0, -1, ((float)width - ((float)maxX * ratio)) / 2.0f, maxvalue);
+            var translation = new Matrix(1, 0, 0, -1, (width - (maxX * ratio)) / 2.0f, maxvalue);
             gr.Transform = translation;
 
             // Ridimensiona le coordinate.
@@ -146,8 +146,8 @@ namespace DorraLor.FPPro.Dlj.Drawing
                     if (entity.PenWidth > 0)
                     {
                         // riproporziona il pen con lo stesso ratio usato nel disegno
-                        float mnX = (float)maxX / width;
-                        float mnY = (float)maxY / height;
+                        float mnX = maxX / width;
+                        float mnY = maxY / height;
                         float mn = Math.Min(mnX, mnY);
                         penWidth = (float)entity.PenWidth / 10 * mn;
                     }
@@ -180,7 +180,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                         case 2: // arc
                             try
                             {
-                                float diameter = 2.0f * (float)R;
+                                float diameter = 2.0f * R;
                                 float arcHeight = diameter;
                                 RectangleF rect = new RectangleF(xc - R, yc - R, diameter, arcHeight);
 
@@ -191,7 +191,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
                                 // These are slope ratios, not angles; dividing by a zero x
                                 // distance gives an infinity, or NaN when both distances are zero.
-                                float derivX = (float)chgX / dltX;
+                                float derivX = chgX / dltX;
                                 float startAngle = 0;
 
                                 if ((derivX != 0) && !(float.IsInfinity(derivX) || float.IsNaN(derivX)))
@@ -221,7 +221,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                                     }
                                 }
 
-                                float derivY = (float)chgY / dltY;
+                                float derivY = chgY / dltY;
                                 float endAngle = 0;
 
                                 if ((derivY != 0) && !(float.IsInfinity(derivY) || float.IsNaN(derivY)))
@@ -264,7 +264,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                                     // Resetting the clip means a clip set by END_CLIP_PATH applies
                                     // only until the next shape that resets it.
                                     gr.ResetClip();
-                                    var penEl = new Pen(Color.Black, (float)entity.PenWidth == 0 ? 1 : (float)penWidth);                                        
+                                    var penEl = new Pen(Color.Black, (float)entity.PenWidth == 0 ? 1 : penWidth);                                        
                                     gr.DrawArc(penEl, rect, startAngle, Math.Abs(sweepAngle));
                                 }
                             }
@@ -335,7 +335,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                             {
                                 gr.ResetClip();
 
-                                float diameter = 2.0f * (float)R;
+                                float diameter = 2.0f * R;
                                 float circleHeight = diameter;
 
                                 RectangleF circle = new RectangleF(xc - R, yc - R, diameter, circleHeight);
@@ -434,7 +434,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                     case 2: // arc
                         if (!clipStarted)
                         {
-                            float diameter = 2.0f * (float)R;
+                            float diameter = 2.0f * R;
                             float height = diameter;
                             RectangleF rect = new RectangleF(xc - R, yc - R, diameter, height);
 
@@ -477,7 +477,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
                     case 11: // Circle
                         {
-                            float diameter = 2.0f * (float)R;
+                            float diameter = 2.0f * R;
                             float height = diameter;
                             RectangleF rect = new RectangleF(xc - R, yc - R, diameter, height);
 
