@@ -279,14 +279,14 @@ namespace DorraLor.Core.FPPro
                                     {
                                         BarCode.Add(itemData.barCode);
                                         component.AddCode(itemData.barCode);
-                                        JobProductionItemComponentPoint[] points1 = new JobProductionItemComponentPoint[jid.vertix.Length];
+                                        JobProductionItemComponentPoint[] outlinePoints = new JobProductionItemComponentPoint[jid.vertix.Length];
 
-                                        for (int ii = 0; ii < points1.Length; ii++)
+                                        for (int ii = 0; ii < outlinePoints.Length; ii++)
                                         {
-                                            points1[ii] = new JobProductionItemComponentPoint(ii, jid.vertix[ii].x, jid.vertix[ii].y);
+                                            outlinePoints[ii] = new JobProductionItemComponentPoint(ii, jid.vertix[ii].x, jid.vertix[ii].y);
                                         }
                                         // The full outline is stored, not the box-filtered points.
-                                        component.SetPoints(points1);
+                                        component.SetPoints(outlinePoints);
                                         jobItem.Items.Add(component);
                                     }
                                 }
@@ -418,13 +418,13 @@ namespace DorraLor.Core.FPPro
                             // The stored code is the item id, not the bar code.
                             // SetHighlightDataSource compares Codes[0] against pieceID.
                             component.AddCode(itemData.id);
-                            JobProductionItemComponentPoint[] points1 = new JobProductionItemComponentPoint[jid.vertix.Length];
+                            JobProductionItemComponentPoint[] outlinePoints = new JobProductionItemComponentPoint[jid.vertix.Length];
 
-                            for (int ii = 0; ii < points1.Length; ii++)
+                            for (int ii = 0; ii < outlinePoints.Length; ii++)
                             {
-                                points1[ii] = new JobProductionItemComponentPoint(ii, jid.vertix[ii].x, jid.vertix[ii].y);
+                                outlinePoints[ii] = new JobProductionItemComponentPoint(ii, jid.vertix[ii].x, jid.vertix[ii].y);
                             }
-                            component.SetPoints(points1);
+                            component.SetPoints(outlinePoints);
                             jobItem.Items.Add(component);
                             // The break adds each component at most once, even when several
                             // entries of ListItemData share the same reduced id.
@@ -537,14 +537,14 @@ namespace DorraLor.Core.FPPro
                 }
                 else
                 {
-                    GraphicsPath graphics1 = new GraphicsPath();
-                    GraphicsPath graphics2 = new GraphicsPath();
+                    GraphicsPath outlinesPath = new GraphicsPath();
+                    GraphicsPath highlightPath = new GraphicsPath();
                     Double yMax = 0;
 
                     foreach (IJobProductionItemComponent component in jobItem)
                     {
-                        graphics1.SetMarkers();
-                        graphics2.SetMarkers();
+                        outlinesPath.SetMarkers();
+                        highlightPath.SetMarkers();
 
                         String oldIdCodeN = string.Empty;
                         String pieceIDN = string.Empty;
@@ -577,25 +577,25 @@ namespace DorraLor.Core.FPPro
                             }
 
                             if (drawingPoints.Length > 2)
-                                graphics2.AddPolygon(drawingPoints);
+                                highlightPath.AddPolygon(drawingPoints);
                         }
 
-                        JobProductionItemComponentPointCollection points1 = component.Points;
-                        PointF[] drawingPoints1 = new PointF[points1.Count];
+                        JobProductionItemComponentPointCollection outlinePoints = component.Points;
+                        PointF[] outlineDrawingPoints = new PointF[outlinePoints.Count];
 
-                        int index1 = 0;
+                        int outlineIndex = 0;
 
-                        foreach (IJobProductionItemComponentPoint item in points1)
+                        foreach (IJobProductionItemComponentPoint item in outlinePoints)
                         {
                             yMax = Math.Max(yMax, item.Y);
 
-                            drawingPoints1[index1].X = (float)item.X;
-                            drawingPoints1[index1].Y = (float)(0 - item.Y);
-                            index1++;
+                            outlineDrawingPoints[outlineIndex].X = (float)item.X;
+                            outlineDrawingPoints[outlineIndex].Y = (float)(0 - item.Y);
+                            outlineIndex++;
                         }
 
-                        if (drawingPoints1.Length > 2)
-                            graphics1.AddPolygon(drawingPoints1);
+                        if (outlineDrawingPoints.Length > 2)
+                            outlinesPath.AddPolygon(outlineDrawingPoints);
                     }
 
                     Matrix matrix = new Matrix();
@@ -604,12 +604,12 @@ namespace DorraLor.Core.FPPro
                     // would misalign the highlight when it has a smaller yMax.
                     matrix.Translate(0, (float)yMax);
 
-                    graphics2.Transform(matrix);
-                    graphics1.Transform(matrix);
+                    highlightPath.Transform(matrix);
+                    outlinesPath.Transform(matrix);
 
                     // Callers rely on this order: all outlines first, then the highlight.
-                    graphics.Add(graphics1);
-                    graphics.Add(graphics2);
+                    graphics.Add(outlinesPath);
+                    graphics.Add(highlightPath);
                 }
 
                 return graphics;
