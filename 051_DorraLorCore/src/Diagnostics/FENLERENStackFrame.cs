@@ -29,14 +29,14 @@ namespace DorraLor.Core.Diagnostics
                 tracePoint.AppendFormat(".{0}", m.Name);
             }
             tracePoint.Append("(");
-            ParameterInfo[] params1 = m.GetParameters();
-            for (int x = 0; x < params1.Length; x++)
+            ParameterInfo[] parameters = m.GetParameters();
+            for (int x = 0; x < parameters.Length; x++)
             {
                 if (x > 0)
                 {
                     tracePoint.Append(", ");
                 }
-                tracePoint.Append(params1[x].ParameterType.Name);
+                tracePoint.Append(parameters[x].ParameterType.Name);
             }
             tracePoint.Append(")");
             return tracePoint.ToString();

@@ -76,16 +76,16 @@ namespace DorraLor.Core.Diagnostics
 				{
 					// Valorizzazione proprietà di diagnostica
 					sb.Append('[');
-					int sbCurrLength = 0;
+					int count = 0;
 					foreach (DictionaryEntry de in ex.Data)
 					{
-						if (sbCurrLength > 0)
+						if (count > 0)
 						{
 							sb.Append(';');
 						}
 
 						sb.AppendFormat("{0}={1}", de.Key, de.Value);
-						sbCurrLength++;
+						count++;
 					}
 					sb.Append(']');
 				}
@@ -101,10 +101,10 @@ namespace DorraLor.Core.Diagnostics
                 }
 
 				// Containerizzazione delle eccezioni
-				string s1 = FormatException(ex.InnerException, level + 1);
-				if (!string.IsNullOrEmpty(s1))
+				string innerString = FormatException(ex.InnerException, level + 1);
+				if (!string.IsNullOrEmpty(innerString))
 				{
-					sb.Append(s1);
+					sb.Append(innerString);
 				}
                 return sb.ToString();
             }
