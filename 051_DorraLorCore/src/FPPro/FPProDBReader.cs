@@ -531,32 +531,32 @@ namespace DorraLor.Core.FPPro
                 // is checked.
                 using (cmd) { Ordine = cmd.ExecuteScalar() == null ? (short)0 : (short)cmd.ExecuteScalar(); }
 
-                DbCommand cmd1 = null, cmd2 = null;
+                DbCommand customerCmd = null, siteCmd = null;
 
                 // Ordine 1 means the job is matched by its order name (NomeCommOrdine). Any other
                 // value matches it by its job name (NomeCommessa).
                 if (Ordine == 1)
                 {
-                    cmd1 = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
+                    customerCmd = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
                                          "INNER JOIN Clienti AS C ON SC.IDCliente = C.pkId WHERE SC.NomeCommOrdine = ?;", jobName);
 
-                    cmd2 = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
+                    siteCmd = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
                                          "INNER JOIN Fp_codtabindirizzi AS C ON SC.IDCantiere = C.pkId WHERE SC.NomeCommOrdine = ?;", jobName);
                 }
                 else
                 {
-                    cmd1 = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
+                    customerCmd = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
                                          "INNER JOIN Clienti AS C ON SC.IDCliente = C.pkId WHERE SC.NomeCommessa = ?;", jobName);
 
-                    cmd2 = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
+                    siteCmd = CreateCommand("SELECT C.RagSoc FROM StatoCommesse AS SC " +
                                          "INNER JOIN Fp_codtabindirizzi AS C ON SC.IDCantiere = C.pkId WHERE SC.NomeCommessa = ?;", jobName);
 
                 }
-                // Only cmd1 is disposed here; cmd2 executes but is never disposed.
-                using (cmd1)
+                // Only customerCmd is disposed here; siteCmd executes but is never disposed.
+                using (customerCmd)
                 {
-                    string customer = (string)cmd1.ExecuteScalar();
-                    string site = (string)cmd2.ExecuteScalar();
+                    string customer = (string)customerCmd.ExecuteScalar();
+                    string site = (string)siteCmd.ExecuteScalar();
                     if (site == null) site = string.Empty;
                     return customer == null ? String.Empty : customer + "/" + site;
                 }
@@ -654,13 +654,13 @@ namespace DorraLor.Core.FPPro
                             return true;
                         }
                     }
-                    using (DbCommand cmd2 = CreateCommand("SELECT CIO.DataConsegna FROM StatoCommesse AS SC INNER JOIN CommesseInPreventivo AS CIO ON SC.pkid = CIO.IDStatoCommesse WHERE SC.nomecommessa = ?", jobName))
+                    using (DbCommand quoteCmd = CreateCommand("SELECT CIO.DataConsegna FROM StatoCommesse AS SC INNER JOIN CommesseInPreventivo AS CIO ON SC.pkid = CIO.IDStatoCommesse WHERE SC.nomecommessa = ?", jobName))
                     {
-                        object value2 = cmd2.ExecuteScalar();
+                        object quoteValue = quoteCmd.ExecuteScalar();
 
-                        if (value2 != null && value2.GetType() == typeof(DateTime))
+                        if (quoteValue != null && quoteValue.GetType() == typeof(DateTime))
                         {
-                            date = (DateTime)value2;
+                            date = (DateTime)quoteValue;
                             return true;
                         }
                     }
