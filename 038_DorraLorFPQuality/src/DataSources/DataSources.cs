@@ -17,16 +17,16 @@ namespace DorraLor.FPQuality.DataSources
         {
             get
             {
-                List<string> Phase = new List<string>();
+                List<string> phases = new List<string>();
 
                 foreach (JobQualityHistoryCheckSetDataSource Item in this)
                 {
-                    string Text = Item.Phase;
+                    string phase = Item.Phase;
 
-                    if (!Phase.Contains(Text)) Phase.Add(Text);
+                    if (!phases.Contains(phase)) phases.Add(phase);
                 }
 
-                return Phase.ToArray();
+                return phases.ToArray();
             }
         }
         /// <summary>
