@@ -45,13 +45,13 @@ namespace DorraLor.Core.FPPro
         /// </summary>
         private static JidReader GetReader(string job)
         {
-            string jobName = Path.Combine(_jobPath, job + @"\" + job + ".dlj");
+            string dljPath = Path.Combine(_jobPath, job + @"\" + job + ".dlj");
 
-            if (File.Exists(jobName))
+            if (File.Exists(dljPath))
             {
                 // The caller owns the returned reader. Closing the reader also closes this stream,
                 // which is why callers close it in a finally block.
-                FileStream stream = new FileStream(jobName, FileMode.Open, FileAccess.Read);
+                FileStream stream = new FileStream(dljPath, FileMode.Open, FileAccess.Read);
 
                 // false selects the extended piece layout, which carries nodeCode and oldIdCode.
                 // The reader built here never uses the compact layout.
