@@ -213,15 +213,15 @@ namespace DorraLor.FPQuality.Components
       // Asking again for a phase that is already open brings its existing tab to the front.
       foreach (TabStripItem item in this.FindAllTab(TabStripItemType.ViewCheckByPhase))
       {
-        ViewCheckByPhaseControl tmpObj = item.DisplayControl as ViewCheckByPhaseControl;
-        if (tmpObj != null)
+        ViewCheckByPhaseControl itemControl = item.DisplayControl as ViewCheckByPhaseControl;
+        if (itemControl != null)
         {
           // Only tabs whose control really is a ViewCheckByPhaseControl are compared, so an item
           // of this type holding another control is ignored.
-          if (tmpObj.Phase.Equals(phase))
+          if (itemControl.Phase.Equals(phase))
           {
             check = item;
-            tab = tmpObj;
+            tab = itemControl;
             break;
           }
         }
@@ -545,9 +545,9 @@ namespace DorraLor.FPQuality.Components
     {
       TabStripItem job = null;
 
-      // objType only matters for the List case. For Import the fixed ImportJob type is used
+      // listTabType only matters for the List case. For Import the fixed ImportJob type is used
       // instead.
-      TabStripItemType objType = TabStripItemType.None;
+      TabStripItemType listTabType = TabStripItemType.None;
 
       switch (managementType)
       {
@@ -565,14 +565,14 @@ namespace DorraLor.FPQuality.Components
           switch (jobSource)
           {
             case JobStatus.Production:
-              objType = TabStripItemType.ViewJobProduction;
+              listTabType = TabStripItemType.ViewJobProduction;
               break;
             case JobStatus.History:
-              objType = TabStripItemType.ViewJobHistory;
+              listTabType = TabStripItemType.ViewJobHistory;
               break;
             case JobStatus.Production | JobStatus.History:
             case JobStatus.None:
-              objType = TabStripItemType.ViewJobAll;
+              listTabType = TabStripItemType.ViewJobAll;
               break;
             default:
               return;
@@ -580,7 +580,7 @@ namespace DorraLor.FPQuality.Components
 
           // Only one tab per list type exists. An existing one is reused as it is, even if
           // jobCollection or fpProVersion differ from the call that created it.
-          job = this.FindFirstTab(objType);
+          job = this.FindFirstTab(listTabType);
 
           break;
       }
@@ -602,7 +602,7 @@ namespace DorraLor.FPQuality.Components
             break;
           case JobManagementType.List:
 
-            job = new TabStripItem(tab.Caption, objType, tab);
+            job = new TabStripItem(tab.Caption, listTabType, tab);
             break;
         }
 
@@ -633,13 +633,13 @@ namespace DorraLor.FPQuality.Components
       // job objects with the same Code share one tab.
       foreach (TabStripItem item in this.FindAllTab(TabStripItemType.ViewHistoryCheck))
       {
-        ViewHistoryCheckControl tmpObj = item.DisplayControl as ViewHistoryCheckControl;
-        if (tmpObj != null)
+        ViewHistoryCheckControl itemControl = item.DisplayControl as ViewHistoryCheckControl;
+        if (itemControl != null)
         {
-          if (tmpObj.Job.Code == job.Code)
+          if (itemControl.Job.Code == job.Code)
           {
             historyCheck = item;
-            tab = tmpObj;
+            tab = itemControl;
             break;
           }
         }
@@ -665,16 +665,16 @@ namespace DorraLor.FPQuality.Components
 
       foreach (TabStripItem item in this.FindAllTab(TabStripItemType.ViewHistoryCheckReport))
       {
-        ViewHistoryCheckReportControl tmpObj = item.DisplayControl as ViewHistoryCheckReportControl;
-        if (tmpObj != null)
+        ViewHistoryCheckReportControl itemControl = item.DisplayControl as ViewHistoryCheckReportControl;
+        if (itemControl != null)
         {
           // Report tabs are keyed by both job Code and report type, so the same job can have one
           // open tab for each report type.
-          if (tmpObj.Job.Code == job.Code &&
-            tmpObj.Report == reportType)
+          if (itemControl.Job.Code == job.Code &&
+            itemControl.Report == reportType)
           {
             historycheck = item;
-            tab = tmpObj;
+            tab = itemControl;
             break;
           }
         }
@@ -701,13 +701,13 @@ namespace DorraLor.FPQuality.Components
       // Plan report tabs are reused per job Code, in the same way as the history check tabs.
       foreach (TabStripItem item in this.FindAllTab(TabStripItemType.ViewCheckPlanReport))
       {
-        ViewCheckPlanReportControl tmpObj = item.DisplayControl as ViewCheckPlanReportControl;
-        if (tmpObj != null)
+        ViewCheckPlanReportControl itemControl = item.DisplayControl as ViewCheckPlanReportControl;
+        if (itemControl != null)
         {
-          if (tmpObj.Job.Code == job.Code)
+          if (itemControl.Job.Code == job.Code)
           {
             checkPlan = item;
-            tab = tmpObj;
+            tab = itemControl;
             break;
           }
         }
