@@ -75,15 +75,11 @@ namespace JaldaZa.BO
             }
         }
 
-        /// <summary>
-        /// The second argument is passed to InsertMatrMobCE as it is; its meaning comes from that
-        /// query, not from its name here.
-        /// </summary>
-        public static void InsertMatricola(string itemId, string idMatricola)
+        public static void InsertMatricola(string idStruct, string matricola)
         {
             try
             {
-                QueryHandler.InsertMatrMobCE(itemId, idMatricola);
+                QueryHandler.InsertMatrMobCE(idStruct, matricola);
             }
             catch (Exception ex)
             {

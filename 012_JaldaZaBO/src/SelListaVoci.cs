@@ -109,21 +109,21 @@ namespace JaldaZa.BO
                 var provedaEscludere = pr.ListaProveEscluse(listaInfoCommessaVoce.First().StatoCommStrId);
                 foreach (GetJobCeInfoObj vocetemp in listaInfoCommessaVoce)
                 {
-                    var labelOK = string.Empty;
+                    var labelErr = string.Empty;
 
                     var Voci = new JaldaZa.Model.VociModel();
 
                     //Controllo Dati nella lista Certificati
-                    labelOK = MsgErrLabel(vocetemp, NomeCommessa);
+                    labelErr = MsgErrLabel(vocetemp, NomeCommessa);
                     Voci.ErrColor = System.Windows.Media.Brushes.Green;
-                    if (!string.IsNullOrEmpty(labelOK))
+                    if (!string.IsNullOrEmpty(labelErr))
                     {
                         Voci.ErrColor = System.Windows.Media.Brushes.Red;
                     }
 
-                    pr.ListaProveDichiaraCe(provedaEscludere, vocetemp.StatoCommStrId, vocetemp.Label, NomeCommessa, vocetemp.TipoApertura, ref labelOK, vocetemp.NumCertificato);
+                    pr.ListaProveDichiaraCe(provedaEscludere, vocetemp.StatoCommStrId, vocetemp.Label, NomeCommessa, vocetemp.TipoApertura, ref labelErr, vocetemp.NumCertificato);
 
-                    if (!string.IsNullOrEmpty(labelOK) && Voci.ErrColor == System.Windows.Media.Brushes.Green)
+                    if (!string.IsNullOrEmpty(labelErr) && Voci.ErrColor == System.Windows.Media.Brushes.Green)
                     {
                         Voci.ErrColor = System.Windows.Media.Brushes.Yellow;
                     }
@@ -138,7 +138,7 @@ namespace JaldaZa.BO
                     Voci.fpc = FppTranslatorMsg.GetValue("ID" + vocetemp.Fpc);
                     Voci.Descr = vocetemp.Descrizione;
                     Voci.DescrExt = string.Empty;
-                    Voci.Err = labelOK;
+                    Voci.Err = labelErr;
                     Voci.ListMatricole = SelListaMatricole.ListaMatricole(NomeCommessa, vocetemp.Label);
 
                     var idstruct = QueryHandler.GetIdStruct(NomeCommessa, vocetemp.Label);
@@ -388,13 +388,13 @@ namespace JaldaZa.BO
 
             // The creation date is parsed with the current culture; formatting never yields an
             // empty string, so the date message is never added.
-            var _dd = Convert.ToDateTime(voce.DataCreazione);
-            var dataOdierna = _dd.ToString(@"yyyy-MM-dd");
+            var dtCreazione = Convert.ToDateTime(voce.DataCreazione);
+            var dataCreazione = dtCreazione.ToString(@"yyyy-MM-dd");
 
             // A value made only of commas counts as missing, e.g. "," for the laboratory.
-            if (dataOdierna == "" || Lab.Replace(",", "") == "" || NumCert.Replace(",", "") == "")
+            if (dataCreazione == "" || Lab.Replace(",", "") == "" || NumCert.Replace(",", "") == "")
             {
-                if (dataOdierna == "")
+                if (dataCreazione == "")
                 {
                     result += FppTranslatorMsg.GetValue("ID_DATA");
                 }
@@ -538,11 +538,11 @@ namespace JaldaZa.BO
                 QueryHandler.InitQueryHandler(connectionstr, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
 
 
-                var listaInfoCommessaVoce1 = QueryHandler.GetJobCeInfo(NomeCommessa, ListLabel);
+                var listaInfoCommessaVoce = QueryHandler.GetJobCeInfo(NomeCommessa, ListLabel);
 
                 var list = new ObservableCollection<ProveModel>();
 
-                foreach (GetJobCeInfoObj vocetemp in listaInfoCommessaVoce1)
+                foreach (GetJobCeInfoObj vocetemp in listaInfoCommessaVoce)
                 {
                     var Prove = new ProveModel();
 
@@ -571,15 +571,15 @@ namespace JaldaZa.BO
             /// <summary>
             /// Metodo per aggiornamento stato modifica
             /// </summary>
-            /// <param name="id"></param>
-            /// <param name="tt"></param>
-            /// <param name="ttvalurouded"></param>
+            /// <param name="idStruct"></param>
+            /// <param name="code"></param>
+            /// <param name="value"></param>
             /// <param name="vieneCe"></param>
-            public static void InsertProva(string id, string tt, string ttvalurouded, string vieneCe)
+            public static void InsertProva(string idStruct, string code, string value, string vieneCe)
             {
                 try
                 {
-                    QueryHandler.InsertIttValueJobCe(id, tt, ttvalurouded, vieneCe);
+                    QueryHandler.InsertIttValueJobCe(idStruct, code, value, vieneCe);
                 }
                 catch (Exception e)
                 {
@@ -590,13 +590,13 @@ namespace JaldaZa.BO
             /// <summary>
             /// Metodo per aggiornamento stato modifica
             /// </summary>
-            /// <param name="id"></param>
-            /// <param name="tt"></param>
-            public static void DeleteProva(string id, string tt)
+            /// <param name="idStruct"></param>
+            /// <param name="code"></param>
+            public static void DeleteProva(string idStruct, string code)
             {
                 try
                 {
-                    QueryHandler.DelIttValueJobCe(id, tt);
+                    QueryHandler.DelIttValueJobCe(idStruct, code);
                 }
                 catch (Exception e)
                 {
