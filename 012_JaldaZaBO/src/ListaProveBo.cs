@@ -167,11 +167,11 @@ namespace JaldaZa.BO
                                         // windows. Substring(0, 2) throws on a one-character type
                                         // that does not start with W or S, and the outer catch
                                         // then ends the loop for the remaining tests.
-                                        if ((TipoApertura.Substring(0, 1).ToString() == "W" || TipoApertura.Substring(0, 1).ToString() == "S" || TipoApertura.Substring(0, 2).ToString() == "FW" || TipoApertura.Substring(0, 2).ToString() == "FI") && proviDaDichiarare.Finestra == "1")
+                                        if ((TipoApertura.Substring(0, 1) == "W" || TipoApertura.Substring(0, 1) == "S" || TipoApertura.Substring(0, 2) == "FW" || TipoApertura.Substring(0, 2) == "FI") && proviDaDichiarare.Finestra == "1")
                                         {
                                             Porta_Finestra = 1;
                                         }
-                                        else if ((TipoApertura.Substring(0, 1).ToString() == "B" || TipoApertura.Substring(0, 1).ToString() == "D") && proviDaDichiarare.Porta == "1")
+                                        else if ((TipoApertura.Substring(0, 1) == "B" || TipoApertura.Substring(0, 1) == "D") && proviDaDichiarare.Porta == "1")
                                         {
                                             Porta_Finestra = 1;
                                         }

@@ -354,12 +354,12 @@ namespace JaldaZa.BO
 
             if (!string.IsNullOrEmpty(CertificatoListOrdered.NumCertificato))
             {
-                NumCert = CertificatoListOrdered.NumCertificato.ToString();
+                NumCert = CertificatoListOrdered.NumCertificato;
             }
 
             if (!string.IsNullOrEmpty(CertificatoListOrdered.Laboratorio))
             {
-                Lab = CertificatoListOrdered.Laboratorio.ToString();
+                Lab = CertificatoListOrdered.Laboratorio;
             }
 
 
