@@ -19,7 +19,7 @@ namespace JaldaZa.View
         private const string LOG_FILE = "JaldaZa";
 
         // Number of AskProvaView dialogs whose reply has not yet arrived.
-        private int pendingRenameReplies;
+        private int pendingProvaReplies;
 
         public MainWindow(string JobName, string labellist)
         {
@@ -112,7 +112,7 @@ namespace JaldaZa.View
                     if (win != null)
                     {
                         // The text and number fields start empty and zero; the edited values come
-                        // back in the reply that Handle_returnRename receives.
+                        // back in the reply that HandleProvaReply receives.
                         Messenger.Default.Send<ValueProvaMsg>(
                             new ValueProvaMsg()
                             {
@@ -128,13 +128,13 @@ namespace JaldaZa.View
                         // The reply handler is registered before the dialog is shown, because
                         // ShowDialog does not return until the dialog closes, and a reply sent
                         // before then must already find this handler.
-                        pendingRenameReplies++;
-                        if (pendingRenameReplies == 1)
+                        pendingProvaReplies++;
+                        if (pendingProvaReplies == 1)
                         {
                             Messenger.Default.Register<ValueProvaMsg>(
                                 this,
                                 GenericConstants.MessengerToken_AskProvaViewModel,
-                                Handle_returnRename);
+                                HandleProvaReply);
                         }
 
                         // When Modal is set, this handler waits until the dialog closes; otherwise
@@ -161,16 +161,16 @@ namespace JaldaZa.View
         /// The handler unregisters itself once every open dialog has replied, so each dialog
         /// passes at most one reply on to LoadVoci.
         /// </summary>
-        private void Handle_returnRename(ValueProvaMsg msg)
+        private void HandleProvaReply(ValueProvaMsg msg)
         {
-            pendingRenameReplies--;
-            if (pendingRenameReplies <= 0)
+            pendingProvaReplies--;
+            if (pendingProvaReplies <= 0)
             {
-                pendingRenameReplies = 0;
+                pendingProvaReplies = 0;
                 Messenger.Default.Unregister<ValueProvaMsg>(
                 this,
                 GenericConstants.MessengerToken_AskProvaViewModel,
-                Handle_returnRename);
+                HandleProvaReply);
             }
 
             (this.DataContext as LoadVoci).u_modifyProvaCE(msg.m_StringDefined, msg.m_IntDefined, msg.SelProva, msg.isAddingState);
