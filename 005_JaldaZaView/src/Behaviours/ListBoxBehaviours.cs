@@ -70,7 +70,7 @@ namespace JaldaZa.View.Behaviours
                 // SelectionChanged again, with the item just left as the removed one.
                 if (((MatricoleModel)args.RemovedItems[0]).IsEditing)
                 {
-                    listbox.SelectedItem = ((MatricoleModel)args.RemovedItems[0]);
+                    listbox.SelectedItem = args.RemovedItems[0];
                 }
 
             }
