@@ -248,14 +248,14 @@ namespace JaldaZa.ViewModel
                 GridProvaNome = FppTranslatorMsg.GetValue("NOME_2", "");
                 GridProvaValore = FppTranslatorMsg.GetValue("VALORE_4", "");
 
-                BoCommandExcute = new BoCommand(NomeCommessa);
+                _boCommand = new BoCommand(NomeCommessa);
 
                 dal_mDmObject = new SelListaVoci(NomeCommessa);
                 _ListVoci = dal_mDmObject.ListaVoci(NomeCommessa, labellist);
 
                 // An item counts as in error when Err is not empty. _isItemError blocks document
                 // print, export, the ANFIT request and dot-matrix output.
-                List<VociModel> ocs = (from c in _ListVoci where c.Err != "" select c).ToList<VociModel>();
+                List<VociModel> vociInErrore = (from c in _ListVoci where c.Err != "" select c).ToList<VociModel>();
 
                 // An empty DataConsOK blocks dot-matrix output until a delivery date is saved
                 // through UpdateDataConsCommand.
@@ -268,7 +268,7 @@ namespace JaldaZa.ViewModel
                     _isItemErrorDotMatrix = false;
                 }
 
-                if (ocs.Count > 0)
+                if (vociInErrore.Count > 0)
                 {
                     _isItemError = true;
                 }
@@ -346,7 +346,7 @@ namespace JaldaZa.ViewModel
         public void _AddProveCommand()
         {
             VociModel _stateToAdd = (VociModel)SelectedVoce;
-            string idCommessaToAdd = BoCommandExcute.GetIdStruct(NomeCommessaG, _stateToAdd.Label);
+            string idCommessaToAdd = _boCommand.GetIdStruct(NomeCommessaG, _stateToAdd.Label);
 
             OpenNewViewMessageProve _msg = new OpenNewViewMessageProve() 
                                                                         { 
@@ -371,7 +371,7 @@ namespace JaldaZa.ViewModel
         public void _ModProveCommand()
         {
             VociModel _stateToAdd = (VociModel)SelectedVoce;
-            string idCommessaToModify = BoCommandExcute.GetIdStruct(NomeCommessaG, _stateToAdd.Label);
+            string idCommessaToModify = _boCommand.GetIdStruct(NomeCommessaG, _stateToAdd.Label);
 
             OpenNewViewMessageProve _msg = new OpenNewViewMessageProve()
             {
@@ -569,7 +569,7 @@ namespace JaldaZa.ViewModel
         private void DocCommandExecute()
         {
             string sConfirmCE = "";
-            BoCommandExcute.WriteDotMatrixXml(ref sConfirmCE, NomeCommessaG, labellistsG, _ListVoci, ClienteSel, CollaboratoreSel, PosatoreSel, ValIdentity);
+            _boCommand.WriteDotMatrixXml(ref sConfirmCE, NomeCommessaG, labellistsG, _ListVoci, ClienteSel, CollaboratoreSel, PosatoreSel, ValIdentity);
             if(!string.IsNullOrEmpty(sConfirmCE))
             {
                 ShowMessageBoxMessage _msg = new ShowMessageBoxMessage(sConfirmCE);
@@ -661,7 +661,7 @@ namespace JaldaZa.ViewModel
                     // double.ToString uses the current culture, so 1200.5 may be sent as "1200,5".
                     dal_mDmObject.UpdateJobInfo(_voce.Voce, _voce.Quantita, _length.ToString(), _height.ToString(), _voce.stato_comm_str_ID);
                 }
-                WsAnfitLabel = BoCommandExcute.SendRequestToAnfit(NomeCommessaG, labellistsG);
+                WsAnfitLabel = _boCommand.SendRequestToAnfit(NomeCommessaG, labellistsG);
 
                 // An empty reply is replaced by the translated error text, so the label never
                 // stays blank after a request.
@@ -700,7 +700,7 @@ namespace JaldaZa.ViewModel
             }
         }
 
-        private BoCommand BoCommandExcute;
+        private BoCommand _boCommand;
 
         private void DelProveCommandExecute()
         { }
@@ -758,7 +758,7 @@ namespace JaldaZa.ViewModel
             {
                 IsWorking = true;
 
-                BoCommandExcute.ResetProveCE(((VociModel)SelectedVoce).stato_comm_str_ID);
+                _boCommand.ResetProveCE(((VociModel)SelectedVoce).stato_comm_str_ID);
                 
 
                 // Clearing empties the old collection instance before the field points at the new
@@ -769,7 +769,7 @@ namespace JaldaZa.ViewModel
                 _ListVoci = dal_mDmObject.ListaVoci(NomeCommessaG, labellistsG);
 
                 OnPropertyChanged("VociList");
-                List<VociModel> ocs = (from c in _ListVoci where c.Err != "" select c).ToList<VociModel>();
+                List<VociModel> vociInErrore = (from c in _ListVoci where c.Err != "" select c).ToList<VociModel>();
 
                 if (string.IsNullOrEmpty(dal_mDmObject.DataConsOK))
                 {
@@ -780,7 +780,7 @@ namespace JaldaZa.ViewModel
                     _isItemErrorDotMatrix = false;
                 }
 
-                if (ocs.Count > 0)
+                if (vociInErrore.Count > 0)
                 {
                     _isItemError = true;
                 }
@@ -875,7 +875,7 @@ namespace JaldaZa.ViewModel
             }
             string _consegnatoA = ClienteSel.RagSoc;
 
-            BoCommandExcute.PrintDocumentCE(NomeCommessaG, _voci, _consegnatoA);
+            _boCommand.PrintDocumentCE(NomeCommessaG, _voci, _consegnatoA);
         }
 
         private bool CanPrintCommandExecute()
@@ -931,7 +931,7 @@ namespace JaldaZa.ViewModel
 
             // The serial is removed from storage first, then from the list. Selection moves to the
             // first remaining serial.
-            BoCommandExcute.DeleteMatricola(_matricolaSel.Id);
+            _boCommand.DeleteMatricola(_matricolaSel.Id);
             _vociSel.ListMatricole.Remove(_matricolaSel);
             if (_vociSel.ListMatricole.Count > 0)
             {
@@ -1128,13 +1128,13 @@ namespace JaldaZa.ViewModel
                 // between insert and update.
                 if (isAddMatricolaState)
                 {
-                    string _idCommessa = BoCommandExcute.GetIdStruct(NomeCommessaG, _vociSel.Label);
-                    BoCommandExcute.InsertMatricola(_idCommessa, _mat);
+                    string _idCommessa = _boCommand.GetIdStruct(NomeCommessaG, _vociSel.Label);
+                    _boCommand.InsertMatricola(_idCommessa, _mat);
                 }
                 else
                 {
                     //modifica
-                    BoCommandExcute.UpdateMatricola(_mat, _m.Id);
+                    _boCommand.UpdateMatricola(_mat, _m.Id);
                 }
             }
             else
@@ -1185,18 +1185,18 @@ namespace JaldaZa.ViewModel
         private void CustomMatrCommandExecute()
         {
             VociModel _vociSel = (VociModel)SelectedVoce;
-            string _idCommessa = BoCommandExcute.GetIdStruct(NomeCommessaG, _vociSel.Label);
+            string _idCommessa = _boCommand.GetIdStruct(NomeCommessaG, _vociSel.Label);
 
             for (int _iMat = 1; _iMat <= Convert.ToInt32(_vociSel.Quantita); _iMat++)
             {
-                string _mat = BoCommandExcute.CreateMatricola(NomeCommessaG, _vociSel.Label, _iMat);
-                BoCommandExcute.InsertMatricola(_idCommessa, _mat);
+                string _mat = _boCommand.CreateMatricola(NomeCommessaG, _vociSel.Label, _iMat);
+                _boCommand.InsertMatricola(_idCommessa, _mat);
             }
 
             ObservableCollection<MatricoleModel> _matricole = SelListaMatricole.ListaMatricole(NomeCommessaG, _vociSel.Label);
-            foreach (MatricoleModel _mat2 in _matricole)
+            foreach (MatricoleModel _matVoce in _matricole)
             {
-                _vociSel.ListMatricole.Add(_mat2);
+                _vociSel.ListMatricole.Add(_matVoce);
             }
             if (_vociSel.ListMatricole.Count > 0)
             {
@@ -1243,7 +1243,7 @@ namespace JaldaZa.ViewModel
                 }
             }
 
-            BoCommandExcute.PrintMatricoleCE(NomeCommessaG, _voci);
+            _boCommand.PrintMatricoleCE(NomeCommessaG, _voci);
         }
 
         public ICommand PrintMatrCommand
@@ -1361,7 +1361,7 @@ namespace JaldaZa.ViewModel
             }
             string _consegnatoA = CollaboratoreSel.RagSoc;
 
-            BoCommandExcute.PrintExportToGest(NomeCommessaG, _voci, _consegnatoA);
+            _boCommand.PrintExportToGest(NomeCommessaG, _voci, _consegnatoA);
             IsWorking = false;
         }
 
