@@ -431,7 +431,7 @@ namespace JaldaZa.ViewModel
                 else
                 {
                     ProveModel selprv = (ProveModel)SelectedProva;
-                    ((ProveModel)SelectedProva).Valore = prova.Valore;
+                    selprv.Valore = prova.Valore;
 
                     if (string.IsNullOrEmpty(selprv.Valore))
                     {
@@ -732,7 +732,7 @@ namespace JaldaZa.ViewModel
         {
             ProveModel _proveState = (ProveModel)SelectedProva;
             SelListaVoci.SelListaProve.DeleteProva(_proveState.stato_comm_str_ID, _proveState.Codice);
-            ((VociModel)SelectedVoce).ListProve.Remove((ProveModel)SelectedProva);
+            ((VociModel)SelectedVoce).ListProve.Remove(_proveState);
             OnPropertyChanged("VociList");
         }
 
@@ -1303,7 +1303,6 @@ namespace JaldaZa.ViewModel
         /// </summary>
         private void UpdateDataConsCommandExecute(object sender)
         {
-            WorkingPeople _pers = PosatoreSel;
             dal_mDmObject.UpdateJobDataCons(_startDate.ToString(),NomeCommessaG);
             _isItemErrorDotMatrix = false;
             _HasDataCons = false;
