@@ -313,7 +313,7 @@ namespace CysaRio.ViewModel
             {
                 DialogRetval = 0;
                 _TypeOpening = 0;
-                _CurrentStep = 0;
+                _CurrentStep = STEP_1;
                 _TitleStep = "Step Numero " + (CurrentStep + 1);
                 // _NumAnte is still 0 at this point.
                 _NumAnteOld = _NumAnte;
@@ -1036,7 +1036,7 @@ namespace CysaRio.ViewModel
         private bool CanNextExecute(object param)
         {
             //Da step1 [0] a step2 [1]
-            if (_CurrentStep == 2)
+            if (_CurrentStep == STEP_3)
             {
                 return false;
             }
@@ -1231,7 +1231,7 @@ namespace CysaRio.ViewModel
 
         private bool CanPrevExecute(object param)
         {
-            if (_CurrentStep == 0)
+            if (_CurrentStep == STEP_1)
             {
                 return false;
             }
@@ -1275,7 +1275,7 @@ namespace CysaRio.ViewModel
         /// </summary>
         private bool CanFinishExecute(object param)
         {
-            if (_CurrentStep == 2)
+            if (_CurrentStep == STEP_3)
             {
                 return true;
             }
@@ -1461,7 +1461,7 @@ namespace CysaRio.ViewModel
         private void KeyEnterExecute(object param)
         {
             //Se sei all'ultimo step
-            if (_CurrentStep == 2)
+            if (_CurrentStep == STEP_3)
             {
                 FinishExecute(param);
             }
