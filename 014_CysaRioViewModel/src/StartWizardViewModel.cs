@@ -22,6 +22,7 @@ using System.Windows.Media.Animation;
 
 using Geometry.UI.gmUI;
 
+using ResourceLibrary.Constants;
 using ResourceLibrary.Control.DragAndDrop;
 
 using FppLogManager;
@@ -353,20 +354,20 @@ namespace CysaRio.ViewModel
                 CSSD = 3;
                 CSWA = 3;
                 HRow0 = "480";
-                WCol0 = "540";
+                WCol0 = CysaRio_Constants.DIALOG_W_COL_ORIZ;
                 HPanelSD = "auto";
-                HRow0Tab2 = 250;
-                WCol0Tab2 = 200;
-                WidthLbPrm = "auto";
-                HeightLbPrm = "auto";
-                WidthLbIrd = "auto";
-                HeightLbIrd = "180";
+                HRow0Tab2 = CysaRio_Constants.DIALOG_H_ROW_ORIZ_TAB_2;
+                WCol0Tab2 = CysaRio_Constants.DIALOG_W_COL_ORIZ_TAB_2;
+                WidthLbPrm = CysaRio_Constants.LISTBOX_PRM_WIDTH_ORIZ;
+                HeightLbPrm = CysaRio_Constants.LISTBOX_PRM_HEIGHT_ORIZ;
+                WidthLbIrd = CysaRio_Constants.LISTBOX_IRD_WIDTH_ORIZ;
+                HeightLbIrd = CysaRio_Constants.LISTBOX_IRD_HEIGHT_ORIZ;
                 OrientationStackPanel = "Horizontal";
                 OrientationStackPanelInv = "Vertical";
                 // The limits are set through their properties, so existing counts above them are
                 // clamped.
-                NumAnteMax = 8;
-                NumBinariMax = 5;
+                NumAnteMax = CysaRio_Constants.ANTE_NUM_MAX_ORIZ;
+                NumBinariMax = CysaRio_Constants.BINARI_NUM_MAX_ORIZ;
                 AngleOrientation = 0;
                 MirrorX = 1;
                 MirrorY = -1;
@@ -383,19 +384,19 @@ namespace CysaRio.ViewModel
                 RSD = 0;
                 CSSD = 1;
                 CSWA = 2;
-                HRow0 = "auto";
-                WCol0 = "240";
+                HRow0 = CysaRio_Constants.DIALOG_H_ROW_VERT;
+                WCol0 = CysaRio_Constants.DIALOG_W_COL_VERT;
                 HPanelSD = "116";
-                HRow0Tab2 = 380;
-                WCol0Tab2 = 320;
-                WidthLbPrm = "180";
-                HeightLbPrm = "260";
-                WidthLbIrd = "150";
-                HeightLbIrd = "420";
+                HRow0Tab2 = CysaRio_Constants.DIALOG_H_ROW_VERT_TAB_2;
+                WCol0Tab2 = CysaRio_Constants.DIALOG_W_COL_VERT_TAB_2;
+                WidthLbPrm = CysaRio_Constants.LISTBOX_PRM_WIDTH_VERT;
+                HeightLbPrm = CysaRio_Constants.LISTBOX_PRM_HEIGHT_VERT;
+                WidthLbIrd = CysaRio_Constants.LISTBOX_IRD_WIDTH_VERT;
+                HeightLbIrd = CysaRio_Constants.LISTBOX_IRD_HEIGHT_VERT;
                 OrientationStackPanel = "Vertical";
                 OrientationStackPanelInv = "Horizontal";
-                NumAnteMax = 3;
-                NumBinariMax = 3;
+                NumAnteMax = CysaRio_Constants.ANTE_NUM_MAX_VERT;
+                NumBinariMax = CysaRio_Constants.BINARI_NUM_MAX_VERT;
                 AngleOrientation = 90;
                 MirrorX = -1;
                 MirrorY = -1;
