@@ -1684,7 +1684,7 @@ namespace CysaRio.ViewModel
 
         private int _SelectedOrientation = 0;
         private int _AngleOrientation = 0;
-        private int _mirror = 0;
+        private int _mirrorX = 0;
         private int _mirrorY = 0;
         private int _TypeOpening = 0;
 
@@ -2364,13 +2364,13 @@ namespace CysaRio.ViewModel
         {
             get
             {
-                return _mirror;
+                return _mirrorX;
             }
             set
             {
-                if (_mirror != value)
+                if (_mirrorX != value)
                 {
-                    _mirror = value;
+                    _mirrorX = value;
 
                     RaisePropertyChanged("MirrorX");
                 }
