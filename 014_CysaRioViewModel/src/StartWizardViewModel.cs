@@ -1307,7 +1307,7 @@ namespace CysaRio.ViewModel
             }
             else
             {
-                _SliderStruct.LCK = SelectedLCKValue.ToString();
+                _SliderStruct.LCK = SelectedLCKValue;
             }
 
             if (SelectedHNDValue == null)
@@ -1316,7 +1316,7 @@ namespace CysaRio.ViewModel
             }
             else
             {
-                _SliderStruct.HND = SelectedHNDValue.ToString();
+                _SliderStruct.HND = SelectedHNDValue;
             }
 
             if (SelectedCustomHNDValue == null)
@@ -1325,7 +1325,7 @@ namespace CysaRio.ViewModel
             }
             else
             {
-                _SliderStruct.CustomHND = SelectedCustomHNDValue.ToString();
+                _SliderStruct.CustomHND = SelectedCustomHNDValue;
             }
 
             // When step 2 was never validated, each sash gets size 0 and an empty formula.
