@@ -532,7 +532,7 @@ namespace CysaRio.BO
                 customIrdName = "SCORV-";
             }
 
-            string userName = Environment.UserName.ToString();
+            string userName = Environment.UserName;
             // Dots in the user name become underscores, so the only dot left in the file name is
             // the one before the extension.
             customIrdName += userName.Replace('.', '_');
@@ -564,7 +564,7 @@ namespace CysaRio.BO
                 progr = progr + 1;
                 // Numbers below 10 are zero-padded so every name keeps a two-digit suffix; for
                 // example 7 becomes "-07".
-                customIrdName += (progr < 10) ? ("-0" + progr).ToString() : "-" + progr.ToString();
+                customIrdName += (progr < 10) ? ("-0" + progr) : "-" + progr.ToString();
                 // This check runs after the suffix is appended, so reaching 100 throws before any
                 // name is returned. This keeps the suffix at two digits, which the Substring above
                 // relies on.
@@ -605,7 +605,7 @@ namespace CysaRio.BO
                 customIrdName = "SCORV-";
             }
 
-            string userName = Environment.UserName.ToString();
+            string userName = Environment.UserName;
             customIrdName += userName.Replace('.', '_');
 
             string[] irdList = Directory.GetFiles(IrdPath, customIrdName + "*");
