@@ -17,7 +17,6 @@ namespace CysaRio.BO
         public List<Binario> CreaBinari(int numeroBinari, int numeroAnte)
         {
             this._listBinari = new List<Binario>();
-            BOAnta temp = new BOAnta();
 
             Binario b;
             for (int i = 0; i < numeroBinari; i++)
