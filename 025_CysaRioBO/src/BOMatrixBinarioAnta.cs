@@ -261,36 +261,36 @@ namespace CysaRio.BO
         public static short[] GetPositionSashOnLines(ObservableCollection<Binario> MatrixBinariAnte)
         {
             int N = MatrixBinariAnte[0].Ante.Count;
-            short[] isPrincipal = new short[N];
+            short[] positions = new short[N];
             for (int j = 0; j < N; j++)
             {
                 for (short i = 0; i < MatrixBinariAnte.Count; i++)
                 {
                     if (MatrixBinariAnte[i].Ante[j].IsPrincipal || MatrixBinariAnte[i].Ante[j].IsSelected)
                     {
-                        isPrincipal[j] = i;
+                        positions[j] = i;
                         break;
                     }
                 }
             }
-            return isPrincipal;
+            return positions;
         }
 
         public static short[] GetMainSashIndexComp(ObservableCollection<Binario> MatrixBinariAnte, short[] posAnte)
         {
             // The array length is the number of sashes, one entry per sash.
-            int binModel = MatrixBinariAnte[0].Ante.Count;
-            short[] mainSash = new short[binModel];
+            int numAnte = MatrixBinariAnte[0].Ante.Count;
+            short[] mainSash = new short[numAnte];
 
             // se sto prendendo l'indice dello sash in caso di SCORREVOLE va sempre a 0
             // se ho un fisso e uno sbattente il mainSashIndexComp sarà ugule -1
-            if (binModel == 1)
+            if (numAnte == 1)
             {
                 mainSash[0] = -1;
             }
             else
             {
-                for (int j = 0; j < binModel; j++)    //j = "BINARIO"
+                for (int j = 0; j < numAnte; j++)    //j = "BINARIO"
                 {
                     // posAnte must come from GetPositionSashOnLines so that the row picked is the
                     // track the sash is on.
@@ -313,7 +313,7 @@ namespace CysaRio.BO
                             mainSash[j] = -1;
                         }
                     }
-                    else if (j == (binModel - 1))
+                    else if (j == (numAnte - 1))
                     {
                         if (MatrixBinariAnte[posAnte[j]].Ante[j].Binario != MatrixBinariAnte[posAnte[j - 1]].Ante[j - 1].Binario)
                         {

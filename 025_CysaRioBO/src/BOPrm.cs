@@ -39,14 +39,14 @@ namespace CysaRio.BO
         {
             _PrmList = new List<Prm>();
             //initialize database connection
-            string mSQLEDITStr = FPPDbConnIni.FPPro.ConnectionString;
+            string connString = FPPDbConnIni.FPPro.ConnectionString;
             // DbType 1 switches to the MySQL connection string. Any other value keeps the default
             // connection.
             if (FPProIni.System.DbType == 1)
             {
-                mSQLEDITStr = FPPDbConnIni.FPProMySql.ConnectionString;
+                connString = FPPDbConnIni.FPProMySql.ConnectionString;
             }
-            QueryHandler.InitQueryHandler(mSQLEDITStr, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
+            QueryHandler.InitQueryHandler(connString, FPProIni.System.MdbPath, FPProIni.System.DbType, FPProIni.System.SQLPath);
             if (!SighInt)
             {
                 // PrmPath is readonly, so it can only be redirected here in the constructor. It is
