@@ -76,8 +76,8 @@ namespace CysaRio.BO
                 // count and not by the index.
                 geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX + _IrdList.Count;
                 geom.ToolTip = ird.FileName;
-                geom.Width = 70;
-                geom.Height = 80;
+                geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_IRD;
+                geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_IRD;
                 geom.HorizontalAlignment = HorizontalAlignment.Left;
                 geom.VerticalAlignment = VerticalAlignment.Top;
                 geom.ShowGridLines = true;
@@ -138,8 +138,8 @@ namespace CysaRio.BO
             geom = new GeometryVisualizer();
             geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX+_IrdList.Count;
             geom.ToolTip = fileName;
-            geom.Width = 350;
-            geom.Height = 350;
+            geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_IRD_EDITOR;
+            geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_IRD_EDITOR;
             geom.HorizontalAlignment = HorizontalAlignment.Center;
             geom.VerticalAlignment = VerticalAlignment.Center;
             geom.ShowGridLines = true;
@@ -192,8 +192,8 @@ namespace CysaRio.BO
             // IrdPath. It accepts drops and has a white background.
             geom = new GeometryVisualizer();
             geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX + _IrdList.Count;
-            geom.Width = 350;
-            geom.Height = 350;
+            geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_IRD_EDITOR;
+            geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_IRD_EDITOR;
             geom.HorizontalAlignment = HorizontalAlignment.Center;
             geom.VerticalAlignment = VerticalAlignment.Center;
             geom.ShowGridLines = true;
@@ -249,8 +249,8 @@ namespace CysaRio.BO
             {
                 geom = new GeometryVisualizer();
                 geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX + i;
-                geom.Width = 120;
-                geom.Height = 120;
+                geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                 geom.HorizontalAlignment = HorizontalAlignment.Left;
                 geom.VerticalAlignment = VerticalAlignment.Top;
                 geom.ShowGridLines = true;
@@ -301,8 +301,8 @@ namespace CysaRio.BO
             {
                 geom = new GeometryVisualizer();
                 geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX + i;
-                geom.Width = 120;
-                geom.Height = 120;
+                geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                 geom.HorizontalAlignment = HorizontalAlignment.Left;
                 geom.VerticalAlignment = VerticalAlignment.Top;
                 geom.ShowGridLines = true;
@@ -395,8 +395,8 @@ namespace CysaRio.BO
                     geom = new GeometryVisualizer();
                     // Names restart from 0 here, so they can repeat names already in the list.
                     geom.Name = CysaRio_Constants.IRD_NAME_IDENTIFIER_PREFIX + i;
-                    geom.Width = 120;
-                    geom.Height = 120;
+                    geom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                    geom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                     geom.HorizontalAlignment = HorizontalAlignment.Left;
                     geom.VerticalAlignment = VerticalAlignment.Top;
                     geom.ShowGridLines = true;

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using Geometry.UI.gmUI;
+using ResourceLibrary.Constants;
 using System.Collections.ObjectModel;
 
 namespace CysaRio.BO
@@ -94,10 +95,10 @@ namespace CysaRio.BO
                 mGeom = new GeometryVisualizer();
                 // Every tile in one call gets the same Name, because it uses the list count, not
                 // the index.
-                mGeom.Name = "Name_" + _PrmList.Count;
+                mGeom.Name = CysaRio_Constants.PRM_NAME_IDENTIFIER_PREFIX + _PrmList.Count;
                 mGeom.ToolTip = p.FileName;
-                mGeom.Width = 50;
-                mGeom.Height = 80;
+                mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_PRM;
+                mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_PRM;
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
@@ -179,10 +180,10 @@ namespace CysaRio.BO
             {
                 string p = prmNames.ElementAt(i);
                 mGeom = new GeometryVisualizer();
-                mGeom.Name = "HandleName_" + i.ToString();
+                mGeom.Name = CysaRio_Constants.PRM_HANDLE_NAME_IDENTIFIER_PREFIX + i.ToString();
                 mGeom.ToolTip = p;
-                mGeom.Height = 60;
-                mGeom.Width = 80;
+                mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_HANDLE;
+                mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_HANDLE;
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
@@ -238,10 +239,10 @@ namespace CysaRio.BO
             {
                 mSel = System.Convert.ToInt16(geo.Id);
                 mGeom = new GeometryVisualizer();
-                mGeom.Name = "SelName_" + mSel;
+                mGeom.Name = CysaRio_Constants.SELECTED_PRM_NAME_IDENTIFIER_PREFIX + mSel;
                 mGeom.ToolTip = _PrmList[mSel].FileName;
-                mGeom.Width = 120;
-                mGeom.Height = 120;
+                mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
@@ -270,9 +271,9 @@ namespace CysaRio.BO
             for (int i = 0; i < NumSash; i++)
             {
                 mGeom = new GeometryVisualizer();
-                mGeom.Name = "SelName_" + i;
-                mGeom.Width = 120;
-                mGeom.Height = 120;
+                mGeom.Name = CysaRio_Constants.SELECTED_PRM_NAME_IDENTIFIER_PREFIX + i;
+                mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
@@ -300,9 +301,9 @@ namespace CysaRio.BO
             for (int i = 0; i < SelectedIndex.Length; i++)
             {
                 mGeom = new GeometryVisualizer();
-                mGeom.Name = "SelName_" + SelectedIndex[i];
-                mGeom.Width = 120;
-                mGeom.Height = 120;
+                mGeom.Name = CysaRio_Constants.SELECTED_PRM_NAME_IDENTIFIER_PREFIX + SelectedIndex[i];
+                mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                 mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                 mGeom.VerticalAlignment = VerticalAlignment.Top;
                 mGeom.ShowGridLines = true;
@@ -339,9 +340,9 @@ namespace CysaRio.BO
                 for (int i = 0; i < (numAnta - mNumOldSash); i++)
                 {
                     mGeom = new GeometryVisualizer();
-                    mGeom.Name = "SelName_" + (mNumOldSash + i + 1);
-                    mGeom.Width = 120;
-                    mGeom.Height = 120;
+                    mGeom.Name = CysaRio_Constants.SELECTED_PRM_NAME_IDENTIFIER_PREFIX + (mNumOldSash + i + 1);
+                    mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+                    mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
                     mGeom.HorizontalAlignment = HorizontalAlignment.Left;
                     mGeom.VerticalAlignment = VerticalAlignment.Top;
                     mGeom.ShowGridLines = true;
@@ -402,9 +403,9 @@ namespace CysaRio.BO
             Prm mPrm = _PrmList[0];
             Geometry.UI.gmUI.GeometryVisualizer mGeom = new Geometry.UI.gmUI.GeometryVisualizer();
             mGeom = new Geometry.UI.gmUI.GeometryVisualizer();
-            mGeom.Name = "SelName_" + 0;
-            mGeom.Width = 120;
-            mGeom.Height = 120;
+            mGeom.Name = CysaRio_Constants.SELECTED_PRM_NAME_IDENTIFIER_PREFIX + 0;
+            mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_SASH;
+            mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_SASH;
             mGeom.HorizontalAlignment = HorizontalAlignment.Left;
             mGeom.VerticalAlignment = VerticalAlignment.Top;
             mGeom.ShowGridLines = true;
@@ -422,10 +423,10 @@ namespace CysaRio.BO
             // This needs at least two drawings in the list.
             Prm mPrm = _PrmList[1];
             Geometry.UI.gmUI.GeometryVisualizer mGeom = new Geometry.UI.gmUI.GeometryVisualizer();
-            mGeom.Name = "Name_" + _PrmList.Count;
+            mGeom.Name = CysaRio_Constants.PRM_NAME_IDENTIFIER_PREFIX + _PrmList.Count;
             mGeom.ToolTip = mPrm.FileName;
-            mGeom.Width = 50;
-            mGeom.Height = 80;
+            mGeom.Width = CysaRio_Constants.CONTROL_GEOMETRY_WIDTH_PRM;
+            mGeom.Height = CysaRio_Constants.CONTROL_GEOMETRY_HEIGHT_PRM;
             mGeom.HorizontalAlignment = HorizontalAlignment.Left;
             mGeom.VerticalAlignment = VerticalAlignment.Top;
             mGeom.ShowGridLines = true;
