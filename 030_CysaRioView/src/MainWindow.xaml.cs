@@ -69,7 +69,7 @@ namespace CysaRio.View
                 _StartWizard.NumBinari = NumBinari;
                 _StartWizard.NumAnte = SlidStruct.SashesNumber;
                 _StartWizard.SighInt = SighInt;
-                (DataContext as StartWizardViewModel).MainWindow = this;
+                _StartWizard.MainWindow = this;
                 _StartWizard.IncrociAnteSormonto = Convert.ToBoolean(SlidStruct.AutoSormonti);
                 _StartWizard.RiportiAnteComplanari = Convert.ToBoolean(SlidStruct.AutoRiporti);
                 _StartWizard.SelectedLCKValue = SlidStruct.LCK;
@@ -97,7 +97,7 @@ namespace CysaRio.View
                 {
                     TypeOpen=1;
                 }
-                (DataContext as StartWizardViewModel).TypeOpening = TypeOpen;
+                _StartWizard.TypeOpening = TypeOpen;
             }
             catch (Exception e)
             {

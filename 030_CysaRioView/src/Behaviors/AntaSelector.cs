@@ -75,8 +75,8 @@ namespace CysaRio.View.Behaviors
             ICommand command = null;
 
             var ctl = sender as UIElement;
-            object param = GetUpCommandParameter((UIElement)ctl);
-            command = GetUpCommand((UIElement)ctl);
+            object param = GetUpCommandParameter(ctl);
+            command = GetUpCommand(ctl);
             
             if (command != null)
                 command.Execute(param);
