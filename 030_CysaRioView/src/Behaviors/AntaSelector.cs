@@ -20,7 +20,7 @@ namespace CysaRio.View.Behaviors
         /// property.
         /// </summary>
         public static readonly DependencyProperty UpCommandParameterProperty = DependencyProperty.RegisterAttached(
-            "UpCommandParameter", typeof(object), typeof(AntaSelector), new PropertyMetadata(null, null, CoerceMyProperty));
+            "UpCommandParameter", typeof(object), typeof(AntaSelector), new PropertyMetadata(null, null, CoerceUpCommandParameter));
 
 
       
@@ -44,7 +44,7 @@ namespace CysaRio.View.Behaviors
             obj.SetValue(UpCommandParameterProperty, value);
         }
 
-        private static object CoerceMyProperty(DependencyObject d, object baseValue)
+        private static object CoerceUpCommandParameter(DependencyObject d, object baseValue)
         {
             
 
