@@ -180,37 +180,37 @@ namespace ReadPrmLib
                     // stops short of the corner. Code 2 leaves the end in place and offsets only
                     // the parallel point. Code 1 extends the parallel point diagonally so that it
                     // meets the next strip.
-                    if (succEdgeVertexValue == 3)
+                    if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                     {
                         v2xPar = v2x + Thickness;
                         v2yPar = v2y + Thickness;
                         v2x = v2x + Thickness;
 
                     }
-                    else if (succEdgeVertexValue == 2)
+                    else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                     {
                         v2xPar = v2x;
                         v2yPar = v2y + Thickness;
                         
                     }
-                    else if (succEdgeVertexValue == 1)
+                    else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                     {
                         v2xPar = v2x + Thickness;
                         v2yPar = v2y + Thickness;
                     }
 
-                    if (precEdgeVertexValue == 3)
+                    if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                     {
                         v1xPar = v1x;
                         v1yPar = v1y + Thickness;
                     }
-                    else if (precEdgeVertexValue == 2)
+                    else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                     {
                         v1xPar = v1x - Thickness;
                         v1yPar = v1y + Thickness;
                         v1x = v1x - Thickness;
                     }
-                    else if (precEdgeVertexValue == 1)
+                    else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                     {
                         v1xPar = v1x - Thickness;
                         v1yPar = v1y + Thickness;
@@ -233,36 +233,36 @@ namespace ReadPrmLib
                     
                     if (i == 1)
                     {
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y - Thickness;
                             v2y = v2y - Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y - Thickness;
                         }
 
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y + Thickness;
                             v1y = v1y + Thickness;                           
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y + Thickness;
@@ -270,36 +270,36 @@ namespace ReadPrmLib
                     }
                     if (i == 2)
                     {
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y - Thickness;
                             v2x = v2x - Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x;
                             v2yPar = v2y - Thickness;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y - Thickness;
                         }
 
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x;
                             v1yPar = v1y - Thickness;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y - Thickness;
                             v1x = v1x + Thickness;
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y - Thickness;
@@ -307,36 +307,36 @@ namespace ReadPrmLib
                     }
                     if (i == 3)
                     {
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y - Thickness;
                             v1y = v1y - Thickness;
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y - Thickness;
                         }
 
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y + Thickness;
                             v2y = v2y + Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y + Thickness;
@@ -406,37 +406,37 @@ namespace ReadPrmLib
                 {
                     precEdgeVertexValue = AngleArray[AngleArray.Count<int>() - 1];
                     succEdgeVertexValue = AngleArray[i];
-                    if (succEdgeVertexValue == 3)
+                    if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                     {
                         v2xPar = v2x + Thickness;
                         v2yPar = v2y + Thickness;
                         v2x = v2x + Thickness;
 
                     }
-                    else if (succEdgeVertexValue == 2)
+                    else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                     {
                         v2xPar = v2x;
                         v2yPar = v2y + Thickness;
 
                     }
-                    else if (succEdgeVertexValue == 1)
+                    else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                     {
                         v2xPar = v2x + Thickness;
                         v2yPar = v2y + Thickness;
                     }
 
-                    if (precEdgeVertexValue == 3)
+                    if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                     {
                         v1xPar = v1x;
                         v1yPar = v1y + Thickness;
                     }
-                    else if (precEdgeVertexValue == 2)
+                    else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                     {
                         v1xPar = v1x - Thickness;
                         v1yPar = v1y + Thickness;
                         v1x = v1x - Thickness;
                     }
-                    else if (precEdgeVertexValue == 1)
+                    else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                     {
                         v1xPar = v1x - Thickness;
                         v1yPar = v1y + Thickness;
@@ -456,36 +456,36 @@ namespace ReadPrmLib
 
                     if (i == 1)
                     {
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y - Thickness;
                             v2y = v2y - Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x + Thickness;
                             v2yPar = v2y - Thickness;
                         }
 
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y + Thickness;
                             v1y = v1y + Thickness;
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y + Thickness;
@@ -493,36 +493,36 @@ namespace ReadPrmLib
                     }
                     if (i == 2)
                     {
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y - Thickness;
                             v2x = v2x - Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x;
                             v2yPar = v2y - Thickness;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y - Thickness;
                         }
 
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x;
                             v1yPar = v1y - Thickness;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y - Thickness;
                             v1x = v1x + Thickness;
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x + Thickness;
                             v1yPar = v1y - Thickness;
@@ -530,36 +530,36 @@ namespace ReadPrmLib
                     }
                     if (i == 3)
                     {
-                        if (precEdgeVertexValue == 3)
+                        if (precEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y;
                         }
-                        else if (precEdgeVertexValue == 2)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y - Thickness;
                             v1y = v1y - Thickness;
                         }
-                        else if (precEdgeVertexValue == 1)
+                        else if (precEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v1xPar = v1x - Thickness;
                             v1yPar = v1y - Thickness;
                         }
 
-                        if (succEdgeVertexValue == 3)
+                        if (succEdgeVertexValue == (int)AngleVertexValue.Left)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y + Thickness;
                             v2y = v2y + Thickness;
                         }
-                        else if (succEdgeVertexValue == 2)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Centered)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y;
 
                         }
-                        else if (succEdgeVertexValue == 1)
+                        else if (succEdgeVertexValue == (int)AngleVertexValue.Right)
                         {
                             v2xPar = v2x - Thickness;
                             v2yPar = v2y + Thickness;
