@@ -316,10 +316,10 @@ namespace ReadPrmLib
         {
             string[] outCommand = null;
             string tmpStr, CmdLine, curParameter;
-            short tmpint;
+            short cmdCode;
             int ParNo;
             bool EndLoop = false;
-            tmpint = 0;
+            cmdCode = 0;
             if (curCmdRow != null)
             {
                 // troncatura comando da commenti
@@ -355,12 +355,12 @@ namespace ReadPrmLib
                     }
                     // Code 1 marks VAR, which declares a variable that outside values may
                     // override. Code 2, SET, always assigns the expression.
-                    tmpint = 1;
+                    cmdCode = 1;
                 }
                 else if (curCmdRow.IndexOf("ENDVAR") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 26;   //FIN_VAR
+                    cmdCode = 26;   //FIN_VAR
                 }
                 else if (curCmdRow.IndexOf("SET") == 0)
                 {
@@ -374,164 +374,164 @@ namespace ReadPrmLib
                         str[x] = ',';
                         curCmdRow = string.Join("", str);
                     }
-                    tmpint = 2;
+                    cmdCode = 2;
                 }
                 else if (curCmdRow.IndexOf("MOVETO") == 0)
                 {
                     int i = curCmdRow.IndexOf("MOVETO"); //elimina il comando MOVETO
                     curCmdRow = (i < 0) ? curCmdRow : curCmdRow.Remove(i, "MOVETO".Length); //Deletes the command MOVETO
                     curCmdRow = curCmdRow.Trim();
-                    tmpint = 3;
+                    cmdCode = 3;
                 }
                 else if (curCmdRow.IndexOf("MOVEREL") == 0) //elimina il comando MOVEREL
                 {
                     curCmdRow = ElaborateString(curCmdRow, "MOVEREL");
-                    tmpint = 4;
+                    cmdCode = 4;
                 }
                 else if (curCmdRow.IndexOf("LINETO") == 0) //elimina il comando LINETO
                 {
                     curCmdRow = ElaborateString(curCmdRow, "LINETO");
-                    tmpint = 5;
+                    cmdCode = 5;
                 }
                 else if (curCmdRow.IndexOf("LINEREL") == 0) //elimina il comando LINEREL
                 {
                     curCmdRow = ElaborateString(curCmdRow, "LINEREL");
-                    tmpint = 6;
+                    cmdCode = 6;
                 }
                 else if (curCmdRow.IndexOf("ARCTO") == 0)
                 {  //elimina il comando ARCTO
                     curCmdRow = ElaborateString(curCmdRow, "ARCTO");
-                    tmpint = 7;
+                    cmdCode = 7;
                 }
                 else if (curCmdRow.IndexOf("CIRCLE") == 0)
                 {  //elimina il comando CIRCLE
                     curCmdRow = ElaborateString(curCmdRow, "CIRCLE");
-                    tmpint = 8;
+                    cmdCode = 8;
                 }
                 else if (curCmdRow.IndexOf("FCIRCLE") == 0)
                 {  //elimina il comando FCIRCLE
                     curCmdRow = ElaborateString(curCmdRow, "FCIRCLE");
-                    tmpint = 9;
+                    cmdCode = 9;
                 }
                 else if (curCmdRow.IndexOf("RECTANGLE") == 0)
                 {  //elimina il comando RECTANGLE
                     curCmdRow = ElaborateString(curCmdRow, "RECTANGLE");
-                    tmpint = 10;
+                    cmdCode = 10;
                 }
                 else if (curCmdRow.IndexOf("BOX") == 0)
                 {  //elimina il comando BOX
                     curCmdRow = ElaborateString(curCmdRow, "BOX");
-                    tmpint = 11;
+                    cmdCode = 11;
                 }
                 else if (curCmdRow.IndexOf("LINESTYLE") == 0)
                 {  //elimina il comando LINESTYLE
                     curCmdRow = ElaborateString(curCmdRow, "LINESTYLE");
-                    tmpint = 12;
+                    cmdCode = 12;
                 }
                 else if (curCmdRow.IndexOf("COLOR") == 0)
                 {  //elimina il comando COLOR
                     curCmdRow = ElaborateString(curCmdRow, "COLOR");
-                    tmpint = 13;
+                    cmdCode = 13;
                 }
                 else if (curCmdRow.IndexOf("TEXT") == 0)
                 {  //elimina il comando TEXT
                     curCmdRow = ElaborateString(curCmdRow, "TEXT");
-                    tmpint = 14;
+                    cmdCode = 14;
                 }
                 else if (curCmdRow.IndexOf("ATTRIB") == 0)
                 {  //elimina il comando ATTRIB
                     curCmdRow = ElaborateString(curCmdRow, "ATTRIB");
-                    tmpint = 15;
+                    cmdCode = 15;
                 }
                 else if (curCmdRow.IndexOf("DUPLICATE") == 0)
                 {  //elimina il comando DUPLICATE
                     curCmdRow = ElaborateString(curCmdRow, "DUPLICATE");
-                    tmpint = 16;
+                    cmdCode = 16;
                 }
                 else if (curCmdRow.IndexOf("LQUOTE") == 0)
                 {  //elimina il comando LQUOTE
                     curCmdRow = ElaborateString(curCmdRow, "LQUOTE");
-                    tmpint = 33;
+                    cmdCode = 33;
                 }
                 else if (curCmdRow.IndexOf("LDIM") == 0)
                 {  //elimina il comando LDIM
                     curCmdRow = ElaborateString(curCmdRow, "LDIM");
-                    tmpint = 33;
+                    cmdCode = 33;
                 }
                 else if (curCmdRow.IndexOf("RDIM") == 0)
                 {  //elimina il comando RDIM
                     curCmdRow = ElaborateString(curCmdRow, "RDIM");
-                    tmpint = 34;
+                    cmdCode = 34;
                 }
                 else if (curCmdRow.IndexOf("IF") == 0)
                 {  //elimina il comando IF
                     curCmdRow = ElaborateString(curCmdRow, "IF");
-                    tmpint = 18;
+                    cmdCode = 18;
                 }
                 else if (curCmdRow.IndexOf("REPEAT") == 0)
                 {
                     curCmdRow = ElaborateString(curCmdRow, "REPEAT");
-                    tmpint = 21;
+                    cmdCode = 21;
                 }
                 else if (curCmdRow.IndexOf("ENDREPEAT") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 22;
+                    cmdCode = 22;
                 }
                 else if (curCmdRow.IndexOf("INSERT") == 0)
                 {  //elimina il comando INSERT
                     curCmdRow = ElaborateString(curCmdRow, "INSERT");
-                    tmpint = 23;
+                    cmdCode = 23;
                 }
                 else if (curCmdRow.IndexOf("ELSE") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 19;
+                    cmdCode = 19;
                 }
                 else if (curCmdRow.IndexOf("ENDIF") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 20;
+                    cmdCode = 20;
                 }
                 else if (curCmdRow.IndexOf("WHILE") == 0)
                 {  //elimina il comando WHILE
                     curCmdRow = ElaborateString(curCmdRow, "WHILE");                    
-                    tmpint = 24;
+                    cmdCode = 24;
                 }
                 else if (curCmdRow.IndexOf("ENDWHILE") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 25;
+                    cmdCode = 25;
                 }
                 else if (curCmdRow.IndexOf("OPTIONS") == 0)
                 {  //elimina il comando OPTIONS
                     curCmdRow = ElaborateString(curCmdRow, "OPTIONS");
-                    tmpint = 27;
+                    cmdCode = 27;
                 }
                 else if (curCmdRow.IndexOf("ENDOPTIONS") == 0)
                 {
                     curCmdRow = "";
-                    tmpint = 28;
+                    cmdCode = 28;
                 }
                 else if (curCmdRow.IndexOf("TRIANGLE") == 0)
                 {  //elimina il comando TRIANGLE
                     curCmdRow = ElaborateString(curCmdRow, "TRIANGLE");
-                    tmpint = 29;
+                    cmdCode = 29;
                 }
                 else if (curCmdRow.IndexOf("LINEWIDTH") == 0)//elimina il comando LINEWIDTH
                 {
                     curCmdRow = ElaborateString(curCmdRow, "LINEWIDTH");
-                    tmpint = 30;
+                    cmdCode = 30;
                 }
                 else if (curCmdRow.IndexOf("GETCURSOR") == 0)//elimina il comando GETCURSOR
                 {
                     curCmdRow = ElaborateString(curCmdRow, "GETCURSOR");
-                    tmpint = 31;
+                    cmdCode = 31;
                 }
                 else if (curCmdRow.IndexOf("ELLIPSE") == 0)//elimina il comando ELLIPSE
                 {
                     curCmdRow = ElaborateString(curCmdRow, "ELLIPSE");
-                    tmpint = 32;
+                    cmdCode = 32;
                 }
             }
             else
@@ -542,7 +542,7 @@ namespace ReadPrmLib
             {
                 // Fixed parameter count for each code. Missing trailing fields do not raise
                 // errors. See the split loop below.
-                switch (tmpint)
+                switch (cmdCode)
                 {
                     case 1:
                         ParNo = 2;
@@ -654,7 +654,7 @@ namespace ReadPrmLib
                 // {"3","2","10","20"}.
                 outCommand = new string[(ParNo + 2)];
                 CmdLine = curCmdRow;
-                tmpStr = tmpint.ToString();
+                tmpStr = cmdCode.ToString();
                 outCommand[0] = tmpStr;
                 tmpStr = ParNo.ToString();
                 outCommand[1] = tmpStr;
@@ -664,11 +664,11 @@ namespace ReadPrmLib
                 for (int j = 0; j < ParNo; j++)
                 {
                     int i = CmdLine.IndexOf(',');
-                    bool bln_c = false;
-                    if (i == -1) { bln_c = true; i = CmdLine.Length; }
+                    bool noComma = false;
+                    if (i == -1) { noComma = true; i = CmdLine.Length; }
                     curParameter = CmdLine.Substring(0, i);
                     outCommand[(2 + j)] = curParameter;
-                    if (!bln_c)
+                    if (!noComma)
                         CmdLine = CmdLine.Substring(i+1, CmdLine.Length - (i + 1));
                 }
             }
