@@ -220,14 +220,14 @@ namespace Interop_CPP_DotNet.CysaRio
                     _SldStruct.PRMFiles = m_SliderStruct.PRMFiles;
 
                     //è un modifica opera
-                    ret = _utilstartWizard.StartModify((int)TypeScorr, (int)NumBinari, m_PrmName, ref _SldStruct, SighInt);
+                    ret = _utilstartWizard.StartModify(TypeScorr, NumBinari, m_PrmName, ref _SldStruct, SighInt);
                 }
                 else
                 {
                     //Nuova entità
                     _SldStruct.SashesNumber = m_SliderStruct.SashesNumber;
                     //CALL WIZARD
-                    ret = _utilstartWizard.Start((int)TypeScorr, (int)NumBinari, m_PrmName, ref _SldStruct, SighInt);
+                    ret = _utilstartWizard.Start(TypeScorr, NumBinari, m_PrmName, ref _SldStruct, SighInt);
 
                 }
             }
