@@ -350,16 +350,14 @@ namespace JaldaZa.BO
             var _ceInfo = QueryHandler.GetJobCe(voce.StatoCommStrId);
 
             // Only the first certificate row is checked; with none, both fields count as missing.
-            var CertificatoListOrdered = _ceInfo;
-
-            if (!string.IsNullOrEmpty(CertificatoListOrdered.NumCertificato))
+            if (!string.IsNullOrEmpty(_ceInfo.NumCertificato))
             {
-                NumCert = CertificatoListOrdered.NumCertificato;
+                NumCert = _ceInfo.NumCertificato;
             }
 
-            if (!string.IsNullOrEmpty(CertificatoListOrdered.Laboratorio))
+            if (!string.IsNullOrEmpty(_ceInfo.Laboratorio))
             {
-                Lab = CertificatoListOrdered.Laboratorio;
+                Lab = _ceInfo.Laboratorio;
             }
 
 
