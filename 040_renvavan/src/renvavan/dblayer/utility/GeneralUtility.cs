@@ -127,8 +127,7 @@ namespace renvavan.dblayer.utility
 		public static string GetNumberForMySQL(string Number)
 		{
 			string text;
-			bool flag = Number == null;
-			if (flag)
+			if (Number == null)
 			{
 				Number = "0";
 			}
@@ -136,8 +135,7 @@ namespace renvavan.dblayer.utility
 			text = text.Replace(CultureInfo.CurrentUICulture.NumberFormat.CurrencyGroupSeparator, "");
 			text = text.Replace(CultureInfo.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator, ".");
 			text = text.Replace(",", ".");
-			flag = text == "";
-			if (flag)
+			if (text == "")
 			{
 				text = "0";
 			}
@@ -149,25 +147,21 @@ namespace renvavan.dblayer.utility
 			try
 			{
 				string text = "";
-				bool flag = Convert.ToString("" + DateValue).Equals("");
-				if (flag)
+				if (Convert.ToString("" + DateValue).Equals(""))
 				{
 					result = "Null";
 				}
 				else
 				{
-					flag = Convert.ToDateTime(DateValue).Equals(DateTime.MinValue);
-					if (flag)
+					if (Convert.ToDateTime(DateValue).Equals(DateTime.MinValue))
 					{
 						result = "Null";
 					}
 					else
 					{
-						flag = InsertHourPart;
-						if (flag)
+						if (InsertHourPart)
 						{
-							flag = StaticTime;
-							if (flag)
+							if (StaticTime)
 							{
 								text = string.Concat(new object[]
 								{
@@ -240,15 +234,13 @@ namespace renvavan.dblayer.utility
 			try
 			{
 				string text = "";
-				bool flag = Convert.ToString("" + DateValue).Equals("");
-				if (flag)
+				if (Convert.ToString("" + DateValue).Equals(""))
 				{
 					result = "Null";
 				}
 				else
 				{
-					flag = Convert.ToDateTime(DateValue).Equals(DateTime.MinValue);
-					if (flag)
+					if (Convert.ToDateTime(DateValue).Equals(DateTime.MinValue))
 					{
 						result = "Null";
 					}
@@ -276,22 +268,18 @@ namespace renvavan.dblayer.utility
 		}
 		public static DialogResult RequestQuestion(string Testo, string KeyIdentifier, string ReplaceArguments, MessageBoxButtons Buttons)
 		{
-			bool flag = !RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper());
-			if (flag)
+			if (!RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper()))
 			{
 				KeyIdentifier = KeyIdentifier.Trim();
 				ReplaceArguments = ReplaceArguments.Trim();
 				string text = "";
-				flag = !KeyIdentifier.Equals("");
-				if (flag)
+				if (!KeyIdentifier.Equals(""))
 				{
 					text = Language.getTradById(KeyIdentifier, Testo);
-					flag = !ReplaceArguments.Equals("");
-					if (flag)
+					if (!ReplaceArguments.Equals(""))
 					{
 						string[] array = ReplaceArguments.Split("#|#".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-						flag = array.Length > 0;
-						if (flag)
+						if (array.Length > 0)
 						{
 							int num = 1;
 						    foreach (string argument in array)
@@ -316,22 +304,18 @@ namespace renvavan.dblayer.utility
 		}
 		public static void VisErr(string Testo, string KeyIdentifier, string ReplaceArguments)
 		{
-			bool flag = !RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper());
-			if (flag)
+			if (!RegistryApplicationSettings.CurrentLanguage.ToString().ToUpper().Equals("it-IT".ToUpper()))
 			{
 				KeyIdentifier = KeyIdentifier.Trim();
 				ReplaceArguments = ReplaceArguments.Trim();
 				string text = "";
-				flag = !KeyIdentifier.Equals("");
-				if (flag)
+				if (!KeyIdentifier.Equals(""))
 				{
 					text = Language.getTradById(KeyIdentifier, Testo);
-					flag = !ReplaceArguments.Equals("");
-					if (flag)
+					if (!ReplaceArguments.Equals(""))
 					{
 						string[] array = ReplaceArguments.Split("#|#".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-						flag = array.Length > 0;
-						if (flag)
+						if (array.Length > 0)
 						{
 							int num = 1;
 							foreach (string argument in array)
