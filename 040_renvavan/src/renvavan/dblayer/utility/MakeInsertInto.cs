@@ -40,23 +40,20 @@ namespace renvavan.dblayer.utility
 		}
 		public static string addInsertObject(string ins, object val, bool end, TypeOfDB typeDB)
 		{
-			bool flag = val == null || val.Equals(DBNull.Value);
 			string result;
-			if (flag)
+			if (val == null || val.Equals(DBNull.Value))
 			{
 				result = MakeInsertInto.addDBNull(ins, end, typeDB);
 			}
 			else
 			{
-				flag = !val.GetType().Equals(typeof(string));
-				if (!flag)
+				if (val.GetType().Equals(typeof(string)))
 				{
 					result = MakeInsertInto.addInsertString(ins, val.ToString(), end, typeDB);
 				}
 				else
 				{
-					flag = !val.GetType().Equals(typeof(DateTime));
-					if (!flag)
+					if (val.GetType().Equals(typeof(DateTime)))
 					{
 						result = MakeInsertInto.addDateTime(ins, (DateTime)val, typeDB, end);
 					}
@@ -78,14 +75,12 @@ namespace renvavan.dblayer.utility
 		}
 		public static string addInsertString(string ins, string val, bool end, TypeOfDB typeDB, int length)
 		{
-			bool flag = val.Length > length;
-			if (flag)
+			if (val.Length > length)
 			{
 				val = val.Substring(0, length);
 			}
-			flag = !typeDB.Equals(TypeOfDB.MySql);
 			string result;
-			if (!flag)
+			if (typeDB.Equals(TypeOfDB.MySql))
 			{
 				val = val.Replace("'", "'");
 				val = val.Replace("\"", "\"\"");
@@ -101,8 +96,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				flag = !typeDB.Equals(TypeOfDB.MSSQL);
-				if (!flag)
+				if (typeDB.Equals(TypeOfDB.MSSQL))
 				{
 					val = val.Replace("'", "''");
 					if (end)
@@ -116,8 +110,7 @@ namespace renvavan.dblayer.utility
 				}
 				else
 				{
-					flag = !typeDB.Equals(TypeOfDB.MSAccess);
-					if (!flag)
+					if (typeDB.Equals(TypeOfDB.MSAccess))
 					{
 						val = val.Replace("'", "'");
 						val = val.Replace("\"", "\"\"");
@@ -149,9 +142,8 @@ namespace renvavan.dblayer.utility
 
 		public static string addInsertString(string ins, string val, bool end, TypeOfDB typeDB)
 		{
-			bool flag = !typeDB.Equals(TypeOfDB.MySql);
 			string result;
-			if (!flag)
+			if (typeDB.Equals(TypeOfDB.MySql))
 			{
 				val = val.Replace("'", "'");
 				val = val.Replace("\"", "\"\"");
@@ -168,8 +160,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				flag = !typeDB.Equals(TypeOfDB.MSSQL);
-				if (!flag)
+				if (typeDB.Equals(TypeOfDB.MSSQL))
 				{
 					val = val.Replace("'", "''");
 					if (end)
@@ -183,8 +174,7 @@ namespace renvavan.dblayer.utility
 				}
 				else
 				{
-					flag = !typeDB.Equals(TypeOfDB.MSAccess);
-					if (!flag)
+					if (typeDB.Equals(TypeOfDB.MSAccess))
 					{
 						val = val.Replace("'", "'");
 						val = val.Replace("\"", "\"\"");
@@ -242,8 +232,7 @@ namespace renvavan.dblayer.utility
 		}
 		public static string addInsertNumb(string ins, string val, bool end)
 		{
-			bool flag = val.Contains(",");
-			if (flag)
+			if (val.Contains(","))
 			{
 				val = val.Replace(",", ".");
 			}
@@ -289,8 +278,7 @@ namespace renvavan.dblayer.utility
 		public static string addDateTime(string ins, DateTime val, TypeOfDB typeDB, bool end)
 		{
 			string text;
-			bool flag = !typeDB.Equals(TypeOfDB.MySql);
-			if (!flag)
+			if (typeDB.Equals(TypeOfDB.MySql))
 			{
 				text = string.Concat(new object[]
 				{
@@ -317,8 +305,7 @@ namespace renvavan.dblayer.utility
 			}
 		    else
 		    {
-		        flag = !typeDB.Equals(TypeOfDB.MSSQL);
-		        if (!flag)
+		        if (typeDB.Equals(TypeOfDB.MSSQL))
 		        {
 		            text = string.Concat(new object[]
 		            {
@@ -351,9 +338,8 @@ namespace renvavan.dblayer.utility
 		}
 		public static string insert(DataRow dr, string tableName)
 		{
-			bool flag = dr == null;
 			string result;
-			if (flag)
+			if (dr == null)
 			{
 				result = "";
 			}
@@ -364,8 +350,7 @@ namespace renvavan.dblayer.utility
 				string text = "Values(";
 				foreach (DataColumn dataColumn in dr.Table.Columns)
 				{
-					flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
-					if (!flag)
+					if (dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1))
 					{
 						stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ") ");
 						text = MakeInsertInto.addInsertObject(text.ToString(), dr[dataColumn.ColumnName], true, TypeOfDB.MySql);
@@ -382,23 +367,20 @@ namespace renvavan.dblayer.utility
 		}
 		public static string insert(DataRow dr, string tableName, List<string> exclude)
 		{
-			bool flag = exclude == null;
 			string result;
-			if (flag)
+			if (exclude == null)
 			{
 				result = MakeInsertInto.insert(dr, tableName);
 			}
 			else
 			{
-				flag = exclude.Count == 0;
-				if (flag)
+				if (exclude.Count == 0)
 				{
 					result = MakeInsertInto.insert(dr, tableName);
 				}
 				else
 				{
-					flag = dr == null;
-					if (flag)
+					if (dr == null)
 					{
 						result = "";
 					}
@@ -409,20 +391,16 @@ namespace renvavan.dblayer.utility
 						string text = "Values(";
 						foreach (DataColumn dataColumn in dr.Table.Columns)
 						{
-							flag = MakeInsertInto.checkIfExclude(dataColumn.ColumnName, exclude);
-							if (flag)
+							if (MakeInsertInto.checkIfExclude(dataColumn.ColumnName, exclude))
 							{
-								flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
-								if (!flag)
+								if (dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1))
 								{
-									flag = text.EndsWith(",");
-									if (flag)
+									if (text.EndsWith(","))
 									{
 										text = text.Remove(text.LastIndexOf(","), 1);
 									}
 									text += ")";
-									flag = stringBuilder.ToString().EndsWith(",");
-									if (flag)
+									if (stringBuilder.ToString().EndsWith(","))
 									{
 										StringBuilder stringBuilder2 = new StringBuilder();
 										stringBuilder2.Append(stringBuilder.ToString().Remove(stringBuilder.ToString().LastIndexOf(","), 1));
@@ -438,8 +416,7 @@ namespace renvavan.dblayer.utility
 							}
 							else
 							{
-								flag = !dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1);
-								if (!flag)
+								if (dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1))
 								{
 									stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ") ");
                                     var val = dr[dataColumn.ColumnName];
@@ -485,8 +462,7 @@ namespace renvavan.dblayer.utility
 			bool result = false;
 			foreach (string current in exclude)
 			{
-				bool flag = current.Equals(column, StringComparison.InvariantCultureIgnoreCase);
-				if (flag)
+				if (current.Equals(column, StringComparison.InvariantCultureIgnoreCase))
 				{
 					result = true;
 				}
