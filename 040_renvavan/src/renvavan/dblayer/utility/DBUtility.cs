@@ -74,9 +74,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				int num = 0;
-				int.TryParse(valueObject.ToString(), out num);
-				result = num;
+				int.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -90,9 +88,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				int num = 0;
-				int.TryParse(valueObject.ToString(), out num);
-				result = num;
+				int.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -106,9 +102,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				long num = 0L;
-				long.TryParse(valueObject.ToString(), out num);
-				result = num;
+				long.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -122,9 +116,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				long num = 0L;
-				long.TryParse(valueObject.ToString(), out num);
-				result = num;
+				long.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -138,9 +130,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				double num = 0.0;
-				double.TryParse(valueObject.ToString(), out num);
-				result = num;
+				double.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -154,9 +144,7 @@ namespace renvavan.dblayer.utility
 			}
 			else
 			{
-				double num = 0.0;
-				double.TryParse(valueObject.ToString(), out num);
-				result = num;
+				double.TryParse(valueObject.ToString(), out result);
 			}
 			return result;
 		}
@@ -164,15 +152,13 @@ namespace renvavan.dblayer.utility
 		{
 			object valueObject = DBUtility.getValueObject(query, idConnection, columnName);
 			DateTime dateTime = default(DateTime);
-			DateTime result;
 			try
 			{
 				dateTime = (!valueObject.Equals(DBNull.Value) ? ((DateTime)valueObject) : default(DateTime));
 			}
 			catch (Exception)
 			{
-				result = default(DateTime);
-				return result;
+				return default(DateTime);
 			}
 			return dateTime;
 		}
