@@ -233,7 +233,6 @@ namespace renvavan.dblayer.utility
 			string result;
 			try
 			{
-				string text = "";
 				if (Convert.ToString("" + DateValue).Equals(""))
 				{
 					result = "Null";
@@ -246,7 +245,7 @@ namespace renvavan.dblayer.utility
 					}
 					else
 					{
-						text = string.Concat(new object[]
+						result = string.Concat(new object[]
 						{
 							"cast('",
 							DateTime.Parse(DateValue.ToString()).Year,
@@ -256,7 +255,6 @@ namespace renvavan.dblayer.utility
 							string.Format("{0:00}", DateTime.Parse(DateValue.ToString()).Day),
 							"' as date)"
 						});
-						result = text;
 					}
 				}
 			}
