@@ -353,12 +353,12 @@ namespace renvavan.dblayer.utility
 					if (dataColumn.Ordinal.Equals(dr.Table.Columns.Count - 1))
 					{
 						stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ") ");
-						text = MakeInsertInto.addInsertObject(text.ToString(), dr[dataColumn.ColumnName], true, TypeOfDB.MySql);
+						text = MakeInsertInto.addInsertObject(text, dr[dataColumn.ColumnName], true, TypeOfDB.MySql);
 					}
 					else
 					{
 						stringBuilder.Append(MakeInsertInto.quoteColumn(dataColumn.ColumnName) + ",");
-						text = MakeInsertInto.addInsertObject(text.ToString(), dr[dataColumn.ColumnName], false, TypeOfDB.MySql);
+						text = MakeInsertInto.addInsertObject(text, dr[dataColumn.ColumnName], false, TypeOfDB.MySql);
 					}
 				}
 				result = stringBuilder.Append(text).ToString();
@@ -423,11 +423,11 @@ namespace renvavan.dblayer.utility
                                     if (val==null)
                                     {
                                         val = "Default(" + dataColumn.ColumnName + ")";
-                                        text = MakeInsertInto.addInsertNumb(text.ToString(), val.ToString(), true);
+                                        text = MakeInsertInto.addInsertNumb(text, val.ToString(), true);
                                     }
                                     else
                                     {
-                                        text = MakeInsertInto.addInsertObject(text.ToString(), val, true, TypeOfDB.MySql);
+                                        text = MakeInsertInto.addInsertObject(text, val, true, TypeOfDB.MySql);
                                     }
                                     
 								}
@@ -438,11 +438,11 @@ namespace renvavan.dblayer.utility
                                     if (val==null)
                                     {
                                         val = "Default(" + dataColumn.ColumnName + ")";
-                                        text = MakeInsertInto.addInsertNumb(text.ToString(), val.ToString(), false);
+                                        text = MakeInsertInto.addInsertNumb(text, val.ToString(), false);
                                     }
                                     else
                                     {
-                                        text = MakeInsertInto.addInsertObject(text.ToString(), val, false, TypeOfDB.MySql);
+                                        text = MakeInsertInto.addInsertObject(text, val, false, TypeOfDB.MySql);
                                     }
 								}
 							}
