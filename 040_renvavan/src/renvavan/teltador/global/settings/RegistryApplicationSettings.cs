@@ -1424,7 +1424,7 @@ namespace renvavan.teltador.@global.settings
             } 
             set 
             { 
-                RegistryApplicationSettings.saveSetting("Report","ShowLogoSup", (object)value); 
+                RegistryApplicationSettings.saveSetting("Report","ShowLogoSup", value); 
             } 
         }
         /// <summary>
@@ -1439,7 +1439,7 @@ namespace renvavan.teltador.@global.settings
             } 
             set 
             { 
-                RegistryApplicationSettings.saveSetting("Report","ShowLogoInf", (object)value); 
+                RegistryApplicationSettings.saveSetting("Report","ShowLogoInf", value); 
             } 
         }
 
