@@ -100,17 +100,17 @@ namespace DorraLor.FPQuality.Controls.Plan
             // The series tree is rebuilt from the plan: each material becomes a root node and its
             // series become checkable children, with every series already in the plan pre-checked.
             tvCheckSeriesToFPPRO.BeginUpdate();
-            JobQualityProductionProfileserieCollection segreteBilco = new JobQualityProductionProfileserieCollection();
+            JobQualityProductionProfileserieCollection planSeries = new JobQualityProductionProfileserieCollection();
             string forComparison = "";
 
             Dictionary<string, string> dSerie = new Dictionary<string, string>();
             dSerie = _plan.GetSerie();
-            segreteBilco = _plan.Series;
+            planSeries = _plan.Series;
             //Fill series
             try
             {
                 tvCheckSeriesToFPPRO.Nodes.Clear();
-                foreach (var s in segreteBilco)
+                foreach (var s in planSeries)
                 {
                     // Series in the plan that the lookup does not know are added under "No
                     // Material" so they still appear and can be unchecked; without this they would
@@ -139,7 +139,7 @@ namespace DorraLor.FPQuality.Controls.Plan
                     child.Name = child.Text = serie.Key;
                     child.ToolTipText = serie.Key + " - " + serie.Value;
                     material.Nodes.Add(child);
-                    foreach(var scs in segreteBilco)
+                    foreach(var scs in planSeries)
                     {
                         if (serie.Key.Equals(scs.Name))
                         {
@@ -212,16 +212,16 @@ namespace DorraLor.FPQuality.Controls.Plan
 
         private List<String> UpdateCheckedSeries()
         {
-            List<String> cboSerie = new List<string>();
+            List<String> checkedSeries = new List<string>();
            
             int i = 0;
             foreach (TreeNode startNode in tvCheckSeriesToFPPRO.Nodes)
             {
-                for(int ciccia = 0; ciccia < tvCheckSeriesToFPPRO.Nodes[i].Nodes.Count; ciccia++)
+                for(int childIndex = 0; childIndex < tvCheckSeriesToFPPRO.Nodes[i].Nodes.Count; childIndex++)
                 {
-                    if (tvCheckSeriesToFPPRO.Nodes[i].Nodes[ciccia].Checked == true)
+                    if (tvCheckSeriesToFPPRO.Nodes[i].Nodes[childIndex].Checked == true)
                     {
-                        cboSerie.Add(tvCheckSeriesToFPPRO.Nodes[i].Nodes[ciccia].Name);
+                        checkedSeries.Add(tvCheckSeriesToFPPRO.Nodes[i].Nodes[childIndex].Name);
                         
                     }
                     
@@ -229,7 +229,7 @@ namespace DorraLor.FPQuality.Controls.Plan
                 }
                 i++;
             }
-            return cboSerie;
+            return checkedSeries;
         }
 
 
