@@ -1182,14 +1182,14 @@ namespace BrareRel
                  // entities before drawing is always reflected.
                  GetLimits();
                  AutoScale(Rect, 95);
-                 Rectangle aaaRect = new Rectangle(startx, -starty, wid, hei);
+                 Rectangle borderRect = new Rectangle(startx, -starty, wid, hei);
                  if (drawdebug)
                  {
-                     graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), 2), aaaRect);
+                     graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), 2), borderRect);
                  }
                  else
                  {
-                     graphics.DrawRectangle(new Pen(new SolidBrush(Color.White), 1), aaaRect);
+                     graphics.DrawRectangle(new Pen(new SolidBrush(Color.White), 1), borderRect);
                  }
                  int gsize = lineWidth;
                  Color GraphicsColor = Color.Black;
@@ -1325,8 +1325,8 @@ namespace BrareRel
                                          graphics.DrawLine(new Pen(new SolidBrush(Color.Green), gsize * 2), (float)x - 10, (float)(hei - y), (float)x + 10, (float)(hei - y));
                                          graphics.DrawLine(new Pen(new SolidBrush(Color.Green), gsize * 2), (float)x, (float)(hei - y - 10), (float)x, (float)(hei - y + 10));
 
-                                         Rectangle rectaaa = (new Rectangle((int)x - (int)r, hei - (int)y - (int)r, (int)r * 2, (int)r * 2));
-                                         graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), gsize * 2), rectaaa);
+                                         Rectangle arcCircleRect = (new Rectangle((int)x - (int)r, hei - (int)y - (int)r, (int)r * 2, (int)r * 2));
+                                         graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), gsize * 2), arcCircleRect);
                                          graphics.DrawLine(new Pen(new SolidBrush(Color.Blue), gsize * 2), (float)x, (float)(hei - y), (float)x1, (float)(hei - y1));
                                          graphics.DrawLine(new Pen(new SolidBrush(Color.Blue), gsize * 2), (float)x, (float)(hei - y), (float)x2, (float)(hei - y2));
                                          graphics.DrawString("(r=" + ent.R + ")", font, new SolidBrush(GraphicsColor), (float)x1, hei - (float)y1);
@@ -1531,7 +1531,7 @@ namespace BrareRel
                             r = (ent.R / (pixel))+2;
 
                             SolidBrush fcirclebrush = new SolidBrush(GraphicsColor);
-                            Rectangle fcirclerectaaa = (new Rectangle((int)xc - (int)r, hei - (int)yc - (int)r, (int)r * 2, (int)r * 2));
+                            Rectangle fcircleRect = (new Rectangle((int)xc - (int)r, hei - (int)yc - (int)r, (int)r * 2, (int)r * 2));
 
                             if (drawdebug)
                             {
@@ -1541,9 +1541,9 @@ namespace BrareRel
                                 graphics.DrawLine(new Pen(new SolidBrush(Color.Green), gsize * 2), (float)xc, (float)(hei - yc - 10), (float)xc, (float)(hei - yc + 10));
 
                                 
-                                graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), gsize * 2), fcirclerectaaa);
+                                graphics.DrawRectangle(new Pen(new SolidBrush(Color.Red), gsize * 2), fcircleRect);
                             }
-                            graphics.FillEllipse(fcirclebrush, fcirclerectaaa);
+                            graphics.FillEllipse(fcirclebrush, fcircleRect);
                              break;
                          // An attribute with the text UNCLIP ends the clip region set by
                          // END_CLIP_PATH.
