@@ -1873,44 +1873,44 @@ namespace BrareRel
 
                             // Internal colour indexes 0 to 10 are mapped to drawing colour numbers
                             // written with code 62. Any unlisted value is written as 0.
-                            int canon = 0;
+                            int colorNumber = 0;
                             switch (e.Color)
                             {
                                 case 0:
-                                    canon = 0;
+                                    colorNumber = 0;
                                     break;
                                 case 1:
-                                    canon = 8;
+                                    colorNumber = 8;
                                     break;
                                 case 2:
-                                    canon = 9;
+                                    colorNumber = 9;
                                     break;
                                 case 3:
-                                    canon = 7;
+                                    colorNumber = 7;
                                     break;
                                 case 4:
-                                    canon = 2;
+                                    colorNumber = 2;
                                     break;
                                 case 5:
-                                    canon = 5;
+                                    colorNumber = 5;
                                     break;
                                 case 6:
-                                    canon = 150;
+                                    colorNumber = 150;
                                     break;
                                 case 7:
-                                    canon = 3;
+                                    colorNumber = 3;
                                     break;
                                 case 8:
-                                    canon = 1;
+                                    colorNumber = 1;
                                     break;
                                 case 9:
-                                    canon = 6;
+                                    colorNumber = 6;
                                     break;
                                 case 10:
-                                    canon = 0;
+                                    colorNumber = 0;
                                     break;
                                 default:
-                                    canon = 0;
+                                    colorNumber = 0;
                                     break;
                             }
 
@@ -1924,7 +1924,7 @@ namespace BrareRel
                                     outString += "8\n";
                                     outString += e.Layer + "\n";
                                     outString += "62\n";
-                                    outString += canon.ToString() + "\n";
+                                    outString += colorNumber.ToString() + "\n";
 
                                     // COORDINATE
                                     outString += "10\n";
@@ -1983,7 +1983,7 @@ namespace BrareRel
                                     outString += "8\n";
                                     outString += e.Layer + "\n";
                                     outString += "62\n";
-                                    outString += canon.ToString() + "\n";
+                                    outString += colorNumber.ToString() + "\n";
 
                                     // COORDINATE
                                     outString += "10\n";
@@ -2031,7 +2031,7 @@ namespace BrareRel
                                         outString += "8\n";
                                         outString += e.Layer + "\n";
                                         outString += "62\n";
-                                        outString += canon.ToString() + "\n";
+                                        outString += colorNumber.ToString() + "\n";
 
                                         // COORDINATE
                                         outString += "10\n";
@@ -2089,7 +2089,7 @@ namespace BrareRel
                                     outString += "8\n";
                                     outString += e.Layer + "\n";
                                     outString += "62\n";
-                                    outString += canon.ToString() + "\n";
+                                    outString += colorNumber.ToString() + "\n";
 
                                     // COORDINATE
                                     outString += "10\n";
