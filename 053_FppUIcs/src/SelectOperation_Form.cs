@@ -74,11 +74,11 @@ namespace FppUI_cs
         this.OperationsNameList.Clear();
         this.OperationsDescrList.Clear();
 
-        string MyStr;
+        string line;
         StreamReader sr = new StreamReader(this.OperationsFile);
-        while ((MyStr = sr.ReadLine()) != null) 
+        while ((line = sr.ReadLine()) != null) 
         {
-          this.OperationsList.Add(MyStr);
+          this.OperationsList.Add(line);
         }
         sr.Close();
 

@@ -64,11 +64,11 @@ namespace FppUI_cs
       {
         this.ParametersList.Clear();
 
-        string MyStr;
+        string line;
         StreamReader sr = new StreamReader(this.ParametersFile);
-        while ((MyStr = sr.ReadLine()) != null) 
+        while ((line = sr.ReadLine()) != null) 
         {
-          this.ParametersList.Add(MyStr);
+          this.ParametersList.Add(line);
         }
         sr.Close();
 

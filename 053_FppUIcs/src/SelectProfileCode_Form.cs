@@ -59,19 +59,19 @@ namespace FppUI_cs
             
       this.comboBox_ProfileCode.Items.Clear();
       
-      StringBuilder b = new StringBuilder(256);
-      StringBuilder d = new StringBuilder(256);
+      StringBuilder codeBuffer = new StringBuilder(256);
+      StringBuilder descrBuffer = new StringBuilder(256);
       this.ProfilesCodeDescrList.Clear();
 
       // The same two 256-char buffers are refilled on each call. Enumeration stops when rc is zero
       // or negative.
-      int rc = Database.dalGet_code_prof_first(this.SelectedProfileSerie,b,256,d,256);
+      int rc = Database.dalGet_code_prof_first(this.SelectedProfileSerie,codeBuffer,256,descrBuffer,256);
       while (rc > 0)
       {
         // Entries are stored as "CODE|description". The code is uppercased so sorting and exact
         // lookup compare uppercase codes.
-        this.ProfilesCodeDescrList.Add(b.ToString().ToUpper() + "|" + d.ToString());
-        rc = Database.dalGet_code_prof_next(b,256,d,256,0);
+        this.ProfilesCodeDescrList.Add(codeBuffer.ToString().ToUpper() + "|" + descrBuffer.ToString());
+        rc = Database.dalGet_code_prof_next(codeBuffer,256,descrBuffer,256,0);
       }
 
       // The combo shows only codes but is filled from this sorted list in order. Combo index i
