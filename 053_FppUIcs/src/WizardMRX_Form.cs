@@ -999,25 +999,25 @@ namespace FppUI_cs
             f.SelectedProfileDescr = "";
             f.ShowDialog(this);
 
-            int i1;
-            string s1;
+            int codeDescrIndex;
+            string codeDescr;
             if (f.DialogResult == DialogResult.OK)
             {
                 if (f.SelectedProfileCode.Length > 0 && !WizardInfo.ProfileCodeDescr.Contains(f.SelectedProfileCode))
                 {
-                    s1 = f.SelectedProfileCode + "|" + f.SelectedProfileDescr;
+                    codeDescr = f.SelectedProfileCode + "|" + f.SelectedProfileDescr;
                     // An identical "CODE|DESCR" entry is not added a second time. The existing
                     // entry is just selected.
-                    if (WizardInfo.ProfileCodeDescr.IndexOf(s1) < 0)
+                    if (WizardInfo.ProfileCodeDescr.IndexOf(codeDescr) < 0)
                     {
-                        WizardInfo.ProfileCodeDescr.Add(s1);
+                        WizardInfo.ProfileCodeDescr.Add(codeDescr);
                         Update_listView2_ProfileCodeDescr();
                     }
                     // The list is re-sorted after the add, so the index is looked up again rather
                     // than assumed to be the last one.
-                    i1 = WizardInfo.ProfileCodeDescr.IndexOf(s1);
-                    listView2_ProfileCodeDescr.Items[i1].Selected = true;
-                    listView2_ProfileCodeDescr.Items[i1].EnsureVisible();
+                    codeDescrIndex = WizardInfo.ProfileCodeDescr.IndexOf(codeDescr);
+                    listView2_ProfileCodeDescr.Items[codeDescrIndex].Selected = true;
+                    listView2_ProfileCodeDescr.Items[codeDescrIndex].EnsureVisible();
                 }
             }
         }
@@ -1026,7 +1026,7 @@ namespace FppUI_cs
         private void button2_ProfileCodeDel_Click(object sender, System.EventArgs e)
         {
             string code = "";
-            string s1 = "";
+            string codeDescr = "";
             for (int i = 0; i < listView2_ProfileCodeDescr.Items.Count; i++)
             {
                 if (listView2_ProfileCodeDescr.Items[i].Selected)
@@ -1034,7 +1034,7 @@ namespace FppUI_cs
                     code = listView2_ProfileCodeDescr.Items[i].Tag.ToString();
                     // View row i matches ProfileCodeDescr[i] because the list was sorted before
                     // the view was filled.
-                    s1 = WizardInfo.ProfileCodeDescr[i].ToString();
+                    codeDescr = WizardInfo.ProfileCodeDescr[i].ToString();
                     break;
                 }
             }
@@ -1045,10 +1045,10 @@ namespace FppUI_cs
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
             if (MessageBox.Show(this, s, cap, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-                int i1 = WizardInfo.ProfileCodeDescr.IndexOf(s1);
-                if (i1 >= 0)
+                int codeDescrIndex = WizardInfo.ProfileCodeDescr.IndexOf(codeDescr);
+                if (codeDescrIndex >= 0)
                 {
-                    WizardInfo.ProfileCodeDescr.RemoveAt(i1);
+                    WizardInfo.ProfileCodeDescr.RemoveAt(codeDescrIndex);
                     Update_listView2_ProfileCodeDescr();
                     if (listView2_ProfileCodeDescr.Items.Count > 0)
                     {
@@ -1088,14 +1088,14 @@ namespace FppUI_cs
             comboBox3_TipiLav.Items.Add(new ItemData(0, MyLanguage.Message("INDEFINITA")));
             int Mach_tipo_id = 0;
             System.Text.StringBuilder Tipo_descr = new System.Text.StringBuilder(256);
-            int S = Database.dalGetMachTypeAll_first(ref Mach_tipo_id, Tipo_descr);
-            while (S > 0)
+            int status = Database.dalGetMachTypeAll_first(ref Mach_tipo_id, Tipo_descr);
+            while (status > 0)
             {
                 // Type IDs of 100 and above are listed only after WizardMRX_EnableFacadeData. This
                 // runs in Load, so that call must come before the form is shown.
                 if (bUseFacadeData || Mach_tipo_id < 100)
                     comboBox3_TipiLav.Items.Add(new ItemData(Mach_tipo_id, Tipo_descr.ToString()));
-                S = Database.dalGetMachTypeAll_next(ref Mach_tipo_id, Tipo_descr);
+                status = Database.dalGetMachTypeAll_next(ref Mach_tipo_id, Tipo_descr);
             }
         }
 
@@ -1189,14 +1189,14 @@ namespace FppUI_cs
                 Database.TIPOLAV wlav;
                 wlav = new Database.TIPOLAV();
 
-                int S = Database.dalGetMachInfoByType_first(type, ref wlav);
-                while (S > 0)
+                int status = Database.dalGetMachInfoByType_first(type, ref wlav);
+                while (status > 0)
                 {
                     // The code is padded to four digits, so codLav 7 shows as "0007 : " followed
                     // by the description.
                     string s = string.Format("{0:D4} : {1}", wlav.codLav, wlav.descr);
                     listBox3_CodeLav.Items.Add(new ItemDataLav(wlav, s));
-                    S = Database.dalGetMachInfoByType_next(ref wlav);
+                    status = Database.dalGetMachInfoByType_next(ref wlav);
                 }
 
             }
@@ -1504,17 +1504,17 @@ namespace FppUI_cs
                 for (int i = opIndex; i < WizardInfo.OpStart[GetSymmetryIndex()].Count; i++)
                 {
                     if (i != opIndex && WizardInfo.OpStart[GetSymmetryIndex()][i].ToString().Equals("1")) break;
-                    string prn = ((string)WizardInfo.ParamName[GetSymmetryIndex()][i]).Trim();
-                    string pra = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][i]).ToUpper().Trim();
+                    string prName = ((string)WizardInfo.ParamName[GetSymmetryIndex()][i]).Trim();
+                    string prValue = ((string)WizardInfo.ParamValue[GetSymmetryIndex()][i]).ToUpper().Trim();
                     // A start row whose parameter is still empty is the placeholder of an
                     // operation with no parameters, so it is not listed.
-                    if (prn.Length > 0 && pra.Length > 0)
+                    if (prName.Length > 0 && prValue.Length > 0)
                     {
                         lvItem = new ListViewItem();
-                        lvItem.Text = prn + "   ";
+                        lvItem.Text = prName + "   ";
                         lvItem.Tag = string.Format("{0:D}", i);
                         lvSubItem = new ListViewItem.ListViewSubItem();
-                        lvSubItem.Text = pra + "                ";
+                        lvSubItem.Text = prValue + "                ";
                         lvItem.SubItems.Add(lvSubItem);
                         listView4_Parameter.Items.Add(lvItem);
                     }
