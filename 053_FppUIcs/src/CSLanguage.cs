@@ -129,7 +129,7 @@ namespace FppUI_cs
                             // Every line gets a number, empty ones included, so a message's number
                             // always equals its line number in the file.
                             mymessagePOS.m_Pos = ++i;
-                            mymessagePOS.m_Text = line.ToString();
+                            mymessagePOS.m_Text = line;
                             mymessagePOS.m_Text.Trim(Separator.ToCharArray());
 
                             messagelist.Add(mymessagePOS);

@@ -104,7 +104,7 @@ namespace FppUI_cs
         // FindStringExact returns -1 when the caller's code is absent, so the first code is used
         // instead. Each assignment that changes the index raises SelectedIndexChanged and loads
         // the preview.
-        this.comboBox_ProfileCode.SelectedIndex = this.comboBox_ProfileCode.FindStringExact(this.SelectedProfileCode.ToString().ToUpper());
+        this.comboBox_ProfileCode.SelectedIndex = this.comboBox_ProfileCode.FindStringExact(this.SelectedProfileCode.ToUpper());
         if (this.comboBox_ProfileCode.SelectedIndex < 0)
         {
           this.comboBox_ProfileCode.SelectedIndex = 0;

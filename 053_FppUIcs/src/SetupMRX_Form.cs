@@ -322,7 +322,7 @@ namespace FppUI_cs
 			// works.
 			for(int i=0; i < MachinesConf.Length; i++)
 			{
-				if(MachinesConf[i].ToString().Equals(listBox_Machine.SelectedItem.ToString()))
+				if(MachinesConf[i].Equals(listBox_Machine.SelectedItem.ToString()))
 				{
 					enabled = false;
 					break;

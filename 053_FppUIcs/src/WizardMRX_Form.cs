@@ -1381,8 +1381,8 @@ namespace FppUI_cs
             f.ShowDialog(this);
             if (f.DialogResult == DialogResult.OK)
             {
-                opName = f.SelectedOperationName.ToString().ToUpper().Trim();
-                opDescr = f.SelectedOperationDescr.ToString().Trim();
+                opName = f.SelectedOperationName.ToUpper().Trim();
+                opDescr = f.SelectedOperationDescr.Trim();
                 if (opName.Length > 0)
                 {
                     // A new operation is a single start row with an empty parameter name and
@@ -1564,8 +1564,8 @@ namespace FppUI_cs
             f.ShowDialog(this);
             if (f.DialogResult == DialogResult.OK)
             {
-                prName = f.SelectedParameterName.ToString();
-                prValue = f.SelectedParameterValue.ToString().ToUpper().Trim();
+                prName = f.SelectedParameterName;
+                prValue = f.SelectedParameterValue.ToUpper().Trim();
                 if (prName.Length > 0 && prValue.Length > 0)
                 {
                     // An empty parameter on the start row means the operation has no parameters
@@ -1677,8 +1677,8 @@ namespace FppUI_cs
             f.ShowDialog(this);
             if (f.DialogResult == DialogResult.OK)
             {
-                prName = f.SelectedParameterName.ToString();
-                prValue = f.SelectedParameterValue.ToString().ToUpper().Trim();
+                prName = f.SelectedParameterName;
+                prValue = f.SelectedParameterValue.ToUpper().Trim();
                 if (prName.Length > 0 && prValue.Length > 0)
                 {
                     WizardInfo.ParamName[GetSymmetryIndex()].RemoveAt(prIndex);
