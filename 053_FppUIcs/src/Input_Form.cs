@@ -36,7 +36,7 @@ namespace FppUI_cs
       MyLanguage.CompileDialogStrings(this.Handle);
 
 			// Enter in the text box triggers OK.
-			this.AcceptButton = (IButtonControl)this.button_Ok;
+			this.AcceptButton = this.button_Ok;
 
 		}
 

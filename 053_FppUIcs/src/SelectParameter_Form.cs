@@ -44,7 +44,7 @@ namespace FppUI_cs
 
       MyLanguage.CompileDialogStrings(this.Handle);
 
-      this.AcceptButton = (IButtonControl)this.button_Ok;
+      this.AcceptButton = this.button_Ok;
     }
 
     private void SelectParameter_Form_Load(object sender, System.EventArgs e)

@@ -49,7 +49,7 @@ namespace FppUI_cs
 
       MyLanguage.CompileDialogStrings(this.Handle);
 
-      this.AcceptButton = (IButtonControl)this.button_Ok;
+      this.AcceptButton = this.button_Ok;
     }
 
 
