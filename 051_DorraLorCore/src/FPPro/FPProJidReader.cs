@@ -181,7 +181,7 @@ namespace DorraLor.Core.FPPro
             {
                 foreach (FPProItemData itemData in ListItemData)
                 {
-                    if (itemData.barCode == jid.code.ToString())
+                    if (itemData.barCode == jid.code)
                     {
                         for (int i = 0; i < NodeCode.Length; i++)
                         {
@@ -267,7 +267,7 @@ namespace DorraLor.Core.FPPro
                     {
                         foreach (FPProItemData itemData in ListItemData)
                         {
-                            if (itemData.barCode == jid.code.ToString())
+                            if (itemData.barCode == jid.code)
                             {
                                 // The same component object is added once for each matching
                                 // NodeCode entry and each matching itemData. So a repeated node

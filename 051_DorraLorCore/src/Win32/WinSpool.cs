@@ -59,7 +59,7 @@ namespace DorraLor.Core.Win32
 				// 512 characters of buffer; size is passed by reference and a name longer than
 				// this makes the call fail and throw.
 				int size = 512;
-				StringBuilder printer = new StringBuilder((int)size);
+				StringBuilder printer = new StringBuilder(size);
 				// On success the native call writes the name and updates size to the used length
 				// including the terminator.
 				if (!GetDefaultPrinterInvoker(printer, ref size))
