@@ -187,10 +187,10 @@ namespace FppUI_cs
                         if (!SearchById)
                             return (ID);
 
-                        foreach (CMessageByID mystr in messagelist)
+                        foreach (CMessageByID entry in messagelist)
                         {
-                            if (ID == mystr.m_ID)
-                                return (mystr.m_Text);
+                            if (ID == entry.m_ID)
+                                return (entry.m_Text);
                         }
                         return (ID);
                     }
@@ -209,10 +209,10 @@ namespace FppUI_cs
                 { 
                     int i = 1;
 
-                    foreach (CMessageByPos mystr in messagelist)
+                    foreach (CMessageByPos entry in messagelist)
                     {
                         if (i == MsgID)
-                            return mystr.m_Text;
+                            return entry.m_Text;
                         else
                             i++;
                     }
@@ -239,10 +239,10 @@ namespace FppUI_cs
         {
             // hWindow must belong to a Form that has a Menu. The cast and the Menu access depend
             // on both.
-            System.Windows.Forms.Form zForm = ((System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(hWindow));
-            for (int i = 0; i < zForm.Menu.MenuItems.Count; i++)
+            System.Windows.Forms.Form form = ((System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(hWindow));
+            for (int i = 0; i < form.Menu.MenuItems.Count; i++)
             {
-                MenuItem submenu = zForm.Menu.MenuItems[i];
+                MenuItem submenu = form.Menu.MenuItems[i];
                 submenu.Text = Message(submenu.Text);
                 CompileSubMenu(submenu);
             }
@@ -255,9 +255,9 @@ namespace FppUI_cs
         private void CompileControlStrings(Control ctrl)
         {
             ctrl.Text = Message(ctrl.Text);
-            foreach (Control ctrl_2 in ctrl.Controls)
+            foreach (Control child in ctrl.Controls)
             {
-                CompileControlStrings(ctrl_2);
+                CompileControlStrings(child);
             }
         }
 
@@ -267,9 +267,9 @@ namespace FppUI_cs
         /// </summary>
         public void CompileDialogStrings(IntPtr hWindow)
         {
-            System.Windows.Forms.Form zForm = ((System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(hWindow));
-            zForm.Text = Message(zForm.Text);
-            foreach (Control control in zForm.Controls)
+            System.Windows.Forms.Form form = ((System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(hWindow));
+            form.Text = Message(form.Text);
+            foreach (Control control in form.Controls)
             {
                 CompileControlStrings(control);
             }
