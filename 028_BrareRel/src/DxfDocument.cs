@@ -319,7 +319,7 @@ namespace BrareRel
             int polyline_flag = 0;
             int NumberOfEntities = 0;
             double x1 = 0, y1 = 0, x2 = 0, y2 = 0, xc = 0, yc = 0, start = 0, end = 0;
-            double lenght = 0, length = 0;
+            double radius = 0, chord = 0;
             double bulge = 0, xp = 0, yp = 0, xpp = 0, ypp = 0, bulgep = 0;
             int entity_flag = 0;
             // The text height is fixed at 35/10 = 3.5. A code 40 value on a TEXT goes into the
@@ -595,12 +595,12 @@ namespace BrareRel
                                     // legge il raggio
                                     else if (data == R_ID)
                                     {
-                                        lenght = 0;
+                                        radius = 0;
                                         if (filereader.Peek() >= 0)
                                         {
                                             data = filereader.ReadLine();
                                             data = data.Trim();
-                                            lenght = double.Parse(data, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
+                                            radius = double.Parse(data, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
                                             entity_flag++;
                                         }
                                         else
@@ -852,10 +852,10 @@ namespace BrareRel
                                                 // rotated by the angle in degrees. Example: centre
                                                 // (10,0), radius 5, start 90 gives (10,5); end 180
                                                 // gives (5,0).
-                                                v.MakeVector(x1, y1, x1 + lenght, y1);
+                                                v.MakeVector(x1, y1, x1 + radius, y1);
                                                 v.Rotate(start);
                                                 v.GetVertex(ref x2, ref y2);
-                                                v.MakeVector(x1, y1, x1 + lenght, y1);
+                                                v.MakeVector(x1, y1, x1 + radius, y1);
                                                 v.Rotate(end);
                                                 v.GetVertex(ref xpp, ref ypp);
 
@@ -883,9 +883,9 @@ namespace BrareRel
                                                 // below. It must be measured after the swap, because
                                                 // the swap only exchanges the ends and leaves the
                                                 // distance unchanged.
-                                                length = Vector.Distance((float)xpp, (float)ypp, (float)x2, (float)y2, PRECISION);
+                                                chord = Vector.Distance((float)xpp, (float)ypp, (float)x2, (float)y2, PRECISION);
 
-                                                if (length != 0)
+                                                if (chord != 0)
                                                 {
                                                     // Very flat arcs are stored as a straight line
                                                     // between the same end points, because radius/chord
@@ -893,9 +893,9 @@ namespace BrareRel
                                                     // drawn as an arc reliably. Example: radius 200 and
                                                     // chord 0.1 gives a ratio of 2000, so a LINE is
                                                     // added. A zero chord adds nothing at all.
-                                                    if ((lenght / length) < 1000 && length >= 0.1)
+                                                    if ((radius / chord) < 1000 && chord >= 0.1)
                                                     {
-                                                        EL.AddEntity(TEntityTypeEnum.ARC_ID, x2, y2, xpp, ypp, x1, y1, lenght, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
+                                                        EL.AddEntity(TEntityTypeEnum.ARC_ID, x2, y2, xpp, ypp, x1, y1, radius, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
                                                     }
                                                     else
                                                     {
@@ -917,14 +917,14 @@ namespace BrareRel
                                             // A circle is stored as two half arcs, (x+r,y) to
                                             // (x-r,y) and back again, so that later code only has
                                             // to handle ARC entities.
-                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 + lenght, y1, x1 - lenght, y1, x1, y1, lenght, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
-                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 - lenght, y1, x1 + lenght, y1, x1, y1, lenght, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
+                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 + radius, y1, x1 - radius, y1, x1, y1, radius, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
+                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 - radius, y1, x1 + radius, y1, x1, y1, radius, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
                                             // Colour 123 is a marker value here. Such a circle
                                             // also gets a FCIRCLE entity on the same centre and
                                             // radius.
                                             if (color == 123)
                                             {
-                                                EL.AddEntity(TEntityTypeEnum.FCIRCLE_ID, 0, 0, 0, 0, x1, y1, lenght, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
+                                                EL.AddEntity(TEntityTypeEnum.FCIRCLE_ID, 0, 0, 0, 0, x1, y1, radius, "", entityLayer, false, 0, 0, color, 0, 0, 3.5, "");
                                             }
                                             
                                             id = TEntityTypeEnum.NONE;
@@ -1154,7 +1154,7 @@ namespace BrareRel
             int flag = 0;
             int polyline_flag = 0;
             int NumberOfEntities = 0;
-            double x1 = 0, y1 = 0, x2 = 0, y2 = 0, xc = 0, yc = 0, start = 0, end = 0, lenght = 0, length = 0, xp = 0, yp = 0, xpp = 0, ypp = 0;
+            double x1 = 0, y1 = 0, x2 = 0, y2 = 0, xc = 0, yc = 0, start = 0, end = 0, radius = 0, chord = 0, xp = 0, yp = 0, xpp = 0, ypp = 0;
             double bulge = 0, bulgep = 0;
             int entity_flag = 0;
             int TextHAlignment_flag = 0, TextVAlignment_flag = 0;
@@ -1372,12 +1372,12 @@ namespace BrareRel
                             }
                             else
                             {
-                                lenght = 0;
+                                radius = 0;
                                 if (filereader.Peek() >= 0)
                                 {
                                     outString = filereader.ReadLine();
                                     outString = outString.Trim();
-                                    lenght = double.Parse(outString, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
+                                    radius = double.Parse(outString, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
                                     entity_flag++;
                                 }
                                 else
@@ -1612,10 +1612,10 @@ namespace BrareRel
 
                                 if (MathUtility.Equal(start, end, PRECISION) == false)
                                 {
-                                    v.MakeVector(x1, y1, x1 + lenght, y1);
+                                    v.MakeVector(x1, y1, x1 + radius, y1);
                                     v.Rotate(start);
                                     v.GetVertex(ref x2, ref y2);
-                                    v.MakeVector(x1, y1, x1 + lenght, y1);
+                                    v.MakeVector(x1, y1, x1 + radius, y1);
                                     v.Rotate(end);
                                     v.GetVertex(ref xpp, ref ypp);
 
@@ -1634,13 +1634,13 @@ namespace BrareRel
                                         ypp = temp;
                                     }
 
-                                    length = Vector.Distance((float)xpp, (float)ypp, (float)x2, (float)y2, PRECISION);
+                                    chord = Vector.Distance((float)xpp, (float)ypp, (float)x2, (float)y2, PRECISION);
 
-                                    if (length != 0)
+                                    if (chord != 0)
                                     {
-                                        if ((lenght / length) < 1000 && length >= 0.1)
+                                        if ((radius / chord) < 1000 && chord >= 0.1)
                                         {
-                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x2, y2, xpp, ypp, x1, y1, lenght, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
+                                            EL.AddEntity(TEntityTypeEnum.ARC_ID, x2, y2, xpp, ypp, x1, y1, radius, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
                                         }
                                         else
                                         {
@@ -1658,8 +1658,8 @@ namespace BrareRel
                                 {
                                     break;
                                 }
-                                EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 + lenght, y1, x1 - lenght, y1, x1, y1, lenght, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
-                                EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 - lenght, y1, x1 + lenght, y1, x1, y1, lenght, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
+                                EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 + radius, y1, x1 - radius, y1, x1, y1, radius, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
+                                EL.AddEntity(TEntityTypeEnum.ARC_ID, x1 - radius, y1, x1 + radius, y1, x1, y1, radius, "", entityLayer, false, 0, 0, 0, 0, 0, 3.5, "");
 
                                 id = TEntityTypeEnum.NONE;
                                 flag = 0;
