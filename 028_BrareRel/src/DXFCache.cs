@@ -36,16 +36,16 @@ namespace BrareRel
             }
 
 
-            ModelDXF tmp = new ModelDXF();
+            ModelDXF entry = new ModelDXF();
 
-            tmp.DXFName = dxfname;
-            tmp.Orientation = orientation;
-            tmp.LayerNames = layernames;
-            tmp.EL = new TentitiesList();
+            entry.DXFName = dxfname;
+            entry.Orientation = orientation;
+            entry.LayerNames = layernames;
+            entry.EL = new TentitiesList();
 
             if (string.IsNullOrEmpty(dxfname))
             {
-                tmp.EL.CreateText(0, 0, "i o error", "0");
+                entry.EL.CreateText(0, 0, "i o error", "0");
             }
 
             if (!string.IsNullOrEmpty(layernames))
@@ -56,7 +56,7 @@ namespace BrareRel
                 {
                     var doc = new DxfDocument();
                     doc.ReadDXFProfile(dxfname, false, "", item, orientation, isMultilay, isInchFract, mustUseAltSight);
-                    doc.EL.AppendTo(ref tmp.EL);
+                    doc.EL.AppendTo(ref entry.EL);
                     doc.EL.ClearEntities();
                 }
             }
@@ -64,15 +64,15 @@ namespace BrareRel
             {
                 var doc = new DxfDocument();
                 doc.ReadDXFProfile(dxfname, false, "", "", orientation, isMultilay, isInchFract, mustUseAltSight);
-                doc.EL.AppendTo(ref tmp.EL);
+                doc.EL.AppendTo(ref entry.EL);
                 doc.EL.Clear();
             }
 
             // Multilayer, inch-fraction and alternate-sight results are never stored.
-            if (!isInchFract && !isMultilay && !mustUseAltSight) DXFList.Add(tmp);
+            if (!isInchFract && !isMultilay && !mustUseAltSight) DXFList.Add(entry);
 
             TentitiesList tmpEl = new TentitiesList();
-            tmp.EL.AppendTo(ref tmpEl);
+            entry.EL.AppendTo(ref tmpEl);
             return tmpEl;
         }
     }

@@ -22,7 +22,7 @@ namespace BrareRel
 
         public static Font GetFontObject(string fontname, int fontheight, FontStyle fontstyle)
         {
-            Modelfont tmp = new Modelfont();
+            Modelfont entry = new Modelfont();
 
             // If the Font constructor throws, the error is swallowed. The method then returns null
             // and nothing is cached.
@@ -39,17 +39,17 @@ namespace BrareRel
                     }
                 }
 
-                tmp.fontName = fontname;
-                tmp.fontHeight = fontheight;
-                tmp.fontStyle = fontstyle;
-                tmp.myFont = new Font(fontname, fontheight, fontstyle);
-                FontList.Add(tmp);
+                entry.fontName = fontname;
+                entry.fontHeight = fontheight;
+                entry.fontStyle = fontstyle;
+                entry.myFont = new Font(fontname, fontheight, fontstyle);
+                FontList.Add(entry);
             }
             catch (Exception s)
             {
                 var msg = s.Message;
             }
-            return tmp.myFont;
+            return entry.myFont;
         }
     }
 }
