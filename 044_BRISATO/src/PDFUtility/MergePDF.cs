@@ -100,7 +100,7 @@ namespace PDFUtility
                 {
                     // pageOffset is accumulated but never read.
                     int pageOffset = 0;
-                    int f = 0;
+                    int fileIndex = 0;
 
                     Document document = null;
                     PdfCopy writer = null;
@@ -108,14 +108,14 @@ namespace PDFUtility
                     PdfReader reader = null;
                     try
                     {
-                    while (f < _fileNames.Count)
+                    while (fileIndex < _fileNames.Count)
                     {
-                        reader = new PdfReader(_fileNames[f]);
+                        reader = new PdfReader(_fileNames[fileIndex]);
                         reader.ConsolidateNamedDestinations();
                         int n = reader.NumberOfPages;
                         pageOffset += n;
 
-                        if (f == 0)
+                        if (fileIndex == 0)
                         {
                             // The output page size comes from the first page of the first file;
                             // PdfCopy still copies each page at its own size.
@@ -145,7 +145,7 @@ namespace PDFUtility
                             System.Threading.Thread.Sleep(30);
                         }
                         reader.Close();
-                        f++;
+                        fileIndex++;
                         Application.DoEvents();
                     }
                     }

@@ -116,8 +116,8 @@ namespace PDFUtility
             {
                 if (_files.Count >= 1)
                 {
-                    int f = 0;
-                    int c = 0;
+                    int pageOffset = 0;
+                    int fileIndex = 0;
                     Document document = null;
                     PdfCopy writer = null;
                     FileStream outStream = null;
@@ -126,20 +126,20 @@ namespace PDFUtility
                     try
                     {
                     // faccio un ciclo su ogni file del mio array della classe FilePart (cioè ci sono 2 variabili, il percorso e la parte di pagine da usare)
-                    while (c < _files.Count)
+                    while (fileIndex < _files.Count)
                     {
                         // inizializzo il lettore del pdf
-                        pageReader = new PdfReader(_files[c].FilePath);
+                        pageReader = new PdfReader(_files[fileIndex].FilePath);
 
                         // Named destinations are turned into explicit ones so links inside copied
                         // pages still resolve once the pages sit in the new file.
                         pageReader.ConsolidateNamedDestinations();
                         int n = pageReader.NumberOfPages;
                         // This running total of input pages is counted but no later step reads it.
-                        f += n;
+                        pageOffset += n;
 
                         // leggo la grandezza del mio pdf e ci assegno il documento e lo preparo per l'unione
-                        if (c == 0)
+                        if (fileIndex == 0)
                         {
                             document = new Document(pageReader.GetPageSizeWithRotation(1));
                             outStream = new FileStream(_outFile, FileMode.Create);
@@ -148,7 +148,7 @@ namespace PDFUtility
                         }
 
                         //faccio la split tra le pagine paginandocla con virgole
-                        string[] parts = _files[c].PagetoAdd.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                        string[] parts = _files[fileIndex].PagetoAdd.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                         // An empty or all-comma page list means every page of this file, in order.
                         if (parts.Length == 0)
@@ -231,7 +231,7 @@ namespace PDFUtility
                         // The reader is closed only after all its pages are added, since imported
                         // pages read from it until then.
                         pageReader.Close();
-                        c++;
+                        fileIndex++;
                         System.Windows.Forms.Application.DoEvents();
                     }
                     }
