@@ -165,14 +165,14 @@ namespace BRISATO
                     string newDir = Path.Combine(pathFolder, getLastDirName(subDir));
                     if (!Directory.Exists(newDir)) { Directory.CreateDirectory(newDir); }
 
-                    string[] files2;
-                    files2 = Directory.GetFiles(subDir, "*.*");
-                    foreach (string file in files2)
+                    string[] subDirFiles;
+                    subDirFiles = Directory.GetFiles(subDir, "*.*");
+                    foreach (string file in subDirFiles)
                     {
                         if (!Path.GetFileName(file).Equals(folderName.ToUpper() + ".zip"))
                             File.Copy(file, Path.Combine(newDir, Path.GetFileName(file)), true);
                     }
-                    files2 = null;
+                    subDirFiles = null;
                 }
                 subDirs = null;
                 // Removes the scratch folder, including the zip. If an earlier step throws, the
