@@ -966,19 +966,18 @@ namespace FPOffer.DATA_EXCHANGE
                                     rowToFill.Sconto = currRow["Sconto"].ToString();                      //0
                                     if (SwCaller.ToUpper().Equals("MIVEMEX"))
                                     {
-                                        double tmp_PrezzoVariante = 0.0;
-                                        // Despite its name, tmp_PrezzoVariante holds the quantity
-                                        // parsed from Qta with the UI culture. Empty text falls
-                                        // back to "0,00".
-                                        tmp_PrezzoVariante = FPOffer.Utility.Utility.getDoubleFromString(ConnectionUtility.ConnectDB.NZ(rowToFill.Qta, "0,00").ToString(), System.Threading.Thread.CurrentThread.CurrentUICulture);
-                                        double tmp_PrezzoVariante_MivemexCalculate = 0.0;
-                                        tmp_PrezzoVariante_MivemexCalculate = FPOffer.Utility.Utility.getDoubleFromString(ConnectionUtility.ConnectDB.NZ(rowToFill.Prezzo.Replace("€", "").Trim(), "0,00").ToString(), System.Threading.Thread.CurrentThread.CurrentUICulture);
+                                        double qtaVariante = 0.0;
+                                        // qtaVariante holds the quantity parsed from Qta with
+                                        // the UI culture. Empty text falls back to "0,00".
+                                        qtaVariante = FPOffer.Utility.Utility.getDoubleFromString(ConnectionUtility.ConnectDB.NZ(rowToFill.Qta, "0,00").ToString(), System.Threading.Thread.CurrentThread.CurrentUICulture);
+                                        double prezzoUnitarioVariante = 0.0;
+                                        prezzoUnitarioVariante = FPOffer.Utility.Utility.getDoubleFromString(ConnectionUtility.ConnectDB.NZ(rowToFill.Prezzo.Replace("€", "").Trim(), "0,00").ToString(), System.Threading.Thread.CurrentThread.CurrentUICulture);
 
                                         // The printed Prezzo becomes quantity times unit price.
                                         // Example: Qta 2 and Prezzo "€ 29,00" give "€ 58,00" under
                                         // a comma-decimal culture. setValuta is not applied on top
                                         // of this here, so the € prefix is literal.
-                                        rowToFill.Prezzo = (tmp_PrezzoVariante * tmp_PrezzoVariante_MivemexCalculate).ToString("N2");
+                                        rowToFill.Prezzo = (qtaVariante * prezzoUnitarioVariante).ToString("N2");
                                         rowToFill.Prezzo = "€ " + rowToFill.Prezzo;
 
                                         double tmp_TotRigaSc = 0.0;
