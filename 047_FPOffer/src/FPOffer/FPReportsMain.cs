@@ -303,19 +303,19 @@ namespace FPOffer
                         Application.Run(QuickSettingsPrint);
 
 
-                        FPOffer.Stampa.XtraReport_Template1 TemplateReport = new XtraReport_Template1(selRepNum, lingua, _BloccaStampaPrezziDocumenti);
-                        TemplateReport.CheckStampaTestoIn = QuickSettingsPrint.CheckStampaTestoIn;
-                        TemplateReport.CheckStampaCompany = QuickSettingsPrint.CheckStampaCompany;
-                        TemplateReport.CheckStampaSerie = QuickSettingsPrint.CheckStampaSerie;
-                        TemplateReport.CheckStampaTestoFi = QuickSettingsPrint.CheckStampaTestoFi;
-                        TemplateReport.CheckStampaCondizioniGeneraliDiVendita = QuickSettingsPrint.CheckStampaCondizioniGeneraliDiVendita;
-                        TemplateReport.CheckFascicolaDocumento = QuickSettingsPrint.CheckFascicolaDocumento;
-                        TemplateReport.CheckHideCovers = QuickSettingsPrint.CheckHideCover;
-                        TemplateReport.STAMPA();
+                        FPOffer.Stampa.XtraReport_Template1 XtraReport_Template1 = new XtraReport_Template1(selRepNum, lingua, _BloccaStampaPrezziDocumenti);
+                        XtraReport_Template1.CheckStampaTestoIn = QuickSettingsPrint.CheckStampaTestoIn;
+                        XtraReport_Template1.CheckStampaCompany = QuickSettingsPrint.CheckStampaCompany;
+                        XtraReport_Template1.CheckStampaSerie = QuickSettingsPrint.CheckStampaSerie;
+                        XtraReport_Template1.CheckStampaTestoFi = QuickSettingsPrint.CheckStampaTestoFi;
+                        XtraReport_Template1.CheckStampaCondizioniGeneraliDiVendita = QuickSettingsPrint.CheckStampaCondizioniGeneraliDiVendita;
+                        XtraReport_Template1.CheckFascicolaDocumento = QuickSettingsPrint.CheckFascicolaDocumento;
+                        XtraReport_Template1.CheckHideCovers = QuickSettingsPrint.CheckHideCover;
+                        XtraReport_Template1.STAMPA();
                         // The template is disposed right after printing, so each call builds a
                         // fresh one.
-                        TemplateReport.Dispose();
-                        TemplateReport = null;
+                        XtraReport_Template1.Dispose();
+                        XtraReport_Template1 = null;
                         //FIN - QUICK PRINT
 
                     }
