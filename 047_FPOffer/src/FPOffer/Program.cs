@@ -350,15 +350,15 @@ namespace FPOffer
                 {
                     if (tabOfDB.Rows.Count > 0)
                     {
-                        int count1 = tabOfDB.Rows.Count;
+                        int rowCountBefore = tabOfDB.Rows.Count;
                         // Keeps the first row for each CodTip as read from the database and drops
                         // later ones; the comparison uses the raw column value, so it is
                         // case-sensitive here even though the merge below upper-cases keys.
                         tabOfDB = RemoveDuplicateRows(tabOfDB, "CodTip");
-                        int count2 = tabOfDB.Rows.Count;
+                        int rowCountAfter = tabOfDB.Rows.Count;
                         // The table is emptied and rewritten only when duplicates were actually
                         // removed; a clean table is left untouched.
-                        if (count1 != count2)
+                        if (rowCountBefore != rowCountAfter)
                         {
                             //RICREARE
                             strSql = "";
@@ -367,12 +367,12 @@ namespace FPOffer
                                 case Connection.DBType.Access:
                                     {
                                         strSql = "DELETE FROM anagraficaserie";
-                                        System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand();
-                                        cmd1.Connection = Connection_ACCESS.ConnectDB_ACCESS._OleDbConnection_ACCESS;
-                                        cmd1.CommandType = System.Data.CommandType.Text;
-                                        cmd1.CommandTimeout = 2147483;
-                                        cmd1.CommandText = strSql;
-                                        cmd1.ExecuteNonQuery();
+                                        System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand();
+                                        cmd.Connection = Connection_ACCESS.ConnectDB_ACCESS._OleDbConnection_ACCESS;
+                                        cmd.CommandType = System.Data.CommandType.Text;
+                                        cmd.CommandTimeout = 2147483;
+                                        cmd.CommandText = strSql;
+                                        cmd.ExecuteNonQuery();
                                         break;
                                     }
                                 case Connection.DBType.MySQL:
@@ -383,12 +383,12 @@ namespace FPOffer
                                             if (conn.State == System.Data.ConnectionState.Closed)
                                                 conn.Open();
 
-                                        MySql.Data.MySqlClient.MySqlCommand cmd2 = new MySql.Data.MySqlClient.MySqlCommand();
-                                        cmd2.Connection = conn;
-                                        cmd2.CommandType = System.Data.CommandType.Text;
-                                        cmd2.CommandTimeout = 2147483;
-                                        cmd2.CommandText = strSql;
-                                        cmd2.ExecuteNonQuery();
+                                        MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand();
+                                        cmd.Connection = conn;
+                                        cmd.CommandType = System.Data.CommandType.Text;
+                                        cmd.CommandTimeout = 2147483;
+                                        cmd.CommandText = strSql;
+                                        cmd.ExecuteNonQuery();
                                         break;
                                     }
                             }
@@ -399,35 +399,35 @@ namespace FPOffer
                                 {
                                     case Connection.DBType.Access:
                                         {
-                                            System.Data.OleDb.OleDbCommand cmd3 = new System.Data.OleDb.OleDbCommand();
-                                            cmd3.Connection = Connection_ACCESS.ConnectDB_ACCESS._OleDbConnection_ACCESS;
-                                            cmd3.CommandType = System.Data.CommandType.Text;
-                                            cmd3.CommandTimeout = 2147483;
+                                            System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand();
+                                            cmd.Connection = Connection_ACCESS.ConnectDB_ACCESS._OleDbConnection_ACCESS;
+                                            cmd.CommandType = System.Data.CommandType.Text;
+                                            cmd.CommandTimeout = 2147483;
                                             // Older Access files may lack the ShowSerie column, so
                                             // the insert lists only the columns that exist in the
                                             // table just read.
                                             if (!tabOfDB.Columns.Contains("ShowSerie"))
                                             {
-                                                cmd3.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`) " +
+                                                cmd.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`) " +
                                                                    "VALUES (?,?,?,?);";
-                                                cmd3.Parameters.Add("?CodTip", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
-                                                cmd3.Parameters.Add("?ID_Parent", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
+                                                cmd.Parameters.Add("?CodTip", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
+                                                cmd.Parameters.Add("?ID_Parent", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
                                                 // An empty description falls back to the code, so
                                                 // every rewritten row has a non-empty DescrizTip.
-                                                cmd3.Parameters.Add("?DescrizTip", System.Data.OleDb.OleDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
-                                                cmd3.Parameters.Add("?Stato", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
+                                                cmd.Parameters.Add("?DescrizTip", System.Data.OleDb.OleDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
+                                                cmd.Parameters.Add("?Stato", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
                                             }
                                             else
                                             {
-                                                cmd3.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`, `ShowSerie`) " +
+                                                cmd.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`, `ShowSerie`) " +
                                                                    "VALUES (?,?,?,?,?);";
-                                                cmd3.Parameters.Add("?CodTip", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
-                                                cmd3.Parameters.Add("?ID_Parent", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
-                                                cmd3.Parameters.Add("?DescrizTip", System.Data.OleDb.OleDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
-                                                cmd3.Parameters.Add("?Stato", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
-                                                cmd3.Parameters.Add("?ShowSerie", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ShowSerie"].ToString(), "");
+                                                cmd.Parameters.Add("?CodTip", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
+                                                cmd.Parameters.Add("?ID_Parent", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
+                                                cmd.Parameters.Add("?DescrizTip", System.Data.OleDb.OleDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
+                                                cmd.Parameters.Add("?Stato", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
+                                                cmd.Parameters.Add("?ShowSerie", System.Data.OleDb.OleDbType.VarChar).Value = ConnectDB.NZ(dr["ShowSerie"].ToString(), "");
                                             }
-                                            cmd3.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                             break;
                                         }
                                     case Connection.DBType.MySQL:
@@ -437,28 +437,28 @@ namespace FPOffer
                                                 if (conn.State == System.Data.ConnectionState.Closed)
                                                     conn.Open();
 
-                                            MySql.Data.MySqlClient.MySqlCommand cmd4 = new MySql.Data.MySqlClient.MySqlCommand();
-                                            cmd4.Connection = conn;
-                                            cmd4.CommandType = System.Data.CommandType.Text;
-                                            cmd4.CommandTimeout = 2147483;
+                                            MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand();
+                                            cmd.Connection = conn;
+                                            cmd.CommandType = System.Data.CommandType.Text;
+                                            cmd.CommandTimeout = 2147483;
                                             if (!tabOfDB.Columns.Contains("ShowSerie"))
                                             {
-                                                cmd4.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`) VALUES (?CodTip,?ID_Parent,?DescrizTip,?Stato);";
-                                                cmd4.Parameters.Add("?CodTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
-                                                cmd4.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
-                                                cmd4.Parameters.Add("?DescrizTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
-                                                cmd4.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
+                                                cmd.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`) VALUES (?CodTip,?ID_Parent,?DescrizTip,?Stato);";
+                                                cmd.Parameters.Add("?CodTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
+                                                cmd.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
+                                                cmd.Parameters.Add("?DescrizTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
+                                                cmd.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
                                             }
                                             else
                                             {
-                                                cmd4.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`, `ShowSerie`) VALUES (?CodTip,?ID_Parent,?DescrizTip,?Stato,?ShowSerie);";
-                                                cmd4.Parameters.Add("?CodTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
-                                                cmd4.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
-                                                cmd4.Parameters.Add("?DescrizTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
-                                                cmd4.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
-                                                cmd4.Parameters.Add("?ShowSerie", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ShowSerie"].ToString(), "");
+                                                cmd.CommandText = "INSERT INTO `anagraficaserie` (`CodTip`, `ID_Parent`, `DescrizTip`, `Stato`, `ShowSerie`) VALUES (?CodTip,?ID_Parent,?DescrizTip,?Stato,?ShowSerie);";
+                                                cmd.Parameters.Add("?CodTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["CodTip"].ToString(), "");
+                                                cmd.Parameters.Add("?ID_Parent", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ID_Parent"].ToString(), "");
+                                                cmd.Parameters.Add("?DescrizTip", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = (ConnectDB.NZ(dr["DescrizTip"].ToString(), "").Equals("")) ? ConnectDB.NZ(dr["CodTip"].ToString(), "") : ConnectDB.NZ(dr["DescrizTip"].ToString(), "");
+                                                cmd.Parameters.Add("?Stato", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["Stato"].ToString(), "");
+                                                cmd.Parameters.Add("?ShowSerie", MySql.Data.MySqlClient.MySqlDbType.VarChar).Value = ConnectDB.NZ(dr["ShowSerie"].ToString(), "");
                                             }
-                                            cmd4.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                             break;
                                         }
                                 }
