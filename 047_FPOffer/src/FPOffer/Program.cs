@@ -1373,8 +1373,8 @@ namespace FPOffer
                                         }
                                         else
                                         {
-                                            string path_x = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
-                                            Utility.Utility.msg("GET_FPPRO_DB_SETTING()\r\n" + path_x + " non esiste -> provvedo a ripristinare il db access di default che abbiamo a corredo."
+                                            string pathFpOfferDb = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
+                                            Utility.Utility.msg("GET_FPPRO_DB_SETTING()\r\n" + pathFpOfferDb + " non esiste -> provvedo a ripristinare il db access di default che abbiamo a corredo."
                                                               , "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                                             Utility.Utility.msg(">>> START PROCEDURE RESTORE FOLDER ACCESS_DB <<<", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1389,7 +1389,7 @@ namespace FPOffer
                                             string path_to_restore_file = Path.Combine(RestoreRisorseEsterne._PATH_FOLDER_ACCESS_DB, localFileName);
                                             if (File.Exists(path_to_restore_file))
                                             {
-                                                File.Copy(path_to_restore_file, path_x);
+                                                File.Copy(path_to_restore_file, pathFpOfferDb);
                                                 Utility.Utility.msg("COPIA FILE \r\n" + pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb ripristinato -> tutto pronto e non debbo fare nulla.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                                                 Connection_ACCESS.ConnectDB_ACCESS._PATH_DB_ACCESS = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
@@ -1409,7 +1409,7 @@ namespace FPOffer
                                         Directory.CreateDirectory(pathFPPRO_MDB + "FP_OFFER");
                                         Application.DoEvents();
 
-                                        string path_x = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
+                                        string pathFpOfferDb = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
                                         Utility.Utility.msg("GET_FPPRO_DB_SETTING()\r\nNon esiste la sotto directory C:\\FP_PRO\\MDB\\FP_OFFER -> quindi la creo e " +
                                             "dopo di che provvedo a ripristinare il db access di default che abbiamo a corredo.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         
@@ -1421,7 +1421,7 @@ namespace FPOffer
                                         string path_to_restore_file = Path.Combine(RestoreRisorseEsterne._PATH_FOLDER_ACCESS_DB, localFileName);
                                         if (File.Exists(path_to_restore_file))
                                         {
-                                            File.Copy(path_to_restore_file, path_x);
+                                            File.Copy(path_to_restore_file, pathFpOfferDb);
                                             Utility.Utility.msg("GET_FPPRO_DB_SETTING()\r\n" + pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb ripristinato -> " +
                                                                 "tutto pronto e non debbo fare nulla.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             Connection_ACCESS.ConnectDB_ACCESS._PATH_DB_ACCESS = pathFPPRO_MDB + "FP_OFFER\\FpOfferDb.accdb";
