@@ -202,8 +202,8 @@ namespace FPOffer.Stampa
                         // 0 of 5 prints "1 / 5".
                         if (_tr.nascondiCover)
                         {
-                            int bb = e.PageIndex + 1;
-                            FooterPageNumber.Text = bb + " / " + e.PageCount.ToString();
+                            int pagina = e.PageIndex + 1;
+                            FooterPageNumber.Text = pagina + " / " + e.PageCount.ToString();
                         }
                         else
                             FooterPageNumber.Text = e.PageIndex.ToString() + " / " + (e.PageCount - 2).ToString();
@@ -221,8 +221,8 @@ namespace FPOffer.Stampa
                             }
                             else
                             {
-                                int bb = e.PageIndex + 1;
-                                FooterPageNumber.Text = bb + " / " + e.PageCount.ToString();
+                                int pagina = e.PageIndex + 1;
+                                FooterPageNumber.Text = pagina + " / " + e.PageCount.ToString();
                             }
                         }
 
