@@ -317,8 +317,8 @@ namespace FPOffer.Utility
         private void progressBarControl1_CustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
 
-            double vvv = Convert.ToDouble(e.Value);
-            e.DisplayText = vvv.ToString("n0") + " %";
+            double position = Convert.ToDouble(e.Value);
+            e.DisplayText = position.ToString("n0") + " %";
             Application.DoEvents();
 
         }
