@@ -269,13 +269,13 @@ namespace FPOffer.INIUtility
         private void saveINIFile(string path)
             {
                 StreamWriter SW = new StreamWriter(path, false, Encoding.Default);
-                List<string> sectionsInserted2 = new List<string>();
+                List<string> sectionsInserted = new List<string>();
                 for (int i = 0; i <= (this.INITab_.Rows.Count - 1); i++)
                 {
                     string sectionUpper = this.INITab_.Rows[i]["Sections"].ToString().ToUpper();
-                    if (!sectionsInserted2.Contains(sectionUpper))
+                    if (!sectionsInserted.Contains(sectionUpper))
                     {
-                        sectionsInserted2.Add(sectionUpper);
+                        sectionsInserted.Add(sectionUpper);
                         SW.WriteLine("[" + ((string)this.INITab_.Rows[i]["Sections"]) + "]");
                         for (int j = i; j <= (this.INITab_.Rows.Count - 1); j++)
                         {
