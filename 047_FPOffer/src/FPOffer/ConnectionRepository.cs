@@ -435,8 +435,8 @@ namespace FPOffer
                // seen.
                if (!Program._IS_WEB_APPLICATION)
                {
-                   Utility.Utility.msg((string)e.Message, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
-                   Utility.Utility.msg((string)e.StackTrace, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
+                   Utility.Utility.msg(e.Message, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
+                   Utility.Utility.msg(e.StackTrace, global::FPOffer.Properties.Resources.NOME_APPLICAZIONE, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.None);
                }
             }// fine catch
 

@@ -379,7 +379,7 @@ namespace FPOffer
                                         // For later series only row 0 of each reply is loaded; any
                                         // further rows in that reply are dropped. acceptChanges =
                                         // true leaves the row Unchanged.
-                                        DataRow dr = (DataRow)dv.ToTable().Rows[0];
+                                        DataRow dr = dv.ToTable().Rows[0];
                                         ds.Tables[0].LoadDataRow(dr.ItemArray, true);
                                     }
                                     FPOffer.Utility.Utility.msg("public void runCheckUpdate(bool getAllListaSerie)\r\n" + key.ToString() + "[" + ds.Tables[0].Rows.Count + "]", "public partial class RibbonForm_ValidationUpdatesSeries : BaseRibbonForm", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);

@@ -100,11 +100,11 @@ namespace FPOffer.Preview
                     // Template sizes are scaled by 10 into report units, the same 254-dpi units
                     // the paddings in InitializeComponent use. A null value becomes 0, which hides
                     // the logo below.
-                    size.Width = Convert.ToInt32(ConnectDB.NZ((object) (this._s.TEMPLETE_REPORT.LogoWidthSP * 10d), 0).ToString());
-                    size.Height = Convert.ToInt32(ConnectDB.NZ((object) (this._s.TEMPLETE_REPORT.LogoHeightSP * 10d), 0).ToString());
+                    size.Width = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoWidthSP * 10d, 0).ToString());
+                    size.Height = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoHeightSP * 10d, 0).ToString());
                     this.Logo.Size = size;
-                    point2.X = Convert.ToInt32(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
-                    point2.Y = Convert.ToInt32(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
+                    point2.X = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
+                    point2.Y = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
                     // The margin offset is subtracted in template units before scaling by 10.
                     // Integer division drops its last digit: with location 30 and offset 155, X =
                     // (30 - 15) * 10 = 150.
@@ -125,11 +125,11 @@ namespace FPOffer.Preview
                     }
                     // A missing size becomes 0, and Font rejects sizes of 0 or less. Such a
                     // template goes to the catch block, and no preview is shown.
-                    Font font = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP, 0).ToString()));
+                    Font font = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelFontSizeSP, 0).ToString()));
                     // The stored integer is a packed ARGB value. A missing one becomes 0, which is
                     // fully transparent.
                     Color color = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
-                    Point point3 = new Point(int.Parse(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
+                    Point point3 = new Point(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
                     this.HeaderPageLabel.Font = font;
                     this.HeaderPageLabel.ForeColor = color;
                     // The template X/Y are applied as left and top padding, not as a location.
@@ -144,12 +144,12 @@ namespace FPOffer.Preview
                     {
                         this.HeaderPageLabel.Text = LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + " - " + LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
                     }
-                    Font font2 = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
+                    Font font2 = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
                     Color color2 = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
                     this.FooterPageNumber.Font = font2;
                     this.FooterPageNumber.ForeColor = color2;
                     this.FooterPageNumber.Text = "888";
-                    Font font3 = new Font(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSP, float.Parse(ConnectDB.NZ((object) this._s.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
+                    Font font3 = new Font(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSP, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
                     Color color3 = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
                     if (this._tr != null)
                     {

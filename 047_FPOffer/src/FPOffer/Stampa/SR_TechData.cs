@@ -307,7 +307,7 @@ namespace FPOffer.Stampa
             {
                 
                 decimi_mm = decimi_mm * (PixelUnitFactor.tenths_of_millimeter);
-                int.TryParse( Math.Round((double)decimi_mm).ToString() , out val);
+                int.TryParse( Math.Round(decimi_mm).ToString() , out val);
 
 
             }

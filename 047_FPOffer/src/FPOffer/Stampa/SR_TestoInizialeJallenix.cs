@@ -157,8 +157,8 @@ namespace FPOffer.Stampa
 					// The stored position is measured from the page edge, so the margin offset is
 					// taken away to place the logo inside the band. Small stored values can give
 					// negative coordinates.
-					location.X = location.X - (int)TemplateReport.OFFSET_MARGIN_X;
-					location.Y = location.Y - (int)TemplateReport.OFFSET_MARGIN_Y;
+					location.X = location.X - TemplateReport.OFFSET_MARGIN_X;
+					location.Y = location.Y - TemplateReport.OFFSET_MARGIN_Y;
 
 					Logo.LocationF = location;
 
