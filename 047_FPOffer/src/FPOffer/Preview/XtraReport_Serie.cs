@@ -95,7 +95,7 @@ namespace FPOffer.Preview
                 if (this._s != null)
                 {
                     Size size = new Size();
-                    Point point2 = new Point();
+                    Point logoLocation = new Point();
                     this.Logo.Image = Utility.getImageFromByteArray(this._s.TEMPLETE_REPORT.LogoSP);
                     // Template sizes are scaled by 10 into report units, the same 254-dpi units
                     // the paddings in InitializeComponent use. A null value becomes 0, which hides
@@ -103,16 +103,16 @@ namespace FPOffer.Preview
                     size.Width = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoWidthSP * 10d, 0).ToString());
                     size.Height = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoHeightSP * 10d, 0).ToString());
                     this.Logo.Size = size;
-                    point2.X = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
-                    point2.Y = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
+                    logoLocation.X = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationXSP, 0).ToString());
+                    logoLocation.Y = Convert.ToInt32(ConnectDB.NZ(this._s.TEMPLETE_REPORT.LogoLocationYSP, 0).ToString());
                     // The margin offset is subtracted in template units before scaling by 10.
                     // Integer division drops its last digit: with location 30 and offset 155, X =
                     // (30 - 15) * 10 = 150.
-                    point2.X -= TemplateReport.OFFSET_MARGIN_X / 10;
-                    point2.X *= 10;
-                    point2.Y -= TemplateReport.OFFSET_MARGIN_Y / 10;
-                    point2.Y *= 10;
-                    this.Logo.LocationF = point2;
+                    logoLocation.X -= TemplateReport.OFFSET_MARGIN_X / 10;
+                    logoLocation.X *= 10;
+                    logoLocation.Y -= TemplateReport.OFFSET_MARGIN_Y / 10;
+                    logoLocation.Y *= 10;
+                    this.Logo.LocationF = logoLocation;
                     // A zero width or height, including a missing one, hides the logo instead of
                     // drawing an empty frame.
                     if ((this.Logo.SizeF.Width == 0f) || (this.Logo.SizeF.Height == 0f))
@@ -129,12 +129,12 @@ namespace FPOffer.Preview
                     // The stored integer is a packed ARGB value. A missing one becomes 0, which is
                     // fully transparent.
                     Color color = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelForeColorSP, 0).ToString()));
-                    Point point3 = new Point(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
+                    Point labelLocation = new Point(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationXSP, 0).ToString()), int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.HeaderPageLabelLocationYSP, 0).ToString()));
                     this.HeaderPageLabel.Font = font;
                     this.HeaderPageLabel.ForeColor = color;
                     // The template X/Y are applied as left and top padding, not as a location.
                     // This replaces the designer padding of 400 on the left.
-                    this.HeaderPageLabel.Padding = new DevExpress.XtraPrinting.PaddingInfo(point3.X, 0, point3.Y, 0);
+                    this.HeaderPageLabel.Padding = new DevExpress.XtraPrinting.PaddingInfo(labelLocation.X, 0, labelLocation.Y, 0);
                     if (this._s.TEMPLETE_REPORT.HeaderPageLabelMultilineSP)
                     {
                         this.HeaderPageLabel.Text = LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + "\r\n - " + LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
@@ -144,13 +144,13 @@ namespace FPOffer.Preview
                     {
                         this.HeaderPageLabel.Text = LanguageTranslate.LanguageMessage("ID_Data") + " " + DateTime.Today.ToShortDateString() + " - " + LanguageTranslate.LanguageMessage("ID_PropostaN") + " 0123456789";
                     }
-                    Font font2 = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
-                    Color color2 = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
-                    this.FooterPageNumber.Font = font2;
-                    this.FooterPageNumber.ForeColor = color2;
+                    Font pageNumberFont = new Font(this._s.TEMPLETE_REPORT.FontModel, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberFontSizeSP, 0).ToString()));
+                    Color pageNumberColor = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageNumberForeColorSP, 0).ToString()));
+                    this.FooterPageNumber.Font = pageNumberFont;
+                    this.FooterPageNumber.ForeColor = pageNumberColor;
                     this.FooterPageNumber.Text = "888";
-                    Font font3 = new Font(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSP, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
-                    Color color3 = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
+                    Font companyFont = new Font(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSP, float.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyFontSizeSP, 0).ToString()));
+                    Color companyColor = Color.FromArgb(int.Parse(ConnectDB.NZ(this._s.TEMPLETE_REPORT.FooterPageCompanyForeColorSP, 0).ToString()));
                     if (this._tr != null)
                     {
                         // Without RTF on _tr, the footer keeps the RTF loaded from resources.

@@ -206,8 +206,8 @@ namespace FPOffer.Stampa
                 // each page.
                 FooterPageNumber.Text = "0";
 
-                Font font2 = new Font(_tr.FontModel, float.Parse(ConnectDB.NZ(_tr.FooterPageCompanyFontSizeSP, 0).ToString()));
-                Color color2 = Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
+                Font companyFont = new Font(_tr.FontModel, float.Parse(ConnectDB.NZ(_tr.FooterPageCompanyFontSizeSP, 0).ToString()));
+                Color companyColor = Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
 
                 if (_tr != null)
                 {

@@ -199,7 +199,7 @@ namespace FPOffer.Stampa
 
                 // footer company stile font campi
                 Font companyFont = new Font(_tr.FontModel, float.Parse(ConnectDB.NZ(_tr.FooterPageCompanyFontSizeSP, 0).ToString()));
-                Color fore2 = Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
+                Color companyFore = Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
 
                 // dati ditta campo rich text
                 if (_tr != null)

@@ -191,8 +191,8 @@ namespace FPOffer.Stampa
                 // Placeholder only; FooterPageNumber_PrintOnPage replaces it on every page.
                 FooterPageNumber.Text = "0";
 
-                System.Drawing.Font font2 = new System.Drawing.Font(_tr.FontModel, float.Parse(ConnectDB.NZ(_tr.FooterPageCompanyFontSizeSP, 0).ToString()));
-                System.Drawing.Color foreColor2 = System.Drawing.Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
+                System.Drawing.Font companyFont = new System.Drawing.Font(_tr.FontModel, float.Parse(ConnectDB.NZ(_tr.FooterPageCompanyFontSizeSP, 0).ToString()));
+                System.Drawing.Color companyForeColor = System.Drawing.Color.FromArgb(int.Parse(ConnectDB.NZ(_tr.FooterPageCompanyForeColorSP, 0).ToString()));
 
                 if (_tr != null)
                 {
