@@ -185,7 +185,6 @@ namespace FPOffer.ConnectionUtility
             try
             {
                 Encoding iso = Encoding.ASCII;
-                string justtesting = s;
                 Encoding utfX = Encoding.UTF8;
                 byte[] bytes = utfX.GetBytes(s);
                 byte[] isoBytes = Encoding.Convert(utfX, iso, bytes);
@@ -338,7 +337,6 @@ namespace FPOffer.ConnectionUtility
         /// <returns></returns>
         public static long ExecuteSQLCommand(String sqlCommand)
         {
-            string err = "";
             long id = 0;
             if (DBAttivo == Connection.DBType.Access)
             {
