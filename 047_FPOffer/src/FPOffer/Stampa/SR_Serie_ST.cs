@@ -367,34 +367,34 @@ namespace FPOffer.Stampa
                         // Each form feed marks a page break; the text between two of them becomes
                         // one data row, so the detail band prints once per page of text.
                         DocumentRange[] stResultHtml = reHtml.Document.FindAll('\f'.ToString(), SearchOptions.None);
-                        DocumentPosition docPos1 = reHtml.Document.Paragraphs[0].Range.Start;
-                        List<MyRtfObject> l = new List<MyRtfObject>();
+                        DocumentPosition docPosHtml = reHtml.Document.Paragraphs[0].Range.Start;
+                        List<MyRtfObject> slicesHtml = new List<MyRtfObject>();
 
                         foreach (DocumentRange range in stResultHtml)
                         {
                             // The slice runs from the end of the previous form feed up to the
                             // start of this one, so the form feed characters themselves are left
                             // out of every slice.
-                            DocumentRange sub = reHtml.Document.CreateRange(docPos1, range.Start.ToInt() - docPos1.ToInt());
-                            l.Add(new MyRtfObject()
+                            DocumentRange sub = reHtml.Document.CreateRange(docPosHtml, range.Start.ToInt() - docPosHtml.ToInt());
+                            slicesHtml.Add(new MyRtfObject()
                             {
                                 RtfSplitContent = (reHtml.Document).GetRtfText(sub)
                             });
 
-                            docPos1 = range.End;
+                            docPosHtml = range.End;
                         }
 
                         // The text after the last form feed becomes the final row; with no form
                         // feeds at all, the whole document becomes a single row.
-                        DocumentRange docRangeHtml = reHtml.Document.CreateRange(docPos1, reHtml.Document.Paragraphs[reHtml.Document.Paragraphs.Count - 1].Range.End.ToInt() - docPos1.ToInt());
-                        l.Add(new MyRtfObject()
+                        DocumentRange docRangeHtml = reHtml.Document.CreateRange(docPosHtml, reHtml.Document.Paragraphs[reHtml.Document.Paragraphs.Count - 1].Range.End.ToInt() - docPosHtml.ToInt());
+                        slicesHtml.Add(new MyRtfObject()
                         {
                             RtfSplitContent = (reHtml.Document).GetRtfText(docRangeHtml)
                         });
                         // Replacing the designer data source with this list makes
                         // xrRTF_Long_TestRtfST take each slice through its binding to
                         // RtfSplitContent.
-                        this.DataSource = l;
+                        this.DataSource = slicesHtml;
                         this.xrRTF_Long_TestRtfST.WidthF = 1858;
                         this.xrRTF_Long_TestRtfST.ResetTextAlignment();
                         break;
@@ -419,11 +419,11 @@ namespace FPOffer.Stampa
                         // every slice starts on a new page.
                         DocumentRange[] stResult = re.Document.FindAll('\f'.ToString(), SearchOptions.None);
                         DocumentPosition docPos = re.Document.Paragraphs[0].Range.Start;
-                        List<MyRtfObject> l1 = new List<MyRtfObject>();
+                        List<MyRtfObject> slices = new List<MyRtfObject>();
                         foreach (DocumentRange range in stResult)
                         {
                             DocumentRange sub = re.Document.CreateRange(docPos, range.Start.ToInt() - docPos.ToInt());
-                            l1.Add(new MyRtfObject()
+                            slices.Add(new MyRtfObject()
                             {
                                 RtfSplitContent = (re.Document).GetRtfText(sub)
                             });
@@ -434,11 +434,11 @@ namespace FPOffer.Stampa
                         // This reuses the docRangeHtml variable declared in the IMG_HTML case,
                         // since both cases share one switch scope.
                         docRangeHtml = re.Document.CreateRange(docPos, re.Document.Paragraphs[re.Document.Paragraphs.Count - 1].Range.End.ToInt() - docPos.ToInt());
-                        l1.Add(new MyRtfObject()
+                        slices.Add(new MyRtfObject()
                         {
                             RtfSplitContent = (re.Document).GetRtfText(docRangeHtml)
                         });
-                        this.DataSource = l1;
+                        this.DataSource = slices;
                         this.xrRTF_Long_TestRtfST.WidthF = 1858;
                         break;
                 }
