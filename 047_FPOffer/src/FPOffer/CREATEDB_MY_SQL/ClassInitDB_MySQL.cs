@@ -36,12 +36,12 @@ namespace FPOffer.CREATEDB_MY_SQL
 
                 // Backticks let the name hold characters that would otherwise break the
                 // identifier. The name is still inserted as text, not as a parameter.
-                string s1 = "use `" + ClassInitDB_MySQL.MYSQL_DB_NAME + "`";
+                string sqlCheckUse = "use `" + ClassInitDB_MySQL.MYSQL_DB_NAME + "`";
                 bool reDB = true;
                 // Any failure of this USE is read as "database not installed". That includes a
                 // refused connection or a missing privilege, not only an absent schema. The code
                 // then goes on to try CREATE DATABASE.
-                reDB = ConnectionUtility.ConnectDB.runSQLCommand(s1, false);
+                reDB = ConnectionUtility.ConnectDB.runSQLCommand(sqlCheckUse, false);
                 if (!reDB)
                 {
                     Utility.Utility.msg(">>> DATA BASE [" + ClassInitDB_MySQL.MYSQL_DB_NAME + "] IS NOT INSTALLED <<<", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
