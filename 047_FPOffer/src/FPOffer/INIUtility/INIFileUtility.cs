@@ -38,36 +38,36 @@ namespace FPOffer.INIUtility
                 {
                     if (System.IO.File.Exists(this.INIpathFile_))
                     {
-                        string item = "";
-                        string value = "";
+                        string line = "";
+                        string section = "";
                         string tagname = "";
                         string sValue;
                         DataRow newRow;
                         // Encoding.Default is the system ANSI code page. Writing in another
                         // encoding would garble non-ASCII values.
                         StreamReader SR = new StreamReader(this.INIpathFile_, Encoding.Default);
-                        item = SR.ReadLine();
-                        while (item != null)
+                        line = SR.ReadLine();
+                        while (line != null)
                         {
-                            if (item.StartsWith("[") && item.EndsWith("]"))
+                            if (line.StartsWith("[") && line.EndsWith("]"))
                             {
                                 // Every "[" and "]" inside the line is removed, not just the outer
                                 // pair. Key lines read before any section header get section "".
-                                value = item.Replace("[", "").Replace("]", "").Trim();
+                                section = line.Replace("[", "").Replace("]", "").Trim();
                             }
-                            else if (item.IndexOf("=") != -1)
+                            else if (line.IndexOf("=") != -1)
                             {
-                                tagname = item.Substring(0, item.IndexOf("=")).Replace("=", "");
+                                tagname = line.Substring(0, line.IndexOf("=")).Replace("=", "");
                                 // Splits at the first "=", so "a=b=c" gives key "a" and value
                                 // "b=c". The key keeps its spaces.
-                                sValue = item.Substring(item.IndexOf("=") + 1);
+                                sValue = line.Substring(line.IndexOf("=") + 1);
                                 newRow = this.INITab_.NewRow();
-                                newRow["Sections"] = value;
+                                newRow["Sections"] = section;
                                 newRow["Keys"] = tagname;
                                 newRow["Values"] = sValue;
                                 this.INITab_.Rows.Add(newRow);
                             }
-                            item = SR.ReadLine();
+                            line = SR.ReadLine();
                         }
                         SR.Close();
                         SR = null;
