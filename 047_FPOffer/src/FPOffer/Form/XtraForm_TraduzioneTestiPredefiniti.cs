@@ -234,11 +234,11 @@ namespace FPOffer.Form
                     dcRTF.DefaultValue = "";
                     _tabSource.Columns.Add(dcRTF);
 
-                    DataColumn dc2 = new DataColumn();
-                    dc2.ColumnName = "TESTO|" + dr["IdLingua"].ToString();
-                    dc2.Caption = "(" + dr["IdLingua"].ToString() + "-" + dr["DescLingua"].ToString() + ") Testo";
-                    dc2.DefaultValue = "";
-                    _tabSource.Columns.Add(dc2);
+                    DataColumn dcTesto = new DataColumn();
+                    dcTesto.ColumnName = "TESTO|" + dr["IdLingua"].ToString();
+                    dcTesto.Caption = "(" + dr["IdLingua"].ToString() + "-" + dr["DescLingua"].ToString() + ") Testo";
+                    dcTesto.DefaultValue = "";
+                    _tabSource.Columns.Add(dcTesto);
                 }
 
                 // Maps each merge key to its grid row, so later language rows for the same text
