@@ -184,11 +184,11 @@ namespace FPOffer.ConnectionUtility
             string enc = "";
             try
             {
-                Encoding iso = Encoding.ASCII;
-                Encoding utfX = Encoding.UTF8;
-                byte[] bytes = utfX.GetBytes(s);
-                byte[] isoBytes = Encoding.Convert(utfX, iso, bytes);
-                enc = utfX.GetString(isoBytes);
+                Encoding ascii = Encoding.ASCII;
+                Encoding utf8 = Encoding.UTF8;
+                byte[] bytes = utf8.GetBytes(s);
+                byte[] asciiBytes = Encoding.Convert(utf8, ascii, bytes);
+                enc = utf8.GetString(asciiBytes);
             }
             catch (Exception ex)
             {
