@@ -706,13 +706,13 @@ namespace DorraLor.FpReport.Reports.Drawings
             // still shows 45, and 60 shows 30. A leading "! " marks a bevelled end in both modes.
             if (chkManualMachine)
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 0], (intogliatoSX ? "! " + (90 - angSx).ToString() : (90 - angSx).ToString()), (bool)true, setBackColor, fontSize);
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], (intogliatoDX ? "! " + (90 - angDx).ToString() : (90 - angDx).ToString()), (bool)true, setBackColor, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 0], (intogliatoSX ? "! " + (90 - angSx).ToString() : (90 - angSx).ToString()), true, setBackColor, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], (intogliatoDX ? "! " + (90 - angDx).ToString() : (90 - angDx).ToString()), true, setBackColor, fontSize);
             }
             else
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 0], (intogliatoSX ? "! " + angSx.ToString() : angSx.ToString()), (bool)true, setBackColor, fontSize);
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], (intogliatoDX ? "! " + angDx.ToString() : angDx.ToString()), (bool)true, setBackColor, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 0], (intogliatoSX ? "! " + angSx.ToString() : angSx.ToString()), true, setBackColor, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], (intogliatoDX ? "! " + angDx.ToString() : angDx.ToString()), true, setBackColor, fontSize);
             }
         }
 
@@ -800,13 +800,13 @@ namespace DorraLor.FpReport.Reports.Drawings
 
             if (chkManualMachine)
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 1], (intogliatoSX ? "! " + (90 - angSx).ToString() : (90 - angSx).ToString()), (bool)true, false, fontSize);
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 4], (intogliatoDX ? "! " + (90 - angDx).ToString() : (90 - angDx).ToString()), (bool)true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 1], (intogliatoSX ? "! " + (90 - angSx).ToString() : (90 - angSx).ToString()), true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 4], (intogliatoDX ? "! " + (90 - angDx).ToString() : (90 - angDx).ToString()), true, false, fontSize);
             }
             else
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 1], (intogliatoSX ? "! " + angSx.ToString() : angSx.ToString()), (bool)true, false, fontSize);
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 4], (intogliatoDX ? "! " + angDx.ToString() : angDx.ToString()), (bool)true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 1], (intogliatoSX ? "! " + angSx.ToString() : angSx.ToString()), true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 4], (intogliatoDX ? "! " + angDx.ToString() : angDx.ToString()), true, false, fontSize);
             }
 
             // The measure text is set even when it is empty; it then lands in the collapsed
@@ -817,7 +817,7 @@ namespace DorraLor.FpReport.Reports.Drawings
             }
             else
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], measure, (bool)true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 2], measure, true, false, fontSize);
             }
             if (isQtroncBold)
             {
@@ -825,7 +825,7 @@ namespace DorraLor.FpReport.Reports.Drawings
             }
             else
             {
-                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 3], qtronc, (bool)true, false, fontSize);
+                BrareRel.FppUtility.RepStyle.SetCellStyle(rndTable.Cells[0, 3], qtronc, true, false, fontSize);
             }
         }
 
