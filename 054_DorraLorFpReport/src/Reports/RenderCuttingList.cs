@@ -1083,7 +1083,7 @@ namespace DorraLor.FpReport.Reports
                 // Weight = density × total length / 1000, rounded to 3 decimals. Example: density
                 // 1.2 with length 2000 × 3 pieces gives 7.2. A density of zero or less leaves the
                 // weight at 0.
-                partialWeight = Math.Round((density * ((double)itemData.length * itemData.quantity)) / 1000, 3);
+                partialWeight = Math.Round((density * (itemData.length * itemData.quantity)) / 1000, 3);
                 totWeight += partialWeight;
             }
 
@@ -1399,7 +1399,7 @@ namespace DorraLor.FpReport.Reports
 
             if (density > 0)
             {
-                partialWeight = Math.Round((density * ((double)itemData.length * itemData.quantity)) / 1000, 3);
+                partialWeight = Math.Round((density * (itemData.length * itemData.quantity)) / 1000, 3);
                 totWeight += partialWeight;
             }
 
@@ -3138,7 +3138,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     FPProItemData firstItem = key2.First();
                     partialMassSum = 0;
-                    partialMassSum += ((double)firstItem.length) * firstItem.quantity;
+                    partialMassSum += firstItem.length * firstItem.quantity;
                     // Only the first piece of each bar is used. Example: length 6000 × 2 × density
                     // 1.1 / 1000 gives 13.2.
                     massSum += Math.Round((partialMassSum * ProfileCache.GetDensity(firstItem.code)) / 1000, 3);

@@ -117,7 +117,7 @@ namespace DorraLor.FpReport.Reports
                 // density only decides whether any weight is computed at all. With dens 2.5 and
                 // area 4000 the result is 10, which the weight columns divide by 1000 again before
                 // formatting.
-                tmpPesoTotale = Math.Round(dens * (double)GPItemPrint.area / 1000, 3);
+                tmpPesoTotale = Math.Round(dens * GPItemPrint.area / 1000, 3);
             }
 
             //Allineo i valori per disporli correttamente nelle tabelle rettangolari
@@ -388,8 +388,8 @@ namespace DorraLor.FpReport.Reports
                                 // Here the unit weight already includes the piece quantity unless
                                 // the single-sheet flag is set, in which case it is one piece's
                                 // weight.
-                                if (_sp_PrintNotLabel == true) { pesoTotale = Math.Round(dens * (double)GPItemPrint.area / 1000, 3); }
-                                else { pesoTotale = Math.Round(dens * ((double)GPItemPrint.area * GPItemPrint.quantity) / 1000, 3); }
+                                if (_sp_PrintNotLabel == true) { pesoTotale = Math.Round(dens * GPItemPrint.area / 1000, 3); }
+                                else { pesoTotale = Math.Round(dens * (GPItemPrint.area * GPItemPrint.quantity) / 1000, 3); }
                             }
 
                             if (separate == true)

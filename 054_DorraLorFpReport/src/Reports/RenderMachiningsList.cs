@@ -1085,7 +1085,7 @@ namespace DorraLor.FpReport.Reports
             // and quantity 3 give 1.5 × 6000 / 1000 = 9.
             if (density > 0)
             {
-                double weight = Math.Round(density * ((double)lst.length * lst.quantity) / 1000, 3);
+                double weight = Math.Round(density * (lst.length * lst.quantity) / 1000, 3);
                 totWeight += weight;
             }
             totPieces += lst.quantity;

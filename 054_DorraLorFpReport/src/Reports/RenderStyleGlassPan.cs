@@ -353,13 +353,13 @@ namespace DorraLor.FpReport.Reports
 					// 4 adds 2.0.
 					if (FPProIni.General.SinglePieceFlag)
 					{
-						area += (double)allElemntsInGroup.area;
-						perimeter += (double)allElemntsInGroup.perimeter;
+						area += allElemntsInGroup.area;
+						perimeter += allElemntsInGroup.perimeter;
 					}
 					else
 					{
-						area += (double)(allElemntsInGroup.area * allElemntsInGroup.quantity);
-						perimeter += (double)(allElemntsInGroup.perimeter * allElemntsInGroup.quantity);
+						area += allElemntsInGroup.area * allElemntsInGroup.quantity;
+						perimeter += allElemntsInGroup.perimeter * allElemntsInGroup.quantity;
 					}
 
 					if (_printType == FPReaderType.Glass)
@@ -379,7 +379,7 @@ namespace DorraLor.FpReport.Reports
 					// Pieces with a density of zero or less add no weight.
 					if (density > 0) 
 					{
-						weight += Math.Round(density * ((double)allElemntsInGroup.area * allElemntsInGroup.quantity) / 1000, 3);
+						weight += Math.Round(density * (allElemntsInGroup.area * allElemntsInGroup.quantity) / 1000, 3);
 					}
 				}
 

@@ -867,7 +867,7 @@ namespace DorraLor.FpReport.Reports
                     double length = 0;
                     foreach (FPProItemData lsa in lsaList.Value)
                     {
-                        length += (double)lsa.length * lsa.quantity;
+                        length += lsa.length * lsa.quantity;
                     }
                     // Each profile's weight is rounded to 3 decimals after the /1000 scale and
                     // before it is summed into the class. Small per-profile remainders therefore
