@@ -654,8 +654,8 @@ namespace DorraLor.FpReport.Reports
                                     Description = prevProf.Description,
                                     totWeight = totWeight
                                 };
-                                Drawings.RenderProfile ppp = new Drawings.RenderProfile(renderProfData, "RENDERMACHININGLIST", "RENDERPROFILE");
-                                base.Cells[profInfoIndex, 0].RenderObject = ppp;
+                                Drawings.RenderProfile renderProfile = new Drawings.RenderProfile(renderProfData, "RENDERMACHININGLIST", "RENDERPROFILE");
+                                base.Cells[profInfoIndex, 0].RenderObject = renderProfile;
                                 base.Cells[profInfoIndex, 0].SpanCols = base.Cols.Count;
                             }
                         }
@@ -792,8 +792,8 @@ namespace DorraLor.FpReport.Reports
                                     Description = prevProf.Description,
                                     totWeight = totWeight
                                 };
-                                Drawings.RenderProfile ppp= new Drawings.RenderProfile(renderProfData, "RENDERMACHININGLIST", "RENDERPROFILE");
-                                base.Cells[profInfoIndex, 0].RenderObject = ppp;
+                                Drawings.RenderProfile renderProfile = new Drawings.RenderProfile(renderProfData, "RENDERMACHININGLIST", "RENDERPROFILE");
+                                base.Cells[profInfoIndex, 0].RenderObject = renderProfile;
                                 base.Cells[profInfoIndex, 0].SpanCols = base.Cols.Count;
                             }
                         }
