@@ -336,14 +336,14 @@ namespace DorraLor.FpReport.Reports
                 objectStyle.Cols[1].Width = FppUtility.RepWidth;
 
                 // DXF layers to draw. QUOTE is added only when the ini setting enables it.
-                string showLyaer = "_MODEL,_MONT,GPLABEL";
+                string showLayers = "_MODEL,_MONT,GPLABEL";
                 if (FPProIni.General.ShowQuoteEnabledSchema)
-                    showLyaer = "_MODEL,_MONT,GPLABEL,QUOTE";
+                    showLayers = "_MODEL,_MONT,GPLABEL,QUOTE";
 
-                RenderGraphics th1 = new RenderGraphics();
-                this._jobItemInfo.DrawDxfDirectly(th1.Graphics, (int)objectStyle.Cols[1].Width, (int)objectStyle.Rows[0].Height, showLyaer, 1.5, this._currentRegularLineWidth);
+                RenderGraphics dxfGraphics = new RenderGraphics();
+                this._jobItemInfo.DrawDxfDirectly(dxfGraphics.Graphics, (int)objectStyle.Cols[1].Width, (int)objectStyle.Rows[0].Height, showLayers, 1.5, this._currentRegularLineWidth);
 
-                objectStyle.Cells[0, 1].RenderObject = th1;
+                objectStyle.Cells[0, 1].RenderObject = dxfGraphics;
                 objectStyle.Cells[0, 1].Style.ImageAlign.KeepAspectRatio = false;
 
                 if (lastText != "")
@@ -367,16 +367,16 @@ namespace DorraLor.FpReport.Reports
                     - (double)doc.PageLayouts.FirstPage.PageHeader.Height;
                 objectStyle.Cols[1].Width = FppUtility.RepWidth;
 
-                string showLyaer = "_MODEL,_MONT,GPLABEL";
+                string showLayers = "_MODEL,_MONT,GPLABEL";
                 if (FPProIni.General.ShowQuoteEnabledSchema)
-                    showLyaer = "_MODEL,_MONT,GPLABEL,QUOTE";
+                    showLayers = "_MODEL,_MONT,GPLABEL,QUOTE";
                 // try to render the Dxf file
                 try
                 {
-                    RenderGraphics th1 = new RenderGraphics();
+                    RenderGraphics dxfGraphics = new RenderGraphics();
 
-                    _jobItemInfo.DrawDxfDirectly(th1.Graphics, (int)objectStyle.Cols[1].Width, (int)objectStyle.Rows[0].Height, showLyaer, 1.5, this._currentRegularLineWidth);
-                    objectStyle.Cells[0, 1].RenderObject = th1;
+                    _jobItemInfo.DrawDxfDirectly(dxfGraphics.Graphics, (int)objectStyle.Cols[1].Width, (int)objectStyle.Rows[0].Height, showLayers, 1.5, this._currentRegularLineWidth);
+                    objectStyle.Cells[0, 1].RenderObject = dxfGraphics;
 
                     objectStyle.Cells[0, 1].Style.ImageAlign.KeepAspectRatio = false;
                 }
