@@ -252,15 +252,15 @@ namespace DorraLor.FpReport.Reports
             //Inserimento Peso Totale
             base.Rows.Insert(++_currRows);
             base.Cells[_currRows, 4].SpanCols = 3;
-            RenderTable t2 = new RenderTable(1, 2);
-            t2.CellStyle.Borders.All = null;
-            t2.Cols[0].Width = 150;
-            t2.Cols[1].Width = 50;
+            RenderTable tblTotal = new RenderTable(1, 2);
+            tblTotal.CellStyle.Borders.All = null;
+            tblTotal.Cols[0].Width = 150;
+            tblTotal.Cols[1].Width = 50;
 
-            FppUtility.RepStyle.SetBoldCellStyle(t2.Cells[0, 0], FppTranslatorMsg.GetValue("PESO_TOTALE_2", ""), false, AlignVertEnum.Center, AlignHorzEnum.Left, _currentRegularFontSize);
-            FppUtility.RepStyle.SetBoldCellStyle(t2.Cells[0, 1], MeasurementUnits.FormatMass(TotalProfilesWeight, true), false, AlignVertEnum.Center, AlignHorzEnum.Left, _currentRegularFontSize);
+            FppUtility.RepStyle.SetBoldCellStyle(tblTotal.Cells[0, 0], FppTranslatorMsg.GetValue("PESO_TOTALE_2", ""), false, AlignVertEnum.Center, AlignHorzEnum.Left, _currentRegularFontSize);
+            FppUtility.RepStyle.SetBoldCellStyle(tblTotal.Cells[0, 1], MeasurementUnits.FormatMass(TotalProfilesWeight, true), false, AlignVertEnum.Center, AlignHorzEnum.Left, _currentRegularFontSize);
 
-            base.Cells[_currRows, 4].RenderObject = t2;
+            base.Cells[_currRows, 4].RenderObject = tblTotal;
             base.Cells[_currRows, 4].CellStyle.TextAlignHorz = AlignHorzEnum.Center;
             base.Cells[_currRows, 4].CellStyle.Borders.All = LineDef.Default;
 
