@@ -1408,11 +1408,11 @@ namespace DorraLor.FpReport.Reports
             this.Cols.Count = ConfigRead.CUT_OPT_TABLE_COL_COUNT;
 
             string text = string.Empty;
-            string text2 = string.Empty;
+            string qtText = string.Empty;
             bool isBold = false;
-            bool isBold2 = false;
-            double left1 = 0;
-            double right1 = 0;
+            bool isQtBold = false;
+            double left = 0;
+            double right = 0;
 
             RenderTable innerDrawAngHorizon = new RenderTable(1, 6);
 
@@ -1496,14 +1496,14 @@ namespace DorraLor.FpReport.Reports
                         if (!header.isVisible)
                             break;
 
-                        double qta2 = 0;
+                        double qtTroncatrice = 0;
                         if (_printType == FPReaderType.OPAA)
-                            qta2 = Math.Round(itemData.Values[_mainMenuExp.GetValuesIdx_QuotaTroncatrice(MainMenuExp.ValuesIdxType.CuttingListArc)], 2);
+                            qtTroncatrice = Math.Round(itemData.Values[_mainMenuExp.GetValuesIdx_QuotaTroncatrice(MainMenuExp.ValuesIdxType.CuttingListArc)], 2);
                         else
-                            qta2 = Math.Round(itemData.Values[_mainMenuExp.GetValuesIdx_QuotaTroncatrice(MainMenuExp.ValuesIdxType.CuttingList)], 2);
+                            qtTroncatrice = Math.Round(itemData.Values[_mainMenuExp.GetValuesIdx_QuotaTroncatrice(MainMenuExp.ValuesIdxType.CuttingList)], 2);
 
-                        text2 = "(" + MeasurementUnits.FormatDistance(qta2, true) + ")";
-                        isBold2 = header.isBold;
+                        qtText = "(" + MeasurementUnits.FormatDistance(qtTroncatrice, true) + ")";
+                        isQtBold = header.isBold;
 
                         break;
                     case "ANGOLO":
@@ -1512,15 +1512,15 @@ namespace DorraLor.FpReport.Reports
 
                         if (_printType == FPReaderType.OPAA)
                         {
-                            left1 = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloSxArc(MainMenuExp.ValuesIdxType.CuttingListArc, itemData.ProfileMirroring)];
-                            right1 = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloDxArc(MainMenuExp.ValuesIdxType.CuttingListArc, itemData.ProfileMirroring)];
-                            left1 = 180 - Math.Round(left1, 2);
-                            right1 = 180 - Math.Round(right1, 2);
+                            left = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloSxArc(MainMenuExp.ValuesIdxType.CuttingListArc, itemData.ProfileMirroring)];
+                            right = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloDxArc(MainMenuExp.ValuesIdxType.CuttingListArc, itemData.ProfileMirroring)];
+                            left = 180 - Math.Round(left, 2);
+                            right = 180 - Math.Round(right, 2);
                         }
                         else
                         {
-                            left1 = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.CuttingList, itemData.ProfileMirroring)];
-                            right1 = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.CuttingList, itemData.ProfileMirroring)];
+                            left = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.CuttingList, itemData.ProfileMirroring)];
+                            right = itemData.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.CuttingList, itemData.ProfileMirroring)];
                         }
                         break;
                 }
@@ -1545,7 +1545,7 @@ namespace DorraLor.FpReport.Reports
             this.Cols[currCols].Width = 14;
 
             DrawingUtils.RenderAngTemplateHORIZ(ref innerDrawAngHorizon, (int)this.Cols[currCols].Width, currentRegularFontSize,
-                left1, right1, this._mainMenuExp.chkManualMachine.IsChecked.Value, text, isBold, text2, isBold2);
+                left, right, this._mainMenuExp.chkManualMachine.IsChecked.Value, text, isBold, qtText, isQtBold);
 
             if (_divbyQta)
                 totPieces += ((itemData.PieceMolt) * itemData.quantity);
