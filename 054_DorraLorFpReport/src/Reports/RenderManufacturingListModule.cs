@@ -579,28 +579,28 @@ namespace DorraLor.FpReport.Reports
             int flg = 0;
             foreach(Tuple<XElement, string, string, string,string> iObj in FittingLit)
             {
-                // If no job fitting matches brand, series and code, item2 stays a fresh default
+                // If no job fitting matches brand, series and code, fitting stays a fresh default
                 // and flg stays 0. In that case no data row is printed for this entry.
-                FPProItemData item2 = new FPProItemData();
+                FPProItemData fitting = new FPProItemData();
                 foreach (FPProItemData item in tempFilterFit)
                 {
                     if (iObj.Item3 == item.brand && iObj.Item4 == item.series && iObj.Item5 == item.code)
                     {
                         flg = 1;
-                        item2 =item;//set current fitting for fitting quantity check
+                        fitting =item;//set current fitting for fitting quantity check
 
                         break;
                     }
                 }
                 // Piece-type fittings (Type 1) with a zero multiplier are skipped entirely.
-                if (item2.Type!=FppTranslatorMsg.Constants.FT_PIECE || item2.FMultiply != 0)
+                if (fitting.Type!=FppTranslatorMsg.Constants.FT_PIECE || fitting.FMultiply != 0)
                 {
                     // && binds tighter than ||. A header starts on the first fitting, on any type
                     // change, or on a class change only when a match was found.
-                    if (string.IsNullOrEmpty(temp) || !temp.Equals(item2.Type.ToString()) || !currentClassType.Equals(item2.classType) && flg == 1)
+                    if (string.IsNullOrEmpty(temp) || !temp.Equals(fitting.Type.ToString()) || !currentClassType.Equals(fitting.classType) && flg == 1)
                     {
-                        _jobItemInfo.AddFittingSerie(item2.series);
-                        string treat = string.Format("{0} - {1} - {2}", item2.treatment.color, item2.treatment.description,item2.treatment.name);
+                        _jobItemInfo.AddFittingSerie(fitting.series);
+                        string treat = string.Format("{0} - {1} - {2}", fitting.treatment.color, fitting.treatment.description,fitting.treatment.name);
                         _jobItemInfo.AddFittingColor(treat);
 
                         if (clrCol == 0)
@@ -621,7 +621,7 @@ namespace DorraLor.FpReport.Reports
                             this.Rows[_currentFitInd].Height = 3.5;
                         }
                         this.Cells[_currentFitInd, clrCol].SpanCols = 5;
-                        FppUtility.RepStyle.SetBoldCellStyle(this.Cells[_currentFitInd, clrCol], FppTranslatorMsg.TranlastorFitUM(item2.Type) + " " + (item2.classType != "" ? FppTranslatorMsg.GetValue("CLASSE", ":").ToUpper() : "") + item2.classType, true, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetBoldCellStyle(this.Cells[_currentFitInd, clrCol], FppTranslatorMsg.TranlastorFitUM(fitting.Type) + " " + (fitting.classType != "" ? FppTranslatorMsg.GetValue("CLASSE", ":").ToUpper() : "") + fitting.classType, true, _currentRegularFontSize);
 
 
                         // The column-header row sits directly under the group title in the same
@@ -648,8 +648,8 @@ namespace DorraLor.FpReport.Reports
 
 
                         this.Cells[_currentFitInd, clrCol].RenderObject = headerTable;
-                        temp = item2.Type.ToString();
-                        currentClassType = item2.classType;
+                        temp = fitting.Type.ToString();
+                        currentClassType = fitting.classType;
                         // Reset so that the first data row after each column header is shaded (it
                         // is toggled just below).
                         setBackColor = false;
@@ -677,32 +677,32 @@ namespace DorraLor.FpReport.Reports
                         // When a color is needed, the code column shows the alternate code if
                         // there is one, otherwise the base code. The treatment name always
                         // follows, and color and description follow when they are not empty.
-                        if (item2.NeedColor != 0)
+                        if (fitting.NeedColor != 0)
                         {
                             string treatment = "";
 
-                            if (item2.AltCode != "")
+                            if (fitting.AltCode != "")
                             {
-                                treatment = item2.AltCode + " - " + item2.treatment.name;
-                                if (item2.treatment.color != "")
+                                treatment = fitting.AltCode + " - " + fitting.treatment.name;
+                                if (fitting.treatment.color != "")
                                 {
-                                    treatment = treatment + " - " + item2.treatment.color;
+                                    treatment = treatment + " - " + fitting.treatment.color;
                                 }
-                                if (item2.treatment.description != "")
+                                if (fitting.treatment.description != "")
                                 {
-                                    treatment = treatment + " - " + item2.treatment.description;
+                                    treatment = treatment + " - " + fitting.treatment.description;
                                 }
                             }
                             else
                             {
-                                treatment = item2.code + " - " + item2.treatment.name;
-                                if (item2.treatment.color != "")
+                                treatment = fitting.code + " - " + fitting.treatment.name;
+                                if (fitting.treatment.color != "")
                                 {
-                                    treatment = treatment + " - " + item2.treatment.color;
+                                    treatment = treatment + " - " + fitting.treatment.color;
                                 }
-                                if (item2.treatment.description != "")
+                                if (fitting.treatment.description != "")
                                 {
-                                    treatment = treatment + " - " + item2.treatment.description;
+                                    treatment = treatment + " - " + fitting.treatment.description;
                                 }
                             }
 
@@ -710,14 +710,14 @@ namespace DorraLor.FpReport.Reports
                         }
                         else
                         {
-                            FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 0], item2.code, true, setBackColor, _currentRegularFontSize);
+                            FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 0], fitting.code, true, setBackColor, _currentRegularFontSize);
                         }
-                        FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 1], item2.Description, true, setBackColor, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 1], fitting.Description, true, setBackColor, _currentRegularFontSize);
 
                         // Type 4 is printed as a length corrected by the gasket percentage. For
                         // example, 2000 with a correction of 5 prints 2100. The correction setting
                         // must parse with invariant culture.
-                        if (item2.Type == FppTranslatorMsg.Constants.FT_GASKET) // Guarnizioni
+                        if (fitting.Type == FppTranslatorMsg.Constants.FT_GASKET) // Guarnizioni
                         {
                             //Gasket Correction
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
@@ -735,7 +735,7 @@ namespace DorraLor.FpReport.Reports
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], strLen, true, setBackColor, _currentRegularFontSize);
                             
                         }
-                        else if (item2.Type == FppTranslatorMsg.Constants.FT_ML)
+                        else if (fitting.Type == FppTranslatorMsg.Constants.FT_ML)
                         {
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                             string strLen = MeasurementUnits.FormatDistance(length + (length * Convert.ToDouble(DorraLor.Core.FPPro.FPProIni.General.LinearFittingsCorrection, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)) / 100, false, true, -1, -1, false, false);
@@ -747,9 +747,9 @@ namespace DorraLor.FpReport.Reports
                             {
                                 FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 2], FppTranslatorMsg.GetValue("IDL_FT", "").ToUpper(), true, setBackColor, _currentRegularFontSize);
                             }
-                            FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], item2.FMultiply + " x " + strLen, true, setBackColor, _currentRegularFontSize);
+                            FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], fitting.FMultiply + " x " + strLen, true, setBackColor, _currentRegularFontSize);
                         }
-                        else if (item2.Type == FppTranslatorMsg.Constants.FT_MQ)
+                        else if (fitting.Type == FppTranslatorMsg.Constants.FT_MQ)
                         {
                             double length = Convert.ToDouble(iObj.Item1.Element("length").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                             string strLen = MeasurementUnits.FormatDistance(length + (length * Convert.ToDouble(DorraLor.Core.FPPro.FPProIni.General.LinearFittingsCorrection, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)) / 100, false, true, -1, -1, false, false);
@@ -763,7 +763,7 @@ namespace DorraLor.FpReport.Reports
                             }
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], strLen, true, setBackColor, _currentRegularFontSize);
                         }
-                        else if (item2.Type == FppTranslatorMsg.Constants.FT_PIECE)
+                        else if (fitting.Type == FppTranslatorMsg.Constants.FT_PIECE)
                         {
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 2], FppTranslatorMsg.GetValue("ID_UMPEZZO", "").ToUpper(), true, setBackColor, _currentRegularFontSize);
                             FppUtility.RepStyle.SetCellStyle(headerTable.Cells[0, 3], iObj.Item1.Element("qty").Value.ToString(), true, setBackColor, _currentRegularFontSize);
@@ -872,7 +872,7 @@ namespace DorraLor.FpReport.Reports
                     List<App_Mac_Record> lst = item.Machinings.OrderBy(x => x.Quote1).ThenBy(x => x.Quote2).ToList();
                     for (int i = 0; i < lst.Count(); i++)
                     {
-                        App_Mac_Record item2 = lst.ElementAt(i);
+                        App_Mac_Record machining = lst.ElementAt(i);
                         if (id == item.id)
                         {
                             this.Rows.Insert(this.Rows.Count - 1);
@@ -881,7 +881,7 @@ namespace DorraLor.FpReport.Reports
                             int currRow = this.Rows.Count - 2;
                             // flg is passed by ref and toggled for each machining row, so shading
                             // alternates across all entries.
-                            RenderMacInfo(ref defaultTempHeight, ref  totPgs, lstCellsPgHeaderRowIndex, ref currRow, ref flg,item,item2);
+                            RenderMacInfo(ref defaultTempHeight, ref  totPgs, lstCellsPgHeaderRowIndex, ref currRow, ref flg,item,machining);
                       
                         }
                     }
@@ -1009,19 +1009,19 @@ namespace DorraLor.FpReport.Reports
             // Glass rows are inserted before the last row, so they follow the profile section.
             int currentRowItem = this.Rows.Count - 1;
             List<FPProItemData> tempFilterGls = new List<FPProItemData>();
-            foreach (FPProItemData item2 in _jobItemInfo.GLSList)
+            foreach (FPProItemData glass in _jobItemInfo.GLSList)
             {
                 foreach (Tuple<XElement, string, string, string, string,string> iobj in PiecesLit)
                 {
                     
                         // The IndexOf check lists each glass only once, whatever the number of
                         // matching pieces.
-                        if (tempFilterGls.IndexOf(item2) == -1)
+                        if (tempFilterGls.IndexOf(glass) == -1)
                         {
-                            if (iobj.Item4 == item2.barCode)
+                            if (iobj.Item4 == glass.barCode)
                             {
-                                tempFilterGls.Add(item2);
-                                _jobItemInfo.AddGlassSerie(item2.series);
+                                tempFilterGls.Add(glass);
+                                _jobItemInfo.AddGlassSerie(glass.series);
                             }
                         }
                 }
@@ -1179,18 +1179,18 @@ namespace DorraLor.FpReport.Reports
             int currentRowItem = this.Rows.Count - 1;
             List<FPProItemData> tempFilterPAL = new List<FPProItemData>();
             
-            foreach (FPProItemData item2 in _jobItemInfo.PANList)
+            foreach (FPProItemData panel in _jobItemInfo.PANList)
             {
                 foreach (Tuple<XElement, string, string, string, string, string> iobj in PiecesLit)
                 {
 
                     // Each panel is listed once even when several pieces match it.
-                    if (tempFilterPAL.IndexOf(item2) == -1)
+                    if (tempFilterPAL.IndexOf(panel) == -1)
                     {
-                        if (iobj.Item4 == item2.barCode)
+                        if (iobj.Item4 == panel.barCode)
                         {
-                            tempFilterPAL.Add(item2);
-                            _jobItemInfo.AddPanelsSerie(item2.series);
+                            tempFilterPAL.Add(panel);
+                            _jobItemInfo.AddPanelsSerie(panel.series);
                         }
                     }
                 }
