@@ -540,25 +540,25 @@ namespace DorraLor.FpReport.Reports
                                 int i = 0;
                                 bool newRow = true;
                                 int firstCompiler = 0;
-                                bool first1 = false;
-                                bool last1 = false;
+                                bool firstPiece = false;
+                                bool lastPiece = false;
 
                                 foreach (FPProItemData item in lsal)
                                 {
                                     int partialPieces = 0;
                                     double partialTotWeight = 0;
 
-                                    // first1 and last1 draw the outer left and right borders only
+                                    // firstPiece and lastPiece draw the outer left and right borders only
                                     // on the first and last piece of the bar.
                                     if (firstCompiler == 0)
-                                        first1 = true;
+                                        firstPiece = true;
                                     else
-                                        first1 = false;
+                                        firstPiece = false;
 
                                     if (firstCompiler == lsal.Count - 1)
-                                        last1 = true;
+                                        lastPiece = true;
                                     else
-                                        last1 = false;
+                                        lastPiece = false;
 
                                     // Without division by quantity, each PieceMolt copy gets its
                                     // own cell and adds quantity. With division, one cell stands
@@ -573,7 +573,7 @@ namespace DorraLor.FpReport.Reports
                                                 newRow = true;
                                             }
 
-                                            GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, first1, last1);
+                                            GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, firstPiece, lastPiece);
                                             i += 3;
                                             newRow = false;
                                             partialTotPieces += item.quantity;
@@ -587,7 +587,7 @@ namespace DorraLor.FpReport.Reports
                                             newRow = true;
                                         }
 
-                                        GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, first1, last1);
+                                        GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, firstPiece, lastPiece);
                                         i += 3;
                                         newRow = false;
                                         partialTotPieces += item.quantity * item.PieceMolt;
@@ -786,8 +786,8 @@ namespace DorraLor.FpReport.Reports
                                 int i = 0;
                                 bool newRow = true;
                                 int firstCompiler = 0;
-                                bool first1 = false;
-                                bool last1 = false;
+                                bool firstPiece = false;
+                                bool lastPiece = false;
 
                                 foreach (FPProItemData item in listData)
                                 {
@@ -796,14 +796,14 @@ namespace DorraLor.FpReport.Reports
                                     double partialTotWeight = 0;
 
                                     if (firstCompiler == 0)
-                                        first1 = true;
+                                        firstPiece = true;
                                     else
-                                        first1 = false;
+                                        firstPiece = false;
 
                                     if (firstCompiler == listData.Count - 1)
-                                        last1 = true;
+                                        lastPiece = true;
                                     else
-                                        last1 = false;
+                                        lastPiece = false;
 
                                     if (!_divbyQta)
                                     {
@@ -815,7 +815,7 @@ namespace DorraLor.FpReport.Reports
                                                 newRow = true;
                                             }
 
-                                            GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, first1, last1);
+                                            GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, firstPiece, lastPiece);
                                             i += 3;
                                             newRow = false;
                                             partialTotPieces += item.quantity;
@@ -829,7 +829,7 @@ namespace DorraLor.FpReport.Reports
                                             newRow = true;
                                         }
 
-                                        GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, first1, last1);
+                                        GetTabDataCutListByProfHORIZ(listHeaderCD_Hoiz, init_tabDraw, item, ref partialTotWeight, ref partialPieces, ref totPieces, ref currRows, i, ref partBarNum, newRow, firstPiece, lastPiece);
                                         i += 3;
                                         newRow = false;
                                         partialTotPieces += item.quantity * item.PieceMolt;
