@@ -238,9 +238,9 @@ namespace DorraLor.FpReport.Reports.Drawings
                 rndCell.Area.Children.Add(renderLine); // questo lo rimetto bianco per "cancellare" la linea sottostante
 
                 // linea tratteggiata
-                LineDef lineDef2 = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
-                RenderLine renderLine2 = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, lineDef2);
-                rndCell.Area.Children.Add(renderLine2);
+                LineDef dottedLineDef = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
+                RenderLine dottedLine = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, dottedLineDef);
+                rndCell.Area.Children.Add(dottedLine);
             }
 
             // The right end is notched with a middle vertex at half height, offset outward by the
@@ -319,9 +319,9 @@ namespace DorraLor.FpReport.Reports.Drawings
                 rndCell.Area.Children.Add(renderLine); // questo lo rimetto bianco per "cancellare" la linea sottostante
 
                 // linea tratteggiata
-                LineDef lineDef2 = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
-                RenderLine renderLine2 = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, lineDef2);
-                rndCell.Area.Children.Add(renderLine2);
+                LineDef dottedLineDef = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
+                RenderLine dottedLine = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, dottedLineDef);
+                rndCell.Area.Children.Add(dottedLine);
             }
 
             // Both ends are bevelled, so the six-point polygon is the two notched ends joined by
@@ -398,9 +398,9 @@ namespace DorraLor.FpReport.Reports.Drawings
                 rndCell.Area.Children.Add(renderLine); // questo lo rimetto bianco per "cancellare" la linea sottostante
 
                 // linea tratteggiata
-                LineDef lineDef2 = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
-                RenderLine renderLine2 = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, lineDef2);
-                rndCell.Area.Children.Add(renderLine2);
+                LineDef dottedLineDef = new LineDef(0.5, Color.Black, System.Drawing.Drawing2D.DashStyle.Dot);
+                RenderLine dottedLine = new RenderLine(mi[0].X, mi[0].Y + 0.5, mi[1].X, mi[1].Y + 0.5, dottedLineDef);
+                rndCell.Area.Children.Add(dottedLine);
             }
         }
 
