@@ -1124,31 +1124,31 @@ namespace DorraLor.FpReport.Wpf.CC {
         /// </summary>
         private void Image_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Storyboard _stb;
+            Storyboard storyboard;
 
             if (_isExpanded)
             {
-                _stb = this.FindResource("gridin") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
-                bi3.EndInit();
+                storyboard = this.FindResource("gridin") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
+                arrowIcon.EndInit();
 
-                imgShowOptsUnoptCutLst.Source = bi3;
+                imgShowOptsUnoptCutLst.Source = arrowIcon;
             }
             else
             {
-                _stb = this.FindResource("gridout") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
-                bi3.EndInit();
-                imgShowOptsUnoptCutLst.Source = bi3;
+                storyboard = this.FindResource("gridout") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
+                arrowIcon.EndInit();
+                imgShowOptsUnoptCutLst.Source = arrowIcon;
             }
 
             // Begin(this) resolves the Storyboard target names in this control's namescope.
             // Without that scope, the expanders named in the storyboard could not be found.
-            _stb.Begin(this);
+            storyboard.Begin(this);
             _isExpanded = !_isExpanded;
 
         }
@@ -1161,29 +1161,29 @@ namespace DorraLor.FpReport.Wpf.CC {
         /// </summary>
         private void Image_MouseDownOpt(object sender, MouseButtonEventArgs e)
         {
-            Storyboard _stb;
+            Storyboard storyboard;
 
             if (_isExpanded)
             {
-                _stb = this.FindResource("gridin") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
-                bi3.EndInit();
+                storyboard = this.FindResource("gridin") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
+                arrowIcon.EndInit();
 
-                imgShowOptsUnoptCutLst.Source = bi3;
+                imgShowOptsUnoptCutLst.Source = arrowIcon;
             }
             else
             {
-                _stb = this.FindResource("gridout") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
-                bi3.EndInit();
-                imgShowOptsUnoptCutLst.Source = bi3;
+                storyboard = this.FindResource("gridout") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
+                arrowIcon.EndInit();
+                imgShowOptsUnoptCutLst.Source = arrowIcon;
             }
 
-            _stb.Begin(this);
+            storyboard.Begin(this);
             _isExpanded = !_isExpanded;
 
         }
@@ -1355,29 +1355,29 @@ namespace DorraLor.FpReport.Wpf.CC {
         /// </summary>
         private void imgArcsShowConfigMenu_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Storyboard _stb;
+            Storyboard storyboard;
 
             if (_isExpanded)
             {
-                _stb = this.FindResource("gridArcin") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
-                bi3.EndInit();
+                storyboard = this.FindResource("gridArcin") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_down.png", UriKind.Relative);
+                arrowIcon.EndInit();
 
-                imgArcsShowConfigMenu.Source = bi3;
+                imgArcsShowConfigMenu.Source = arrowIcon;
             }
             else
             {
-                _stb = this.FindResource("gridArcout") as Storyboard;
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
-                bi3.EndInit();
-                imgArcsShowConfigMenu.Source = bi3;
+                storyboard = this.FindResource("gridArcout") as Storyboard;
+                BitmapImage arrowIcon = new BitmapImage();
+                arrowIcon.BeginInit();
+                arrowIcon.UriSource = new Uri("/fpReport;component/Resources/config_16_up.png", UriKind.Relative);
+                arrowIcon.EndInit();
+                imgArcsShowConfigMenu.Source = arrowIcon;
             }
 
-            _stb.Begin(this);
+            storyboard.Begin(this);
             _isExpanded = !_isExpanded;
 
         }
