@@ -818,24 +818,24 @@ namespace DorraLor.FpReport.Reports
         /// gives Quote1, or Quote2 when ProfileMirroring is 1. Low drill gives Quote2. With none of
         /// them checked the result is 0.
         /// </summary>
-        private double GetMacQuota(App_Mac_Record Lst, int ProfileMirroring)
+        private double GetMacQuota(App_Mac_Record mac, int ProfileMirroring)
         {
             double quota = 0;
             if (_mainMenuExp.rdbPuntAltaMac.IsChecked.Value || _mainMenuExp.rdbFresatriceMac.IsChecked.Value)
             {
-                quota = Lst.Quote1;
+                quota = mac.Quote1;
 
                 if (_mainMenuExp.rdbFresatriceMac.IsChecked.Value)
                 {
                     if (ProfileMirroring == 1)
                     {
-                        quota = Lst.Quote2;
+                        quota = mac.Quote2;
                     }
                 }
             }
             else if (_mainMenuExp.rdbPuntaBassaMac.IsChecked.Value)
             {
-                quota = Lst.Quote2;
+                quota = mac.Quote2;
             }
             return quota;
         }

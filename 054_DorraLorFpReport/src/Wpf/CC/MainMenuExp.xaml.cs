@@ -738,21 +738,21 @@ namespace DorraLor.FpReport.Wpf.CC {
         /// Quote1. Milling machine with a mirrored profile (ProfileMirroring == 1) and low point
         /// use Quote2. If no mode button is checked, the result stays 0.0.
         /// </summary>
-        public double GetMacQuota(DorraLor.Core.FPPro.App_Mac_Record Lst, int ProfileMirroring)
+        public double GetMacQuota(DorraLor.Core.FPPro.App_Mac_Record mac, int ProfileMirroring)
         {
             double Quota = 0.0;
 
             if (rdbPuntAltaMac.IsChecked.Value || rdbFresatriceMac.IsChecked.Value)
             {
-                Quota = Lst.Quote1;
+                Quota = mac.Quote1;
                 if (rdbFresatriceMac.IsChecked.Value && ProfileMirroring == 1)
                 {
-                    Quota = Lst.Quote2;
+                    Quota = mac.Quote2;
                 }
             }
             else if (rdbPuntaBassaMac.IsChecked.Value)
             {
-                Quota = Lst.Quote2;
+                Quota = mac.Quote2;
             }
 
             return Quota;
