@@ -895,7 +895,7 @@ namespace DorraLor.FpReport.Reports
 
             // The first glass row is shaded, and rows alternate from there.
             bool setBackColor = true;
-            foreach (FPProItemData lst in this._jobItemInfo.GLSList)
+            foreach (FPProItemData glass in this._jobItemInfo.GLSList)
             {
                 // Item rows are inserted one after another below the column header. Their height
                 // is not set, so it stays at the table default.
@@ -913,11 +913,11 @@ namespace DorraLor.FpReport.Reports
                 subTable.Cols[5].Width = 4f;
                 subTable.Cols[6].Width = 15f;
                 subTable.Cols[7].Width = 11f;
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 0], lst.code, true, setBackColor, this._currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 1], lst.Description, true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 0], glass.code, true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 1], glass.Description, true, setBackColor, this._currentRegularFontSize);
                 // Any non-zero ous marks the glass as non-rectangular. The panels section tests
                 // only for ous == 1.
-                if (lst.ous != 0)
+                if (glass.ous != 0)
                 {
                     FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 4], FppTranslator.FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, setBackColor, this._currentRegularFontSize);
                 }
@@ -926,7 +926,7 @@ namespace DorraLor.FpReport.Reports
                     FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 4], FppTranslator.FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, setBackColor, this._currentRegularFontSize);
                 }
 
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 2], lst.quantity.ToString(), true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 2], glass.quantity.ToString(), true, setBackColor, this._currentRegularFontSize);
 
                 try
                 {
@@ -938,7 +938,7 @@ namespace DorraLor.FpReport.Reports
                         {
                             List<string> glassesToFind = new List<string>();
                             int indexFound;
-                            if (lst.treatment.name != "")
+                            if (glass.treatment.name != "")
                             {
                                 // Sizes are matched with a tolerance of ±1 on each side, giving
                                 // nine candidate texts. For 800 x 600 the candidates run from 799
@@ -948,7 +948,7 @@ namespace DorraLor.FpReport.Reports
                                 {
                                     for (int deltaH = -1; deltaH <= 1; deltaH++)
                                     {
-                                        string glassToFind = lst.code + " (" + lst.treatment.name + ") - " + (lst.length + deltaL).ToString() + " x " + (lst.height + deltaH).ToString();
+                                        string glassToFind = glass.code + " (" + glass.treatment.name + ") - " + (glass.length + deltaL).ToString() + " x " + (glass.height + deltaH).ToString();
                                         glassesToFind.Add(glassToFind);
                                     }
                                 }
@@ -959,7 +959,7 @@ namespace DorraLor.FpReport.Reports
                                 {
                                     for (int deltaH = -1; deltaH <= 1; deltaH++)
                                     {
-                                        string glassToFind = lst.code + " - " + (lst.length + deltaL).ToString() + " x " + (lst.height + deltaH).ToString();
+                                        string glassToFind = glass.code + " - " + (glass.length + deltaL).ToString() + " x " + (glass.height + deltaH).ToString();
                                         glassesToFind.Add(glassToFind);
                                     }
                                 }
@@ -1000,29 +1000,29 @@ namespace DorraLor.FpReport.Reports
                 // The ID column prefers the barcode when it is present and falls back to the id.
                 // OnlyNumDigits "YES" reduces either value to its digits; otherwise glass shows
                 // the value unchanged.
-                if (String.IsNullOrEmpty(lst.barCode))
+                if (String.IsNullOrEmpty(glass.barCode))
                 {
                     if (DorraLor.Core.FPPro.FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(lst.id), true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(glass.id), true, setBackColor, this._currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], lst.id, true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], glass.id, true, setBackColor, this._currentRegularFontSize);
                     }
                 }
                 else
                 {
                     if (DorraLor.Core.FPPro.FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(lst.barCode), true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(glass.barCode), true, setBackColor, this._currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], lst.barCode, true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], glass.barCode, true, setBackColor, this._currentRegularFontSize);
                     }
                 }
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 3], string.Format("{0}x{1}", MeasurementUnits.FormatDistance(lst.length, true, false, -1, -1, false, false), MeasurementUnits.FormatDistance(lst.height, true, false, -1, -1, false, false)), true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 3], string.Format("{0}x{1}", MeasurementUnits.FormatDistance(glass.length, true, false, -1, -1, false, false), MeasurementUnits.FormatDistance(glass.height, true, false, -1, -1, false, false)), true, setBackColor, this._currentRegularFontSize);
                 FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 7], " ", true, setBackColor, this._currentRegularFontSize);
                 Cells[idxGroup, 0].RenderObject = subTable;
                 setBackColor = !setBackColor;
@@ -1080,7 +1080,7 @@ namespace DorraLor.FpReport.Reports
 
             // The first panel row is shaded, and rows alternate from there.
             bool setBackColor = true;
-            foreach (FPProItemData lst in this._jobItemInfo.PANList)
+            foreach (FPProItemData panel in this._jobItemInfo.PANList)
             {
                 idxGroup++;
                 Rows.Insert(idxGroup);
@@ -1095,9 +1095,9 @@ namespace DorraLor.FpReport.Reports
                 subTable.Cols[5].Width = 4f;
                 subTable.Cols[6].Width = 15f;
                 subTable.Cols[7].Width = 11f;
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 0], lst.code, true, setBackColor, this._currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 1], lst.Description, true, setBackColor, this._currentRegularFontSize);
-                if (lst.ous == 1)
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 0], panel.code, true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 1], panel.Description, true, setBackColor, this._currentRegularFontSize);
+                if (panel.ous == 1)
                 {
                     FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 4], FppTranslator.FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, setBackColor, this._currentRegularFontSize);
                 }
@@ -1106,7 +1106,7 @@ namespace DorraLor.FpReport.Reports
                     FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 4], FppTranslator.FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, setBackColor, this._currentRegularFontSize);
                 }
 
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 2], lst.quantity.ToString(), true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 2], panel.quantity.ToString(), true, setBackColor, this._currentRegularFontSize);
 
                 try
                 {
@@ -1117,17 +1117,17 @@ namespace DorraLor.FpReport.Reports
                             // Panels are matched on exact length and height, with no ±1 tolerance.
                             // The bracketed part uses the treatment description, not the treatment
                             // name used for glass.
-                            string glassToFind = lst.code;
-                            if (lst.treatment.description != "")
+                            string panelToFind = panel.code;
+                            if (panel.treatment.description != "")
                             {
-                                glassToFind += " (" + lst.treatment.description + ") - " + lst.length.ToString() + " x " + lst.height.ToString();
+                                panelToFind += " (" + panel.treatment.description + ") - " + panel.length.ToString() + " x " + panel.height.ToString();
                             }
                             else
                             {
-                                glassToFind += " - " + lst.length.ToString() + " x " + lst.height.ToString();
+                                panelToFind += " - " + panel.length.ToString() + " x " + panel.height.ToString();
                             }
 
-                            if (glassesRotRect[i].IndexOf(glassToFind) >= 0)
+                            if (glassesRotRect[i].IndexOf(panelToFind) >= 0)
                             {
                                 int indexRif = glassesRotRect[i].IndexOf(")");
 
@@ -1145,29 +1145,29 @@ namespace DorraLor.FpReport.Reports
                     FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 4], " ", true, setBackColor, this._currentRegularFontSize);
                 }
 
-                if (String.IsNullOrEmpty(lst.barCode))
+                if (String.IsNullOrEmpty(panel.barCode))
                 {
                     if (DorraLor.Core.FPPro.FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(lst.id), true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(panel.id), true, setBackColor, this._currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], lst.id, true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], panel.id, true, setBackColor, this._currentRegularFontSize);
                     }
                 }
                 else
                 {
                     if (DorraLor.Core.FPPro.FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(lst.barCode), true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(panel.barCode), true, setBackColor, this._currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], lst.barCode, true, setBackColor, this._currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 6], panel.barCode, true, setBackColor, this._currentRegularFontSize);
                     }
                 }
-                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 3], string.Format("{0}x{1}", MeasurementUnits.FormatDistance(lst.length, true, false, -1, -1, false, false), MeasurementUnits.FormatDistance(lst.height, true, false, -1, -1, false, false)), true, setBackColor, this._currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 3], string.Format("{0}x{1}", MeasurementUnits.FormatDistance(panel.length, true, false, -1, -1, false, false), MeasurementUnits.FormatDistance(panel.height, true, false, -1, -1, false, false)), true, setBackColor, this._currentRegularFontSize);
                 FppUtility.RepStyle.SetCellStyle(subTable.Cells[0, 7], " ", true, setBackColor, this._currentRegularFontSize);
                 Cells[idxGroup, 0].RenderObject = subTable;
                 setBackColor = !setBackColor;
