@@ -68,9 +68,6 @@ namespace DorraLor.FpReport.Reports
             // built.
             string txt = System.IO.File.ReadAllText((System.IO.Path.Combine(CurrentJob.FullDxfPath, "gplist_" + string.Format("{0:D3}{1}", _jobItemInfo.item, ".txt"))));
 
-            int lanTot =txt.Split('|').Count();
-            RenderTable th1 = new RenderTable(lanTot, 1);
-
             // Drops the first character of the file text and shows each "|" separator as " ** " on
             // a single line. An empty file gives an empty line.
             FppUtility.RepStyle.SetCellStyle(Cells[4, 0], (txt.Length > 0 ? txt.Substring(1) : txt).Replace("|"," ** "), true, false, _currentRegularFontSize);
