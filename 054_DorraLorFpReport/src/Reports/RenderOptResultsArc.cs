@@ -156,15 +156,15 @@ namespace DorraLor.FpReport.Reports
             base.Cells[_currRows, 4].SpanCols = 3;
             // The legend is drawn from the usage, recovery and waste totals gathered while the
             // rows were drawn, so it must come after the loop.
-            System.Drawing.Image i = RenderOptTableBase.AddGraphLegend(base.Cells[_currRows, 4], _Utilizzo, _Recupera, _Perdere, 0);
+            System.Drawing.Image lgLegenda = RenderOptTableBase.AddGraphLegend(base.Cells[_currRows, 4], _Utilizzo, _Recupera, _Perdere, 0);
 
-            MemoryStream m = new MemoryStream();
+            MemoryStream ms = new MemoryStream();
 
             // The image is passed through a PNG stream so the cell gets a separate bitmap built
             // from the encoded data.
-            i.Save(m, ImageFormat.Png);
+            lgLegenda.Save(ms, ImageFormat.Png);
 
-            RenderImage ri = new RenderImage(System.Drawing.Image.FromStream(m));
+            RenderImage ri = new RenderImage(System.Drawing.Image.FromStream(ms));
 
             base.Cells[_currRows, 4].Image = ri.Image;
 

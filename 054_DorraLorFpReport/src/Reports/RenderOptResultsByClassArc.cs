@@ -237,10 +237,10 @@ namespace DorraLor.FpReport.Reports
             base.Cells[_currRows, 4].SpanCols = 3;
             // Must come after every class has been drawn, because the legend uses the usage,
             // recovery and waste totals built up by DrawProfileTable.
-            System.Drawing.Image i = RenderOptTableBase.AddGraphLegend(base.Cells[_currRows, 4], _Utilizzo, _Recupera, _Perdere, 0);
-            MemoryStream m = new MemoryStream();
-            i.Save(m, ImageFormat.Png);
-            RenderImage ri = new RenderImage(System.Drawing.Image.FromStream(m));
+            System.Drawing.Image lgLegenda = RenderOptTableBase.AddGraphLegend(base.Cells[_currRows, 4], _Utilizzo, _Recupera, _Perdere, 0);
+            MemoryStream ms = new MemoryStream();
+            lgLegenda.Save(ms, ImageFormat.Png);
+            RenderImage ri = new RenderImage(System.Drawing.Image.FromStream(ms));
             base.Cells[_currRows, 4].Image = ri.Image;
             base.Cells[_currRows, 4].Style.Borders.All = LineDef.Default;
 
