@@ -294,7 +294,7 @@ namespace DorraLor.FpReport.Reports
         // Private
         private RenderArea TablePageHeader(double L, double H, String ModuleList, int Qta, int[] Nodecode)
         {
-            RenderArea tmp = new RenderArea();
+            RenderArea headerArea = new RenderArea();
             RenderTable headerTable = new RenderTable(10, 8);
             // Column 0 has zero width and spans 9 rows, so it takes space only vertically.
             headerTable.Cols[0].Width = 0 ;
@@ -358,7 +358,7 @@ namespace DorraLor.FpReport.Reports
                 // Restores the faster pixel mode once the path has been drawn.
                 iMg.Graphics.PixelOffsetMode = PixelOffsetMode.HighSpeed;
             }
-            tmp.Children.Add(iMg);
+            headerArea.Children.Add(iMg);
             FppUtility.RepStyle.SetBoldCellStyle(headerTable.Cells[0, 1], FppTranslatorMsg.GetValue("VOCE_2", "") + " " + _jobItemInfo.item.ToString(), true, _currentRegularFontSize);
             FppUtility.RepStyle.SetBoldCellStyle(headerTable.Cells[0, 2], FppTranslatorMsg.GetValue("TIPO", "") + " " + _jobItemInfo.label, true, _currentRegularFontSize);
             FppUtility.RepStyle.SetBoldCellStyle(headerTable.Cells[0, 3], FppTranslatorMsg.GetValue("MISURE", "") + " " + string.Format("{0}x{1}", MeasurementUnits.FormatDistance(L, true, false, -1, -1, false, false), MeasurementUnits.FormatDistance(H, true, false, -1, -1, false, false)), true, _currentRegularFontSize);
@@ -390,13 +390,13 @@ namespace DorraLor.FpReport.Reports
 
 
             headerTable.Cells[0, 4].SpanCols = 2;
-            tmp.Children.Add(headerTable);
+            headerArea.Children.Add(headerTable);
             // "prev.right" places the table to the right of the drawing. The Y expression
             // evaluates to 0, so the table is aligned with the drawing's top.
             headerTable.X = "prev.right";
             headerTable.Y = "prev.height-prev.height";
 
-            return tmp;
+            return headerArea;
         }
    
         // Profile Section
@@ -553,7 +553,7 @@ namespace DorraLor.FpReport.Reports
         // Fittings Section
         private void AddFittings(List<Tuple<XElement, string, string, string,string>> FittingLit, int Qta)
         {
-            string temp = string.Empty;
+            string currentType = string.Empty;
             string currentClassType = string.Empty;
             bool setBackColor = false;
 
@@ -576,17 +576,17 @@ namespace DorraLor.FpReport.Reports
             //Count current rows
 
             currentFitRowCount = this.Rows.Count - 1;
-            int flg = 0;
+            int matchFound = 0;
             foreach(Tuple<XElement, string, string, string,string> iObj in FittingLit)
             {
                 // If no job fitting matches brand, series and code, fitting stays a fresh default
-                // and flg stays 0. In that case no data row is printed for this entry.
+                // and matchFound stays 0. In that case no data row is printed for this entry.
                 FPProItemData fitting = new FPProItemData();
                 foreach (FPProItemData item in tempFilterFit)
                 {
                     if (iObj.Item3 == item.brand && iObj.Item4 == item.series && iObj.Item5 == item.code)
                     {
-                        flg = 1;
+                        matchFound = 1;
                         fitting =item;//set current fitting for fitting quantity check
 
                         break;
@@ -597,7 +597,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     // && binds tighter than ||. A header starts on the first fitting, on any type
                     // change, or on a class change only when a match was found.
-                    if (string.IsNullOrEmpty(temp) || !temp.Equals(fitting.Type.ToString()) || !currentClassType.Equals(fitting.classType) && flg == 1)
+                    if (string.IsNullOrEmpty(currentType) || !currentType.Equals(fitting.Type.ToString()) || !currentClassType.Equals(fitting.classType) && matchFound == 1)
                     {
                         _jobItemInfo.AddFittingSerie(fitting.series);
                         string treat = string.Format("{0} - {1} - {2}", fitting.treatment.color, fitting.treatment.description,fitting.treatment.name);
@@ -648,16 +648,16 @@ namespace DorraLor.FpReport.Reports
 
 
                         this.Cells[_currentFitInd, clrCol].RenderObject = headerTable;
-                        temp = fitting.Type.ToString();
+                        currentType = fitting.Type.ToString();
                         currentClassType = fitting.classType;
                         // Reset so that the first data row after each column header is shaded (it
                         // is toggled just below).
                         setBackColor = false;
                       
                     }
-                    if (flg == 1)
+                    if (matchFound == 1)
                     {
-                        flg = 0;
+                        matchFound = 0;
                         _currentFitInd++;
                         setBackColor = !setBackColor;
                         if (_currentFitInd > this.Rows.Count - 2)
@@ -841,10 +841,10 @@ namespace DorraLor.FpReport.Reports
             // rows that follow come from every matching entry.
             if (_mainMenuExp.chkManufacturingLstShowMAc.IsChecked.Value)
             {
-                bool flg = false;
+                bool macBackColor = false;
                 // Machining shading starts opposite to the profile row, so the first machining row
                 // contrasts with it.
-                flg = !setBackColor;
+                macBackColor = !setBackColor;
                 for (int i = 0; i < _jobItemInfo.MACList.Count(); i++)
                 {
                     FPProItemData item = _jobItemInfo.MACList.ElementAt(i);
@@ -879,15 +879,15 @@ namespace DorraLor.FpReport.Reports
                             this.Rows[this.Rows.Count - 2].Height = 3.5;
 
                             int currRow = this.Rows.Count - 2;
-                            // flg is passed by ref and toggled for each machining row, so shading
+                            // macBackColor is passed by ref and toggled for each machining row, so shading
                             // alternates across all entries.
-                            RenderMacInfo(ref defaultTempHeight, ref  totPgs, lstCellsPgHeaderRowIndex, ref currRow, ref flg,item,machining);
+                            RenderMacInfo(ref defaultTempHeight, ref  totPgs, lstCellsPgHeaderRowIndex, ref currRow, ref macBackColor,item,machining);
                       
                         }
                     }
                 }
                 if (_jobItemInfo.MACList.Count > 0)
-                setBackColor = !flg;
+                setBackColor = !macBackColor;
                 
             }
             else
@@ -1067,7 +1067,7 @@ namespace DorraLor.FpReport.Reports
             }
 
             // The first glass row is shaded, and later rows alternate.
-            bool flg = true;
+            bool setBackColor = true;
             foreach (FPProItemData item in tempFilterGls)
             {
                 currentRowItem++;
@@ -1083,18 +1083,18 @@ namespace DorraLor.FpReport.Reports
                 body.Cols[5].Width = 4;
                 body.Cols[6].Width = 15;
                 body.Cols[7].Width = 11;
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 0], item.code, true, flg, _currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 1], item.Description, true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 0], item.code, true, setBackColor, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 1], item.Description, true, setBackColor, _currentRegularFontSize);
                 // ous 1 marks a non-rectangular shape. Every other value prints as rectangular.
                 if (item.ous == 1)
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, setBackColor, _currentRegularFontSize);
                 }
                 else
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, setBackColor, _currentRegularFontSize);
                 }
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 2], Qta.ToString(), true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 2], Qta.ToString(), true, setBackColor, _currentRegularFontSize);
                 
                 try
                 {
@@ -1120,7 +1120,7 @@ namespace DorraLor.FpReport.Reports
                                 // exception is an ArgumentException, so the catch below clears the
                                 // form column instead.
                                 int index = classicINFO[i].IndexOf(")");
-                                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 5], ("") + classicINFO[i].Substring(1, index-1) + (""), true, flg, _currentRegularFontSize);
+                                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 5], ("") + classicINFO[i].Substring(1, index-1) + (""), true, setBackColor, _currentRegularFontSize);
                                 // Ends the loop, so the first matching entry wins.
                                 i = classicINFO.Length - 0;
                             }
@@ -1129,35 +1129,35 @@ namespace DorraLor.FpReport.Reports
                 }
                 catch (ArgumentException ex)
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], " ", true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], " ", true, setBackColor, _currentRegularFontSize);
                 }
 
                 if (string.IsNullOrEmpty(item.barCode))
                 {
                     if (FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.id), true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.id), true, setBackColor, _currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.id, true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.id, true, setBackColor, _currentRegularFontSize);
                     }
                 }
                 else
                 {
                     if (FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.barCode), true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.barCode), true, setBackColor, _currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.barCode, true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.barCode, true, setBackColor, _currentRegularFontSize);
                     }
                 }
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 3], MeasurementUnits.FormatDistance(item.length, true, false, -1, -1, false, false) + "x" + MeasurementUnits.FormatDistance(item.height, true, false, -1, -1, false, false), true, flg, _currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 7], " ", true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 3], MeasurementUnits.FormatDistance(item.length, true, false, -1, -1, false, false) + "x" + MeasurementUnits.FormatDistance(item.height, true, false, -1, -1, false, false), true, setBackColor, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 7], " ", true, setBackColor, _currentRegularFontSize);
                 this.Cells[currentRowItem, 0].RenderObject = body;
-                flg = !flg;
+                setBackColor = !setBackColor;
             }
 
             
@@ -1236,7 +1236,7 @@ namespace DorraLor.FpReport.Reports
             }
 
             // The first panel row is shaded, and later rows alternate.
-            bool flg = true;
+            bool setBackColor = true;
             foreach (FPProItemData item in tempFilterPAL)
             {
                 currentRowItem++;
@@ -1252,17 +1252,17 @@ namespace DorraLor.FpReport.Reports
                 body.Cols[5].Width = 4;
                 body.Cols[6].Width = 15;
                 body.Cols[7].Width = 11;
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 0], item.code, true, flg, _currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 1], item.Description, true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 0], item.code, true, setBackColor, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 1], item.Description, true, setBackColor, _currentRegularFontSize);
                 if (item.ous == 1)
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("N_RETTANGOLARE", ""), true, setBackColor, _currentRegularFontSize);
                 }
                 else
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], FppTranslatorMsg.GetValue("RETTANGOLARE", ""), true, setBackColor, _currentRegularFontSize);
                 }
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 2], Qta.ToString(), true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 2], Qta.ToString(), true, setBackColor, _currentRegularFontSize);
 
                 try
                 {
@@ -1284,7 +1284,7 @@ namespace DorraLor.FpReport.Reports
                             if (classicINFO[i].IndexOf(key) >= 0)
                             {
                                 int index = classicINFO[i].IndexOf(")");
-                                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 5], ("") + classicINFO[i].Substring(1, index - 1) + (""), true, flg, _currentRegularFontSize);
+                                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 5], ("") + classicINFO[i].Substring(1, index - 1) + (""), true, setBackColor, _currentRegularFontSize);
                                 // Ends the loop at the first matching entry.
                                 i = classicINFO.Length - 0;
                             }
@@ -1293,35 +1293,35 @@ namespace DorraLor.FpReport.Reports
                 }
                 catch (ArgumentException ex)
                 {
-                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], " ", true, flg, _currentRegularFontSize);
+                    FppUtility.RepStyle.SetCellStyle(body.Cells[0, 4], " ", true, setBackColor, _currentRegularFontSize);
                 }
 
                 if (string.IsNullOrEmpty(item.barCode))
                 {
                     if (FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.id), true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.id), true, setBackColor, _currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.id, true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.id, true, setBackColor, _currentRegularFontSize);
                     }
                 }
                 else
                 {
                     if (FPProIni.General.OnlyNumDigits == "YES")
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.barCode), true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], FppUtility.ConvertOnlyDigitsId(item.barCode), true, setBackColor, _currentRegularFontSize);
                     }
                     else
                     {
-                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.barCode, true, flg, _currentRegularFontSize);
+                        FppUtility.RepStyle.SetCellStyle(body.Cells[0, 6], item.barCode, true, setBackColor, _currentRegularFontSize);
                     }
                 }
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 3], MeasurementUnits.FormatDistance(item.length, true, false, -1, -1, false, false) + "x" + MeasurementUnits.FormatDistance(item.height, true, false, -1, -1, false, false), true, flg, _currentRegularFontSize);
-                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 7], " ", true, flg, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 3], MeasurementUnits.FormatDistance(item.length, true, false, -1, -1, false, false) + "x" + MeasurementUnits.FormatDistance(item.height, true, false, -1, -1, false, false), true, setBackColor, _currentRegularFontSize);
+                FppUtility.RepStyle.SetCellStyle(body.Cells[0, 7], " ", true, setBackColor, _currentRegularFontSize);
                 this.Cells[currentRowItem, 0].RenderObject = body;
-                flg = !flg;
+                setBackColor = !setBackColor;
             }
         }
 
