@@ -156,11 +156,11 @@ namespace DorraLor.FpReport.Templates
                 int i = 0;
                 foreach (XElement xcolumn in xcolDefinitions.Elements(COLUMN))
                 {
-                    int dummy= 0;
+                    int widthNumber= 0;
                     Unit width = (Unit)0;
 
-                    if (int.TryParse(xcolumn.Attribute(WIDTH).Value, out dummy))
-                        width = (Unit)dummy;
+                    if (int.TryParse(xcolumn.Attribute(WIDTH).Value, out widthNumber))
+                        width = (Unit)widthNumber;
                     else
                         if (xcolumn.Attribute(WIDTH).Value.EndsWith("%"))
                         {
@@ -187,24 +187,24 @@ namespace DorraLor.FpReport.Templates
             {
                 if (xTableRow.Attribute(HEIGHT) != null)
                 {
-                    int dummy = 0;
-                    Unit width = (Unit)0;
+                    int heightNumber = 0;
+                    Unit height = (Unit)0;
                     // Heights follow the column width rules, except an unrecognised value does not
                     // throw and stays at 0.
-                    if (int.TryParse(xTableRow.Attribute(HEIGHT).Value, out dummy))
-                        width = (Unit)dummy;
+                    if (int.TryParse(xTableRow.Attribute(HEIGHT).Value, out heightNumber))
+                        height = (Unit)heightNumber;
                     else
                         if (xTableRow.Attribute(HEIGHT).Value.EndsWith("%"))
                         {
-                            width = (Unit)xTableRow.Attribute(HEIGHT).Value;
+                            height = (Unit)xTableRow.Attribute(HEIGHT).Value;
                         }
                         else
                             if (xTableRow.Attribute(HEIGHT).Value.EndsWith("*"))
                             {
-                                width = (Unit)"100%";
+                                height = (Unit)"100%";
                             }
 
-                    tr.AddTableRowDefs(new TableRowDefRep(width));
+                    tr.AddTableRowDefs(new TableRowDefRep(height));
                 }
                 else
                 {
