@@ -363,7 +363,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     Rows.Insert(Rows.Count - 1);
                     rowIndex++;
-                    string ret = "";
+                    string glassCodes = "";
                     Dictionary<string, string> mydict = new Dictionary<string, string>();
                     for (int i = 0; i < jobItemInfoB.GLSList.Count; i++)
                     {
@@ -374,12 +374,12 @@ namespace DorraLor.FpReport.Reports
                             if (jobItemInfoB.GLSList.ElementAt(i).treatment.name != "")
                             {
                                 mydict.Add(jobItemInfoB.GLSList.ElementAt(i).code + jobItemInfoB.GLSList.ElementAt(i).treatment.name.ToString(), jobItemInfoB.GLSList.ElementAt(i).code + "(" + jobItemInfoB.GLSList.ElementAt(i).treatment.name.ToString() + ") ");
-                                ret = ret + jobItemInfoB.GLSList.ElementAt(i).code + "(" + jobItemInfoB.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
+                                glassCodes = glassCodes + jobItemInfoB.GLSList.ElementAt(i).code + "(" + jobItemInfoB.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
                             }
                             else
                             {
                                 mydict.Add(jobItemInfoB.GLSList.ElementAt(i).code, jobItemInfoB.GLSList.ElementAt(i).code);
-                                ret = ret + jobItemInfoB.GLSList.ElementAt(i).code + " ";
+                                glassCodes = glassCodes + jobItemInfoB.GLSList.ElementAt(i).code + " ";
                             }
                         }
                         catch (ArgumentException)
@@ -388,10 +388,10 @@ namespace DorraLor.FpReport.Reports
                         }
 
                     }
-                    AddOption(rowIndex, 0, FppTranslatorMsg.GetValue("VETRI", ":"), ret);
+                    AddOption(rowIndex, 0, FppTranslatorMsg.GetValue("VETRI", ":"), glassCodes);
                     if (jobItemInfoA != null)
                     {
-                        ret = "";
+                        glassCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoA.GLSList.Count; i++)
                         {
@@ -400,12 +400,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoA.GLSList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoA.GLSList.ElementAt(i).code + jobItemInfoA.GLSList.ElementAt(i).treatment.name.ToString(), jobItemInfoA.GLSList.ElementAt(i).code + "(" + jobItemInfoA.GLSList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoA.GLSList.ElementAt(i).code + "(" + jobItemInfoA.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    glassCodes = glassCodes + jobItemInfoA.GLSList.ElementAt(i).code + "(" + jobItemInfoA.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoA.GLSList.ElementAt(i).code, jobItemInfoA.GLSList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoA.GLSList.ElementAt(i).code + " ";
+                                    glassCodes = glassCodes + jobItemInfoA.GLSList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -413,11 +413,11 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 2, FppTranslatorMsg.GetValue("VETRI", ":"), ret);
+                        AddOption(rowIndex, 2, FppTranslatorMsg.GetValue("VETRI", ":"), glassCodes);
                     }
                     if (jobItemInfoC != null)
                     {
-                        ret = "";
+                        glassCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoC.GLSList.Count; i++)
                         {
@@ -426,12 +426,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoC.GLSList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoC.GLSList.ElementAt(i).code + jobItemInfoC.GLSList.ElementAt(i).treatment.name.ToString(), jobItemInfoC.GLSList.ElementAt(i).code + "(" + jobItemInfoC.GLSList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoC.GLSList.ElementAt(i).code + "(" + jobItemInfoC.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    glassCodes = glassCodes + jobItemInfoC.GLSList.ElementAt(i).code + "(" + jobItemInfoC.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoC.GLSList.ElementAt(i).code, jobItemInfoC.GLSList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoC.GLSList.ElementAt(i).code + " ";
+                                    glassCodes = glassCodes + jobItemInfoC.GLSList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -439,11 +439,11 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 4, FppTranslatorMsg.GetValue("VETRI", ":"), ret);
+                        AddOption(rowIndex, 4, FppTranslatorMsg.GetValue("VETRI", ":"), glassCodes);
                     }
                     if (jobItemInfoD != null)
                     {
-                        ret = "";
+                        glassCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoD.GLSList.Count; i++)
                         {
@@ -452,12 +452,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoD.GLSList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoD.GLSList.ElementAt(i).code + jobItemInfoD.GLSList.ElementAt(i).treatment.name.ToString(), jobItemInfoD.GLSList.ElementAt(i).code + "(" + jobItemInfoD.GLSList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoD.GLSList.ElementAt(i).code + "(" + jobItemInfoD.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    glassCodes = glassCodes + jobItemInfoD.GLSList.ElementAt(i).code + "(" + jobItemInfoD.GLSList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoD.GLSList.ElementAt(i).code, jobItemInfoD.GLSList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoD.GLSList.ElementAt(i).code + " ";
+                                    glassCodes = glassCodes + jobItemInfoD.GLSList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -465,7 +465,7 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 6, FppTranslatorMsg.GetValue("VETRI", ":"), ret);
+                        AddOption(rowIndex, 6, FppTranslatorMsg.GetValue("VETRI", ":"), glassCodes);
                     }
 
                 }
@@ -476,7 +476,7 @@ namespace DorraLor.FpReport.Reports
                 {
                     Rows.Insert(Rows.Count - 1);
                     rowIndex++;
-                    string ret = "";
+                    string panelCodes = "";
                     Dictionary<string, string> mydict = new Dictionary<string, string>();
                     for (int i = 0; i < jobItemInfoB.PANList.Count; i++)
                     {
@@ -485,12 +485,12 @@ namespace DorraLor.FpReport.Reports
                             if (jobItemInfoB.PANList.ElementAt(i).treatment.name != "")
                             {
                                 mydict.Add(jobItemInfoB.PANList.ElementAt(i).code + jobItemInfoB.PANList.ElementAt(i).treatment.name.ToString(), jobItemInfoB.PANList.ElementAt(i).code + "(" + jobItemInfoB.PANList.ElementAt(i).treatment.name.ToString() + ") ");
-                                ret = ret + jobItemInfoB.PANList.ElementAt(i).code + "(" + jobItemInfoB.PANList.ElementAt(i).treatment.name.ToString() + ") ";
+                                panelCodes = panelCodes + jobItemInfoB.PANList.ElementAt(i).code + "(" + jobItemInfoB.PANList.ElementAt(i).treatment.name.ToString() + ") ";
                             }
                             else
                             {
                                 mydict.Add(jobItemInfoB.PANList.ElementAt(i).code, jobItemInfoB.PANList.ElementAt(i).code);
-                                ret = ret + jobItemInfoB.PANList.ElementAt(i).code + " ";
+                                panelCodes = panelCodes + jobItemInfoB.PANList.ElementAt(i).code + " ";
                             }
                         }
                         catch (ArgumentException)
@@ -498,10 +498,10 @@ namespace DorraLor.FpReport.Reports
                             System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                         }
                     }
-                    AddOption(rowIndex, 0, FppTranslatorMsg.GetValue("PANNELLI_2", ""), ret);
+                    AddOption(rowIndex, 0, FppTranslatorMsg.GetValue("PANNELLI_2", ""), panelCodes);
                     if (jobItemInfoA != null)
                     {
-                        ret = "";
+                        panelCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoA.PANList.Count; i++)
                         {
@@ -510,12 +510,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoA.PANList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoA.PANList.ElementAt(i).code + jobItemInfoA.PANList.ElementAt(i).treatment.name.ToString(), jobItemInfoA.PANList.ElementAt(i).code + "(" + jobItemInfoA.PANList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoA.PANList.ElementAt(i).code + "(" + jobItemInfoA.PANList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    panelCodes = panelCodes + jobItemInfoA.PANList.ElementAt(i).code + "(" + jobItemInfoA.PANList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoA.PANList.ElementAt(i).code, jobItemInfoA.PANList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoA.PANList.ElementAt(i).code + " ";
+                                    panelCodes = panelCodes + jobItemInfoA.PANList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -523,11 +523,11 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 2, FppTranslatorMsg.GetValue("PANNELLI_2", ""), ret);
+                        AddOption(rowIndex, 2, FppTranslatorMsg.GetValue("PANNELLI_2", ""), panelCodes);
                     }
                     if (jobItemInfoC != null)
                     {
-                        ret = "";
+                        panelCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoC.PANList.Count; i++)
                         {
@@ -536,12 +536,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoC.PANList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoC.PANList.ElementAt(i).code + jobItemInfoC.PANList.ElementAt(i).treatment.name.ToString(), jobItemInfoC.PANList.ElementAt(i).code + "(" + jobItemInfoC.PANList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoC.PANList.ElementAt(i).code + "(" + jobItemInfoC.PANList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    panelCodes = panelCodes + jobItemInfoC.PANList.ElementAt(i).code + "(" + jobItemInfoC.PANList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoC.PANList.ElementAt(i).code, jobItemInfoC.PANList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoC.PANList.ElementAt(i).code + " ";
+                                    panelCodes = panelCodes + jobItemInfoC.PANList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -549,11 +549,11 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 4, FppTranslatorMsg.GetValue("PANNELLI_2", ""), ret);
+                        AddOption(rowIndex, 4, FppTranslatorMsg.GetValue("PANNELLI_2", ""), panelCodes);
                     }
                     if (jobItemInfoD != null)
                     {
-                        ret = "";
+                        panelCodes = "";
                         mydict.Clear();
                         for (int i = 0; i < jobItemInfoD.PANList.Count; i++)
                         {
@@ -562,12 +562,12 @@ namespace DorraLor.FpReport.Reports
                                 if (jobItemInfoD.PANList.ElementAt(i).treatment.name != "")
                                 {
                                     mydict.Add(jobItemInfoD.PANList.ElementAt(i).code + jobItemInfoD.PANList.ElementAt(i).treatment.name.ToString(), jobItemInfoD.PANList.ElementAt(i).code + "(" + jobItemInfoD.PANList.ElementAt(i).treatment.name.ToString() + ") ");
-                                    ret = ret + jobItemInfoD.PANList.ElementAt(i).code + "(" + jobItemInfoD.PANList.ElementAt(i).treatment.name.ToString() + ") ";
+                                    panelCodes = panelCodes + jobItemInfoD.PANList.ElementAt(i).code + "(" + jobItemInfoD.PANList.ElementAt(i).treatment.name.ToString() + ") ";
                                 }
                                 else
                                 {
                                     mydict.Add(jobItemInfoD.PANList.ElementAt(i).code, jobItemInfoD.PANList.ElementAt(i).code);
-                                    ret = ret + jobItemInfoD.PANList.ElementAt(i).code + " ";
+                                    panelCodes = panelCodes + jobItemInfoD.PANList.ElementAt(i).code + " ";
                                 }
                             }
                             catch (ArgumentException)
@@ -575,7 +575,7 @@ namespace DorraLor.FpReport.Reports
                                 System.Console.WriteLine("An element with Key = \"txt\" already exists.");
                             }
                         }
-                        AddOption(rowIndex, 6, FppTranslatorMsg.GetValue("PANNELLI_2", ""), ret);
+                        AddOption(rowIndex, 6, FppTranslatorMsg.GetValue("PANNELLI_2", ""), panelCodes);
                     }
 
                     
@@ -714,11 +714,11 @@ namespace DorraLor.FpReport.Reports
                     }
                     else
                     {
-                        int test = Template.Default(doc).BodyHeightDefaultPage;
+                        int bodyHeightDefaultPage = Template.Default(doc).BodyHeightDefaultPage;
                         // On later pages the count of bands on the current page, plus one, times
                         // the band height, is compared with the default page body height. Example:
                         // height 50 and page 240 → the break comes when the count + 1 reaches 5.
-                        if (rigaInMMperSalto * (contIgualealDefaultPage + 1) > test && _currPage > 1)
+                        if (rigaInMMperSalto * (contIgualealDefaultPage + 1) > bodyHeightDefaultPage && _currPage > 1)
                         {
                             salto = true;
                             _currPage++;
