@@ -278,15 +278,15 @@ namespace DorraLor.FpReport.Reports
 
             for (int i = 0; i < this._jobItemInfo.LSAList.Count; i++)
             {
-                FPProItemData lst = this._jobItemInfo.LSAList[i];
-                double angleSx = lst.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.MachiningsList, lst.ProfileMirroring)];
-                double angleDx = lst.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.MachiningsList, lst.ProfileMirroring)];
+                FPProItemData lsa = this._jobItemInfo.LSAList[i];
+                double angleSx = lsa.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.MachiningsList, lsa.ProfileMirroring)];
+                double angleDx = lsa.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.MachiningsList, lsa.ProfileMirroring)];
                 angleSx = Math.Round(angleSx, 2);
                 angleDx = Math.Round(angleDx, 2);
                 // Arched profiles take their length from the arc cutting-list index and use
                 // quantity and classType instead. Both kinds go into one list so they can be
                 // grouped together.
-                _currentProf = new ProfileManLstview(lst.Description, lst.code, lst.Values[_mainMenuExp.GetValuesIdx_Lunghezza(MainMenuExp.ValuesIdxType.CuttingListArc)], lst.quantity, lst.classType, angleSx, angleDx, lst.id, lst.item, lst.barCode);
+                _currentProf = new ProfileManLstview(lsa.Description, lsa.code, lsa.Values[_mainMenuExp.GetValuesIdx_Lunghezza(MainMenuExp.ValuesIdxType.CuttingListArc)], lsa.quantity, lsa.classType, angleSx, angleDx, lsa.id, lsa.item, lsa.barCode);
                 lstAll.Add(_currentProf);
             }
             

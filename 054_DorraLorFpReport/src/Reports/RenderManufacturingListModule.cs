@@ -442,26 +442,26 @@ namespace DorraLor.FpReport.Reports
 
             for (int iSA = 0; iSA < _jobItemInfo.LSAList.Count; iSA++)
             {
-                FPProItemData Lst = _jobItemInfo.LSAList[iSA];  // JobItemInfo
-                double angSx = Lst.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.MachiningsList, Lst.ProfileMirroring)]; // Left [0,1] 
-                double angDx = Lst.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.MachiningsList, Lst.ProfileMirroring)]; // Right [2,3]
+                FPProItemData lsa = _jobItemInfo.LSAList[iSA];  // JobItemInfo
+                double angSx = lsa.Values[_mainMenuExp.GetValuesIdx_AngoloSx(MainMenuExp.ValuesIdxType.MachiningsList, lsa.ProfileMirroring)]; // Left [0,1] 
+                double angDx = lsa.Values[_mainMenuExp.GetValuesIdx_AngoloDx(MainMenuExp.ValuesIdxType.MachiningsList, lsa.ProfileMirroring)]; // Right [2,3]
                 //Round angle to the 2nd decimal
                 angSx = Math.Round(angSx, 2);
                 angDx = Math.Round(angDx, 2);
                 foreach (var piece in PiecesLit)
                 {
-                    if (piece.Item4 == Lst.id)
+                    if (piece.Item4 == lsa.id)
                     {
-                        _currentProf = new ProfileManLstview(Lst.ElementTypeDescription, Lst.code, Lst.length, Lst.multiply, Lst.classe, angSx, angDx, Lst.id, Lst.item, Lst.barCode);
+                        _currentProf = new ProfileManLstview(lsa.ElementTypeDescription, lsa.code, lsa.length, lsa.multiply, lsa.classe, angSx, angDx, lsa.id, lsa.item, lsa.barCode);
                         filterprofList.Add(_currentProf);
-                        _jobItemInfo.AddProfileSerie(Lst.series);
-                        if (!string.IsNullOrEmpty(Lst.externalTreatment.name.Trim()))
+                        _jobItemInfo.AddProfileSerie(lsa.series);
+                        if (!string.IsNullOrEmpty(lsa.externalTreatment.name.Trim()))
                         {
-                            _jobItemInfo.AddProfileTreatment(Lst.externalTreatment.name.Trim());
+                            _jobItemInfo.AddProfileTreatment(lsa.externalTreatment.name.Trim());
                         }
-                        if (!string.IsNullOrEmpty(Lst.internalTreatment.name.Trim()))
+                        if (!string.IsNullOrEmpty(lsa.internalTreatment.name.Trim()))
                         {
-                            _jobItemInfo.AddProfileTreatment(Lst.internalTreatment.name.Trim());
+                            _jobItemInfo.AddProfileTreatment(lsa.internalTreatment.name.Trim());
                         }
                         break;
                     }
