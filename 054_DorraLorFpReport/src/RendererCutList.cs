@@ -1335,27 +1335,27 @@ namespace DorraLor.FpReport
                             if (_mainMenuExp.DISEGNI_STRUTT_SEZIONE.IsChecked.Value == true)
                             {
                                 _needNewPageRender = true;
-                                RenderStyleAndSectionsList style2 = new RenderStyleAndSectionsList(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
+                                RenderStyleAndSectionsList style = new RenderStyleAndSectionsList(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
 
-                                wsForItem.Body.Children.Add(style2);
-                                __title = style2.TitleMessage;
+                                wsForItem.Body.Children.Add(style);
+                                __title = style.TitleMessage;
                             }
                             else
                             {
                                 _needNewPageRender = true;
-                                RenderStyle style2 = new RenderStyle(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
+                                RenderStyle style = new RenderStyle(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
 
-                                wsForItem.Body.Children.Add(style2);
-                                __title = style2.TitleMessage;
+                                wsForItem.Body.Children.Add(style);
+                                __title = style.TitleMessage;
                             }
                         }
                         if (_mainMenuExp.chkSeparateFromItemAssembly.IsChecked.Value == true)
                         {
                             _needNewPageRender = true;
-                            RenderAssembly assembly2 = new RenderAssembly(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
+                            RenderAssembly assembly = new RenderAssembly(wsForItem, objItem, itPerPage, _itemsSelected.AsEnumerable().Count());
 
-                            wsForItem.Body.Children.Add(assembly2);
-                            __title = assembly2.TitleMessage;
+                            wsForItem.Body.Children.Add(assembly);
+                            __title = assembly.TitleMessage;
                         }
                         if (_mainMenuExp.chkSeparateFromItemSections.IsChecked.Value == true)
                         {                           
@@ -1559,10 +1559,10 @@ namespace DorraLor.FpReport
                                || _mainMenuExp.chkSeparateFromItemFittings.IsChecked.Value == true && _itemsSelected[i].FITList.Count > 0
                                || _mainMenuExp.chkSeparateFromItemMacs.IsChecked.Value == true && _itemsSelected[i].MACList.Count > 0)
                             {
-                                RenderText emptyText2 = new RenderText();
-                                emptyText2.Text = "";
-                                emptyText2.BreakAfter = BreakEnum.Page;
-                                wsForItem.Body.Children.Add(emptyText2);
+                                RenderText emptyText = new RenderText();
+                                emptyText.Text = "";
+                                emptyText.BreakAfter = BreakEnum.Page;
+                                wsForItem.Body.Children.Add(emptyText);
                             }
                         }
                         else if (i == _itemsSelected.AsEnumerable().Count() - 1)
@@ -1574,10 +1574,10 @@ namespace DorraLor.FpReport
                                || _itemsSelected[_itemsSelected.AsEnumerable().Count() - 1].FITList.Count > 0 && _mainMenuExp.chkSeparateFromItemFittings.IsChecked.Value == true
                                || _itemsSelected[_itemsSelected.AsEnumerable().Count() - 1].MACList.Count > 0 && _mainMenuExp.chkSeparateFromItemMacs.IsChecked.Value == true)
                             {
-                                RenderText emptyText2 = new RenderText();
-                                emptyText2.Text = "";
-                                emptyText2.BreakAfter = BreakEnum.Page;
-                                wsForItem.Body.Children.Add(emptyText2);
+                                RenderText emptyText = new RenderText();
+                                emptyText.Text = "";
+                                emptyText.BreakAfter = BreakEnum.Page;
+                                wsForItem.Body.Children.Add(emptyText);
                                 i++;
                             }
                         }
