@@ -832,7 +832,9 @@ namespace Backup.services
 
         private void createDefaultUser()
         {
-            string query = "INSERT INTO mysql.user VALUES('%', 'fpdealerAdmin', password('ADMIN_PASSWORD_PLACEHOLDER'), 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '', '', '', '', 0, 0, 0, 0); flush privileges; ";
+            // The account's password is the setting fpdealerAdminPassword of the program's .config.
+            string adminPassword = System.Configuration.ConfigurationManager.AppSettings["fpdealerAdminPassword"] ?? "ADMIN_PASSWORD_PLACEHOLDER";
+            string query = "INSERT INTO mysql.user VALUES('%', 'fpdealerAdmin', password('" + escapeLiteral(adminPassword) + "'), 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', '', '', '', '', 0, 0, 0, 0); flush privileges; ";
 
             CreateDataTable.runSQLCommand(query, dbc);
         }
