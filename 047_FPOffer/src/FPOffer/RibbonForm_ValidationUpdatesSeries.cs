@@ -409,6 +409,7 @@ namespace FPOffer
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
                 FPOffer.Utility.Utility.msg("END_load()", FPOffer.Properties.Resources.NOME_APPLICAZIONE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 this.Text = "*** ERRORE *** runCheckUpdate()";
+                this.Enabled = true;
             }
         }
 
