@@ -300,6 +300,7 @@ namespace FPOffer
             catch (Exception ex)
             {
                 FPDLogError.writeLogMessage(ex.Message, ex.StackTrace, Log.LogMsgType.ERROR);
+                this.Enabled = true;
             }
             FPOffer.Utility.Utility.GetAttesaFRM().ChiudiAttesa();
         }

@@ -182,7 +182,7 @@ namespace FPOffer.Preview
                 rforma.reportToPrint(this);
                 // The dialog is modal, so disposal below only happens once the user closes the
                 // preview.
-                rforma.ShowDialog(this._ti.Parent);
+                rforma.ShowDialog(this._ti != null ? this._ti.Parent : null);
                 rforma.Dispose();
                 rforma.Close();
                 rforma = null;
