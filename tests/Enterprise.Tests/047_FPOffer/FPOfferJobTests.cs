@@ -229,6 +229,21 @@ namespace Enterprise.Tests.FPOffer047
             Assert.Equal("fpuser", ConnectionRepository.GetCurrentConnection().DBPassword);
         }
 
+        [Fact]
+        public void TheOpeningTextPreviewOpensWithoutAnOfferText()
+        {
+            bool shown = false;
+            using (FormDriver.Start(f =>
+            {
+                if (!(f is RibbonForm_Preview)) return;
+                shown = true;
+                f.Close();
+            }))
+            using (global::FPOffer.Preview.XtraReport_TestoIniziale report = new global::FPOffer.Preview.XtraReport_TestoIniziale(null, new TemplateReport { FontModel = "Arial" }))
+                report.preview();
+            Assert.True(shown);
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
