@@ -1483,7 +1483,8 @@ namespace FPOffer
             try
             {
                 // The id is read before the DELETE. Type 2 rows removed by this statement may hold
-                // the current maximum, in which case the id is still counted above them.
+                // the current maximum, in which case the id is still counted above them. Each
+                // copied row takes the next id from it, in the order of the type 1 ids.
                 int max_IdReportModel = getNewIdReportModel();
 
                 MySqlConnection MySql_Connection = ConnectionRepository.mySqlConnection;
@@ -1498,7 +1499,7 @@ namespace FPOffer
                 // or more.
                 command.CommandText = "DELETE FROM reportmodel WHERE FKIdReportTypeModel = 2; " +
                 "INSERT INTO reportmodel (IdReportModel, FKIdReportTypeModel, FKIdReportStyleModel, FKIdStyleCoverFront, FKIdStyleCoverBack, FKIdStylePage, IdLanguageModel, LogoSCF, LogoWidthSCF, LogoHeightSCF, LogoLocationXSCF, LogoLocationYSCF, LogoSCB, LogoWidthSCB, LogoHeightSCB, LogoLocationXSCB, LogoLocationYSCB, LogoSP, LogoWidthSP, LogoHeightSP, LogoLocationXSP, LogoLocationYSP, TitleSCF, TitleSCB, CompanyImage, CompanyRTF, DatiDittaRTF, TestoInRTF, TestoFiRTF, CondzioniGeneraliDiVenditaRTF, StampaTestoIn, StampaTestoFi, StampaCompany, StampaCondizioniGeneraliDiVendita, FontModel, CompanyLayoutPage, Fascicola, ShowLogoSCF, ShowLogoSCB, ShowLogoSP, TitleSizeSCF, TitleSizeSCB, TitleColorSCF, TitleColorSCB) " +
-                "SELECT " + max_IdReportModel + ", 2, FKIdReportStyleModel, FKIdStyleCoverFront, FKIdStyleCoverBack, FKIdStylePage, IdLanguageModel, LogoSCF, LogoWidthSCF, LogoHeightSCF, LogoLocationXSCF, LogoLocationYSCF, LogoSCB, LogoWidthSCB, LogoHeightSCB, LogoLocationXSCB, LogoLocationYSCB, LogoSP, LogoWidthSP, LogoHeightSP, LogoLocationXSP, LogoLocationYSP, TitleSCF, TitleSCB, CompanyImage, CompanyRTF, DatiDittaRTF, TestoInRTF, TestoFiRTF, CondzioniGeneraliDiVenditaRTF, StampaTestoIn, StampaTestoFi, 0, 0, FontModel, CompanyLayoutPage, 0, ShowLogoSCF, ShowLogoSCB, ShowLogoSP, TitleSizeSCF, TitleSizeSCB, TitleColorSCF, TitleColorSCB FROM reportmodel WHERE FKIdReportTypeModel = 1 ";
+                "SELECT " + max_IdReportModel + " + (SELECT COUNT(*) FROM reportmodel r WHERE r.FKIdReportTypeModel = 1 AND r.IdReportModel < reportmodel.IdReportModel), 2, FKIdReportStyleModel, FKIdStyleCoverFront, FKIdStyleCoverBack, FKIdStylePage, IdLanguageModel, LogoSCF, LogoWidthSCF, LogoHeightSCF, LogoLocationXSCF, LogoLocationYSCF, LogoSCB, LogoWidthSCB, LogoHeightSCB, LogoLocationXSCB, LogoLocationYSCB, LogoSP, LogoWidthSP, LogoHeightSP, LogoLocationXSP, LogoLocationYSP, TitleSCF, TitleSCB, CompanyImage, CompanyRTF, DatiDittaRTF, TestoInRTF, TestoFiRTF, CondzioniGeneraliDiVenditaRTF, StampaTestoIn, StampaTestoFi, 0, 0, FontModel, CompanyLayoutPage, 0, ShowLogoSCF, ShowLogoSCB, ShowLogoSP, TitleSizeSCF, TitleSizeSCB, TitleColorSCF, TitleColorSCB FROM reportmodel WHERE FKIdReportTypeModel = 1 ";
                 int result = command.ExecuteNonQuery();
                 if (result >= 1)
                 {

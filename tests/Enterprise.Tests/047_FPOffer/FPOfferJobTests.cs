@@ -244,6 +244,24 @@ namespace Enterprise.Tests.FPOffer047
             Assert.True(shown);
         }
 
+        [Fact]
+        public void TheReducedOfferCopiesEachModelOfTheOfferUnderItsOwnId()
+        {
+            ConnectionRepository.InizializeConnection();
+            try
+            {
+                FPOfferEnv.Exec(FPOfferEnv.Db, "INSERT INTO reportmodel (IdReportModel, FKIdReportTypeModel, FKIdReportStyleModel, FKIdStyleCoverFront, FKIdStyleCoverBack, FKIdStylePage, IdLanguageModel) VALUES (901, 1, 1, 1, 1, 1, 1)");
+                TemplateReport.saveConfigurazione_OffertaPerIlClienteRidotta();
+                Assert.Equal(FPOfferEnv.Query("SELECT IdLanguageModel FROM reportmodel WHERE FKIdReportTypeModel = 1 ORDER BY IdLanguageModel").Rows.Cast<DataRow>().Select(r => r[0].ToString()),
+                    FPOfferEnv.Query("SELECT IdLanguageModel FROM reportmodel WHERE FKIdReportTypeModel = 2 ORDER BY IdLanguageModel").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            }
+            finally
+            {
+                FPOfferEnv.Exec(FPOfferEnv.Db, "DELETE FROM reportmodel WHERE IdReportModel = 901 OR FKIdReportTypeModel = 2");
+                FPOfferEnv.Exec(FPOfferEnv.Db, "DELETE FROM serie WHERE FKIdReportType = 2");
+            }
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
