@@ -930,8 +930,8 @@ namespace FPOffer
                             // placeholder and a parameter at the same position.
                             command_Model_Access.CommandText = "INSERT INTO `reportmodel` (`IdReportModel`,`FKIdReportTypeModel`, `FKIdReportStyleModel`, `FKIdStyleCoverFront`, `FKIdStyleCoverBack`, `FKIdStylePage`, `IdLanguageModel`, `LogoSCF`, `LogoWidthSCF`, `LogoHeightSCF`, `LogoLocationXSCF`, `LogoLocationYSCF`, `LogoSCB`, `LogoWidthSCB`, `LogoHeightSCB`, `LogoLocationXSCB`, `LogoLocationYSCB`, `LogoSP`, `LogoWidthSP`, `LogoHeightSP`, `LogoLocationXSP`, `LogoLocationYSP`, `TitleSCF`, `TitleSCB`, `CompanyImage`, `CompanyRTF`, `DatiDittaRTF`, `TestoInRTF`, `TestoFiRTF`, `CondzioniGeneraliDiVenditaRTF`, `StampaTestoIn`, `StampaTestoFi`, `StampaCompany`, `StampaCondizioniGeneraliDiVendita`, `FontModel`, `CompanyLayoutPage`, `Fascicola`, `ShowLogoSCF`, `ShowLogoSCB`, `ShowLogoSP`, `TitleSizeSCF`, `TitleSizeSCB`, `TitleColorSCF`, `TitleColorSCB`) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
                             command_Model_Access.Parameters.Clear();
-                            // The id is computed from MAX+1 just before the insert and is not
-                            // written back to IdReportModel.
+                            // The id is computed from MAX+1 just before the insert and is
+                            // written back to IdReportModel once the row is stored.
                             command_Model_Access.Parameters.Add("@IdReportModel", OleDbType.BigInt).Value = getNewIdReportModel();
                             command_Model_Access.Parameters.Add("@FKIdReportTypeModel", OleDbType.BigInt).Value = FKIdReportTypeModel;
                             command_Model_Access.Parameters.Add("@FKIdReportStyleModel", OleDbType.BigInt).Value = FKIdReportStyleModel;
@@ -977,6 +977,7 @@ namespace FPOffer
                             command_Model_Access.Parameters.Add("@TitleColorSCF", OleDbType.VarChar).Value = ConnectDB.NZ(TitleForeColorSCF, DBNull.Value);
                             command_Model_Access.Parameters.Add("@TitleColorSCB", OleDbType.VarChar).Value = ConnectDB.NZ(TitleForeColorSCB, DBNull.Value);
                             command_Model_Access.ExecuteNonQuery();
+                            IdReportModel = Convert.ToInt32(command_Model_Access.Parameters["@IdReportModel"].Value);
                         }
                         break;
                     case Connection.DBType.MySQL:
@@ -1108,6 +1109,7 @@ namespace FPOffer
                             command_Model.Parameters.Add("?TitleColorSCF", MySqlDbType.Text).Value = TitleForeColorSCF;
                             command_Model.Parameters.Add("?TitleColorSCB", MySqlDbType.Text).Value = TitleForeColorSCB;
                             command_Model.ExecuteNonQuery();
+                            IdReportModel = Convert.ToInt32(command_Model.Parameters["?IdReportModel"].Value);
                         }
                         break;
                 }

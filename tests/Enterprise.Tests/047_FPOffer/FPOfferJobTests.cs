@@ -245,6 +245,26 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void ANewModelSavedTwiceIsUpdatedTheSecondTime()
+        {
+            ConnectionRepository.InizializeConnection();
+            TemplateReport model = new TemplateReport { FKIdReportTypeModel = 7, FKIdReportStyleModel = 1, FKIdStyleCoverFront = 1, FKIdStyleCoverBack = 1, FKIdStylePage = 1, FontModel = "Arial", TitleSCF = "OFFERTA" };
+            try
+            {
+                Assert.Equal(global::FPOffer.Utility.Utility.SAVE_TYPE_MODEL.INSERT_INTO, model.saveConfigurazione());
+                model.TitleSCF = "OFFERTA 2";
+                Assert.Equal(global::FPOffer.Utility.Utility.SAVE_TYPE_MODEL.UPDATE, model.saveConfigurazione());
+                DataTable rows = FPOfferEnv.Query("SELECT TitleSCF FROM reportmodel WHERE FKIdReportTypeModel = 7");
+                Assert.Single(rows.Rows);
+                Assert.Equal("OFFERTA 2", rows.Rows[0][0]);
+            }
+            finally
+            {
+                FPOfferEnv.Exec(FPOfferEnv.Db, "DELETE FROM reportmodel WHERE FKIdReportTypeModel = 7");
+            }
+        }
+
+        [Fact]
         public void TheReducedOfferCopiesEachModelOfTheOfferUnderItsOwnId()
         {
             ConnectionRepository.InizializeConnection();
