@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using FPOffer;
 using FPOffer.CREATEDB_MY_SQL;
 using FPOffer.DATA_EXCHANGE;
@@ -66,6 +67,23 @@ namespace Enterprise.Tests.FPOffer047
             File.WriteAllText(path, "[DB]\r\nServer=host\r\n[PATH]\r\nRoot=FP\r\n");
             new global::FPOffer.INIUtility.INIFileUtility(path).AddValue("DB", "Port", "3306", true, true);
             Assert.Equal("3306", new global::FPOffer.INIUtility.INIFileUtility(path).ReadValue("DB", "Port"));
+        }
+
+        [Fact]
+        public void AVatRowWithoutDescriptionDoesNotRepeatTheRowBefore()
+        {
+            DataSet_Report ds = new DataSet_Report();
+            ds.VociIVA.Rows.Add(ds.VociIVA.NewRow().ItemArray);
+            ds.VociIVA.Rows[0]["Descrizione"] = "IVA ordinaria";
+            ds.VociIVA.Rows[0]["AliquotaIVA"] = "22";
+            ds.VociIVA.Rows.Add(ds.VociIVA.NewRow().ItemArray);
+            ds.VociIVA.Rows[1]["AliquotaIVA"] = "10";
+            using (global::FPOffer.Stampa.SR_IVA_Mivemex report = new global::FPOffer.Stampa.SR_IVA_Mivemex(null))
+            {
+                report.DataSource = ds;
+                report.CreateDocument();
+                Assert.Single(report.Pages.SelectMany(p => p.Items).Where(i => i.Text == "IVA ordinaria"));
+            }
         }
 
         [Fact]

@@ -195,8 +195,8 @@ namespace FPOffer.Stampa
                     xrLabel_IVA.Text = descrizioneModello;
                 }
                 string descrizione = ((DataRowView)this.GetCurrentRow()).Row["descrizione"].ToString();
-                // An empty description leaves the label and its anchors as they were left by the
-                // previous row, so values can carry over from one row to the next.
+                // An empty description clears the label, so the previous row's text is not
+                // printed again; the anchors stay as the previous row left them.
                 if (descrizione != null && !descrizione.Equals(""))
                 {
                     xrLabel_IVA_1.Text = descrizione;
@@ -208,6 +208,10 @@ namespace FPOffer.Stampa
                     xrLabel_IMPONIBILE.AnchorVertical = VerticalAnchorStyles.Both;
                     xrLabel_SIMBOLO_VALUTA_2.AnchorVertical = VerticalAnchorStyles.Both;
                     xrLabel_TotIVA.AnchorVertical = VerticalAnchorStyles.Both;
+                }
+                else
+                {
+                    xrLabel_IVA_1.Text = "";
                 }
                 string aliquotaIVA = ((DataRowView)this.GetCurrentRow()).Row["AliquotaIVA"].ToString();
                 int valore;
