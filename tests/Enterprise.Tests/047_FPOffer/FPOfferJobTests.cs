@@ -245,6 +245,21 @@ namespace Enterprise.Tests.FPOffer047
         }
 
         [Fact]
+        public void TheSalesConditionsPreviewOpensWithoutTheConditionsPage()
+        {
+            bool shown = false;
+            using (FormDriver.Start(f =>
+            {
+                if (!(f is RibbonForm_Preview)) return;
+                shown = true;
+                f.Close();
+            }))
+            using (global::FPOffer.Preview.XtraReport_CondizioniGenerali report = new global::FPOffer.Preview.XtraReport_CondizioniGenerali(null, new TemplateReport { FontModel = "Arial" }))
+                report.preview();
+            Assert.True(shown);
+        }
+
+        [Fact]
         public void ANewModelSavedTwiceIsUpdatedTheSecondTime()
         {
             ConnectionRepository.InizializeConnection();

@@ -221,9 +221,8 @@ namespace FPOffer.Preview
                 this.CreateDocument();
                 frmPreview.reportToPrint((XtraReport)this);
                 // The preview is modal, so the form is disposed only after the user closes it.
-                // This line runs even when _c is null, and then fails on _c.Parent; the failure is
-                // only logged.
-                frmPreview.ShowDialog(this._c.Parent);
+                // Without the company object it opens with no owner.
+                frmPreview.ShowDialog(this._c != null ? this._c.Parent : null);
                 frmPreview.Dispose();
                 frmPreview.Close();
                 frmPreview = null;

@@ -162,7 +162,7 @@ namespace FPOffer.Preview
                 this.CreateDocument();
                 preview.reportToPrint(this);
                 // Modal; disposal only happens after the user closes the preview.
-                preview.ShowDialog(_cg.Parent);
+                preview.ShowDialog(_cg != null ? _cg.Parent : null);
                 preview.Dispose();
                 preview.Close();
                 preview=null;
