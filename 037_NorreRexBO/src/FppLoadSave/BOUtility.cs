@@ -616,16 +616,20 @@ namespace NorreRex.BO.FppLoadSave
             if (FileNames == null)
                 return null;
 
+            FileHeaderClass firstMatch = null;
             foreach (FileHeaderClass headerFile in FileNames)
             {
                 string fileNameNoExt = System.IO.Path.GetFileNameWithoutExtension(headerFile.FH_FileName);
-                // This is a prefix match on the name without its extension. The first header in
-                // collection order wins, so "AB" also matches "ABC.str".
-                if (fileNameNoExt.StartsWith(fileName))
+                // This is a prefix match on the name without its extension, so "AB" also matches
+                // "ABC.str". A file named exactly "AB" wins; otherwise the first header in
+                // collection order does.
+                if (fileNameNoExt == fileName)
                     return headerFile;
+                if (firstMatch == null && fileNameNoExt.StartsWith(fileName))
+                    firstMatch = headerFile;
             }
 
-            return null;
+            return firstMatch;
         }
 
         //Path dell'ultimo elemento ( blocco o profilo ) visualizzato nella finestra di load save

@@ -186,6 +186,18 @@ namespace Enterprise.Tests.NorreRexBO
         }
 
         [Fact]
+        public void FileTypedInTheName_IsSelectedEvenAfterALongerNameThatStartsTheSame()
+        {
+            using (new FpProIniFile("[SYSTEM]\r\nSTART_PATH={DIR}\r\nLOG_PATH={DIR}/log\r\n"))
+            {
+                var files = new AsyncObservableCollection<FileHeaderClass>(new[] { "ABC.STR", "AB.STR" }.Select(n => new FileHeaderClass(n, "str", false)));
+                var util = new BOUtility();
+                Assert.Equal("AB.STR", util.GetSelectedStructureFileNameFromFileName(files, "AB").FH_FileName);
+                Assert.Equal("ABC.STR", util.GetSelectedStructureFileNameFromFileName(files, "A").FH_FileName);
+            }
+        }
+
+        [Fact]
         public void FileList_BuiltBeforeTheWindowHasAContext_ReportsChangesMadeUnderOne()
         {
             SynchronizationContext previous = SynchronizationContext.Current;
