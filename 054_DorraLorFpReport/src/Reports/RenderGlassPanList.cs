@@ -246,6 +246,11 @@ namespace DorraLor.FpReport.Reports
                 workData =
                 CurrentJob.PANItems.OrderBy(x => x.item).ThenBy(x => x.ous).ThenBy(x => x.code).ToList();
             } //Distinta Pannelli
+            else if (_printType == FPReaderType.FpDogheWin)
+            {
+                workData =
+                CurrentJob.DOGItems.OrderBy(x => x.item).ThenBy(x => x.ous).ThenBy(x => x.code).ToList();
+            } //Distinta Doghe
 
             bool flgAlt;
 
@@ -410,7 +415,7 @@ namespace DorraLor.FpReport.Reports
                 }
                 else
                 {
-                    // Slat records are never merged. Each one stays as its own entry in itemOus.
+                    // Slat records are never merged: a slat that matches an earlier one is left out of itemOus.
                     if (_printType != FPReaderType.FpDogheWin)
                     {
                         // Merging keeps one record per identical piece. The copy of the match gets
