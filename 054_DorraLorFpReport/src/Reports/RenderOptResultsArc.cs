@@ -203,6 +203,14 @@ namespace DorraLor.FpReport.Reports
             if (_mainMenuExp.chkAccountByClassOpt.IsChecked.Value)
             {
                 Dictionary<string, Dictionary<string, List<FPProItemData>>> dctLstGroupedByClassTypeByCode = new Dictionary<string, Dictionary<string, List<FPProItemData>>>();
+                foreach (JobItemInfo position in _jobItems)
+                {
+                    var groupedByCode =
+                            from curlst in position.OPAList
+                            group curlst by curlst.code into gr
+                            select gr;
+                    GroupByProfClass(dctLstGroupedByClassTypeByCode, groupedByCode);
+                }
                 RenderResocontoTable(dctLstGroupedByClassTypeByCode);
             }
         }
