@@ -196,7 +196,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
                                 if ((derivX != 0) && !(float.IsInfinity(derivX) || float.IsNaN(derivX)))
                                 {
-                                    startAngle = Utility.RadianToDegree(1.0f / derivX);
+                                    startAngle = Utility.RadianToDegree((float)Math.Atan2(chgX, dltX));
 
                                 }
                                 else if (float.IsNegativeInfinity(derivX))
@@ -226,7 +226,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
                                 if ((derivY != 0) && !(float.IsInfinity(derivY) || float.IsNaN(derivY)))
                                 {
-                                    endAngle = Utility.RadianToDegree(1.0f / derivY);
+                                    endAngle = Utility.RadianToDegree((float)Math.Atan2(chgY, dltY));
 
                                 }
                                 else if (float.IsNegativeInfinity(derivY))
