@@ -100,11 +100,10 @@ namespace Geometry.gmDocument
         /// <param name="e"></param>
         private void Layer_OnAddingIEntity(object sender, gIEntityEventArgs e)
         {
-            // The layer name is always sent empty, so listeners cannot tell which layer raised the
-            // change.
+            // The name of the layer that raised the change goes with it.
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                            string.Empty,
+                            ((gILayer)sender).LayerName,
                             new gOperationOnIEntityEventArgs(e.IEntity, gEntityOperationType.ADDING)
                        ));
         }
@@ -115,7 +114,7 @@ namespace Geometry.gmDocument
         {
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                           string.Empty,
+                           ((gILayer)sender).LayerName,
                            new gOperationOnIEntityEventArgs(e.IEntity, gEntityOperationType.ADDED)
                       ));
         }
@@ -126,7 +125,7 @@ namespace Geometry.gmDocument
         {
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                            string.Empty,
+                            ((gILayer)sender).LayerName,
                             new gOperationOnIEntityEventArgs(e.IEntity, gEntityOperationType.REMOVING)
                        ));
         }
@@ -137,7 +136,7 @@ namespace Geometry.gmDocument
         {
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                            string.Empty,
+                            ((gILayer)sender).LayerName,
                             new gOperationOnIEntityEventArgs(e.IEntity, gEntityOperationType.REMOVED)
                        ));
         }
@@ -150,7 +149,7 @@ namespace Geometry.gmDocument
             // CLEARING or CLEARED.
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                            string.Empty,
+                            ((gILayer)sender).LayerName,
                             new gOperationOnIEntityEventArgs(null, gEntityOperationType.CLEARING)
                        ));
         }
@@ -161,7 +160,7 @@ namespace Geometry.gmDocument
         {
             if (OnEntityOperation != null)
                 OnEntityOperation(this, new gILayerEventArgs(
-                            string.Empty,
+                            ((gILayer)sender).LayerName,
                             new gOperationOnIEntityEventArgs(null, gEntityOperationType.CLEARED)
                        ));
         }

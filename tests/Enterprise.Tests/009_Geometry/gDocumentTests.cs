@@ -71,5 +71,18 @@ namespace Enterprise.Tests.GeometryTests
             Assert.Equal(2, count);
             Assert.Equal(-3, layer.BoundingBox.Left);
         }
+
+        [Fact]
+        public void ForwardedOperationsCarryTheNameOfTheirLayer()
+        {
+            var doc = new gDocument();
+            var layer = new gLayer("SECTION");
+            var names = new List<string>();
+            doc.Add(layer);
+            doc.OnEntityOperation += (s, e) => names.Add(e.LayerName);
+            layer.Add(new gCircle(new gVertex(0, 0), 3));
+            layer.Clear();
+            Assert.Equal(new[] { "SECTION", "SECTION", "SECTION", "SECTION" }, names.ToArray());
+        }
     }
 }
