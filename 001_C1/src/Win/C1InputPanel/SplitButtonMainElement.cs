@@ -87,7 +87,7 @@ namespace C1.Win.C1InputPanel
 					{
 						this.SetHot(false);
 					}
-					this.owner.OnFocusChanged();
+					this.owner.Component().RaiseClick(true);
 					// The click handler may dispose the component, so the hot state is restored
 					// only if the component is still alive.
 					if (!this.owner.IsMenuItem() && !this.owner.Component().IsDisposed)
