@@ -293,7 +293,6 @@ namespace NorreRex.ViewModel.FacXmlToDxf
             BrareRel.TentitiesList TentFitt = new BrareRel.TentitiesList();
             /// AGGIUNGO FLANGIA DI COLLO COME SAGOMA
             docNeckFlange_filename.EL.AppendTo(ref TentFitt, null, true, TornevioFacXMLInfoConst.PROFILEVIEW);
-            docNeckFlange_filename.EL.ClearEntities();
             docTREV_filename.EL.MoveToOrigin(true);
             docTREV_filename.EL.Translate(Y1, MNT_OffsetX, "");
             docTREV_filename.EL.GetLimits();
@@ -486,6 +485,7 @@ namespace NorreRex.ViewModel.FacXmlToDxf
                 }
             }
 
+            docNeckFlange_filename.EL.ClearEntities();
             /// Aggiunta definitiva testi scognosciuti
             TentFitt.GetLimits();
             PiecesDescrPlacesDefinition(CoordText, TentFitt.xmin, TentFitt.ymin, TentFitt.xmax, TentFitt.ymax);

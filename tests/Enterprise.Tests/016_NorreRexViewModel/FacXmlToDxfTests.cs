@@ -57,5 +57,46 @@ namespace Enterprise.Tests.NorreRexViewModel
             Assert.True(Mullion("G1").HasSameFixing(Mullion("G1")));
             Assert.False(Mullion("G1").HasSameFixing(Mullion("G2")));
         }
+
+        private static string Dxf(params string[] entities)
+        {
+            return "0\r\nSECTION\r\n2\r\nENTITIES\r\n" + string.Join("\r\n", entities) + "\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n";
+        }
+
+        private static MntTrvComponent Component(string code, string dxf, TornevioFacXMLInfoConst.SNC_Type type, List<string> contacts)
+        {
+            return new MntTrvComponent("S70", code, dxf, (int)type, 0, 3000, 20, 10, 5, 5, 0, 0, false, false, 0,
+                "", "", "", "", "", "", "", "", "", contacts, "", "", "", "", 0, 0);
+        }
+
+        [Fact]
+        public void AddDxfCompFitt_DrawsAndLabelsAFixingWhoseContactLiesOnTheCollar()
+        {
+            using (var dir = new TempDir())
+            {
+                dir.File("COLLAR.dxf", Dxf("0", "LINE", "8", "0", "10", "0.0", "20", "0.0", "11", "20.0", "21", "10.0",
+                                           "0", "TEXT", "8", "0", "10", "5.0", "20", "5.0", "40", "1.0", "1", "G1|5,5,0,0|0,0|4"));
+                dir.File("PIPE.dxf", Dxf("0", "LINE", "8", "0", "10", "0.0", "20", "0.0", "11", "50.0", "21", "20.0"));
+                Directory.CreateDirectory(Path.Combine(dir.Path, "B", "S70"));
+                File.WriteAllText(Path.Combine(dir.Path, "B", "S70", "F1.DXF"), Dxf("0", "LINE", "8", "0", "10", "0.0", "20", "0.0", "11", "3.0", "21", "3.0"));
+
+                var member = new MntTrv("F1", 0, 8060, "S70", "M100", "PIPE.dxf", 3000, 50, 0, 0, 50, 0, 3000, "", "", "A1");
+                member.addPathVertex(0, 0);
+                member.addPathVertex(3000, 0);
+                member.addPathVertexComputed(0, 0);
+                member.addPathVertexComputed(3000, 0);
+                member.addComponent(Component("C1", "COLLAR.dxf", TornevioFacXMLInfoConst.SNC_Type.TURUNCIO, new List<string> { "G1" }));
+                member.addComponent(Component("P1", "PIPE.dxf", TornevioFacXMLInfoConst.SNC_Type.TUBAZZIONE, new List<string>()));
+                var drawData = new MntTrvDrawData { Layer = TornevioFacXMLInfoConst.MAINVIEW + "_L1" };
+                drawData.FixingFits.Add(new Fixing_Fitting("B", "S70", "F1", "Fixing", "", "", 0, 1, new List<string> { "G1" }));
+                var list = new MntTrvDrawDataList { drawData };
+
+                var tent = new BrareRel.TentitiesList();
+                Model(dir.Path, "F1").AddDxfCompFitt(ref tent, member, list, "L1", dir.Path, dir.Path);
+
+                // The fixing's contact G1 is on the collar outline, so its label is written.
+                Assert.Contains(tent, e => e.ID == BrareRel.TEntityTypeEnum.TEXT_ID && e.Text == "F1");
+            }
+        }
     }
 }
