@@ -92,10 +92,10 @@ namespace BrareRel
         private const string BLOCK_NAME_ID = "2";			// BLOCK NAME
         private const string BLOCK_TYPE_ID = "70";			// BLOCK TYPE
         private const string Z_EXTRUSION_DIR_ID = "230";	// Z Extrusion Direction
+        private const string LINE_TYPE_NAME_ID = "6";		// Name of line type (as it appears in the Linetype table) 
         /// <summary>
         /// Read by ReadDXFProfile as the colour number of the entity.
         /// </summary>
-        private const string LINE_TYPE_NAME_ID = "6";		// Name of line type (as it appears in the Linetype table) 
         private const string COLOUR_NUMBER_ID = "62";		// Colour number
 
         // constants
@@ -757,7 +757,7 @@ namespace BrareRel
                                         }
                                     }
 
-                                    else if (data == LINE_TYPE_NAME_ID)
+                                    else if (data == COLOUR_NUMBER_ID)
                                     {
                                         if (filereader.Peek() >= 0)
                                         {
@@ -778,7 +778,7 @@ namespace BrareRel
                                         }
                                     }
 
-                                    else if (data == COLOUR_NUMBER_ID)
+                                    else if (data == LINE_TYPE_NAME_ID)
                                     {
                                         if (filereader.Peek() >= 0)
                                         {

@@ -139,6 +139,32 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void ColourNumber123MarksAReferenceCircleAndBox()
+        {
+            using (var dir = new TempDir())
+            {
+                string[] codes =
+                {
+                    "0", "SECTION", "2", "ENTITIES",
+                    "0", "CIRCLE", "8", "PROFILE", "6", "CONTINUOUS", "62", "123", "10", "5.0", "20", "5.0", "40", "1.0",
+                    "0", "POLYLINE", "8", "PROFILE", "62", "123", "66", "1", "70", "1",
+                    "0", "VERTEX", "8", "PROFILE", "10", "0.0", "20", "0.0",
+                    "0", "VERTEX", "8", "PROFILE", "10", "2.0", "20", "0.0",
+                    "0", "VERTEX", "8", "PROFILE", "10", "2.0", "20", "2.0",
+                    "0", "VERTEX", "8", "PROFILE", "10", "0.0", "20", "2.0",
+                    "0", "SEQEND",
+                    "0", "ENDSEC", "0", "EOF"
+                };
+                var doc = new DxfDocument();
+                Assert.Equal(0, doc.ReadDXFProfile(dir.File("marker.dxf", string.Join("\r\n", codes) + "\r\n")));
+                // The colour comes from code 62, not from the line type name under code 6.
+                Assert.Single(doc.EL, e => e.ID == TEntityTypeEnum.FCIRCLE_ID);
+                TEntity box = doc.EL.Single(e => e.ID == TEntityTypeEnum.BOX_ID);
+                Assert.Equal(new[] { 0.0, 0, 2, 2 }, new[] { box.X1, box.Y1, box.X2, box.Y2 });
+            }
+        }
+
+        [Fact]
         public void MissingFileGivesTheMissMarker()
         {
             var doc = new DxfDocument();
