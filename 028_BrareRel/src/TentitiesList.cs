@@ -2565,7 +2565,7 @@ namespace BrareRel
                     seg2.MakeSegment(Temp.x, Temp.y, qq.x, qq.y);
                     seg1.CalcIntersection(seg1, seg2, ref Intersection.x, ref Intersection.y, SegmentIntersectType.IT_RECTA);
                     dz = Vector.Distance((float)Intersection.x, (float)Intersection.y, (float)s[i].x, (float)s[i].y, PRECISION);
-                    AddEntity(TEntityTypeEnum.ARC_ID, s[i].x, s[i].y, s[i + 1].x, s[i + 1].y, Intersection.x, Intersection.y, dz, "", LayerName, true);
+                    EntitiesListTmp1.AddEntity(TEntityTypeEnum.ARC_ID, s[i].x, s[i].y, s[i + 1].x, s[i + 1].y, Intersection.x, Intersection.y, dz, "", LayerName, true);
                     seg1.MakeSegment(s[i + 1].x, s[i + 1].y, Intersection.x, Intersection.y);
                     v1.MakeVector(s[i + 1].x, s[i + 1].y, Intersection.x, Intersection.y);
                 }
@@ -2616,8 +2616,8 @@ namespace BrareRel
             // and the move to (xc, yc) are applied only at the end. Rotate is called with
             // Relimit=true, so after rotating it slides the shapes back to their previous
             // lower-left corner.
-            EntitiesListTmp1.Rotate(teta, null, true);
-            EntitiesListTmp1.Translate(xc, yc, null, false);
+            EntitiesListTmp1.Rotate(teta, "", true);
+            EntitiesListTmp1.Translate(xc, yc, "", false);
             foreach (TEntity ent in EntitiesListTmp1)
             {
                 // The copied entities get colour 0 whatever colour the temporary list held.

@@ -41,6 +41,21 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void EllipseIsTurnedByTetaAndMovedToItsCentre()
+        {
+            // Two sample points make two half arcs of radius 20 about the origin, from (20,0) to
+            // (-20,0) and back; a quarter turn sets their ends one above the other, and the
+            // drawing is moved to (100,50).
+            var list = new TentitiesList();
+            list.CreateEllipse(10, 20, 2, 90, 100, 50, 0, 0, "E");
+
+            Assert.Equal(2, list.Count);
+            Assert.All(list, e => Assert.Equal(e.Xc, e.X1, 6));
+            Assert.All(list, e => Assert.Equal(e.Xc, e.X2, 6));
+            Assert.True(list.xmin >= 80, "xmin " + list.xmin);
+        }
+
+        [Fact]
         public void IntersectsLinesAndArcsLimitedOrExtended()
         {
             var list = new TentitiesList();
