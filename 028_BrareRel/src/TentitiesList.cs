@@ -2717,7 +2717,7 @@ namespace BrareRel
                         }
                     }
                     i++;
-                    ent = this.ElementAt(i);
+                    ent = this.ElementAtOrDefault(i);
 
                 }
             }
@@ -2764,7 +2764,7 @@ namespace BrareRel
                             AddEntity(ent1, false);
                         break;
                 }
-                ent1 = this.ElementAt(i + 1);
+                ent1 = TempList.ElementAtOrDefault(i + 1);
 
             }
             if (close)

@@ -56,6 +56,18 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void CutKeepsThePartLeftOfTheLine()
+        {
+            var list = new TentitiesList();
+            list.CreateLine(-10, 0, 10, 0, "A");
+            list.CreateLine(-10, 5, -2, 5, "A");
+            var cut = typeof(TentitiesList).GetMethod("Cut", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+            Assert.True((bool)cut.Invoke(list, new object[] { 0.0, 1, false }));
+            Assert.Equal(new[] { new[] { -10.0, 0, 0, 0 }, new[] { -10.0, 5, -2, 5 } }, list.Select(Ends).OrderBy(e => e[1]).ToArray());
+        }
+
+        [Fact]
         public void IntersectsLinesAndArcsLimitedOrExtended()
         {
             var list = new TentitiesList();
