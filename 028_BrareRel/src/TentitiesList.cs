@@ -2725,7 +2725,7 @@ namespace BrareRel
             DeleteEntity(last1);
             TentitiesList TempList = new TentitiesList();
             AppendTo(ref TempList, null, false);
-            Clear();
+            ClearEntities();
             ent1 = Enumerable.First(TempList);
             for (i = 0; i < TempList.EntitiesNumber; i++)
             {

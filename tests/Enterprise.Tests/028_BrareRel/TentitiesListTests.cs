@@ -56,6 +56,16 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void EllipseKeptToTheFirstQuadrantIsCutTwice()
+        {
+            var list = new TentitiesList();
+            list.CreateEllipse(10, 20, 2, 0, 0, 0, ConstEllispeType.CEH_QUADRANT_1, 0, "E");
+
+            TEntity arc = list.Single();
+            Assert.Equal(new[] { 20.0, 0, 0, 20 }, Ends(arc));
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
