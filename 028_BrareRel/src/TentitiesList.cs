@@ -2614,9 +2614,8 @@ namespace BrareRel
             }
             // The arcs are built around the origin with the unrotated axes. The rotation by teta
             // and the move to (xc, yc) are applied only at the end. Rotate is called with
-            // Relimit=true, so after rotating it slides the shapes back to their previous
-            // lower-left corner.
-            EntitiesListTmp1.Rotate(teta, "", true);
+            // Relimit=false, so the arcs turn about the origin, the centre of the ellipse.
+            EntitiesListTmp1.Rotate(teta, "", false);
             EntitiesListTmp1.Translate(xc, yc, "", false);
             foreach (TEntity ent in EntitiesListTmp1)
             {

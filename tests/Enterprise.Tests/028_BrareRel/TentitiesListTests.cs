@@ -44,15 +44,15 @@ namespace Enterprise.Tests.BrareRelTests
         public void EllipseIsTurnedByTetaAndMovedToItsCentre()
         {
             // Two sample points make two half arcs of radius 20 about the origin, from (20,0) to
-            // (-20,0) and back; a quarter turn sets their ends one above the other, and the
-            // drawing is moved to (100,50).
+            // (-20,0) and back; a quarter turn sets their ends one above the other, and their
+            // centre is moved to (100,50).
             var list = new TentitiesList();
             list.CreateEllipse(10, 20, 2, 90, 100, 50, 0, 0, "E");
 
             Assert.Equal(2, list.Count);
-            Assert.All(list, e => Assert.Equal(e.Xc, e.X1, 6));
-            Assert.All(list, e => Assert.Equal(e.Xc, e.X2, 6));
-            Assert.True(list.xmin >= 80, "xmin " + list.xmin);
+            Assert.All(list, e => Assert.Equal(new[] { 100.0, 50 }, new[] { System.Math.Round(e.Xc, 6), System.Math.Round(e.Yc, 6) }));
+            Assert.All(list, e => Assert.Equal(100, e.X1, 6));
+            Assert.All(list, e => Assert.Equal(100, e.X2, 6));
         }
 
         [Fact]
