@@ -1813,7 +1813,7 @@ namespace ReadPrmLib
                     // static_scaling_enabled
                     if (!_sd.Equals(null))
                     {
-                        m_EntitiesList.Translate(xorig, yorig, null, false);
+                        m_EntitiesList.Translate(xorig, yorig, "", false);
                         m_EntitiesList.pixel = _sd.pixel;
                         m_EntitiesList.x0 = _sd.x0;
                         m_EntitiesList.y0 = _sd.y0;
@@ -1822,7 +1822,7 @@ namespace ReadPrmLib
                     }
                     else
                     {
-                        m_EntitiesList.Translate(xorig, yorig, null, false);
+                        m_EntitiesList.Translate(xorig, yorig, "", false);
                         // Without fixed scaling data, the geometry is moved to the origin and
                         // fitted to Rect before drawing.
                         m_EntitiesList.MoveToOrigin(true, 0);

@@ -74,6 +74,24 @@ namespace Enterprise.Tests.ReadPrm
         }
 
         [Fact]
+        public void DrawnGeometryIsMovedToTheCallersOrigin()
+        {
+            using (var dir = new TempDir())
+            using (var bmp = new Bitmap(200, 100))
+            {
+                dir.File("PART.PRM", "MOVETO 0,0\nLINETO 100,0\n");
+                PRM_VAR_DATA[] vars = null;
+                Graphics g = Graphics.FromImage(bmp);
+                SCALING_DATA sd = new SCALING_DATA();
+                TEntity ent = new ReadPrmClass().ReadPRM("PART.PRM", ref g, new Rectangle(0, 0, 200, 100), true, true,
+                    ref vars, 0, 10, 20, true, ref sd, false, dir.Path + "/").Single();
+                Assert.Equal(10, ent.X1);
+                Assert.Equal(20, ent.Y1);
+                g.Dispose();
+            }
+        }
+
+        [Fact]
         public void FalseIfSkipsItsWholeBranchPastANestedIf()
         {
             TEntity[] ents = Entities("VAR W = 1000\nENDVAR\nMOVETO 0,0\nIF W>2000\nIF W>3000\nLINETO 0,10\nENDIF\nLINETO 0,20\nENDIF\nLINETO W,0\n");
