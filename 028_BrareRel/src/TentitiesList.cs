@@ -2585,25 +2585,25 @@ namespace BrareRel
                         EntitiesListTmp.Cut(0, 3, false);
                         EntitiesListTmp.AppendTo(ref EntitiesListTmp2, null, false);
                     }
-                    if ((hold & ConstEllispeType.CEH_QUADRANT_2) == 1)
+                    if ((hold & ConstEllispeType.CEH_QUADRANT_2) != 0)
                     {
-                        EntitiesListTmp.Clear();
+                        EntitiesListTmp.ClearEntities();
                         EntitiesListTmp1.AppendTo(ref EntitiesListTmp, null, false);
                         EntitiesListTmp.Cut(0, 2, false);
                         EntitiesListTmp.Cut(0, 1, false);
                         EntitiesListTmp.AppendTo(ref EntitiesListTmp2, null, false);
                     }
-                    if ((hold & ConstEllispeType.CEH_QUADRANT_3) == 1)
+                    if ((hold & ConstEllispeType.CEH_QUADRANT_3) != 0)
                     {
-                        EntitiesListTmp.Clear();
+                        EntitiesListTmp.ClearEntities();
                         EntitiesListTmp1.AppendTo(ref EntitiesListTmp, null, false);
                         EntitiesListTmp.Cut(0, 4, false);
                         EntitiesListTmp.Cut(0, 1, false);
                         EntitiesListTmp.AppendTo(ref EntitiesListTmp2, null, false);
                     }
-                    if ((hold & ConstEllispeType.CEH_QUADRANT_4) == 1)
+                    if ((hold & ConstEllispeType.CEH_QUADRANT_4) != 0)
                     {
-                        EntitiesListTmp.Clear();
+                        EntitiesListTmp.ClearEntities();
                         EntitiesListTmp1.AppendTo(ref EntitiesListTmp, null, false);
                         EntitiesListTmp.Cut(0, 4, false);
                         EntitiesListTmp.Cut(0, 3, false);

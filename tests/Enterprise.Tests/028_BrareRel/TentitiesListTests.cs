@@ -66,6 +66,16 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void EllipseKeptToQuadrantsTwoToFourIsCutOncePerQuadrant()
+        {
+            // The two half arcs of radius 20 are cut at both axes; each quadrant keeps its quarter.
+            var list = new TentitiesList();
+            list.CreateEllipse(10, 20, 2, 0, 0, 0, ConstEllispeType.CEH_QUADRANT_2 | ConstEllispeType.CEH_QUADRANT_3 | ConstEllispeType.CEH_QUADRANT_4, 0, "E");
+
+            Assert.Equal(new[] { new[] { 0.0, 20, -20, 0 }, new[] { -20.0, 0, 0, -20 }, new[] { 0.0, -20, 20, 0 } }, list.Select(Ends).ToArray());
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
