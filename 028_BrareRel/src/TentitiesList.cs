@@ -2550,7 +2550,7 @@ namespace BrareRel
                 // The chain stops as soon as the angle between the previous radius and the next
                 // chord exceeds 90°. Past that point the perpendicular bisector meets the radius
                 // line on the wrong side, and the arcs would no longer join smoothly.
-                if (MathUtility.LE(MathUtility.ConvertFromRadiansToDegree(v1.GetAngle(ref v1, ref v2, false)), 90, PRECISION))
+                if (MathUtility.LE(MathUtility.ConvertFromRadiansToDegree(v1.GetAngle(ref v1, ref v2, true)), 90, PRECISION))
                 {
                     // Halving v2 and rotating it by 90° about the chord midpoint builds the
                     // chord's perpendicular bisector. Its crossing with the previous radius line

@@ -76,6 +76,21 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void EllipseOfEightSamplePointsIsAClosedChainOfEightArcs()
+        {
+            // Sample points at every 45 degrees, e.g. (28.284271, 21.213203) at 45 for semi-axes 40 and 30;
+            // each arc goes on from the radius that ends the one before.
+            var list = new TentitiesList();
+            list.CreateEllipse(30, 40, 8, 0, 0, 0, 0, 0, "E");
+
+            TEntity[] arcs = list.ToArray();
+            Assert.Equal(8, arcs.Length);
+            Assert.Equal(new[] { 40.0, 0, 28.284271, 21.213203 }, Ends(arcs[0]));
+            for (int i = 0; i < 8; i++)
+                Assert.Equal(Ends(arcs[i]).Skip(2), Ends(arcs[(i + 1) % 8]).Take(2));
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
