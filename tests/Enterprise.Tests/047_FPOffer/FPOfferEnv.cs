@@ -109,12 +109,13 @@ namespace Enterprise.Tests.FPOffer047
         private readonly Timer _timer = new Timer { Interval = 100 };
         private readonly System.Collections.Generic.HashSet<Form> _done = new System.Collections.Generic.HashSet<Form>();
 
-        public static FormDriver Start(Action<Form> answer)
+        /// <param name="ready">When given, a form is answered only once it is true for it (e.g. after its Load has filled it).</param>
+        public static FormDriver Start(Action<Form> answer, Func<Form, bool> ready = null)
         {
             FormDriver d = new FormDriver();
             d._timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !d._done.Contains(f)).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !d._done.Contains(f) && (ready == null || ready(f))).ToList())
                 {
                     d._done.Add(f);
                     answer(f);

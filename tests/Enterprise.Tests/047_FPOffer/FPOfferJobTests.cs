@@ -223,7 +223,9 @@ namespace Enterprise.Tests.FPOffer047
                 password.Text = "fpuser";
                 ((Button)Field(f, "simpleButton_TEST")).PerformClick();
                 ((Button)Field(f, "simpleButton_OK")).PerformClick();
-            }))
+            },
+            // ConfigDB's Load pumps messages before it fills in the stored password: answer it after that.
+            f => !(f is ConfigDB) || ((TextBox)Field(f, "textEdit_Password")).Text == "wrong"))
                 Assert.True(Program.CHECK_CONNECTION_TO_DB_MYSQL());
             Assert.True(reachable);
             Assert.Equal("fpuser", ConnectionRepository.GetCurrentConnection().DBPassword);
