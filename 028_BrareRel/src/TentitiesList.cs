@@ -2912,7 +2912,7 @@ namespace BrareRel
                         pto.x = pp.X1;
                         pto.y = pp.Y1;
                     }
-                    p = this.ElementAt(j + 1);
+                    p = this.ElementAtOrDefault(j + 1);
                     pp = this.ElementAt(EntitiesNumber - (j + 1));
                 }
 
