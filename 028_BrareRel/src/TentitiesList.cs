@@ -2924,7 +2924,7 @@ namespace BrareRel
                     // the chain order follows its geometric order.
                     if (start_flag != 0)
                     {
-                        TEntity moved = Chain.ElementAt(Chain.EntitiesNumber);
+                        TEntity moved = Chain.ElementAt(Chain.EntitiesNumber - 1);
                         Chain.RemoveLast();
                         Chain.AddFirst(moved);
                     }
