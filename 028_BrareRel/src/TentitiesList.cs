@@ -2949,10 +2949,11 @@ namespace BrareRel
             /////// STEP B: riordino se la catena è riuscita!
             if (ret)
             {
+                TEntity head = Enumerable.First(Chain), tail = Enumerable.Last(Chain);
                 Chain.RemoveFirst();
-                Chain.AddFirst(pppp);
+                Chain.AddFirst(head);
                 Chain.RemoveLast();
-                Chain.AddLast(Enumerable.Last(Chain));
+                Chain.AddLast(tail);
                 Chain.GetLimits();
             }
             else
