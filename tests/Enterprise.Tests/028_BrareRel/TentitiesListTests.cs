@@ -103,6 +103,21 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void ExtractChainOrdersPiecesJoinedAtBothEnds()
+        {
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 10, 0, "A");
+            list.CreateLine(10, 0, 10, 10, "A");
+            list.CreateLine(-10, 0, 0, 0, "A");         // joins at the start end of the first piece
+            var extract = typeof(TentitiesList).GetMethod("ExtractChain", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var args = new object[] { new TentitiesList(), null, false, new LDPOINT(), new LDPOINT() };
+
+            Assert.True((bool)extract.Invoke(list, args));
+            Assert.Equal(new[] { new[] { -10.0, 0, 0, 0 }, new[] { 0.0, 0, 10, 0 }, new[] { 10.0, 0, 10, 10 } }, ((TentitiesList)args[0]).Select(Ends).ToArray());
+            Assert.Equal(0, list.EntitiesNumber);
+        }
+
+        [Fact]
         public void IntersectsLinesAndArcsLimitedOrExtended()
         {
             var list = new TentitiesList();
