@@ -377,11 +377,13 @@ namespace FPOffer
                                     }
                                     else
                                     {
-                                        // For later series only row 0 of each reply is loaded; any
-                                        // further rows in that reply are dropped. acceptChanges =
-                                        // true leaves the row Unchanged.
-                                        DataRow dr = dv.ToTable().Rows[0];
-                                        ds.Tables[0].LoadDataRow(dr.ItemArray, true);
+                                        // For later series every row of the reply is loaded, one
+                                        // per language for example. acceptChanges = true leaves
+                                        // the rows Unchanged.
+                                        foreach (DataRow dr in dv.ToTable().Rows)
+                                        {
+                                            ds.Tables[0].LoadDataRow(dr.ItemArray, true);
+                                        }
                                     }
                                     FPOffer.Utility.Utility.msg("public void runCheckUpdate(bool getAllListaSerie)\r\n" + key.ToString() + "[" + ds.Tables[0].Rows.Count + "]", "public partial class RibbonForm_ValidationUpdatesSeries : BaseRibbonForm", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                     // Called with the whole accumulated table every time.
