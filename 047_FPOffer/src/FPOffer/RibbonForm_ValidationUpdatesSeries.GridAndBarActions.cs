@@ -195,14 +195,14 @@ namespace FPOffer
                                                                 ds.Tables.Add(dvv.ToTable());
                                                             }
                                                             else {
-                                                                DataRow d = dvv.ToTable().Rows[0];
                                                                 // LoadDataRow with acceptChanges true updates the
                                                                 // row whose primary key matches, or appends it when
-                                                                // no key matches, and leaves it Unchanged. Only the
-                                                                // first row of each later response is merged this
-                                                                // way. The first response for a table name is copied
-                                                                // whole at the Add above.
-                                                                ds.Tables[0].LoadDataRow(d.ItemArray, true);
+                                                                // no key matches, and leaves it Unchanged. Every row
+                                                                // of each later response is merged this way. The
+                                                                // first response for a table name is copied whole at
+                                                                // the Add above.
+                                                                foreach (DataRow d in dvv.ToTable().Rows)
+                                                                    ds.Tables[0].LoadDataRow(d.ItemArray, true);
                                                             }
                                                         }
                                                     }
@@ -212,8 +212,8 @@ namespace FPOffer
                                                                 ds.Tables.Add(dvv.ToTable());
                                                             } 
                                                             else {
-                                                                DataRow d = dvv.ToTable().Rows[0];
-                                                                ds.Tables[dt.TableName].LoadDataRow(d.ItemArray, true);
+                                                                foreach (DataRow d in dvv.ToTable().Rows)
+                                                                    ds.Tables[dt.TableName].LoadDataRow(d.ItemArray, true);
                                                             }
                                                         }
                                                     }
@@ -256,8 +256,8 @@ namespace FPOffer
                                                                 ds.Tables.Add(dvv.ToTable());
                                                             }
                                                             else {
-                                                                DataRow d = dvv.ToTable().Rows[0];
-                                                                ds.Tables[0].LoadDataRow(d.ItemArray, true);
+                                                                foreach (DataRow d in dvv.ToTable().Rows)
+                                                                    ds.Tables[0].LoadDataRow(d.ItemArray, true);
                                                             }
                                                         }
                                                     }
@@ -267,8 +267,8 @@ namespace FPOffer
                                                                 ds.Tables.Add(dvv.ToTable());
                                                             } 
                                                             else {
-                                                                DataRow d = dvv.ToTable().Rows[0];
-                                                                ds.Tables[dt.TableName].LoadDataRow(d.ItemArray, true);
+                                                                foreach (DataRow d in dvv.ToTable().Rows)
+                                                                    ds.Tables[dt.TableName].LoadDataRow(d.ItemArray, true);
                                                             }
                                                         }
                                                     }
