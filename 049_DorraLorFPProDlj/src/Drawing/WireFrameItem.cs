@@ -22,14 +22,14 @@ namespace DorraLor.FPPro.Dlj.Drawing
         
         public WireFrameItem(DljJobItemInfo dljJobItemInfo)
         {
-            // The copy is taken because Draw scales the component vertices in place; without it
-            // the caller's item would be rescaled too.
+            // The copy is taken so that the drawn item stays as it was when this was built; Draw
+            // scales a further copy of the component vertices for each call.
             _dljJobItemInfo = dljJobItemInfo.DeepClone();
         }
 
         /// <summary>
-        /// Each call multiplies the stored vertices by the new ratio again, so drawing the same
-        /// instance twice draws outlines scaled twice.
+        /// Each call scales a copy of the stored vertices, so drawing the same instance again draws
+        /// the same outlines.
         /// </summary>
         public void Draw(Graphics gr, float width, float height, 
                          bool drwFittings, bool drwQuote, 
@@ -100,7 +100,8 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
             // Ridimensiona le coordinate.
 
-            foreach (var item in _dljJobItemInfo.Components)
+            var components = _dljJobItemInfo.DeepClone().Components;
+            foreach (var item in components)
             {
                 for (int i = 0; i < item.Vertices.Count; i++)
                 {
@@ -113,7 +114,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
 
             var path = new GraphicsPath();
 
-            foreach (var item in _dljJobItemInfo.Components)
+            foreach (var item in components)
             {
                 // Outlines with two vertices or fewer are skipped, as they cannot form a polygon.
                 if (item.Vertices.Count > 2)

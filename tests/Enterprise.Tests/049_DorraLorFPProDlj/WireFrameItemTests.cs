@@ -37,5 +37,33 @@ namespace Enterprise.Tests.Dlj
                 Assert.False(DarkNear(bmp, 40, 6));
             }
         }
+
+        [Fact]
+        public void Draw_SecondCallDrawsTheOutlineInTheSamePlace()
+        {
+            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
+            var component = new DljComponentInfo(new DljPiece());
+            component.AddVertex(new DljPoint { X = 60, Y = 60 });
+            component.AddVertex(new DljPoint { X = 80, Y = 60 });
+            component.AddVertex(new DljPoint { X = 80, Y = 80 });
+            component.AddVertex(new DljPoint { X = 60, Y = 80 });
+            item.AddComponent(component);
+            // A line along y = 90 from x = 0 to 90 sets the bounds to 90 by 90.
+            item.AddPrm(new DljEntity { ID = 1, X1 = 0, Y1 = 90, X2 = 90, Y2 = 90 });
+
+            var wireFrame = new WireFrameItem(item);
+            using (var bmp = new Bitmap(100, 110))
+            using (Graphics gr = Graphics.FromImage(bmp))
+            {
+                // In a 45 by 50 area the scale is 0.5 and the point (x, y) lands on pixel
+                // (x / 2, 47.5 - y / 2), so the left side of the outline runs along pixel x 30.
+                wireFrame.Draw(gr, 45, 50, false, false, false, false, true);
+                gr.ResetTransform();
+                gr.Clear(Color.White);
+                wireFrame.Draw(gr, 45, 50, false, false, false, false, true);
+
+                Assert.True(DarkNear(bmp, 30, 12));
+            }
+        }
     }
 }
