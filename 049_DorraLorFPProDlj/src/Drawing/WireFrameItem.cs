@@ -244,11 +244,11 @@ namespace DorraLor.FPPro.Dlj.Drawing
                                 {
                                     if (x2 < xc)
                                     {
-                                        endAngle = 0;
+                                        endAngle = -180;
                                     }
                                     else
                                     {
-                                        endAngle = -180;
+                                        endAngle = 0;
                                     }
                                 }
 

@@ -65,5 +65,25 @@ namespace Enterprise.Tests.Dlj
                 Assert.True(DarkNear(bmp, 30, 12));
             }
         }
+
+        [Fact]
+        public void Draw_EndsAnArcOnTheLeftOfItsCentre()
+        {
+            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
+            // Radius 40 about (50,50), from the right end of the circle at 0 degrees to its left
+            // end at 180 degrees.
+            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = 90, Y1 = 50, X2 = 10, Y2 = 50, Xc = 50, Yc = 50, R = 40 });
+
+            using (var bmp = new Bitmap(100, 110))
+            using (Graphics gr = Graphics.FromImage(bmp))
+            {
+                gr.Clear(Color.White);
+                // As above, the point (x, y) lands on pixel (x, 95 - y).
+                new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
+
+                // 90 degrees: (50, 90), the top of the circle, halfway along the arc.
+                Assert.True(DarkNear(bmp, 50, 5));
+            }
+        }
     }
 }
