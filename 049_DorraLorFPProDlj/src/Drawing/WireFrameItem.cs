@@ -252,13 +252,19 @@ namespace DorraLor.FPPro.Dlj.Drawing
                                     }
                                 }
 
-                                // Only the absolute sweep is passed on, so the arc is always drawn
-                                // in the positive angle direction.
+                                // The arc runs in the positive angle direction from the start point
+                                // to the end point, so an end angle below the start angle goes
+                                // once more round the circle.
                                 float sweepAngle = endAngle - startAngle;
+
+                                if (sweepAngle < 0)
+                                {
+                                    sweepAngle += 360;
+                                }
 
                                 if (clipStarted)
                                 {
-                                    clipPath.AddArc(rect, startAngle, Math.Abs(sweepAngle));
+                                    clipPath.AddArc(rect, startAngle, sweepAngle);
                                 }
                                 else
                                 {
@@ -266,7 +272,7 @@ namespace DorraLor.FPPro.Dlj.Drawing
                                     // only until the next shape that resets it.
                                     gr.ResetClip();
                                     var penEl = new Pen(Color.Black, (float)entity.PenWidth == 0 ? 1 : penWidth);                                        
-                                    gr.DrawArc(penEl, rect, startAngle, Math.Abs(sweepAngle));
+                                    gr.DrawArc(penEl, rect, startAngle, sweepAngle);
                                 }
                             }
                             catch (Exception)

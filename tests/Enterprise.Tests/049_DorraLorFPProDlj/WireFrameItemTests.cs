@@ -85,5 +85,26 @@ namespace Enterprise.Tests.Dlj
                 Assert.True(DarkNear(bmp, 50, 5));
             }
         }
+
+        [Fact]
+        public void Draw_RunsAnArcWhoseEndAngleIsBelowItsStartAngleOnRoundTheCircle()
+        {
+            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
+            // Radius 40 about (50,50), from the top of the circle at 90 degrees on to 30 degrees.
+            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = 50, Y1 = 90, X2 = 84.641016, Y2 = 70, Xc = 50, Yc = 50, R = 40 });
+
+            using (var bmp = new Bitmap(100, 110))
+            using (Graphics gr = Graphics.FromImage(bmp))
+            {
+                gr.Clear(Color.White);
+                // As above, the point (x, y) lands on pixel (x, 95 - y).
+                new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
+
+                // 180 degrees: (10, 50), on the arc from 90 round to 390 degrees.
+                Assert.True(DarkNear(bmp, 10, 45));
+                // 60 degrees: (70, 84.6), between the end and the start.
+                Assert.False(DarkNear(bmp, 70, 10));
+            }
+        }
     }
 }
