@@ -450,6 +450,7 @@ namespace DorraLor.FpReport.Reports
             : base(doc, 2, 1, fprpo.DocCEReference, dcpf)
         {
             _jobName = jobName;
+            _agentName = fprpo.DocCEAgent;
             _doc = doc;
             _dataObj = new DataDngObj();
             _dataObj.RtfFile = Path.Combine(FPProIni.System.DocCePath, QueryHandler.GetFileDamageCe());
