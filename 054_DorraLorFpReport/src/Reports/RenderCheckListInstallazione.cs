@@ -87,7 +87,8 @@ namespace DorraLor.FpReport.Reports
                     FppUtility.RepStyle.SetSectionHeaderTitleStyle(this, rowIndex, true);
                     // Title row indices are collected for UpdateReportTitle.
                     lstCellsPgHeaderRowIndex.Add(rowIndex);
-                    rowIndex++;
+                    // The title and its spacer row were inserted above the item's row.
+                    rowIndex += 2;
                     
                     _currTotRepPrintedHeight = FppUtility.RepStyle.SectionHeaderHeight;
                     // tmpInd counts the pages started, beginning at 1.
