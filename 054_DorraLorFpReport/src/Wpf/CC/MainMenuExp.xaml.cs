@@ -1536,13 +1536,15 @@ namespace DorraLor.FpReport.Wpf.CC {
             string valueG = this.txtGasketToleranceFittingsLst.Text;
             valueG = valueG.Replace('m', ' ');
             valueG = valueG.Trim();
-            double convertedgasketg = Convert.ToDouble(valueG);
-            FPProIni.General.GasketsCorrection = convertedgasketg;
+            double convertedgasketg;
+            if (double.TryParse(valueG, out convertedgasketg))
+                FPProIni.General.GasketsCorrection = convertedgasketg;
             string valueL = this.txtLinearToleranceFittingsLst.Text;
             valueL = valueL.Replace('m', ' ');
             valueL = valueL.Trim();
-            double convertedgasketl = Convert.ToDouble(valueL);
-            FPProIni.General.LinearFittingsCorrection = convertedgasketl;
+            double convertedgasketl;
+            if (double.TryParse(valueL, out convertedgasketl))
+                FPProIni.General.LinearFittingsCorrection = convertedgasketl;
         }
 
         /// <summary>
