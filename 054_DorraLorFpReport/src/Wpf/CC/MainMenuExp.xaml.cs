@@ -1548,15 +1548,16 @@ namespace DorraLor.FpReport.Wpf.CC {
         }
 
         /// <summary>
-        /// Convert.ToInt16 accepts -32768 to 32767. Larger values throw OverflowException, and
-        /// empty or non-numeric text throws FormatException.
+        /// Values from -32768 to 32767 are saved. Empty or non-numeric text, or a value out of that
+        /// range, leaves the stored value as it was.
         /// </summary>
         private void btnSaveSections_Click(object sender, RoutedEventArgs e)
         {
             string numstring = this.TxTQtaForPage.Text;
             numstring = numstring.Trim();
-            Int16 convertedNum = Convert.ToInt16(numstring);
-            FPProIni.General.MaxSectPerPage = convertedNum;
+            Int16 convertedNum;
+            if (Int16.TryParse(numstring, out convertedNum))
+                FPProIni.General.MaxSectPerPage = convertedNum;
         }
         private void DisegniSezioni_Click(object sender, RoutedEventArgs e)
         {
