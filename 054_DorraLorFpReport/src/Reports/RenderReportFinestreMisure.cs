@@ -108,7 +108,8 @@ namespace DorraLor.FpReport.Reports
                     // Keeps the row index of every section header, starting with row 0, so the
                     // title can find each page's header later.
                     lstCellsPgHeaderRowIndex.Add(currentRow);
-                    currentRow++;
+                    // The title and its spacer row were inserted above the item's row.
+                    currentRow += 2;
                     // The height count restarts because the new header begins a new page block.
                     _currTotRepPrintedHeight = FppUtility.RepStyle.SectionHeaderHeight;
                     CurrentPageNumber++;
