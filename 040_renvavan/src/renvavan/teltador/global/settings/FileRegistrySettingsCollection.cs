@@ -476,8 +476,8 @@ namespace renvavan.teltador.global.settings
             }
 
             /// <summary>
-            /// Always returns an object: missing file produces and saves an empty one, unreadable
-            /// XML leaves an empty one with the path set so later writes overwrite the file.
+            /// Always returns an object: missing file produces and saves an empty one, an unreadable
+            /// file gives an empty one with no path, so later writes leave the file as it is.
             /// </summary>
             public static FileRegistrySettings Deserialize(string pathFile)
             {
@@ -515,7 +515,7 @@ namespace renvavan.teltador.global.settings
                     }
                 }
                 catch (Exception ex)
-                { }
+                { return risultato; }
                 risultato._pathFile = pathFile;
                 return risultato;
             }
