@@ -262,9 +262,9 @@ namespace CalreRex.Util
         #region Campi EXTRA impostazione layout liste
         public static bool GetIgnoreItemLabel(string page, string section)
         {
-            // Convert.ToBoolean throws FormatException on "" from a missing property, and unlike
-            // the int getters this is outside any try.
-            return Convert.ToBoolean(GetPropertyValue(page, section, "IgnoreItemLabel"));
+            // A missing IgnoreItemLabel comes back as "" and reads as false.
+            string value = GetPropertyValue(page, section, "IgnoreItemLabel");
+            return !string.IsNullOrEmpty(value) && Convert.ToBoolean(value);
         }
 
         public static void SetIgnoreItemLabel(string page, string section, bool value)
@@ -274,7 +274,8 @@ namespace CalreRex.Util
 
         public static bool GetOrderByClass(string page, string section)
         {
-            return Convert.ToBoolean(GetPropertyValue(page, section, "OrderByClass"));
+            string value = GetPropertyValue(page, section, "OrderByClass");
+            return !string.IsNullOrEmpty(value) && Convert.ToBoolean(value);
         }
 
         public static void SetOrderByClass(string page, string section, bool value)
