@@ -142,8 +142,8 @@ namespace JaldaZa.BO
                     Voci.ListMatricole = SelListaMatricole.ListaMatricole(NomeCommessa, vocetemp.Label);
 
                     var idstruct = QueryHandler.GetIdStruct(NomeCommessa, vocetemp.Label);
-                    // Throws if no job item carries this label, which the outer catch turns into a
-                    // partial list being returned.
+                    // Throws if no job item carries this label, which the outer catch turns into an
+                    // empty list being returned.
                     Voci.Quantita = _fppFileManagerData.JobItemsList.Where(x => x.label == vocetemp.Label).ToList()[0].quantity.ToString();
                     var lung = 0.0;
                     var alt = 0.0;
@@ -285,7 +285,7 @@ namespace JaldaZa.BO
             catch (Exception e)
             {
                 LogManager.WriteLogException("(JaldaZa.BO) ListaVoci - EXCEPTION: " + e.Message); 
-                
+                lista.Clear();
             }
             return lista;
         }
