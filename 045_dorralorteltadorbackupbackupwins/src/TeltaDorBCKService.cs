@@ -221,6 +221,8 @@ namespace dorralor.teltador.backup.backup.winservice{
                     catch (Exception e)
                     {
                         logSyncro.AddVoce(DateTime.Now, "ERRORE " + e.Message);
+                        pipeServer.SendMessage("\r\nERRORE " + e.Message);
+                        return;
                     }
                     string fine = Language.getTradById("MSG_1512", "Fine dell'operazione di Backup");
                     string fineFile = Language.getTradById("MSG_1513", "File Salvato");
@@ -367,6 +369,8 @@ namespace dorralor.teltador.backup.backup.winservice{
                                                                     catch (Exception e)
                                                                     {
                                                                         logSyncro.AddVoce(DateTime.Now, "ERRORE " + e.Message);
+                                                                        pipeServer.SendMessage("\r\nERRORE " + e.Message);
+                                                                        continue;
                                                                     }
 
                                                                     string fine = Language.getTradById("MSG_1512", "Fine dell'operazione di Backup");

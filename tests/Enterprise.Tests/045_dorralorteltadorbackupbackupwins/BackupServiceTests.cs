@@ -76,6 +76,36 @@ namespace Enterprise.Tests.TeltaDorBCK
         }
 
         [Fact]
+        public void ManualBackupIntoAMissingBackupFolder_ReportsTheErrorAndNoSavedFile()
+        {
+            const string db = "fp_test_bck_nofolder";
+            BackupServiceHost.CreateSourceDb(db);
+            try
+            {
+                using (var host = new BackupServiceHost())
+                using (var pipe = host.ConnectPipe())
+                {
+                    // The backup folder set in PATHBACKUP is gone (e.g. a drive that was removed).
+                    Directory.Delete(host.PathBackup);
+                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
+                    pipe.Write(msg, 0, msg.Length);
+                    pipe.Flush();
+                    string said = BackupServiceHost.ReadUntil(pipe, "ERRORE", 90);
+
+                    Assert.Contains("ERRORE", said);
+                    Assert.DoesNotContain("File Salvato", said);
+                    Assert.DoesNotContain("File Salvato", host.ReadSynchroLog());
+                    // The archive stays where it was made.
+                    Assert.Single(Directory.GetFiles(Path.Combine(host.Dir.Path, "Backup"), db + "_*.zip"));
+                }
+            }
+            finally
+            {
+                BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + db + "`");
+            }
+        }
+
+        [Fact]
         public void ScheduledBackup_RunsWhenTodaysSlotIsDue()
         {
             const string db = "fp_test_bck_sched";
