@@ -69,6 +69,7 @@ namespace dorralor.teltador.backup.backup.winservice{
             }catch(Exception e)
             {
                 renvavan.teltador.global.log.Log.getInstance("TeltaDorBCK_WinService").writeInfo(e.StackTrace,"","TeltaDorBCK_WinService"); 
+                throw;
             }
 
             if (timeToCheck == 0)
