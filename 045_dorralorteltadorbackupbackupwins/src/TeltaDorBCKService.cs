@@ -341,6 +341,7 @@ namespace dorralor.teltador.backup.backup.winservice{
                                                                         pipeServer.SendMessage("\r\n" + bck.Error);
                                                                         logSyncro.AddVoce(DateTime.Now, bck.Error);
                                                                     }
+                                                                    if (backupFile == "") continue;
                     
 
                                                                     String backupStr = "";

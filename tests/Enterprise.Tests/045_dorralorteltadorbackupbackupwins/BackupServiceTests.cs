@@ -153,6 +153,43 @@ namespace Enterprise.Tests.TeltaDorBCK
             }
         }
 
+        [Fact]
+        public void ScheduledBackup_ADatabaseThatCannotBeDumped_DoesNotHoldBackTheNextOne()
+        {
+            const string bad = "fp_test_bck_badview";
+            const string db = "fp_test_bck_next";
+            BackupServiceHost.CreateSourceDb(db);
+            // A view whose table was dropped: the server is up, but mysqldump fails on it.
+            BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + bad + "`; CREATE DATABASE `" + bad + "`; " +
+                                    "CREATE TABLE `" + bad + "`.t (id INT); CREATE VIEW `" + bad + "`.v AS SELECT id FROM `" + bad + "`.t; " +
+                                    "DROP TABLE `" + bad + "`.t;");
+            int today = (int)DateTime.Now.DayOfWeek;
+            try
+            {
+                using (var host = new BackupServiceHost(conn =>
+                {
+                    BackupServiceHost.Sql(conn, "INSERT INTO schedulertime (daycode, Time, enabled) VALUES (@p0, '00:00', 1)", today);
+                    BackupServiceHost.Sql(conn, "INSERT INTO dbtobackup VALUES ('127.0.0.1', '3306', 'fpuser', 'fpuser', @p0, 1)", bad);
+                    BackupServiceHost.Sql(conn, "INSERT INTO dbtobackup VALUES ('127.0.0.1', '3306', 'fpuser', 'fpuser', @p0, 1)", db);
+                }))
+                {
+                    string zip = null;
+                    DateTime end = DateTime.Now.AddSeconds(90);
+                    while (zip == null && DateTime.Now < end)
+                    {
+                        Thread.Sleep(1000);
+                        zip = Directory.GetFiles(host.PathBackup, "*.zip").FirstOrDefault();
+                    }
+                    Assert.NotNull(zip);
+                    Assert.StartsWith(db + "_", Path.GetFileName(zip));
+                }
+            }
+            finally
+            {
+                BackupServiceHost.MySql("DROP DATABASE IF EXISTS `" + db + "`; DROP DATABASE IF EXISTS `" + bad + "`");
+            }
+        }
+
         public class Sink : NotifyCallbackSink
         {
             public readonly List<string> Messages = new List<string>();
