@@ -16,21 +16,30 @@ namespace Enterprise.Tests.Dlj
             return false;
         }
 
-        [Fact]
-        public void Draw_StartsAnArcAtTheAngleOfItsStartPoint()
+        /// <summary>
+        /// Draws one arc of radius 40 about (50,50), pen width 30, in a 90 by 100 area of a 100 by
+        /// 110 picture. Its circle spans 10..90 on both axes, so the drawing is at scale 1 with y
+        /// flipped and centred in the 100 high area: the point (x, y) lands on pixel (x, 95 - y).
+        /// </summary>
+        private static Bitmap DrawArc(double x1, double y1, double x2, double y2)
         {
             var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
-            // Radius 40 about (50,50), from 30 degrees to the top of the circle at 90 degrees.
-            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = 84.641016, Y1 = 70, X2 = 50, Y2 = 90, Xc = 50, Yc = 50, R = 40 });
-
-            using (var bmp = new Bitmap(100, 110))
+            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = x1, Y1 = y1, X2 = x2, Y2 = y2, Xc = 50, Yc = 50, R = 40 });
+            var bmp = new Bitmap(100, 110);
             using (Graphics gr = Graphics.FromImage(bmp))
             {
                 gr.Clear(Color.White);
-                // The arc spans 10..90 on both axes, so the drawing is at scale 1 with y flipped
-                // and centred in the 100 high area: the point (x, y) lands on pixel (x, 95 - y).
                 new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
+            }
+            return bmp;
+        }
 
+        [Fact]
+        public void Draw_StartsAnArcAtTheAngleOfItsStartPoint()
+        {
+            // Radius 40 about (50,50), from 30 degrees to the top of the circle at 90 degrees.
+            using (Bitmap bmp = DrawArc(84.641016, 70, 50, 90))
+            {
                 // 60 degrees: (70, 84.6), inside the arc.
                 Assert.True(DarkNear(bmp, 70, 10));
                 // 104 degrees: (40.3, 88.8), past the top end of the arc.
@@ -69,18 +78,10 @@ namespace Enterprise.Tests.Dlj
         [Fact]
         public void Draw_EndsAnArcOnTheLeftOfItsCentre()
         {
-            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
             // Radius 40 about (50,50), from the right end of the circle at 0 degrees to its left
             // end at 180 degrees.
-            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = 90, Y1 = 50, X2 = 10, Y2 = 50, Xc = 50, Yc = 50, R = 40 });
-
-            using (var bmp = new Bitmap(100, 110))
-            using (Graphics gr = Graphics.FromImage(bmp))
+            using (Bitmap bmp = DrawArc(90, 50, 10, 50))
             {
-                gr.Clear(Color.White);
-                // As above, the point (x, y) lands on pixel (x, 95 - y).
-                new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
-
                 // 90 degrees: (50, 90), the top of the circle, halfway along the arc.
                 Assert.True(DarkNear(bmp, 50, 5));
             }
@@ -89,17 +90,9 @@ namespace Enterprise.Tests.Dlj
         [Fact]
         public void Draw_RunsAnArcWhoseEndAngleIsBelowItsStartAngleOnRoundTheCircle()
         {
-            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
             // Radius 40 about (50,50), from the top of the circle at 90 degrees on to 30 degrees.
-            item.AddPrm(new DljEntity { ID = 2, PenWidth = 30, X1 = 50, Y1 = 90, X2 = 84.641016, Y2 = 70, Xc = 50, Yc = 50, R = 40 });
-
-            using (var bmp = new Bitmap(100, 110))
-            using (Graphics gr = Graphics.FromImage(bmp))
+            using (Bitmap bmp = DrawArc(50, 90, 84.641016, 70))
             {
-                gr.Clear(Color.White);
-                // As above, the point (x, y) lands on pixel (x, 95 - y).
-                new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
-
                 // 180 degrees: (10, 50), on the arc from 90 round to 390 degrees.
                 Assert.True(DarkNear(bmp, 10, 45));
                 // 60 degrees: (70, 84.6), between the end and the start.
