@@ -106,6 +106,14 @@ namespace Enterprise.Tests.TeltaDorBCK
             }
         }
 
+        /// <summary>Asks the service on its pipe for a manual backup of a database on this machine.</summary>
+        public static void AskManualBackup(Stream pipe, string port, string db)
+        {
+            byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#" + port + "#fpuser#fpuser#" + db);
+            pipe.Write(msg, 0, msg.Length);
+            pipe.Flush();
+        }
+
         /// <summary>Reads what the service sends until the text appears or the time is up.</summary>
         public static string ReadUntil(Stream pipe, string text, int seconds)
         {

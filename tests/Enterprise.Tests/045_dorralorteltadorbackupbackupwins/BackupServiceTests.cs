@@ -35,9 +35,7 @@ namespace Enterprise.Tests.TeltaDorBCK
                 using (var host = new BackupServiceHost())
                 using (var pipe = host.ConnectPipe())
                 {
-                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
-                    pipe.Write(msg, 0, msg.Length);
-                    pipe.Flush();
+                    BackupServiceHost.AskManualBackup(pipe, "3306", db);
                     string said = BackupServiceHost.ReadUntil(pipe, "File Salvato", 90);
 
                     Assert.Contains("Avvio Backup", said);
@@ -65,9 +63,7 @@ namespace Enterprise.Tests.TeltaDorBCK
             using (var host = new BackupServiceHost())
             using (var pipe = host.ConnectPipe())
             {
-                byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#1#fpuser#fpuser#fp_test_bck_none");
-                pipe.Write(msg, 0, msg.Length);
-                pipe.Flush();
+                BackupServiceHost.AskManualBackup(pipe, "1", "fp_test_bck_none");
                 string said = BackupServiceHost.ReadUntil(pipe, "non Disponibile", 60);
 
                 Assert.Contains("Errore di Connessione!", said);
@@ -87,9 +83,7 @@ namespace Enterprise.Tests.TeltaDorBCK
                 {
                     // The backup folder set in PATHBACKUP is gone (e.g. a drive that was removed).
                     Directory.Delete(host.PathBackup);
-                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
-                    pipe.Write(msg, 0, msg.Length);
-                    pipe.Flush();
+                    BackupServiceHost.AskManualBackup(pipe, "3306", db);
                     string said = BackupServiceHost.ReadUntil(pipe, "ERRORE", 90);
 
                     Assert.Contains("ERRORE", said);
@@ -224,9 +218,7 @@ namespace Enterprise.Tests.TeltaDorBCK
                     var sink = new Sink();
                     synchro.Notify += new LogCallback(sink.FireNotifyCallback);
 
-                    byte[] msg = Encoding.ASCII.GetBytes("MBCK#127.0.0.1#3306#fpuser#fpuser#" + db);
-                    pipe.Write(msg, 0, msg.Length);
-                    pipe.Flush();
+                    BackupServiceHost.AskManualBackup(pipe, "3306", db);
                     BackupServiceHost.ReadUntil(pipe, "File Salvato", 90);
 
                     // The callbacks come on their own thread: wait for the last one.
