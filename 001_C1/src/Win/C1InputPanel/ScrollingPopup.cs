@@ -320,7 +320,7 @@ namespace C1.Win.C1InputPanel
 		        {
 		            this._dragging = true;
 
-		            this._popup.SetCurrentElement(option.OwnerPanel());
+		            this._popup.SetCurrentElement(option.OwnerPanel);
 		            CapturedElement = this._popup.GetPanel();
 
 		            C1.Win.C1InputPanel.ScrollingPopup._scrollDirection = 0;
@@ -377,9 +377,9 @@ namespace C1.Win.C1InputPanel
 				    if (this._dragging)
 					{
 						ScrollingPopup._scrollDirection = 0;
-					    this._popup.SetCurrentElement(option.OwnerPanel());
+					    this._popup.SetCurrentElement(option.OwnerPanel);
 					}
-				    comboBox.SetHotOption(option.OwnerPanel());
+				    comboBox.SetHotOption(option.OwnerPanel);
 
 				    return;
 				}
