@@ -30,10 +30,10 @@ namespace C1.Framework
             panel.dockStyles = new Hashtable();
             // The cloned children line up by index with the originals, so dock styles are copied
             // position by position.
-            for (int i = 0; i < this.Children.Count; i++)
+            for (int i = 0; i < this.Children().Count; i++)
             {
-                DockStyle style = this.GetDock(this.Children.a(i));
-                panel.SetDock(panel.Children.a(i), style);
+                DockStyle style = this.GetDock(this.Children().a(i));
+                panel.SetDock(panel.Children().a(i), style);
             }
             return panel;
         }
@@ -42,7 +42,7 @@ namespace C1.Framework
         {
             // The child is added first because SetDock throws unless the element's parent is this
             // panel.
-            this.Children.Add(element);
+            this.Children().Add(element);
             this.SetDock(element, dock);
         }
 
@@ -61,9 +61,9 @@ namespace C1.Framework
             Size size = Size.Empty;
             // The size is measured in reverse order, from innermost to outermost: Top and Bottom
             // add heights, Left and Right add widths, and Fill takes the maximum.
-            for (int i = this.Children.Count - 1; i >= 0; i--)
+            for (int i = this.Children().Count - 1; i >= 0; i--)
             {
-                Cell element = this.Children.a(i);
+                Cell element = this.Children().a(i);
                 if (element.dk())
                 {
                     if (element.c5())
@@ -101,7 +101,7 @@ namespace C1.Framework
             }
             this.ArrangeWithin(g, false, size);
             Rectangle bounds = this.c6();
-            foreach (Cell element in this.Children)
+            foreach (Cell element in this.Children())
             {
                 if (element.dk())
                 {
@@ -157,7 +157,7 @@ namespace C1.Framework
                     element.d(g, rect);
                 }
             }
-            foreach (Cell element in this.Children)
+            foreach (Cell element in this.Children())
             {
                 if (element.dk() && (this.GetDock(element) == DockStyle.Fill))
                 {
