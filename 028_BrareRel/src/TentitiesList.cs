@@ -248,38 +248,41 @@ namespace BrareRel
                         LinkedListNode<TEntity> ll = Find(ent);
                         Ent1 = new TEntity(id, x1, y1, x2, y2, xc, yc, r, text, layer, HAlign, VAlign, Style, Color, Width, 3.5, null);
                         double xRef = 0, yRef = 0;
-                        RefEntity.GetCommonPointWith(ll.Next.Value, ref xRef, ref yRef);
-                        // The neighbour after RefEntity is joined to the new entity. Whichever end
-                        // of the neighbour touches RefEntity is moved to the far end of the new
-                        // entity, so the chain stays connected. This requires RefEntity to have a
-                        // following node.
-                        if (MathUtility.EQ(ll.Next.Value.X1, xRef, PRECISION)
-                        && MathUtility.EQ(ll.Next.Value.Y1, yRef, PRECISION))
+                        if (ll.Next != null)
                         {
-                            if (MathUtility.EQ(Ent1.X1, xRef, PRECISION)
-                            && MathUtility.EQ(Ent1.Y1, yRef, PRECISION))
+                            RefEntity.GetCommonPointWith(ll.Next.Value, ref xRef, ref yRef);
+                            // The neighbour after RefEntity is joined to the new entity. Whichever
+                            // end of the neighbour touches RefEntity is moved to the far end of the
+                            // new entity, so the chain stays connected. After the last entity there
+                            // is no neighbour to join.
+                            if (MathUtility.EQ(ll.Next.Value.X1, xRef, PRECISION)
+                            && MathUtility.EQ(ll.Next.Value.Y1, yRef, PRECISION))
                             {
-                                ll.Next.Value.X1 = Ent1.X2;
-                                ll.Next.Value.Y1 = Ent1.Y2;
+                                if (MathUtility.EQ(Ent1.X1, xRef, PRECISION)
+                                && MathUtility.EQ(Ent1.Y1, yRef, PRECISION))
+                                {
+                                    ll.Next.Value.X1 = Ent1.X2;
+                                    ll.Next.Value.Y1 = Ent1.Y2;
+                                }
+                                else
+                                {
+                                    ll.Next.Value.X1 = Ent1.X1;
+                                    ll.Next.Value.Y1 = Ent1.Y1;
+                                }
                             }
                             else
                             {
-                                ll.Next.Value.X1 = Ent1.X1;
-                                ll.Next.Value.Y1 = Ent1.Y1;
-                            }
-                        }
-                        else
-                        {
-                            if (MathUtility.EQ(Ent1.X1, xRef, PRECISION)
-                            && MathUtility.EQ(Ent1.Y1, yRef, PRECISION))
-                            {
-                                ll.Next.Value.X2 = Ent1.X2;
-                                ll.Next.Value.Y2 = Ent1.Y2;
-                            }
-                            else
-                            {
-                                ll.Next.Value.X2 = Ent1.X1;
-                                ll.Next.Value.Y2 = Ent1.Y1;
+                                if (MathUtility.EQ(Ent1.X1, xRef, PRECISION)
+                                && MathUtility.EQ(Ent1.Y1, yRef, PRECISION))
+                                {
+                                    ll.Next.Value.X2 = Ent1.X2;
+                                    ll.Next.Value.Y2 = Ent1.Y2;
+                                }
+                                else
+                                {
+                                    ll.Next.Value.X2 = Ent1.X1;
+                                    ll.Next.Value.Y2 = Ent1.Y1;
+                                }
                             }
                         }
                         AddAfter(ll, Ent1);

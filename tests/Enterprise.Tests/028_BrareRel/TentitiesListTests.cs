@@ -91,6 +91,18 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void EntityInsertedAfterTheLastOneGoesAtTheEnd()
+        {
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 10, 0, "A");
+            list.CreateLine(10, 0, 10, 10, "A");
+
+            list.InsertEntity(list.Last.Value, TEntityTypeEnum.LINE_ID, 10, 10, 0, 10, 0, 0, 0, "", "A", false, 0, 0, 0, 0, 0);
+            Assert.Equal(new[] { 10.0, 10, 0, 10 }, Ends(list.Last.Value));
+            Assert.Equal(3, list.EntitiesNumber);
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
