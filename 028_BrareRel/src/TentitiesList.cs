@@ -1283,7 +1283,7 @@ namespace BrareRel
                              // is then flipped with hei - y because GDI+ y grows downward.
                              x = Rect.Left + (ent.X1 - x0) / pixel;
                              y = Rect.Top + (ent.Y1 - y0) / pixel - 1;
-                             graphics.DrawEllipse(pen, (float)(x - 1), (float)(hei - y + 1), (float)(x + 1), (float)(hei - y + 1));
+                             graphics.DrawEllipse(pen, (float)(x - 1), (float)(hei - y - 1), 2, 2);
                              break;
                          case TEntityTypeEnum.LINE_ID:
                              x1 = Rect.Left + (ent.X1 - x0) / pixel;

@@ -103,6 +103,21 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void PointIsDrawnAsADotOnItsPlace()
+        {
+            // Points (0,0), (50,50) and (100,100) fall about (5,196), (100,100) and (196,5) in a 200 x 200 image.
+            var list = new TentitiesList();
+            foreach (double v in new[] { 0.0, 50, 100 })
+                list.AddEntity(TEntityTypeEnum.POINT_ID, v, v, 0, 0, 0, 0, 0, "", "P");
+            using (var image = (System.Drawing.Bitmap)list.CreateImage(200, 200))
+            {
+                var drawn = Enumerable.Range(0, 200 * 200).Where(i => image.GetPixel(i % 200, i / 200).GetBrightness() < 0.9f).ToArray();
+                Assert.InRange(drawn.Length, 3, 60);
+                Assert.All(drawn, i => Assert.InRange(i % 200 + i / 200, 196, 206));
+            }
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
