@@ -1374,13 +1374,13 @@ namespace BrareRel
                              int xstart = (int)x1;
                              int ystart = hei - (int)y2;
                              // The box is normalised so that width and height are positive before
-                             // FillRectangle. The x and y cases are tested with else-if.
+                             // FillRectangle.
                              if (x2 < x1)
                              {
                                  boxWidth = (int)x1 - (int)x2;
                                  xstart = (int)x2;
                              }
-                             else if (y2 < y1)
+                             if (y2 < y1)
                              {
                                  boxHeight = (int)y1 - (int)y2;
                                  ystart = hei - (int)y1;

@@ -118,6 +118,17 @@ namespace Enterprise.Tests.BrareRelTests
         }
 
         [Fact]
+        public void BoxWithBothCornersReversedIsFilled()
+        {
+            // The box from (100,50) back to (0,0), beside a line that sets the drawing's limits.
+            var list = new TentitiesList();
+            list.CreateLine(0, 0, 100, 100, "L");
+            list.AddEntity(TEntityTypeEnum.BOX_ID, 100, 50, 0, 0, 0, 0, 0, "", "B");
+            using (var image = (System.Drawing.Bitmap)list.CreateImage(200, 200))
+                Assert.True(image.GetPixel(60, 170).GetBrightness() < 0.5f);
+        }
+
+        [Fact]
         public void CutKeepsThePartLeftOfTheLine()
         {
             var list = new TentitiesList();
