@@ -74,9 +74,10 @@ namespace renvavan.dblayer.utility
                         // milliseconds.
                         c.CommandTimeout = 2147483;
                         c.ExecuteNonQuery();
-                        // Commits only when the command carries a transaction; otherwise the
-                        // statement stands as executed.
-                        if (c.Transaction != null) c.Transaction.Commit();
+                        // Commits the transaction open on the connection, so the statement stands
+                        // also when the caller started one or autocommit is off.
+                        c.CommandText = "COMMIT";
+                        c.ExecuteNonQuery();
                         runSQLCommandError = "";
                         return true;
                     }
