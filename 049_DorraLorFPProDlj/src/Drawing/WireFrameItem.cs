@@ -305,9 +305,11 @@ namespace DorraLor.FPPro.Dlj.Drawing
                             }
                             else
                             {
-                                // Text is placed at the scaled centre point, under the flipped
-                                // transform.
+                                // Text is placed at the scaled centre point, with y flipped back
+                                // about it so the text reads upright with the point at its top left.
+                                gr.MultiplyTransform(new Matrix(1, 0, 0, -1, 0, 2 * yc));
                                 gr.DrawString(entity.Text, new Font("calibri", 8), Brushes.Black, new PointF(xc, yc));
+                                gr.Transform = translation;
                             }
 
                             break;

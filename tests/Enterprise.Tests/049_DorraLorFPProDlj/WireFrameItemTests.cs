@@ -99,5 +99,29 @@ namespace Enterprise.Tests.Dlj
                 Assert.False(DarkNear(bmp, 70, 10));
             }
         }
+
+        [Fact]
+        public void Draw_WritesTextUprightBelowItsPoint()
+        {
+            // A lone vertex at (90,100) sets the bounds without drawing, so in a 90 by 100 area the
+            // point (x, y) lands on pixel (x, 100 - y) and the text's point (20,50) on (20,50).
+            var item = new DljJobItemInfo(new DljJobItem { IsSquare = new byte[1] });
+            var component = new DljComponentInfo(new DljPiece());
+            component.AddVertex(new DljPoint { X = 90, Y = 100 });
+            item.AddComponent(component);
+            item.AddPrm(new DljEntity { ID = 8, Xc = 20, Yc = 50, Text = "MMMM" });
+            using (var bmp = new Bitmap(100, 110))
+            {
+                using (Graphics gr = Graphics.FromImage(bmp))
+                {
+                    gr.Clear(Color.White);
+                    new WireFrameItem(item).Draw(gr, 90, 100, false, false, false, false, true);
+                }
+                // The point is the text's top left, as DrawString takes it: the letters lie
+                // below it on the picture, and nothing is drawn above it.
+                Assert.True(DarkNear(bmp, 26, 56));
+                Assert.False(DarkNear(bmp, 26, 45));
+            }
+        }
     }
 }
