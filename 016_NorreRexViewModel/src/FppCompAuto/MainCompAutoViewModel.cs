@@ -1612,6 +1612,8 @@ namespace NorreRex.ViewModel.FppCompAuto
             set
             {
                 _SelectedMissingPointsElementsItem = value;
+                if (value == null)
+                    return;
                 // profileCode is used as the file name as it is, with no ", (" suffix stripping.
                 // The preview is read from Serie/profileCode.dxf.
                 string filePathToDel = dxfPath + Serie + System.IO.Path.DirectorySeparatorChar + _SelectedMissingPointsElementsItem.profileCode + ".dxf";
